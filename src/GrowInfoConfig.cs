@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+using System.Xml;
+
+/// <summary>
+/// Growth stages, each mapping a range from "from" to "to" onto a size.
+/// </summary>
+public static class GrowInfoConfig
+{
+	public class GrowCell
+	{
+		public int from ;
+		public int to ;
+		public float size;
+	}
+	/// <summary>
+	/// Loading appends without clearing, so loading twice duplicates every stage.
+	/// </summary>
+	public static ArrayList mInfoList = new ArrayList();
+
+	public static void LoadConfig(string configFile)
+	{
+		string contex = HelperTool.LoadTextAsset (configFile);
+		XmlDocument root = new XmlDocument();
+		root.LoadXml(contex);
+		XmlNode jsonNode = root.SelectSingleNode("Items");
+		XmlElement item = (XmlElement)jsonNode;
+		XmlNodeList nodelist = item.ChildNodes;
+		// Every child of Items must be an element, since the cast throws on comments or whitespace
+		// nodes.
+		for(int i=0;i<nodelist.Count;i++)
+		{
+			XmlElement element = (XmlElement)(nodelist[i]);
+			GrowCell cell = new GrowCell();
+			cell.from = int.Parse(element.GetAttribute("from"));
+			cell.to = int.Parse(element.GetAttribute("to"));
+			// float.Parse uses the current culture, so the decimal separator in "size" must match
+			// it.
+			cell.size = float.Parse(element.GetAttribute("size"));
+			mInfoList.Add(cell);
+		}
+
+	}
+}
