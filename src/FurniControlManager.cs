@@ -615,7 +615,7 @@ public partial class FurniControlManager : MonoBehaviour
     #region 新增家具
     public void CreateAndUse(int furni_id, string furni_unique)
     {
-        GoodsInfo _info = GoodsManager.instance.Furni_GetDictInfo(furni_id);
+        GoodsManager.FurniItem _info = GoodsManager.instance.Furni_GetDictInfo(furni_id);
         string furniItemName = _info.GoodsName;
 
         string resPath = "01_GameObject/furnitureModel/furniture/" + furniItemName;
@@ -1343,7 +1343,7 @@ public partial class FurniControlManager : MonoBehaviour
 
         if (test_furni_id == 0 || (test_furni_id != furni_id))
         {
-            GoodsInfo _info = GoodsManager.instance.Furni_GetDictInfo(furni_id);
+            GoodsManager.FurniItem _info = GoodsManager.instance.Furni_GetDictInfo(furni_id);
             string furniItemName = _info.GoodsName;
 
             string resPath = "01_GameObject/furnitureModel/furniture/" + furniItemName;

@@ -1859,7 +1859,7 @@ using UnityEngine;
                     {
                         if (FinishTaskList.Count > 0)
                         {
-                            if (UIHouse.instance.task_state == TaskState.WAIT)
+                            if (UIHouse.instance.task_state == UIHouse.UI_TASK_STATE.Empty_State)
                             {
                                 UIHouse.instance.HasOneTaskFinish(FinishTaskList[FinishTaskList.Count - 1]);
                                 FinishTaskList.RemoveAt(FinishTaskList.Count - 1);

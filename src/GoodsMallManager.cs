@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using protocol;
-using ClientToServerProtocols;
 
 /// <summary>
 /// 商城数据管理类

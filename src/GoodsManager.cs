@@ -1,5 +1,4 @@
 using System;
-using HighlightingSystem;
 using System.Xml;
 using UnityEngine;
 using System.Collections;

@@ -493,7 +493,7 @@ public static class HelperTool
 	}
 	
 
-	public static GameObject FindChildGameObject(GameObject parent,string name)
+	public static GameObject FindChildGameObject(this GameObject parent,string name)
 	{
 		
 		return FindChildGameObject(ref parent,name);

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using protocol;
-using GF_Define;
 
 public class ClientNetApplyDataInfo : BackInfo
 {

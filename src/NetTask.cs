@@ -33,7 +33,7 @@ public class NetTask : TaskProto.ClientRequest.IReceiveRequest
 
         // A finished task is shown at once only outside loading; otherwise it is queued to be
         // shown later.
-        if(LoadingLevelControl.instance.Load_State == ldLoadLevelState._NORMAL && Application.loadedLevelName!="LoadingLevel")
+        if(LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State && Application.loadedLevelName!="LoadingLevel")
         {
             if(UITutorial.instance!=null)//引导系统有任务完成。
             {
@@ -49,9 +49,9 @@ public class NetTask : TaskProto.ClientRequest.IReceiveRequest
                 case(newGameMain.GameScene._GAMEBACKYARD):
                 case(newGameMain.GameScene._FRIENDSBACKYARD):
                 {
-                    // Shown at once only while the task image is up; in any other task state it is
+                    // Shown at once only while no task window is open; in any other task state it is
                     // queued.
-                    if(UIHouse.instance.task_state == UIHouse.UI_TASK_STATE.TaskImage_State)
+                    if(UIHouse.instance.task_state == UIHouse.UI_TASK_STATE.Empty_State)
                     {
                         UIHouse.instance.HasOneTaskFinish(usertask.TaskID);
                     }else

@@ -142,9 +142,8 @@ public class ParkRayCast : MonoBehaviour
         foreach (RaycastHit hit in hits)
         {
             string hitName = hit.collider.gameObject.name;
-            // The out argument overwrites HitRegionInfo for every hit tested, matching or not. The
-            // first hit with a listed name wins.
-            if (PtParkRegionInfoConfig.IsIntheList(hitName, out HitRegionInfo))
+            // The first hit with a listed name wins.
+            if (PtParkRegionInfoConfig.IsIntheList(hitName, ref HitRegionInfo))
             {
                 // The dog goes to the region object's position, not to the touched point.
                 pointPosition = hit.collider.gameObject.transform.position;

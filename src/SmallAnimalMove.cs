@@ -12,7 +12,7 @@ public class SmallAnimalMove : MonoBehaviour
     void Start()
     {
         // mSpeed is overwritten from the gather item config found by this object's name.
-        CanFly = PtGatherItemInfoConfig.GetGatherItemFlyFlag(gameObject.name, out mSpeed);
+        CanFly = PtGatherItemInfoConfig.GetGatherItemFlyFlag(gameObject.name, ref mSpeed);
         //生前X轴向左偏移
         float temp = Random.Range(-12.1f, 0);
         // Starts at x -12.1 to 0 and z -23 to -1, since integer Range excludes the maximum. It

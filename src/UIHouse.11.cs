@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using com.dogsgame.network.message;
 using System.Collections.Generic;
-using com.dogsgame.network;
 
 public partial class UIHouse : UIBase {
 	/// <summary>

@@ -1,14 +1,12 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using protocol.GameConfig;
 using protocol;
 using System.Xml.Serialization;
 using System;
 
 public partial class UIHouse : UIBase 
 {
-    public bool isChangePhoto;
 
     public void PlayerDetailBackFunction()
     {

@@ -374,7 +374,7 @@ public partial class UIHouse : UIBase
             Addfriend_color = !Addfriend_color;
         }
         addfriend_apply_count++;
-        foreach (var i in gameloglist)
+        foreach (protocol.PtCntUserGameLogInfo i in gameloglist)
         {
             // Only applications still awaiting a decision (FriendAudited of 0) are listed; decided
             // ones are skipped.
@@ -502,7 +502,7 @@ public partial class UIHouse : UIBase
             return;
         if (searcheduserlist.Count > 0)
         {
-            foreach (var i in searcheduserlist)
+            foreach (protocol.PtSearchedUserInfo i in searcheduserlist)
             {
                 AddFriendsDetailList.AddItem(CreateApplyItem(i));
             }

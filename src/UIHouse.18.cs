@@ -3,7 +3,6 @@ using UnityEngine;
 using System;
 using System;
 using System.Collections.Generic;
-using Mono.Xml;
 using System.Xml.XPath;
 
 public partial class  UIHouse : UIBase

@@ -1,9 +1,7 @@
 using System;
-using Holoville.HOTween;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Caltelix;
 public partial class UIHouse : UIBase
 {
 	/// <summary>

@@ -323,7 +323,7 @@ public partial class UIHouse:UIBase
 		UI_loadingroll.gameObject.SetActiveRecursively(false);
 	}
 	
-	public void OPCloseConectingWaiting(bool isshow , bool isneedprotect)
+	public void OPCloseConectingWaiting(bool isshow , bool isneedprotect = false)
 	{
 		if(isshow)
 		{
@@ -407,7 +407,7 @@ public partial class UIHouse:UIBase
 		}
 	}
 	
-	public void ExcptionWindowShow(string errinfo,bool isnneeprotect)
+	public void ExcptionWindowShow(string errinfo,bool isnneeprotect = true)
 	{
 		// Any open wait overlay is closed first so the message is not hidden behind it.
 		if(ConectFlag)

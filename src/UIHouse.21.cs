@@ -31,7 +31,7 @@ public partial class UIHouse : UIBase
 			{
 				Map_Backyard(button);
 				// The door sound only plays when Map_Backyard actually started a load.
-				if(LoadingLevelControl.instance.Load_State != LoadingLevelState.NO_LOAD)
+				if(LoadingLevelControl.instance.Load_State != LoadingLevelControl.LOAD_STATE.Unstart_State)
 				{
 					GameData.instance.Open_Door.Play();
 				}
@@ -240,18 +240,18 @@ public partial class UIHouse : UIBase
 		
 		// If no dog matches, curMainDogInfo keeps its value from an earlier call; the same holds
 		// for curSelectDogInfo below.
-		foreach(PtCntUserDogInfo dog in GameData.instance.RoleInfo.DogList)
+		foreach(PtCntUserDogInfo d in GameData.instance.RoleInfo.DogList)
 		{
-			if(dog.UserDogID == newGameMain.instance.selectDogManager.dog_id)
+			if(d.UserDogID == newGameMain.instance.selectDogManager.dog_id)
 			{
-				curMainDogInfo = dog;
+				curMainDogInfo = d;
 			}
 		}
-		foreach(PtCntUserDogInfo dog in GameData.instance.VisitUserRoleInfo.DogList)
+		foreach(PtCntUserDogInfo d in GameData.instance.VisitUserRoleInfo.DogList)
 		{
-			if(dog.UserDogID == targDogID)
+			if(d.UserDogID == targDogID)
 			{
-				curSelectDogInfo = dog;
+				curSelectDogInfo = d;
 			}
 		}
 

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using System;
-using LitJson;
-using Utils;
 using protocol;
-using DataTable;
-using ASGame;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -806,7 +802,7 @@ private void LoadRoleInfoDetailWindow()
     {
         foreach (protocol.PtCntUserDogInfo item in GameData.instance.RoleInfo.DogList)
         {
-            foreach (int new_dog_unlock in mData_HashNewDogUnLock_Reference.GetElementByUint32((uint)item.DogID).Dog_Unlock_Arr)
+            foreach (int new_dog_unlock in mData_HashNewDogUnLock_Reference.GetElementByUint32((uint)item.DogItemID).Dog_Unlock_Arr)
             {
                 // Each unlock prompt fires once. It is marked as shown at once, so a later
                 // level-up does not repeat it.

@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using protocol;
-using BitStream;
-using SPacketStream;
 public partial class UIHouse : UIBase {
 	#region 初始化方法
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using protocol;
-using DealAsynPro;
 
 public partial class UIHouse : UIBase
 {

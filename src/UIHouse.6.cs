@@ -734,7 +734,7 @@ public partial class UIHouse : UIBase{
     }
     void CreateAndMoveFurni(int furni_id, string furni_unique)
     {
-        int order = FurniControlManager.instance.CreateAndUse(furni_id, furni_unique);
+        FurniControlManager.instance.CreateAndUse(furni_id, furni_unique);
     }
     public void PutInOrPutOutFurni(bool isPutOn, string furni_unique)
     {

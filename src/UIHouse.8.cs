@@ -730,7 +730,7 @@ public partial class UIHouse : UIBase
         int pageindex = 0;
         Vector3 pos = new Vector3(0, 0, 0);
         UIListItemContainer[] uilistitem = new UIListItemContainer[show_num];
-        foreach (var item in DiamondInfoConfig.DimondInfoList)
+        foreach (DiamondInfoConfig.DimondInfo item in DiamondInfoConfig.DimondInfoList)
         {
             GameObject topic = HelperTool.NewGameObject("New Prefab/diamond/" + item.ItemName);
             // A missing icon prefab aborts the whole build. Pages already completed stay in the

@@ -2,9 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using newdir;
 using protocol;
-using Net;
 
 public partial class UIHouse : UIBase
 {

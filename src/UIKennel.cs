@@ -172,7 +172,7 @@ public class UIKennel : UIBase
 		{
 			// Every dog still holding id 0 gets the purchased id, so only one temporary dog should
 			// exist at a time.
-			foreach (var dogs in newGameMain.instance.dogList)
+			foreach (newGameMain.SceneDogs dogs in newGameMain.instance.dogList)
 			{
 				if (dogs.dog_ID != 0)
 				{

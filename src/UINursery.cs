@@ -56,13 +56,13 @@ public class UINursery : UIBase
 		GameObject exChangeDog=GameObject.Find ("ExchangeDogBt");
 		exChangeDog.GetComponentInChildren<SpriteText>().Text=DogsGameDefines.EXCHANGEDOG;
 		UIButton ChangeButton=exChangeDog.GetComponent<UIButton>();
-		ChangeButton.scriptWithMethodToInvoke=(object)this;
+		ChangeButton.scriptWithMethodToInvoke=this;
 		ChangeButton.methodToInvoke="ShowExChangeWindow";
 		
 		GameObject.Find ("ExchangeDogConfigBtnTxt").GetComponent<SpriteText>().Text=DogsGameDefines.EXCHANGEDOG;
 		GameObject.Find ("ExChangeTxtContex").GetComponent<SpriteText>().Text=DogsGameDefines.EXCHANGEDOGCODE;
 		UIButton EChangeWindowConfig= GameObject.Find ("ExchangeDogConfigBtn").GetComponent<UIButton>();
-		EChangeWindowConfig.scriptWithMethodToInvoke=(object)this;
+		EChangeWindowConfig.scriptWithMethodToInvoke=this;
 		EChangeWindowConfig.methodToInvoke="EChangeWindowServer";
 		
 		GameObject giveDogBtn=GameObject.Find ("GiveDogButton");
@@ -70,7 +70,7 @@ public class UINursery : UIBase
 		UIButton giveDogButton =giveDogBtn.GetComponent<UIButton>(); 
 		SpriteText giveDogSText=GameObject.Find ("GiveDogButtonTxt").GetComponent<SpriteText>();
 		giveDogSText.Text=DogsGameDefines.BABYDOG_EXCHANGE;
-		giveDogButton.scriptWithMethodToInvoke=(object)this;
+		giveDogButton.scriptWithMethodToInvoke=this;
 		giveDogButton.methodToInvoke="ShowGiveDogWindow";
 		
 		
@@ -79,10 +79,10 @@ public class UINursery : UIBase
 		GameObject.Find ("InviteSendMsgBtTxt").GetComponent<SpriteText>().Text=DogsGameDefines.UI_INVITE_SENDMESSAGE;
 		GameObject.Find ("InviteSendWBBTxt").GetComponent<SpriteText>().Text=DogsGameDefines.UI_INVITE_SENDWB;
 		UIButton sendMessageBtn=GameObject.Find ("InviteSendMsgBt").GetComponent<UIButton>();
-		sendMessageBtn.scriptWithMethodToInvoke=(object)this;
+		sendMessageBtn.scriptWithMethodToInvoke=this;
 		sendMessageBtn.methodToInvoke="InviteSendMsgCall";
 		UIButton sendWBBtn=GameObject.Find("InviteSendWBBt"). GetComponent<UIButton>();
-		sendWBBtn.scriptWithMethodToInvoke=(object)this;
+		sendWBBtn.scriptWithMethodToInvoke=this;
 		sendWBBtn.methodToInvoke="InviteSendWBCall";
 		
 		photoClose = GameObject.Find("PhotoCloseBtn");
