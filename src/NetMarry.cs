@@ -5,7 +5,7 @@ using protocol;
 /// Receives marriage, mating, birth and adoption replies from the server; every handler runs on
 /// whatever instance the generated protocol dispatcher was given.
 /// </summary>
-public class NetMarry : MarryProto.ClientRequest.IReceiveRequest
+public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
 {
 	public NetMarry(){}
 

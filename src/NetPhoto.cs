@@ -1,7 +1,7 @@
 using UnityEngine;
 using protocol;
 
-public class NetPhoto :PhotoProto.ClientRequest.IReceiveRequest
+public class NetPhoto :protocol.PhotoProto.ClientRequest.IReceiveRequest
 {
 	public NetPhoto(){}
 

@@ -6,7 +6,7 @@ using protocol;
 /// Keeps the state of a three-round contest. UI code reads these public fields to follow its
 /// progress.
 /// </summary>
-public class NetPremier : PremierProto.ClientRequest.IReceiveRequest
+public class NetPremier : protocol.PremierProto.ClientRequest.IReceiveRequest
 {
     public NetPremier() { }
     private static NetPremier sInstance = null;

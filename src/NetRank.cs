@@ -5,7 +5,7 @@ using protocol;
 /// Fills UIRankingChart with leaderboard replies. Each list handler closes the waiting indicator
 /// before it loads the page.
 /// </summary>
-public class NetRank : RankProto.ClientRequest.IReceiveRequest
+public class NetRank : protocol.RankProto.ClientRequest.IReceiveRequest
 {
     public NetRank() { }
     private static NetRank sInstance = null;

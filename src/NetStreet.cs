@@ -5,7 +5,7 @@ using protocol;
 /// Receives street, location-exploration, street-fight and lucky-draw replies and passes them to
 /// GameData and whichever street or house screens are live.
 /// </summary>
-public class NetStreet : StreetProto.ClientRequest.IReceiveRequest
+public class NetStreet : protocol.StreetProto.ClientRequest.IReceiveRequest
 {
     public NetStreet()	{}
     

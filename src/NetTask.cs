@@ -6,7 +6,7 @@ using protocol;
 /// Receives daily-task replies and either shows a finished task at once or queues it in
 /// GameData.FinishTaskList.
 /// </summary>
-public class NetTask : TaskProto.ClientRequest.IReceiveRequest
+public class NetTask : protocol.TaskProto.ClientRequest.IReceiveRequest
 {
     private static NetTask sInstance;
     public NetTask()

@@ -5,7 +5,7 @@ using protocol;
 /// <summary>
 /// Receives backyard mini-game replies; game IDs 1 to 5 pick the score manager and the award type.
 /// </summary>
-public class NetToyGame : ToyGameProto.ClientRequest.IReceiveRequest
+public class NetToyGame : protocol.ToyGameProto.ClientRequest.IReceiveRequest
 {
     
     private static NetToyGame sInstance;

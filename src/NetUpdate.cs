@@ -6,7 +6,7 @@ using protocol;
 /// Receives server pushes of account, dog, goods and collection changes and writes them into
 /// GameData.
 /// </summary>
-public class NetUpdate : UpdateProto.ClientRequest.IReceiveRequest
+public class NetUpdate : protocol.UpdateProto.ClientRequest.IReceiveRequest
 {
 	public NetUpdate()	{}
 	

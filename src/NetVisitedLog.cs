@@ -4,7 +4,7 @@ using protocol;
 /// <summary>
 /// Receives visitor-log replies; only the live notice for a new visit reaches the screen.
 /// </summary>
-public class NetVisitedLog : VisitedLogProto.ClientRequest.IReceiveRequest
+public class NetVisitedLog : protocol.VisitedLogProto.ClientRequest.IReceiveRequest
 {
     private static NetVisitedLog sInstance;
     public NetVisitedLog()

@@ -6,7 +6,7 @@ namespace protocol
     /// method has a matching Read method. The pair must consume the same fields in the same order,
     /// or every value after the first mismatch is read from the wrong position.
     /// </summary>
-    public class METHODS
+    public partial class METHODS
     {
         public METHODS()
         {
