@@ -1,0 +1,29 @@
+// Stands in for EZGUI's UIListItemContainer: one row of a UIScrollList, holding its text, Data and its
+// position (Index) in the list.
+using UnityEngine;
+
+public class UIListItemContainer : MonoBehaviour, IUIListObject
+{
+    public object data;
+
+    string m_text = "";
+    int m_index;
+
+    public object Data
+    {
+        get { return data; }
+        set { data = value; }
+    }
+
+    public virtual string Text
+    {
+        get { return m_text; }
+        set { m_text = value == null ? "" : value; }
+    }
+
+    public int Index
+    {
+        get { return m_index; }
+        set { m_index = value; }
+    }
+}

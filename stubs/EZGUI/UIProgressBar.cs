@@ -1,0 +1,13 @@
+// Stands in for EZGUI's UIProgressBar: a bar showing a fill value from 0 to 1.
+using UnityEngine;
+
+public class UIProgressBar : AutoSpriteControlBase
+{
+    float m_value;
+
+    public float Value
+    {
+        get { return m_value; }
+        set { m_value = Mathf.Clamp01(value); }
+    }
+}
