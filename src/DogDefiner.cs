@@ -25,7 +25,7 @@ public struct FURNI_INTERACT_INSTRUCT_INFO
 public enum FURNI_INTERACT_STATE
 {
 
-    UnStart,
+    Stop,
     Start
 
 

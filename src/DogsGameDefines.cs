@@ -1193,4 +1193,53 @@ public class DogsGameDefines {
     /// int flag. Code outside this class checks its value.
     /// </summary>
     public static int Attribute_IS_CHN_Version = 1;
+
+    /// <summary>
+    /// Scene names as InfoExChange switches on them; the same values as the scene keys above.
+    /// </summary>
+    public const string Level_GAME_START = GAMESTART;
+    public const string Level_KENNEL = KENNEL;
+    public const string Level_HOUSE = HOUSE;
+    public const string Level_STREET = STREET;
+    public const string Level_PARK = PARK;
+    public const string Level_BACK_YARD = BACKYARD;
+    public const string Level_FRIENDS_HOUSE = FRIENDSHOUSE;
+    public const string Level_FRIENDS_BACK_YARD = FRIENDSBACKYARD;
+
+    public const int MINUS_ONE = -1;
+    public const int ZERO = 0;
+    public const int ONE = 1;
+    public const int THREE = 3;
+    public const int FOUR = 4;
+    public const int SIX = 6;
+
+    /// <summary>
+    /// Ids below 20 that stand for a role or dog property instead of goods; the same numbers the
+    /// task awards and the contest and street notes use (1 diamond, 2 gold, 8 maturity, 9 exp, 16 score).
+    /// </summary>
+    public enum ROLE_PROPERTY_ID
+    {
+        DIAMOND = 1,
+        GOLD = 2,
+        MATURITY = 8,
+        EXP = 9,
+        HEALTH = 11,
+        SCORE = 16
+    }
+
+    /// <summary>
+    /// Task ids of tutorial steps checked by name.
+    /// </summary>
+    public static class TUTORIAL_CUE
+    {
+        public const int ClickWhoAndSeeBuyClothDetail = 1005;
+    }
+
+    /// <summary>
+    /// The contest type is the scene the contest screen returns to (UIContest.mReturnSceneType).
+    /// </summary>
+    public enum DOGFIGHT_TYPE
+    {
+        ProStreet = (int)newGameMain.GameScene._GAMESTREET
+    }
 }

@@ -85,7 +85,7 @@ public class FurniControl : MonoBehaviour {
 		}
 		
 		// 检查是否出来倒计时或者金币
-		if (FurniControlManager.instance.Furni_State == FURNI_STATE.FurniMove) {
+		if (FurniControlManager.instance.Furni_State == FURNI_STATE.Furni_Moving) {
 			// In a stranger's house, coin markers and countdowns are hidden while moving is
 			// active.
 			if (((newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSHOUSE) && (GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.NotFriend_House))) {

@@ -146,7 +146,7 @@ public partial class FurniControlManager : MonoBehaviour
                         }
 
                         //加速时提示
-                        if ((GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.My_House) &&
+                        if ((GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Friend_House) &&
                              (Inter_Hit_Furni.HasBeenStolen == 1))  
                         {
                             MyExceptionManager.instance.ShowOneMessageToScreen(DogsGameDefines.FriendFurniHadStolenProp);
@@ -208,7 +208,7 @@ public partial class FurniControlManager : MonoBehaviour
                     }
                 }
                 else if ((newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSHOUSE) &&
-                         (GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.My_House) &&
+                         (GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Friend_House) &&
                          (Inter_Hit_Furni.HasBeenStolen == 0))  //不是自己的家时
                 {
                     if (Inter_Hit_Furni.furni_drop_time > GameTimeManager.instance.Local_Time)    //未掉落

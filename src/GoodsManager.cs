@@ -11,6 +11,14 @@ using protocol;
 /// </summary>
 public class GoodsManager
 {
+	/// <summary>
+	/// The ShowState that UIHouse.CreatShopItem takes: 1 is furniture, 2 is clothes.
+	/// </summary>
+	public enum MALLSHOPTYPE
+	{
+		SHOP_CLOTHE = 2
+	}
+
 	public int[] Furni_StortList;
 	public int[] Cloth_StortList;
 	public int[] Good_StortList;

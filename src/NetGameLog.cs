@@ -95,7 +95,7 @@ public class NetGameLog : P.GameLogProto.ClientRequest.IReceiveRequest
 
 	public void On_BS2C_GetMyMakeProposalGameLogOK(P.PtCntUserGameLogInfo gamelog, int sessionID)
 	{
-		if(gamelog.LogType != P.EnumGameLogType.EGLT_None &&  UIHouse.instance != null)
+		if(gamelog.LogType != P.EnumGameLogType.EGLT_Unknown &&  UIHouse.instance != null)
 		{
 			UIHouse.instance.DisplayProposalSign();
 		}

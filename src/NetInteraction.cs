@@ -92,7 +92,7 @@ public class NetInteraction : P.InteractionProto.ClientRequest.IReceiveRequest
 		// The target scene depends on where the visit was going: house visits load the friend's
 		// house, backyard visits the friend's backyard; any other behaviour leaves the scene
 		// unchanged.
-		if(GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Freinds_House || GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.NotFriend_House)
+		if(GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Friend_House || GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.NotFriend_House)
 		{
 			newGameMain.instance.ChangeGameScene(newGameMain.GameScene._FRIENDSHOUSE);
 		}

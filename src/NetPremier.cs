@@ -96,7 +96,7 @@ public class NetPremier : protocol.PremierProto.ClientRequest.IReceiveRequest
 		UIContest.instance.mReceiveGoldNum = awardgold;
 		UIContest.instance.mReceiveHeartExp = awardexp;
 		UIContest.instance.mReceiveMaturityNum = awardmaturity;
-		UIContest.instance.mReturnSceneType = 1;		
+		UIContest.instance.mReturnSceneType = (byte)newGameMain.GameScene._FRIENDSHOUSE;		
 		UIContest.instance.StartCheck = false;	
 		// A premierResult of 1 leads to the bonus screen; any other value leads to the fail
 		// screen.

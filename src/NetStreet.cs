@@ -248,8 +248,8 @@ public class NetStreet : protocol.StreetProto.ClientRequest.IReceiveRequest
         UIContest.instance.mReceiveHeartExp = awardexp;
         UIContest.instance.mReceiveMaturityNum = awardmaturity;
         
-        // 2 is the scene type the contest screen returns to after a street fight.
-        UIContest.instance.mReturnSceneType = 2;
+        // The contest screen returns to the street after a street fight.
+        UIContest.instance.mReturnSceneType = (byte)newGameMain.GameScene._GAMESTREET;
         // Cleared before the state change so the contest screen stops its round checks once the
         // result is in.
         UIContest.instance.StartCheck = false;

@@ -197,7 +197,7 @@ public class PracticeManager : MonoBehaviour
                 if (selectdog_time_cout < DogsGameDefines.TAP_INTERVAL && Hit_Dog.transform.name == selectdog_name &&
                     selectdog_name != newGameMain.instance.selectPetControl.name)
                 {
-                    if (GameData.instance.Visit_Behaviour == GameData.VisitBehaviourStatus.Enable_Interact)
+                    if (GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Friend_House)
                     {
                         if (!newGameMain.instance.selectDogManager.mIsInFriendInteract)
                         {

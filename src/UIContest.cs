@@ -144,7 +144,7 @@ public class UIContest : UIBase
         mTargetKeepPos = new Vector2(2.54f, -2f);
         mReturnSceneType = GameData.instance.DogContestType;
         
-        if(mReturnSceneType == (byte)newGameMain.GameScene._STREET)
+        if(mReturnSceneType == (byte)newGameMain.GameScene._GAMESTREET)
         {
              NetControl.instance.netbase.GetLuckyDrawItemList(GameData.instance.TurnplateGroupID);
         }
@@ -339,7 +339,7 @@ public class UIContest : UIBase
 			
             // Only street contests show the score item. The numbers 16, 2, 9 and 8 are note item
             // kinds used by UINoteWindow.
-            if(mReturnSceneType == (byte)newGameMain.GameScene._STREET)
+            if(mReturnSceneType == (byte)newGameMain.GameScene._GAMESTREET)
             {
                 noteBonusW.AddAnItemToNoteList(16, mReceiveScore);
             }
@@ -362,7 +362,7 @@ public class UIContest : UIBase
             {
                 noteBonusW.UINoteWindowComFirmDele+=ExitSceneForFriendHouse;
             }   
-            else if(mReturnSceneType == (byte)newGameMain.GameScene._STREET)
+            else if(mReturnSceneType == (byte)newGameMain.GameScene._GAMESTREET)
             { 
                 // On the street, confirming the reward note opens the prize wheel instead of
                 // leaving the scene.
@@ -382,7 +382,7 @@ public class UIContest : UIBase
             {
                 noteFailW.UINoteWindowComFirmDele+=ExitSceneForFriendHouse;
             }   
-            else if(mReturnSceneType == (byte)newGameMain.GameScene._STREET)
+            else if(mReturnSceneType == (byte)newGameMain.GameScene._GAMESTREET)
             {
                 noteFailW.UINoteWindowComFirmDele+=ExitSceneForStreet;
             }

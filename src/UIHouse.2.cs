@@ -450,7 +450,7 @@ public partial class UIHouse : UIBase
 			}	
 		}
 		
-		if(message_state != MESSAGE_STATE.TYPE_NULL)
+		if(message_state != MESSAGE_STATE.Empty)
 		{
 			DynamicLoadMessageItem();
 		}

@@ -20,7 +20,7 @@ public partial class UIHouse : UIBase
 			{
 				// A friend visit stays a friend visit when moving indoors; anything else becomes a
 				// stranger visit.
-				GameData.instance.Visit_Behaviour = ((GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Friend_BackYard) ? VISIT_BEHAVIOUR.Friend_House : VISIT_BEHAVIOUR.Stranger_House);
+				GameData.instance.Visit_Behaviour = ((GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Friend_BackYard) ? VISIT_BEHAVIOUR.Friend_House : VISIT_BEHAVIOUR.NotFriend_House);
 				
 				LoadingLevelControl.instance.StartToLoading();
 				newGameMain.instance.ChangeGameScene(newGameMain.GameScene._FRIENDSHOUSE);
@@ -40,7 +40,7 @@ public partial class UIHouse : UIBase
 			{
 			    GameData.instance.Open_Door.Play();
 				// Same mapping as for the house door, in the other direction.
-				GameData.instance.Visit_Behaviour = ((GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Friend_House) ? VISIT_BEHAVIOUR.Friend_BackYard : VISIT_BEHAVIOUR.Stranger_BackYard);
+				GameData.instance.Visit_Behaviour = ((GameData.instance.Visit_Behaviour == VISIT_BEHAVIOUR.Friend_House) ? VISIT_BEHAVIOUR.Friend_BackYard : VISIT_BEHAVIOUR.NotFriend_BackYard);
 				
 				LoadingLevelControl.instance.StartToLoading();
 				newGameMain.instance.ChangeGameScene(newGameMain.GameScene._FRIENDSBACKYARD);

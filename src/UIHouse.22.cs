@@ -417,7 +417,7 @@ private void LoadRoleInfoDetailWindow()
 
         // The visit is tagged as a friend visit or a stranger visit, based on whether the id is
         // currently in FriendList.
-        GameData.instance.Visit_Behaviour = GameData.instance.FriendList.ContainsKey(roleid) ? VISIT_BEHAVIOUR._Visit_Role_Friend : VISIT_BEHAVIOUR._Visit_Role_Stranger;
+        GameData.instance.Visit_Behaviour = GameData.instance.FriendList.ContainsKey(roleid) ? VISIT_BEHAVIOUR.Friend_House : VISIT_BEHAVIOUR.NotFriend_House;
 
         NetControl.instance.VisitFriendUser(newGameMain.instance.selectDogManager.dog_id, roleid, 0, 0);
     }

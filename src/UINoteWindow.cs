@@ -13,6 +13,17 @@ public class UINoteWindow : MonoBehaviour {
 	public delegate void UINoteActionDelegate(UINoteWindow note);
 	
 	/// <summary>
+	/// Note item kinds for AddAnItemToNoteList(int, int); the ids of GetItemIcon.
+	/// </summary>
+	public enum NOTEITEM_ID
+	{
+		AddDogCoin = (int)DogsGameDefines.ROLE_PROPERTY_ID.GOLD,
+		AddMaturity = (int)DogsGameDefines.ROLE_PROPERTY_ID.MATURITY,
+		AddUserExp = (int)DogsGameDefines.ROLE_PROPERTY_ID.EXP,
+		AddDogHealth = (int)DogsGameDefines.ROLE_PROPERTY_ID.HEALTH
+	}
+	
+	/// <summary>
 	/// Shared FIFO of pending notes; index 0 is always the note on screen while one is showing, and
 	/// it is removed only after that note's callbacks have run.
 	/// </summary>

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a database record type.
+/// </summary>
+public interface ICommand
+{
+}
