@@ -1,0 +1,84 @@
+using System;
+using System.Collections;
+
+namespace protocol
+{
+    // Protocol lists: untyped ArrayLists; the comment names the element type that METHODS reads and writes.
+    public class PtByteList : ArrayList { } // byte
+    public class PtCntDogMallList : ArrayList { } // PtCntDogMallInfo
+    public class PtCntGoodsMallList : ArrayList { } // PtCntGoodsMallInfo
+    public class PtCntLbsAddrExploreList : ArrayList { } // PtCntLbsAddrExploreInfo
+    public class PtCntMailAttachSendList : ArrayList { } // PtCntMailAttachSendInfo
+    public class PtCntPatternMallList : ArrayList { } // PtCntPatternMallInfo
+    public class PtCntStreetDogList : ArrayList { } // PtCntStreetDogInfo
+    public class PtCntStreetEventList : ArrayList { } // PtCntStreetEventInfo
+    public class PtCntStreetLodgerList : ArrayList { } // PtCntStreetLodgerInfo
+    public class PtCntUserAddBuffList : ArrayList { } // PtCntUserAddBuffInfo
+    public class PtCntUserAttentToList : ArrayList { } // PtCntUserAttentToInfo
+    public class PtCntUserBroadCommentList : ArrayList { } // PtCntUserBroadCommentInfo
+    public class PtCntUserBroadList : ArrayList { } // PtCntUserBroadInfo
+    public class PtCntUserDogEquipList : ArrayList { } // PtCntUserDogEquipInfo
+    public class PtCntUserDogList : ArrayList { } // PtCntUserDogInfo
+    public class PtCntUserDogMotionList : ArrayList { } // PtCntUserDogMotionInfo
+    public class PtCntUserDogPatternList : ArrayList { } // PtCntUserDogPatternInfo
+    public class PtCntUserFansList : ArrayList { } // PtCntUserFansInfo
+    public class PtCntUserFriendList : ArrayList { } // PtCntUserFriendInfo
+    public class PtCntUserGameLogList : ArrayList { } // PtCntUserGameLogInfo
+    public class PtCntUserGatherList : ArrayList { } // PtCntUserGatherInfo
+    public class PtCntUserGoodsList : ArrayList { } // PtCntUserGoodsInfo
+    public class PtCntUserMailAttachList : ArrayList { } // PtCntUserMailAttachInfo
+    public class PtCntUserMailList : ArrayList { } // PtCntUserMailInfo
+    public class PtCntUserRoomList : ArrayList { } // PtCntUserRoomInfo
+    public class PtCntUserRoomSetList : ArrayList { } // PtCntUserRoomSetInfo
+    public class PtCntUserTaskCondList : ArrayList { } // PtCntUserTaskCondInfo
+    public class PtCntUserTaskList : ArrayList { } // PtCntUserTaskInfo
+    public class PtCntUserVisitedLogList : ArrayList { } // PtCntUserVisitedLogInfo
+    public class PtDogPropChangeList : ArrayList { } // PtDogPropChangeInfo
+    public class PtGameRankList : ArrayList { } // PtGameRankInfo
+    public class PtGmUserAddBuffList : ArrayList { } // PtGmUserAddBuffInfo
+    public class PtGmUserDogEquipList : ArrayList { } // PtGmUserDogEquipInfo
+    public class PtGmUserDogList : ArrayList { } // PtGmUserDogInfo
+    public class PtGmUserDogMotionList : ArrayList { } // PtGmUserDogMotionInfo
+    public class PtGmUserDogPatternList : ArrayList { } // PtGmUserDogPatternInfo
+    public class PtGmUserGoodsList : ArrayList { } // PtGmUserGoodsInfo
+    public class PtGmUserRoomList : ArrayList { } // PtGmUserRoomInfo
+    public class PtGmUserRoomSetList : ArrayList { } // PtGmUserRoomSetInfo
+    public class PtGmUserTaskCondList : ArrayList { } // PtGmUserTaskCondInfo
+    public class PtGmUserTaskList : ArrayList { } // PtGmUserTaskInfo
+    public class PtIntKeyValueList : ArrayList { } // PtIntKeyValueInfo
+    public class PtIntList : ArrayList { } // int
+    public class PtKeyValueList : ArrayList { } // PtKeyValueInfo
+    public class PtLuckyDrawItemList : ArrayList { } // PtLuckyDrawItemInfo
+    public class PtOnlineUserList : ArrayList { } // PtOnlineUserInfo
+    public class PtRoomSetChangeList : ArrayList { } // PtRoomSetChangeInfo
+    public class PtSearchedUserList : ArrayList { } // PtSearchedUserInfo
+    public class PtServerInfoList : ArrayList { } // PtServerInfo
+    public class PtStreetFightRankList : ArrayList { } // PtStreetFightRankInfo
+    public class PtStringList : ArrayList { } // string
+    public class PtUserAddBuffList : ArrayList { } // PtUserAddBuffInfo
+    public class PtUserAttentToList : ArrayList { } // PtUserAttentToInfo
+    public class PtUserBabyDogList : ArrayList { } // PtUserBabyDogInfo
+    public class PtUserBroadCommentList : ArrayList { } // PtUserBroadCommentInfo
+    public class PtUserBroadList : ArrayList { } // PtUserBroadInfo
+    public class PtUserDogEquipList : ArrayList { } // PtUserDogEquipInfo
+    public class PtUserDogList : ArrayList { } // PtUserDogInfo
+    public class PtUserDogMotionList : ArrayList { } // PtUserDogMotionInfo
+    public class PtUserDogPatternList : ArrayList { } // PtUserDogPatternInfo
+    public class PtUserFansList : ArrayList { } // PtUserFansInfo
+    public class PtUserFriendList : ArrayList { } // PtUserFriendInfo
+    public class PtUserGameLogList : ArrayList { } // PtUserGameLogInfo
+    public class PtUserGameScoreList : ArrayList { } // PtUserGameScoreInfo
+    public class PtUserGatherList : ArrayList { } // PtUserGatherInfo
+    public class PtUserGoodsList : ArrayList { } // PtUserGoodsInfo
+    public class PtUserMailList : ArrayList { } // PtUserMailInfo
+    public class PtUserMessageList : ArrayList { } // PtUserMessageInfo
+    public class PtUserOperActList : ArrayList { } // PtUserOperActInfo
+    public class PtUserRankList : ArrayList { } // PtUserRankInfo
+    public class PtUserRoomList : ArrayList { } // PtUserRoomInfo
+    public class PtUserRoomSetList : ArrayList { } // PtUserRoomSetInfo
+    public class PtUserStreetFightList : ArrayList { } // PtUserStreetFightInfo
+    public class PtUserTaskCondList : ArrayList { } // PtUserTaskCondInfo
+    public class PtUserTaskList : ArrayList { } // PtUserTaskInfo
+    public class PtUserVisitedLogList : ArrayList { } // PtUserVisitedLogInfo
+    public class PtVisitUserList : ArrayList { } // PtVisitUserInfo
+}
