@@ -950,6 +950,58 @@ public partial class FurniControlManager : MonoBehaviour
     }
     #endregion
 
+    #region 场景家具初始化
+    /// <summary>
+    /// Builds the house from the room set of the house shown (the visited user's in a friend's
+    /// house): furniture at its saved map coordinate and facing, then wallpaper, floor, carpet and
+    /// house style. The saved values equal the live ones, so the next save sends only changes.
+    /// </summary>
+    private void HouseFurnitureInit()
+    {
+        PtCntUserRoleInfo role = (newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSHOUSE) ?
+            GameData.instance.VisitUserRoleInfo : GameData.instance.RoleInfo;
+        int carpet_id = 0;
+        foreach (PtCntUserRoomSetInfo set_info in ((PtCntUserRoomInfo)role.RoomList[0]).RoomSet)
+        {
+            switch (set_info.C_GoodsClass)
+            {
+                case EnumGoodsClass.EGC_Wallpaper:
+                    SetHouseWall(set_info.FurnitureID);
+                    house_Wall_id = part_house_Wall_id = set_info.FurnitureID;
+                    house_Wall_unique = part_house_Wall_unique = set_info.UniqueID;
+                    break;
+                case EnumGoodsClass.EGC_Floor:
+                    SetHouseFloor(set_info.FurnitureID);
+                    house_floor_id = part_house_floor_id = set_info.FurnitureID;
+                    house_floor_unique = part_house_floor_unique = set_info.UniqueID;
+                    break;
+                case EnumGoodsClass.EGC_Carpet:
+                    carpet_id = set_info.FurnitureID;
+                    house_carpet_id = part_house_carpet_id = set_info.FurnitureID;
+                    house_carpet_unique = part_house_carpet_unique = set_info.UniqueID;
+                    break;
+                default:
+                    GameObject furni_object = HelperTool.NewGameObject("01_GameObject/furnitureModel/furniture/" + GoodsManager.instance.Furni_GetDictInfo(set_info.FurnitureID).GoodsName);
+                    // The inverse of FurniControl.GetFurniMapCoord; FurniControl.Init reads the
+                    // coordinate back from this position and marks the map.
+                    furni_object.transform.position = new Vector3((float)(set_info.PosX * 2.5 - DogsGameDefines.HOUSE_WIDTH / 2.0), 0f,
+                                                                  (float)(set_info.PosY * 2.5 - DogsGameDefines.HOUSE_HEIGHT / 2.0));
+                    furni_object.transform.localEulerAngles = new Vector3(furni_object.transform.localEulerAngles.x, set_info.PosForward * 90, 0f);
+                    furni_object.name = set_info.UniqueID + "_" + set_info.FurnitureID.ToString();
+                    furni_object.transform.parent = FurniContaner;
+                    FurniControl fc = furni_object.GetComponent<FurniControl>();
+                    SCENE_FURNI scene_furni = new SCENE_FURNI(set_info.C_GoodsClass, set_info.UniqueID, set_info.FurnitureID, fc);
+                    scene_furni.furni_drop_time = System.DateTime.Parse(set_info.C_NextFurnitureDropTime);
+                    scene_furni.HasBeenStolen = set_info.C_HasBeenStolen;
+                    furni_list.Add(scene_furni);
+                    break;
+            }
+        }
+        CreateHouseCarpet(carpet_id);
+        ChangeHouseFale(role.HouseID, role.HouseUniqueID);
+    }
+    #endregion
+
     #region 保存家具和装修信息
     /// <summary>
     /// The furniture layout is always sent. Wall, floor, carpet and house are each sent only when

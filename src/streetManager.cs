@@ -369,6 +369,45 @@ public partial class StreetManager : MonoBehaviour
         ri.ResidentInfoWindow.transform.localPosition = new Vector3(-43, 17, 79);
     }
 
+    /// <summary>
+    /// Shows the tapped street dog's owner on a resident card above the dog. On a street dog the
+    /// card's first button challenges the dog (ChallengeWithDog reads ChallengeDogInfo).
+    /// </summary>
+    void SetStreetInfo(AllPetManager dog, RESI_INFO ri)
+    {
+        foreach (protocol.PtCntStreetDogInfo doginfo in StreetBehaviourManager.instance.StreetDogInfoList)
+        {
+            if (doginfo.UserID != dog.user_id || doginfo.UserDogID != dog.dog_id)
+            {
+                continue;
+            }
+            ChallengeDogInfo = doginfo;
+            if (ri == null)
+            {
+                return;
+            }
+            ri.UserAge.Text = doginfo.UserID.ToString();
+            ri.UserName.Text = doginfo.RoleName;
+            ri.Location.Text = string.Empty;
+            ri.UserLevel.Text = doginfo.Level.ToString();
+
+            ri.AddFriendBtn.Text = DogsGameDefines.Chanllage_Btn_Show_Text;
+            ri.AddFriendBtn.methodToInvoke = "ChallengeWithDog";
+
+            ri.AddFriendBtn.Data = doginfo.UserID;
+            ri.VisitBtn.Data = doginfo.UserID;
+            ri.ImageInfoBtn.Data = doginfo.UserID;
+            ri.BoyOrGirl.SetState(doginfo.Gender == 2 ? 1 : 0);
+            ri.NeedEnergySign.SetActiveRecursively(false);
+
+            ri.Photo_Apply_Id = LoadPhotoManager.instance.GetApplyEnumeratorID();
+            LoadPhotoManager.instance.ApplyPhoto(ri.Photo_Apply_Id, doginfo.Icon, ri.UserImage, 90, 90, doginfo.Gender);
+            ri.ResidentInfoWindow.transform.parent = dog.transform;
+            ri.ResidentInfoWindow.transform.localPosition = new Vector3(0, 8, 0);
+            return;
+        }
+    }
+
     GameObject GetHouseAndYardInScene(int house_id, out HOUSE_TAG house_tag)
     {
         house_tag = new HOUSE_TAG();
