@@ -83,6 +83,8 @@ namespace BriviNex
                 _service.CloseSocket(this, "SocketData.Receive: closed by peer");
                 return;
             }
+            if (_isClosed)
+                return;
             _receiveManager.Received(_sessionID, _receiveBuffer, received);
             _service.ReceiveRequest(_sessionID);
         }
