@@ -717,8 +717,8 @@ public class UIKennel : UIBase
 	{
 		ISCurDogNeedUnLock = false;
 		UNLockBuyDog_Window = FindPanel("UNLockBuyDog Window");
-		SetButtonMedthod("UNLockBuyDog Window", "UNLockBuyDogCannelBtn", "UnLockDogWindowCancleClick");	
-		SetButtonMedthod("UNLockBuyDog Window", "UNLockBuyDogOKBtn", "UnLockDogWindowOKClick");
+		SetButtonMedthod("UNLockBuyDog Window", "UNLockBuyDogCannelBtn", "ShowChooseDog");	
+		SetButtonMedthod("UNLockBuyDog Window", "UNLockBuyDogOKBtn", "RequestUnLockBuyDog");
 		UnLock_Bg = GameObject.Find("UNLock_BG");
 		Adopt_Bg = GameObject.Find("Adopt_BG");
 		UnLock_Bg.SetActiveRecursively(false);

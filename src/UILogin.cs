@@ -469,7 +469,7 @@ public class UILogin : UIBase
 		this.BackToLoginBtn.Text = DogsGameDefines.UINoteDefaultConcelTitile;
 		this.LocalAccountList = GameObject.Find("LocalAccountList").GetComponent<UIScrollList>();
 		this.AccountInfo_Item = (Resources.Load("New Prefab/public/AccountInfo Item") as GameObject);
-		base.SetButtonMedthod("Login Window", "Login Setting Btn", "LoginSettingClick");
+		base.SetButtonMedthod("Login Window", "Login Setting Btn", "Click_ChangeAccountBtn");
 	}
 
 	/// <summary>
@@ -632,6 +632,21 @@ public class UILogin : UIBase
 		NetControl.instance.netbase.SetUserAccount(this.Reg_Account, this.Reg_Password, this.Reg_InviteCode);
 		MyExceptionManager.instance.OPCloseConectingWaiting(true);
 		NetControl.instance.ConnectAgent();
+	}
+
+	/// <summary>
+	/// The close button beside a registration input clears that input.
+	/// </summary>
+	public void CloseInputClick(UIButton btn)
+	{
+		if (btn.name == "InputAccountColseBtn")
+		{
+			this.InputAccount.Text = string.Empty;
+		}
+		else
+		{
+			this.InputPassWord.Text = string.Empty;
+		}
 	}
 
 	public void ResetRegText()
