@@ -1,0 +1,166 @@
+// Stand-in for the Unity engine: Resources (loading by path under the resources folder) and TextAsset.
+// Data files are read from disk; art is not shipped, so it loads as a blank placeholder of the asked type.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        internal byte[] m_Bytes = new byte[0];
+
+        public TextAsset()
+        {
+        }
+
+        public string text
+        {
+            get
+            {
+                using (StreamReader r = new StreamReader(new MemoryStream(m_Bytes), Encoding.UTF8, true))
+                    return r.ReadToEnd();
+            }
+        }
+
+        public byte[] bytes { get { return m_Bytes; } }
+    }
+
+    public static class Resources
+    {
+        private static readonly string[] TextExtensions = { ".xml", ".txt", ".bytes", ".json", ".csv" };
+        private static readonly Dictionary<string, Object> s_Placeholders = new Dictionary<string, Object>();
+        private static string s_RootPath;
+
+        // Setting: UNITY_RESOURCES_DIR, else "Resources" beside the running program.
+        public static string RootPath
+        {
+            get
+            {
+                if (s_RootPath == null)
+                {
+                    string env = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR");
+                    s_RootPath = string.IsNullOrEmpty(env) ? Path.Combine(AppContext.BaseDirectory, "Resources") : env;
+                }
+                return s_RootPath;
+            }
+            set { s_RootPath = value; }
+        }
+
+        // Without a type: a data file gives a TextAsset; a missing file under a data folder gives null;
+        // other paths are art: "Materials" folders hold materials, "Image/" textures, the rest prefabs.
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return (T)Load(path, typeof(T));
+        }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null) throw new ArgumentNullException("path");
+            Type type = systemTypeInstance ?? typeof(Object);
+            if (type.IsAssignableFrom(typeof(TextAsset)))
+            {
+                TextAsset asset = ReadText(path);
+                if (asset != null || type == typeof(TextAsset)) return asset;
+            }
+            if (type == typeof(Object)) type = GuessArtType(path);
+            if (type == null) return null;
+            if (type == typeof(Texture)) type = typeof(Texture2D);
+
+            string key = type.FullName + "|" + path;
+            Object cached;
+            if (s_Placeholders.TryGetValue(key, out cached) && !IsDestroyed(cached)) return cached;
+            Object o;
+            if (type == typeof(GameObject))
+                o = new GameObject(Leaf(path), false);
+            else if (typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject prefab = new GameObject(Leaf(path), false);
+                o = type == typeof(Transform) ? prefab.transform : prefab.AddComponent(type);
+            }
+            else if (type.IsAbstract || !typeof(Object).IsAssignableFrom(type))
+                return null;
+            else
+            {
+                o = (Object)Activator.CreateInstance(type, true);
+                o.name = Leaf(path);
+            }
+            s_Placeholders[key] = o;
+            return o;
+        }
+
+        public static void UnloadAsset(Object assetToUnload)
+        {
+            foreach (KeyValuePair<string, Object> pair in new List<KeyValuePair<string, Object>>(s_Placeholders))
+                if (ReferenceEquals(pair.Value, assetToUnload)) s_Placeholders.Remove(pair.Key);
+        }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            return new AsyncOperation(true);
+        }
+
+        internal static void Reset()
+        {
+            s_Placeholders.Clear();
+        }
+
+        private static bool IsDestroyed(Object o)
+        {
+            return o.m_Destroyed;
+        }
+
+        private static string Leaf(string path)
+        {
+            int i = path.LastIndexOf('/');
+            return i < 0 ? path : path.Substring(i + 1);
+        }
+
+        private static Type GuessArtType(string path)
+        {
+            string[] parts = path.Split('/');
+            for (int i = 0; i < parts.Length - 1; i++)
+                if (parts[i] == "Materials") return typeof(Material);
+            if (parts.Length > 1 && parts[0] == "Image") return typeof(Texture2D);
+            if (parts.Length > 1 && FindEntry(RootPath, parts[0], true) != null) return null;
+            return typeof(GameObject);
+        }
+
+        private static TextAsset ReadText(string path)
+        {
+            string[] parts = path.Split('/');
+            string dir = RootPath;
+            for (int i = 0; i < parts.Length - 1 && dir != null; i++)
+                dir = FindEntry(dir, parts[i], true);
+            if (dir == null) return null;
+            foreach (string ext in TextExtensions)
+            {
+                string file = FindEntry(dir, parts[parts.Length - 1] + ext, false);
+                if (file == null) continue;
+                TextAsset asset = new TextAsset();
+                asset.name = parts[parts.Length - 1];
+                asset.m_Bytes = File.ReadAllBytes(file);
+                return asset;
+            }
+            return null;
+        }
+
+        // An entry of dir by name, matched exactly first, then ignoring case (as on the engine's own platforms).
+        private static string FindEntry(string dir, string name, bool directory)
+        {
+            if (!Directory.Exists(dir)) return null;
+            string exact = Path.Combine(dir, name);
+            if (directory ? Directory.Exists(exact) : File.Exists(exact)) return exact;
+            string[] entries = directory ? Directory.GetDirectories(dir) : Directory.GetFiles(dir);
+            foreach (string e in entries)
+                if (string.Equals(Path.GetFileName(e), name, StringComparison.OrdinalIgnoreCase)) return e;
+            return null;
+        }
+    }
+}
