@@ -55,7 +55,7 @@ namespace UnityEngine
 
     public class AnimationState
     {
-        readonly Animation m_owner;
+        Animation m_owner;
         readonly AnimationClip m_clip;
         string m_name;
         int m_layer;
@@ -143,11 +143,18 @@ namespace UnityEngine
             m_playing = false;
             m_baseTime = 0f;
         }
+
+        internal AnimationState CopyFor(Animation owner)
+        {
+            AnimationState copy = (AnimationState)MemberwiseClone();
+            copy.m_owner = owner;
+            return copy;
+        }
     }
 
     public class Animation : Behaviour, IEnumerable
     {
-        readonly List<AnimationState> m_states = new List<AnimationState>();
+        List<AnimationState> m_states = new List<AnimationState>();
         WrapMode m_wrapMode = WrapMode.Default;
 
         public Animation()
@@ -245,6 +252,14 @@ namespace UnityEngine
         {
             AnimationState state = Find(name);
             if (state != null) state.Stop();
+        }
+
+        // A clone gets states of its own (same clips).
+        internal override void OnInstantiated(Component original, Dictionary<Object, Object> map)
+        {
+            List<AnimationState> states = new List<AnimationState>();
+            foreach (AnimationState s in ((Animation)original).m_states) states.Add(s.CopyFor(this));
+            m_states = states;
         }
 
         public IEnumerator GetEnumerator()

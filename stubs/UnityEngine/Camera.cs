@@ -1,14 +1,11 @@
 // Stand-in for the Unity engine: cameras. Nothing is rendered; a camera holds its settings and maps between
 // screen and world with a plain perspective (or orthographic) projection from its transform over the Screen size.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        static readonly List<Camera> s_cameras = new List<Camera>();
-
         Color m_backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
         int m_cullingMask = -1;
         float m_depth;
@@ -20,21 +17,20 @@ namespace UnityEngine
 
         public Camera()
         {
-            lock (s_cameras) s_cameras.Add(this);
         }
 
-        // The first enabled camera of an active object tagged "MainCamera", or null.
+        // The first enabled camera of an active scene object tagged "MainCamera", or null.
         public static Camera main
         {
             get
             {
-                lock (s_cameras)
+                foreach (GameObject go in GameObject.LiveSnapshot())
                 {
-                    s_cameras.RemoveAll(c => c == null);
-                    foreach (Camera c in s_cameras)
+                    if (go.m_Destroyed || go.tag != "MainCamera" || !go.activeInHierarchy) continue;
+                    foreach (Component c in go.m_Components)
                     {
-                        GameObject go = c.gameObject;
-                        if (c.enabled && go != null && go.active && go.tag == "MainCamera") return c;
+                        Camera cam = c as Camera;
+                        if (cam != null && cam.enabled) return cam;
                     }
                 }
                 return null;

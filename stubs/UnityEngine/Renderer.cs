@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine: renderers. Nothing is drawn; they hold their materials and settings.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class Renderer : Component
@@ -54,6 +56,12 @@ namespace UnityEngine
                 sharedMaterial = value;
                 m_instanced = true;
             }
+        }
+
+        // A clone shares the materials and makes its own instance on first use of material.
+        internal override void OnInstantiated(Component original, Dictionary<Object, Object> map)
+        {
+            m_instanced = false;
         }
     }
 
