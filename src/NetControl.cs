@@ -40,6 +40,15 @@ public class NetControl : MonoBehaviour
 	}
 	
 	public NetBase netbase;
+	/// <summary>
+	/// Where the game's servers are: GAME_SERVER_HOST (default 127.0.0.1) for the game socket and
+	/// the web pages, GAME_SERVER_PORT (default DogsGameDefines.GamePort) for the socket,
+	/// GAME_WEB_PORT (default 80) for the web pages. Read once at start; tests may set the fields.
+	/// </summary>
+	public static string ServerHost = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1";
+	public static short ServerPort = Convert.ToInt16(Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? DogsGameDefines.GamePort.ToString());
+	public static int WebPort = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_WEB_PORT") ?? "80");
+	static string WebHost { get { return ServerHost + ":" + WebPort; } }
 	///当前请求的场景信息
 	public protocol.PtCntUserRoleInfo RoleInfo;
 	public protocol.PtCntUserInfo AccountInfo;
@@ -157,8 +166,8 @@ public class NetControl : MonoBehaviour
 			GamePhoneType = "AndDog";
 			Check_NetworkIP = false;
 			GetNewServerIP = 3;
-			DogsGameDefines.LAST_GAME_NETWORK_IP = "203.0.113.30";
-			DogsGameDefines.LAST_GAME_PORT = 18000;
+			DogsGameDefines.LAST_GAME_NETWORK_IP = ServerHost;
+			DogsGameDefines.LAST_GAME_PORT = ServerPort;
 		}
 		AutoLink = false;
 		
@@ -214,11 +223,11 @@ public class NetControl : MonoBehaviour
 		string testURL;
 		if(GAME_APPLY_NEW_LAP_TYPE == "AndDogCn" || GAME_APPLY_NEW_LAP_TYPE == "IosDogCn")
 		{
-			testURL = "http://203.0.113.10/DogUtilityWeb/GetLoginAddrPort.aspx";
+			testURL = "http://" + WebHost + "/DogUtilityWeb/GetLoginAddrPort.aspx";
 		}
 		else
 		{
-			testURL = "http://203.0.113.20/DogUtilityWeb/GetLoginAddrPort.aspx";
+			testURL = "http://" + WebHost + "/DogUtilityWeb/GetLoginAddrPort.aspx";
 		}
 		WWW www = new WWW(testURL, form);
 		Check_NetworkIP = false;
@@ -263,7 +272,7 @@ public class NetControl : MonoBehaviour
 		WWWForm form = new WWWForm();
 		form.AddField ("SvrIP", GamePhoneType);
 		form.AddField ("SvrPort", GameLanguage);
-		WWW www = new WWW("http://203.0.113.20/DogUtilityWeb/GetLoginBroad.aspx", form);
+		WWW www = new WWW("http://" + WebHost + "/DogUtilityWeb/GetLoginBroad.aspx", form);
 		Check_GameNotice = false;
 		yield return www;
 		if ((www.error == null) && (www.text != null))
@@ -297,7 +306,7 @@ public class NetControl : MonoBehaviour
 	{
 		WWWForm form = new WWWForm();
 		form.AddField ("Account", acc);
-		string testURL = "http://203.0.113.30/GameUserAbout/DogPassFetch.aspx";
+		string testURL = "http://" + WebHost + "/GameUserAbout/DogPassFetch.aspx";
 		WWW www = new WWW(testURL, form);
 		FindPassWord = false;
 		yield return www;
