@@ -65,6 +65,7 @@ namespace UnityEngine
         float m_baseTime;
         float m_startTime;
         int m_startFrame;
+        List<Transform> m_mixingTransforms = new List<Transform>();
 
         internal AnimationState(Animation owner, AnimationClip clip, string name)
         {
@@ -144,10 +145,17 @@ namespace UnityEngine
             m_baseTime = 0f;
         }
 
+        // No bones are posed here: the mixing transforms are only kept.
+        public void AddMixingTransform(Transform mix, bool recursive)
+        {
+            m_mixingTransforms.Add(mix);
+        }
+
         internal AnimationState CopyFor(Animation owner)
         {
             AnimationState copy = (AnimationState)MemberwiseClone();
             copy.m_owner = owner;
+            copy.m_mixingTransforms = new List<Transform>(m_mixingTransforms);
             return copy;
         }
     }

@@ -16,6 +16,7 @@ namespace UnityEngine
             set { s_imeCompositionMode = value; }
         }
 
+        public static float GetAxis(string axisName) { return 0f; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
