@@ -929,7 +929,7 @@ public class NetBase : IBriviNexEvent,
 
 	public void On_AS2C_UserRegAccountOK(int account, string loginName, int sessionID)
 	{
-		NetControl.instance.ReturnInformation(true, loginName);
+		NetControl.instance.ReturnInformation(true, DogsGameDefines.Creat_Accont_Sucess_SHOW_Text);
 		UILogin.instance.RegisterSucessUpdate();
 		CloseLinkExpected();
 	}
