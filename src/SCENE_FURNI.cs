@@ -9,8 +9,8 @@ using protocol;
 /// time and steal state, the point coins pop out of (a child named "boom", else the piece
 /// itself) and its interactions: one INTERACT_TYPE_1 per interaction id of the goods' Data05
 /// (no power) and Data06 (id=power), each with the points FurniInteractConfig names inside the
-/// furniture model. A point's source is the named child and its target the child's first child
-/// (the point itself when it has none).
+/// furniture model. A point's source is the named child and its target the first transform
+/// below it (the point itself when it has none).
 /// </summary>
 public class SCENE_FURNI
 {
@@ -73,7 +73,8 @@ public class SCENE_FURNI
 			INTERACT_TYPE_2 point = new INTERACT_TYPE_2();
 			point.used = false;
 			point.source_point = source;
-			point.target_point = source.transform.childCount > 0 ? source.transform.GetChild(0).gameObject : source;
+			Component[] below = source.GetComponentsInChildren(typeof(Transform), true);
+			point.target_point = below.Length > 1 ? below[1].gameObject : source;
 			interact.interactpointlist.Add(point);
 		}
 		furni_interact_list.Add(interact);

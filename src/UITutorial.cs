@@ -321,15 +321,16 @@ public class UITutorial : MonoBehaviour
 
 	private void HideStep()
 	{
+		// Removed at once: the next step's objects take the same names in the same frame.
 		isShowing = false;
 		if (arrow_go != null)
 		{
-			Destroy(arrow_go);
+			DestroyImmediate(arrow_go);
 			arrow_go = null;
 		}
 		if (word_go != null)
 		{
-			Destroy(word_go);
+			DestroyImmediate(word_go);
 			word_go = null;
 		}
 	}
