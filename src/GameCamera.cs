@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Main-camera helpers for the disc mini game (MiniGameCamera): turn toward a target each frame,
-/// and tween back to a rotation with iTween.
+/// and turn back to a rotation over the next frames.
 /// </summary>
 public static class GameCamera
 {
@@ -39,11 +39,37 @@ public static class GameCamera
         cam.transform.rotation = Quaternion.Slerp(cam.transform.rotation, look, Time.deltaTime * speed);
     }
 
+    /// <summary>
+    /// Turns the main camera to table["rotation"] (Euler angles) at table["speed"] degrees per
+    /// second, over the following frames.
+    /// </summary>
     public static void RotateTo(Hashtable table)
     {
-        if (Camera.main != null)
+        if (Camera.main == null)
         {
-            iTween.RotateTo(Camera.main.gameObject, table);
+            return;
+        }
+        RotateTween tween = Camera.main.gameObject.GetComponent<RotateTween>();
+        if (tween == null)
+        {
+            tween = Camera.main.gameObject.AddComponent<RotateTween>();
+        }
+        tween.target = Quaternion.Euler((Vector3)table["rotation"]);
+        tween.speed = System.Convert.ToSingle(table["speed"]);
+    }
+
+    public class RotateTween : MonoBehaviour
+    {
+        public Quaternion target;
+        public float speed;
+
+        void Update()
+        {
+            transform.rotation = Quaternion.RotateTowards(transform.rotation, target, speed * Time.deltaTime);
+            if (transform.rotation == target)
+            {
+                Destroy(this);
+            }
         }
     }
 }
