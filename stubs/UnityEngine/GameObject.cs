@@ -306,6 +306,14 @@ namespace UnityEngine
             return null;
         }
 
+        // The first active live object with this tag; null when none.
+        public static GameObject FindWithTag(string tag)
+        {
+            foreach (GameObject go in s_Live)
+                if (!go.m_Destroyed && go.m_Tag == tag && go.activeInHierarchy) return go;
+            return null;
+        }
+
         internal static Type FindComponentType(string name)
         {
             Type found;

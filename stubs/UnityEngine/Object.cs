@@ -231,7 +231,7 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!engine && (!f.IsPublic || f.IsInitOnly || f.IsNotSerialized || !Serialisable(f.FieldType, 0))) continue;
+                    if (!engine && (!f.IsPublic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || !Serialisable(f.FieldType, 0))) continue;
                     f.SetValue(dst, CloneValue(f.GetValue(src), map, engine, 0));
                 }
             }
@@ -242,11 +242,16 @@ namespace UnityEngine
         private static bool Serialisable(Type t, int depth)
         {
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
-            if (t.IsValueType) return t.Assembly == typeof(Object).Assembly || t.IsSerializable;
+            if (t.IsValueType) return t.Assembly == typeof(Object).Assembly || Marked(t);
             if (depth > 5) return false;
             if (t.IsArray) return t.GetArrayRank() == 1 && Serialisable(t.GetElementType(), depth + 1);
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serialisable(t.GetGenericArguments()[0], depth + 1);
-            return t.IsClass && t.IsSerializable && !typeof(IEnumerable).IsAssignableFrom(t) && !typeof(Delegate).IsAssignableFrom(t);
+            return t.IsClass && Marked(t) && !typeof(IEnumerable).IsAssignableFrom(t) && !typeof(Delegate).IsAssignableFrom(t);
+        }
+
+        private static bool Marked(Type t)
+        {
+            return t.IsDefined(typeof(SerializableAttribute), false);
         }
 
         private static object CloneValue(object v, Dictionary<Object, Object> map, bool engine, int depth)
@@ -274,10 +279,10 @@ namespace UnityEngine
                 foreach (object e in (IList)v) nl.Add(CloneValue(e, map, engine, depth + 1));
                 return nl;
             }
-            if (engine || !t.IsSerializable) return v;
+            if (engine || !Marked(t)) return v;
             object copy = Activator.CreateInstance(t, true);
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
-                if (!f.IsInitOnly && !f.IsNotSerialized && Serialisable(f.FieldType, depth + 1))
+                if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && Serialisable(f.FieldType, depth + 1))
                     f.SetValue(copy, CloneValue(f.GetValue(v), map, false, depth + 1));
             return copy;
         }

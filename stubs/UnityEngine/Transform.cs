@@ -63,6 +63,8 @@ namespace UnityEngine
             }
         }
 
+        public int childCount { get { return m_Children.Count; } }
+
         public Transform GetChild(int index)
         {
             return m_Children[index];
