@@ -110,7 +110,8 @@ namespace UnityEngine
         }
 
         // Forgets every object (without calling scripts) and all engine state: clock, coroutines,
-        // timers, pending destroys and loads, loaded placeholders, Application values. Paths stay.
+        // timers, pending destroys and loads, loaded placeholders, Application values, the PlayerPrefs
+        // read from file. Paths stay.
         public static void Reset()
         {
             GameObject.ClearLive();
@@ -127,6 +128,7 @@ namespace UnityEngine
             Time.Reset();
             Application.Reset();
             Resources.Reset();
+            PlayerPrefs.ResetState();
         }
 
         // ---- used by the other engine classes ----
@@ -282,7 +284,7 @@ namespace UnityEngine
                 Debug.LogError("StartCoroutine: the routine is null.");
                 return null;
             }
-            if (!owner.m_GameObject.activeInHierarchy)
+            if (owner.m_GameObject == null || !owner.m_GameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;

@@ -117,13 +117,14 @@ namespace UnityEngine
             obj.m_Destroyed = true;
         }
 
-        // Keeps the object's root GameObject through level loads.
+        // Keeps the object, with its whole hierarchy (from its root), through level loads.
         public static void DontDestroyOnLoad(Object target)
         {
             if (IsNull(target)) return;
             GameObject go = target as GameObject;
             if (go == null && target is Component) go = ((Component)target).gameObject;
             if (go == null) return;
+            go.m_DontDestroyOnLoad = true;
             go.transform.root.gameObject.m_DontDestroyOnLoad = true;
         }
 
