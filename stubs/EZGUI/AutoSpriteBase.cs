@@ -4,11 +4,12 @@ using UnityEngine;
 
 public class AutoSpriteBase : SpriteRoot
 {
-    int shownState;
+    // Index of the look shown (saved state).
+    public int curStateIndex;
 
     // Shows the look with this index.
     public virtual void SetState(int index)
     {
-        shownState = index;
+        curStateIndex = index;
     }
 }

@@ -6,9 +6,10 @@ using UnityEngine;
 public class AutoSpriteControlBase : AutoSpriteBase, IUIObject
 {
     public object data;
+    // Saved state, copied when the object is instantiated.
+    public string text = "";
+    public bool m_controlIsEnabled = true;
 
-    bool m_controlIsEnabled = true;
-    string m_text = "";
     SpriteText m_label;
     protected EZValueChangedDelegate changeDelegate;
 
@@ -27,13 +28,13 @@ public class AutoSpriteControlBase : AutoSpriteBase, IUIObject
     // The text shown on the control's label (a child "control_text" SpriteText when there is one).
     public virtual string Text
     {
-        get { return m_text; }
+        get { return text; }
         set
         {
-            m_text = value == null ? "" : value;
+            text = value == null ? "" : value;
             SpriteText label = FindLabel();
             if (label != null)
-                label.Text = m_text;
+                label.Text = text;
         }
     }
 
@@ -49,7 +50,7 @@ public class AutoSpriteControlBase : AutoSpriteBase, IUIObject
                 go.transform.parent = transform;
                 go.transform.localPosition = Vector3.zero;
                 label = go.AddComponent<SpriteText>();
-                label.Text = m_text;
+                label.Text = text;
                 m_label = label;
             }
             return label;

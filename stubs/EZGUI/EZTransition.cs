@@ -1,24 +1,11 @@
 // Stands in for EZGUI's panel transitions (EZTransitionList, EZTransition, AnimParams): each transition of a
-// panel is a list of animation steps. Transitions end at once here; a step given an end position (vec)
-// leaves the panel at that local position.
+// panel is a list of animation steps, whose settings (such as the end position vec) the game may change.
+// Transitions end at once here, so no step is played.
 using UnityEngine;
 
 public class AnimParams
 {
-    Vector3 m_vec;
-    bool m_hasVec;
-
-    public Vector3 vec
-    {
-        get { return m_vec; }
-        set { m_vec = value; m_hasVec = true; }
-    }
-
-    internal void Finish(Transform t)
-    {
-        if (m_hasVec)
-            t.localPosition = m_vec;
-    }
+    public Vector3 vec;
 }
 
 public class EZTransition

@@ -4,14 +4,15 @@ using UnityEngine;
 
 public class SpriteRoot : MonoBehaviour
 {
+    // Public fields are the sprite's saved state, copied when the object is instantiated.
     public float width;
     public float height;
+    public Color color = Color.white;
+    public bool hidden;
+    public Camera renderCamera;
+    public Texture2D texture;
+    public Rect uvRect = new Rect(0f, 0f, 1f, 1f);
 
-    Color color = Color.white;
-    bool hidden;
-    Camera renderCamera;
-    Texture2D texture;
-    Rect uvRect = new Rect(0f, 0f, 1f, 1f);
     Rect pendingUVs = new Rect(0f, 0f, 1f, 1f);
 
     public virtual Color Color

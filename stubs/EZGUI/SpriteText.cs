@@ -14,15 +14,15 @@ public class SpriteText : MonoBehaviour
         Middle_Left
     }
 
+    // Public fields are the label's saved state, copied when the object is instantiated.
     public string text = "";
     public Color color = Color.white;
     public Alignment_Type alignment;
     public float maxWidth;
     public bool password;
     public float characterSize = 1f;
-
-    Anchor_Pos anchor;
-    bool hidden;
+    public Anchor_Pos anchor;
+    public bool hidden;
 
     public string Text
     {

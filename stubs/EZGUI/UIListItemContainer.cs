@@ -5,8 +5,9 @@ using UnityEngine;
 public class UIListItemContainer : MonoBehaviour, IUIListObject
 {
     public object data;
+    // Saved state, copied when the object is instantiated.
+    public string text = "";
 
-    string m_text = "";
     int m_index;
 
     public object Data
@@ -17,8 +18,8 @@ public class UIListItemContainer : MonoBehaviour, IUIListObject
 
     public virtual string Text
     {
-        get { return m_text; }
-        set { m_text = value == null ? "" : value; }
+        get { return text; }
+        set { text = value == null ? "" : value; }
     }
 
     public int Index

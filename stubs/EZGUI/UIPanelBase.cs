@@ -1,7 +1,7 @@
 // Stands in for EZGUI's UIPanelBase: a panel of controls shown and hidden by transitions. A transition that
 // brings the panel in activates it and all its children; one that dismisses it deactivates them when
-// deactivateAllOnDismiss is set; the others (moves, resizes) only change where the panel ends. Every
-// transition ends at once.
+// deactivateAllOnDismiss is set; the others (moves, resizes, effects) leave it as it is. Every transition
+// ends at once.
 using UnityEngine;
 
 public class UIPanelBase : MonoBehaviour, IUIObject
@@ -31,10 +31,7 @@ public class UIPanelBase : MonoBehaviour, IUIObject
     {
         if (BringsIn(mode))
             gameObject.SetActiveRecursively(true);
-        EZTransition t = Transitions.list[(int)mode];
-        foreach (AnimParams p in t.animParams)
-            p.Finish(transform);
-        if (Dismisses(mode) && deactivateAllOnDismiss)
+        else if (Dismisses(mode) && deactivateAllOnDismiss)
             gameObject.SetActiveRecursively(false);
     }
 

@@ -3,7 +3,8 @@ using UnityEngine;
 
 public class UIProgressBar : AutoSpriteControlBase
 {
-    float m_value;
+    // Saved state, copied when the object is instantiated.
+    public float m_value;
 
     public float Value
     {

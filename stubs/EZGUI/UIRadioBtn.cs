@@ -8,17 +8,17 @@ public class UIRadioBtn : AutoSpriteControlBase
     public MonoBehaviour scriptWithMethodToInvoke;
     public string methodToInvoke = "";
     public int radioGroup;
-
-    bool m_value;
+    // Saved state, copied when the object is instantiated.
+    public bool selected;
 
     public bool Value
     {
-        get { return m_value; }
+        get { return selected; }
         set
         {
-            if (m_value == value)
+            if (selected == value)
                 return;
-            m_value = value;
+            selected = value;
             SetState(value ? 1 : 0);
             if (value)
                 ClearOthersInGroup();

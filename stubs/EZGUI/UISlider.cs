@@ -7,7 +7,8 @@ public class UISlider : AutoSpriteControlBase
 {
     public float stopKnobFromEdge;
 
-    float m_value;
+    // Saved state, copied when the object is instantiated.
+    public float m_value;
 
     public float Value
     {

@@ -4,27 +4,27 @@ using UnityEngine;
 
 public class UIStateToggleBtn : AutoSpriteControlBase
 {
+    // Saved state, copied when the object is instantiated.
     public int stateCount = 2;
-
-    int curState;
+    public int stateNum;
 
     public int StateNum
     {
-        get { return curState; }
+        get { return stateNum; }
     }
 
     public void SetToggleState(int s)
     {
         int n = stateCount > 0 ? stateCount : 1;
-        curState = ((s % n) + n) % n;
-        SetState(curState);
+        stateNum = ((s % n) + n) % n;
+        SetState(stateNum);
         NotifyValueChanged();
     }
 
     public int ToggleState()
     {
-        SetToggleState(curState + 1);
-        return curState;
+        SetToggleState(stateNum + 1);
+        return stateNum;
     }
 
     protected override void OnTap()
