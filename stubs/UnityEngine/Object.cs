@@ -161,6 +161,18 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
+            return Clone(original, false, Vector3.zero, Quaternion.identity);
+        }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            return Clone(original, true, position, rotation);
+        }
+
+        // A GameObject (or a component's GameObject) is cloned with its children and components,
+        // placed, and only then woken; other objects are copied.
+        private static Object Clone(Object original, bool place, Vector3 position, Quaternion rotation)
+        {
             if (IsNull(original))
                 throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject go = original as GameObject;
@@ -181,21 +193,13 @@ namespace UnityEngine
                 Component src = pair.Key as Component;
                 if (src != null) CopyFields(src, pair.Value, map);
             }
+            if (place)
+            {
+                clone.transform.position = position;
+                clone.transform.rotation = rotation;
+            }
             clone.MakeLive();
             return comp == null ? (Object)clone : map[comp];
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = Instantiate(original);
-            GameObject go = o as GameObject;
-            if (go == null && o is Component) go = ((Component)o).gameObject;
-            if (go != null)
-            {
-                go.transform.position = position;
-                go.transform.rotation = rotation;
-            }
-            return o;
         }
 
         private static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
