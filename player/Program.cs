@@ -1,11 +1,71 @@
-// The start: does Unity's part for the game client (placeholder until issue 13).
+// The start: does Unity's part for the game client. It loads the first level, "GameStart",
+// creates the objects that level holds with the game's own components (the same objects
+// newGameMain.ReStartGameQuick re-creates), and runs the engine stand-in's frame loop until the
+// game quits or the frame limit is reached.
+using System;
+using UnityEngine;
+
 namespace Player
 {
     public static class Program
     {
+        public const string Usage =
+            "Player [--server-host HOST] [--server-port PORT] [--web-port PORT] [--resources DIR] [--prefs FILE] [--frames N] [--fps N]";
+
         public static int Main(string[] args)
         {
+            int frames = 0;
+            int fps = 30;
+            for (int i = 0; i < args.Length; i++)
+            {
+                string value = i + 1 < args.Length ? args[i + 1] : null;
+                switch (args[i])
+                {
+                    case "--server-host": Environment.SetEnvironmentVariable("GAME_SERVER_HOST", value); i++; break;
+                    case "--server-port": Environment.SetEnvironmentVariable("GAME_SERVER_PORT", value); i++; break;
+                    case "--web-port": Environment.SetEnvironmentVariable("GAME_WEB_PORT", value); i++; break;
+                    case "--resources": Resources.RootPath = value; i++; break;
+                    case "--prefs": PlayerPrefs.FilePath = value; i++; break;
+                    case "--frames": frames = int.Parse(value); i++; break;
+                    case "--fps": fps = int.Parse(value); i++; break;
+                    default: Console.Error.WriteLine(Usage); return 2;
+                }
+            }
+            Setup();
+            float frameTime = 1f / fps;
+            while (!EngineLoop.QuitRequested && (frames <= 0 || Time.frameCount < frames))
+            {
+                DateTime start = DateTime.UtcNow;
+                EngineLoop.Step(frameTime);
+                int sleep = (int)(frameTime * 1000 - (DateTime.UtcNow - start).TotalMilliseconds);
+                if (sleep > 0) System.Threading.Thread.Sleep(sleep);
+            }
             return 0;
+        }
+
+        // Loads the GameStart level and creates its objects; the next Step starts their scripts.
+        public static void Setup()
+        {
+            Application.LoadLevel("GameStart");
+            EngineLoop.Step(0f);
+
+            new GameObject("Camera_Target").AddComponent<DogsCameraContorl>();
+
+            GameObject main = new GameObject("GameMainLogic");
+            main.AddComponent<GameTimeManager>();
+            main.AddComponent<MyExceptionManager>();
+            main.AddComponent<LoadPhotoManager>();
+            main.AddComponent<newGameMain>().gameMainLogic = main;
+
+            GameObject loading = new GameObject("LoadingManager");
+            GameObject white = new GameObject("White BG");
+            white.AddComponent<UIButton>();
+            white.transform.parent = loading.transform;
+            loading.AddComponent<LoadingLevelControl>();
+
+            new GameObject("MouseManager").AddComponent<MouseBehaviourManager>();
+            new GameObject("Net_Control").AddComponent<NetControl>();
+            new GameObject("MusicTitle").AddComponent<AudioSource>();
         }
     }
 }

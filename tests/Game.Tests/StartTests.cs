@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -5,9 +6,17 @@ namespace Game.Tests
     public class StartTests
     {
         [Fact]
-        public void PlayerExitsCleanly()
+        public void PlayerSetupStartsTheGame()
         {
-            Assert.Equal(0, Player.Program.Main(new string[0]));
+            EngineLoop.Reset();
+            Player.Program.Setup();
+            EngineLoop.Run(5, 0.05f);
+
+            Assert.Equal("GameStart", Application.loadedLevelName);
+            Assert.NotNull(newGameMain.instance);
+            Assert.NotNull(NetControl.instance.netbase);
+            Assert.NotEmpty(PetListCofig.petList);
+            Assert.NotNull(GameObject.Find("GameMainLogic"));
         }
     }
 }
