@@ -49,6 +49,8 @@ namespace Player
             Application.LoadLevel("GameStart");
             EngineLoop.Step(0f);
 
+            // The level's UI camera, which the persistent managers measure the screen with.
+            new GameObject("EZGUI_Camera").AddComponent<Camera>().orthographic = true;
             new GameObject("Camera_Target").AddComponent<DogsCameraContorl>();
 
             GameObject main = new GameObject("GameMainLogic");

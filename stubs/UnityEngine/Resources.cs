@@ -78,7 +78,7 @@ namespace UnityEngine
             if (s_Placeholders.TryGetValue(key, out cached) && !IsDestroyed(cached)) return cached;
             Object o;
             if (type == typeof(GameObject))
-                o = new GameObject(Leaf(path), false);
+                o = BlankPrefab(Leaf(path));
             else if (typeof(Component).IsAssignableFrom(type))
             {
                 GameObject prefab = new GameObject(Leaf(path), false);
@@ -93,6 +93,18 @@ namespace UnityEngine
             }
             s_Placeholders[key] = o;
             return o;
+        }
+
+        // A blank prefab: an empty model that is silent, shows nothing, emits nothing and has no
+        // clips, so the art components the game's code reaches for on any prefab are there.
+        private static GameObject BlankPrefab(string name)
+        {
+            GameObject prefab = new GameObject(name, false);
+            prefab.AddComponent(typeof(MeshRenderer));
+            prefab.AddComponent(typeof(Animation));
+            prefab.AddComponent(typeof(AudioSource));
+            prefab.AddComponent(typeof(ParticleSystem));
+            return prefab;
         }
 
         public static void UnloadAsset(Object assetToUnload)
