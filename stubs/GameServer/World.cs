@@ -1,0 +1,720 @@
+// Stand-in for the game's servers: the accounts and roles they keep, in memory only. It answers
+// each request with its OK reply built from the request's own values and from what it keeps for
+// the role (dogs, goods, room set, friends, mail, chat, tasks); there are no game rules beyond that
+// bookkeeping. A wrong password or an unknown account gets the failure reply.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using protocol;
+
+namespace GameServer
+{
+    public class Account
+    {
+        public int UserID;
+        public string LoginName;
+        public string Password;
+        public string EMail;
+        public string MacCode;
+        public string RegTime;
+        public string Xcode;
+        public bool HasRole;
+        public PtCntUserRoleInfo Role;
+        public List<int> Friends = new List<int>();
+        public List<int> Applications = new List<int>();
+        public PtCntUserMailList Mails = new PtCntUserMailList();
+        public PtCntUserTaskList Tasks = new PtCntUserTaskList();
+        public Connection Link;
+
+        public PtCntUserInfo Info()
+        {
+            PtCntUserInfo info = (PtCntUserInfo)Wire.Default(typeof(PtCntUserInfo), null);
+            info.UserID = UserID;
+            info.LoginName = LoginName;
+            info.RegTime = RegTime;
+            info.EMail = EMail;
+            return info;
+        }
+    }
+
+    public class World
+    {
+        // Requests that have no reply.
+        private static readonly string[] s_oneWay = { "C2LS_CallDog", "C2LS_GiveAppScore", "C2LS_MessageInvite", "C2LS_SharePhoto", "C2LS_InviteVisit", "C2BS_ReadMail", "C2AS_UserLogout" };
+
+        private readonly object m_lock = new object();
+        private readonly Dictionary<string, Account> m_byName = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Account> m_byMac = new Dictionary<string, Account>();
+        private readonly Dictionary<int, Account> m_byId = new Dictionary<int, Account>();
+        private readonly PtCntUserBroadList m_broads = new PtCntUserBroadList();
+        private int m_nextUserId = 10001;
+        private int m_nextDogId = 1;
+        private int m_nextUnique = 1;
+        private long m_nextLongId = 1;
+
+        public bool HasAccount(string loginName)
+        {
+            lock (m_lock)
+                return loginName != null && m_byName.ContainsKey(loginName);
+        }
+
+        public void Closed(Connection c)
+        {
+            lock (m_lock)
+            {
+                if (c.Account != null && c.Account.Link == c)
+                    c.Account.Link = null;
+                c.Account = null;
+            }
+        }
+
+        public void Handle(Connection c, byte[] body)
+        {
+            lock (m_lock)
+            {
+                string name;
+                short id;
+                Dictionary<string, object> req;
+                try
+                {
+                    req = Wire.ReadRequest(body, out name, out id);
+                }
+                catch (Exception e)
+                {
+                    Server.Log("unreadable message " + BitConverter.ToInt16(body, 0) + ": " + e.Message);
+                    return;
+                }
+                if (name == null)
+                {
+                    Server.Log("unknown message id " + id);
+                    return;
+                }
+                try
+                {
+                    Dispatch(c, name, req);
+                }
+                catch (Exception e)
+                {
+                    Server.Log(name + ": " + e);
+                }
+            }
+        }
+
+        private void Dispatch(Connection c, string name, Dictionary<string, object> req)
+        {
+            Account acc = c.Account;
+            switch (name)
+            {
+                case "C2AS_UserRegAccount":
+                    Register(c, req);
+                    return;
+                case "C2AS_UserLogin":
+                    Login(c, req, "AS2C_UserLogin", (string)req["loginName"], (string)req["password"]);
+                    return;
+                case "C2AS_UserLoginWithMacCode":
+                    Login(c, req, "AS2C_UserLoginWithMacCode", null, null);
+                    return;
+                case "C2PS_ReconnUseXcode":
+                    Reconnect(c, req);
+                    return;
+                case "C2PS_CommunitToServer":
+                    Send(c, "PS2C_CommunitToClient", Wire.Now());
+                    return;
+            }
+            if (acc == null)
+            {
+                Server.Log(name + " before logging in");
+                return;
+            }
+            switch (name)
+            {
+                case "C2AS_UserChangePass":
+                    req["password"] = req["oldpassword"];
+                    if (acc.Password != (string)req["oldpassword"])
+                    {
+                        Fail(c, acc, "AS2C_UserChangePassFail", "Wrong password", req);
+                        return;
+                    }
+                    acc.Password = (string)req["newpassword"];
+                    break;
+                case "C2AS_UserLogout":
+                    acc.Link = null;
+                    c.Account = null;
+                    return;
+                case "C2LS_UserCreateRole":
+                    if (acc.HasRole)
+                    {
+                        Fail(c, acc, "LS2C_UserCreateRoleFail", "The role exists already", req);
+                        return;
+                    }
+                    CreateRole(acc, (PtUserRoleCreateInfo)req["rolecreate"]);
+                    break;
+                case "C2LS_Reload4ReconnUseXcode":
+                    SendParts(c, acc, "LS2C_Reload4ReconnUseXcodeOK", req);
+                    return;
+                default:
+                    if (!acc.HasRole)
+                    {
+                        Server.Log(name + " before the role is created");
+                        return;
+                    }
+                    if (Keep(c, acc, name, req))
+                        return;
+                    break;
+            }
+            Reply(c, acc, name, req);
+        }
+
+        //=================================Accounts================================
+
+        private Account NewAccount(string loginName, string password, string email, string mac)
+        {
+            Account acc = new Account();
+            acc.UserID = m_nextUserId++;
+            acc.LoginName = loginName;
+            acc.Password = password;
+            acc.EMail = email;
+            acc.MacCode = mac;
+            acc.RegTime = Wire.Now();
+            m_byId[acc.UserID] = acc;
+            if (!string.IsNullOrEmpty(loginName))
+                m_byName[loginName] = acc;
+            if (!string.IsNullOrEmpty(mac))
+                m_byMac[mac] = acc;
+            return acc;
+        }
+
+        private void Register(Connection c, Dictionary<string, object> req)
+        {
+            string loginName = (string)req["loginName"];
+            if (string.IsNullOrEmpty(loginName) || m_byName.ContainsKey(loginName))
+            {
+                Fail(c, null, "AS2C_UserRegAccountFail", "The account exists already", req);
+                return;
+            }
+            Account acc = NewAccount(loginName, (string)req["password"], (string)req["email"], null);
+            Server.Log("registered " + loginName + " as " + acc.UserID);
+            Send(c, "AS2C_UserRegAccountOK", acc.UserID, loginName);
+        }
+
+        // Account and password, or (loginName null) the device code of a guest, whose account is
+        // made on its first login.
+        private void Login(Connection c, Dictionary<string, object> req, string reply, string loginName, string password)
+        {
+            Account acc;
+            if (loginName == null)
+            {
+                string mac = (string)req["macCode"];
+                if (string.IsNullOrEmpty(mac))
+                {
+                    Fail(c, null, reply + "Fail", "No device code", req);
+                    return;
+                }
+                if (!m_byMac.TryGetValue(mac, out acc))
+                    acc = NewAccount(null, null, null, mac);
+            }
+            else
+            {
+                if (!m_byName.TryGetValue(loginName, out acc))
+                {
+                    // Key 1 of the client's server texts: the account does not exist.
+                    Fail(c, null, reply + "Fail", "1", req);
+                    return;
+                }
+                if (acc.Password != password)
+                {
+                    Fail(c, null, reply + "Fail", "Wrong password", req);
+                    return;
+                }
+                acc.MacCode = (string)req["currMacCode"];
+            }
+            if (acc.Link != null && acc.Link != c)
+                acc.Link.Account = null;
+            acc.Link = c;
+            c.Account = acc;
+            acc.Xcode = Guid.NewGuid().ToString("N");
+            Server.Log("login " + acc.UserID + (acc.HasRole ? "" : " (no role yet)"));
+            Send(c, reply + "OK", acc.Info(), loginName == null ? (string)req["macCode"] : acc.MacCode ?? string.Empty);
+            Send(c, "PS2C_CommunitToClient", Wire.Now());
+            Send(c, "PS2C_SendReconnXcode", acc.Xcode);
+            if (acc.HasRole)
+                SendParts(c, acc, "LS2C_UserEnterGameOK", req);
+            else
+                Send(c, "AS2C_UserNeedCreateRole");
+        }
+
+        private void Reconnect(Connection c, Dictionary<string, object> req)
+        {
+            string xcode = (string)req["xcode"];
+            foreach (Account acc in m_byId.Values)
+            {
+                if (acc.Xcode != null && acc.Xcode == xcode)
+                {
+                    acc.Link = c;
+                    c.Account = acc;
+                    Send(c, "PS2C_ReconnUseXcodeOK", xcode);
+                    return;
+                }
+            }
+            Fail(c, null, "PS2C_ReconnUseXcodeFail", "Reconnect refused", req);
+        }
+
+        //=================================Role================================
+
+        private string Unique()
+        {
+            return DateTime.Now.ToString("yyyyMMddHHmmss") + "-" + (m_nextUnique++);
+        }
+
+        private void CreateRole(Account acc, PtUserRoleCreateInfo info)
+        {
+            PtCntUserRoleInfo role = (PtCntUserRoleInfo)Wire.Fill(typeof(PtCntUserRoleInfo), info);
+            role.UserID = acc.UserID;
+            role.HouseNo = acc.UserID;
+            role.CreateTime = Wire.Now();
+            // Not a member: membership ends when the role begins.
+            role.MemberExpireTime = role.CreateTime;
+            role.Gold = 1000;
+            role.Level = 1;
+            role.C_UpgradeExp = 100;
+            role.HouseID = 35001;
+            role.HouseUniqueID = Unique();
+            role.UnlockDogs = info.DogItemID.ToString();
+            role.OpenedDogShowNum = 1;
+            role.C_DogLimit = 3;
+            PtCntUserRoomInfo room = (PtCntUserRoomInfo)Wire.Default(typeof(PtCntUserRoomInfo), null);
+            room.RoomID = 1;
+            room.RoomName = info.RoomName;
+            room.RoomTheme = info.RoomTheme;
+            role.RoomList.Add(room);
+            role.GoodsBag.Add(NewGoods(1001, 5));
+            role.GoodsBag.Add(NewGoods(1002, 5));
+            acc.Role = role;
+            acc.HasRole = true;
+            PtCntUserDogInfo dog = NewDog(info.DogItemID, info.DogNickName, info.DogGender);
+            acc.Role.DogList.Add(dog);
+            acc.Role.CurrUserDogID = dog.UserDogID;
+            Server.Log("role " + acc.UserID + " created with dog " + dog.UserDogID);
+        }
+
+        private PtCntUserDogInfo NewDog(int dogItemId, string nickName, byte gender)
+        {
+            PtCntUserDogInfo dog = (PtCntUserDogInfo)Wire.Default(typeof(PtCntUserDogInfo), null);
+            dog.UserDogID = m_nextDogId++;
+            dog.DogItemID = dogItemId;
+            dog.NickName = nickName;
+            dog.Gender = gender;
+            dog.State = 0;
+            dog.Level = 1;
+            dog.C_UpgradeExp = 100;
+            dog.C_MaxMaturity = 100;
+            dog.Health = dog.Food = dog.Water = dog.Clean = 100;
+            dog.Intimacy = 50;
+            dog.C_MaxBones = 100;
+            dog.Bones = 10;
+            return dog;
+        }
+
+        private PtCntUserGoodsInfo NewGoods(int goodsId, int num)
+        {
+            PtCntUserGoodsInfo goods = (PtCntUserGoodsInfo)Wire.Default(typeof(PtCntUserGoodsInfo), null);
+            goods.GoodsID = goodsId;
+            goods.UniqueID = Unique();
+            goods.Num = num;
+            return goods;
+        }
+
+        // The role as its first part carries it: the lists that come in later parts are empty,
+        // the rooms (no part of their own) are in.
+        private static PtCntUserRoleInfo RoleHead(Account acc)
+        {
+            PtCntUserRoleInfo role = acc.Role;
+            role.GoodsBag = new PtCntUserGoodsList();
+            role.DogList = new PtCntUserDogList();
+            role.AddBuffList = new PtCntUserAddBuffList();
+            role.GatherList = new PtCntUserGatherList();
+            return role;
+        }
+
+        private static int Find(IList list, string field, object value)
+        {
+            for (int i = 0; i < list.Count; i++)
+                if (object.Equals(list[i].GetType().GetField(field).GetValue(list[i]), value))
+                    return i;
+            return -1;
+        }
+
+        private Account Other(int userId)
+        {
+            Account a;
+            return m_byId.TryGetValue(userId, out a) && a.HasRole ? a : null;
+        }
+
+        //=================================Bookkeeping================================
+
+        // Keeps what the request changes; values the reply needs go into req under the reply's
+        // field names. Returns true when the request is fully answered here.
+        private bool Keep(Connection c, Account acc, string name, Dictionary<string, object> req)
+        {
+            int i;
+            switch (name)
+            {
+                case "C2LS_ChangeDogName":
+                    i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserDogInfo dog = (PtCntUserDogInfo)acc.Role.DogList[i];
+                        dog.NickName = (string)req["nickname"];
+                        acc.Role.DogList[i] = dog;
+                    }
+                    break;
+                case "C2LS_ChangeRoleName":
+                    acc.Role.RoleName = (string)req["rolename"];
+                    break;
+                case "C2LS_ModifyRoleInfo":
+                    object role = acc.Role;
+                    foreach (FieldInfo f in typeof(PtUserRoleModifyInfo).GetFields())
+                    {
+                        FieldInfo into = typeof(PtCntUserRoleInfo).GetField(f.Name);
+                        if (into != null && into.FieldType == f.FieldType)
+                            into.SetValue(role, f.GetValue(req["info"]));
+                    }
+                    acc.Role = (PtCntUserRoleInfo)role;
+                    break;
+                case "C2LS_ChangeHouse":
+                    acc.Role.HouseID = (int)req["housegoodsid"];
+                    acc.Role.HouseUniqueID = (string)req["houseuniqueid"];
+                    break;
+                case "C2LS_BuyDog":
+                case "C2LS_OpenDogChest":
+                    object nick;
+                    object gender;
+                    PtCntUserDogInfo bought = NewDog(req.ContainsKey("dogitemid") ? (int)req["dogitemid"] : 10001,
+                        req.TryGetValue("nickname", out nick) ? (string)nick : string.Empty,
+                        req.TryGetValue("gender", out gender) ? (byte)gender : (byte)1);
+                    acc.Role.DogList.Add(bought);
+                    req["userdog"] = bought;
+                    break;
+                case "C2LS_BuyGoods":
+                    PtCntUserGoodsInfo goods = NewGoods((int)req["goodsid"], (int)req["num"]);
+                    acc.Role.GoodsBag.Add(goods);
+                    PtCntUserGoodsList recved = new PtCntUserGoodsList();
+                    recved.Add(goods);
+                    req["recvedgoods"] = recved;
+                    break;
+                case "C2LS_RecoveryGoods":
+                    i = Find(acc.Role.GoodsBag, "UniqueID", req["uniqueid"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserGoodsInfo sold = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+                        sold.Num -= (int)req["num"];
+                        if (sold.Num > 0)
+                            acc.Role.GoodsBag[i] = sold;
+                        else
+                            acc.Role.GoodsBag.RemoveAt(i);
+                    }
+                    break;
+                case "C2LS_RoomSetSaveAll":
+                    i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserRoomInfo room = (PtCntUserRoomInfo)acc.Role.RoomList[i];
+                        room.RoomSet = new PtCntUserRoomSetList();
+                        foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
+                        {
+                            PtCntUserRoomSetInfo set = (PtCntUserRoomSetInfo)Wire.Default(typeof(PtCntUserRoomSetInfo), null);
+                            set.FurnitureID = change.furnitureid;
+                            set.UniqueID = change.furnitureuniqueid;
+                            set.PosX = change.posx;
+                            set.PosY = change.posy;
+                            set.PosZ = change.posz;
+                            set.PosForward = change.posforward;
+                            room.RoomSet.Add(set);
+                        }
+                        acc.Role.RoomList[i] = room;
+                    }
+                    break;
+                case "C2BS_ApplyFriend":
+                    Account applied = Other((int)req["frienduserid"]);
+                    if (applied != null && !applied.Applications.Contains(acc.UserID))
+                        applied.Applications.Add(acc.UserID);
+                    break;
+                case "C2BS_AuditFriendApply":
+                    int applicant = (int)req["applyuserid"];
+                    acc.Applications.Remove(applicant);
+                    Account friend = Other(applicant);
+                    if ((byte)req["auditresult"] == 1 && friend != null && !acc.Friends.Contains(applicant))
+                    {
+                        acc.Friends.Add(applicant);
+                        friend.Friends.Add(acc.UserID);
+                        Push(friend, "BS2C_NotifyAddFriend", FriendInfo(acc));
+                    }
+                    break;
+                case "C2BS_DelFriend":
+                    int former = (int)req["frienduserid"];
+                    acc.Friends.Remove(former);
+                    Account gone = Other(former);
+                    if (gone != null && gone.Friends.Remove(acc.UserID))
+                        Push(gone, "BS2C_NotifyPassiveDelFriend", acc.UserID);
+                    break;
+                case "C2BS_GetMyFriendList":
+                    PtCntUserFriendList friends = new PtCntUserFriendList();
+                    foreach (int id in acc.Friends)
+                        if (Other(id) != null)
+                            friends.Add(FriendInfo(Other(id)));
+                    req["friendlist"] = friends;
+                    break;
+                case "C2BS_SendMail":
+                    Account to = Other((int)req["targetuserid"]);
+                    if (to == null)
+                    {
+                        Fail(c, acc, "BS2C_SendMailFail", "The account does not exist", req);
+                        return true;
+                    }
+                    PtCntUserMailInfo mail = (PtCntUserMailInfo)Wire.Fill(typeof(PtCntUserMailInfo), req, acc.Role);
+                    mail.MailID = m_nextLongId++;
+                    mail.SendUserID = acc.UserID;
+                    mail.IsReaded = 2;
+                    mail.IsHolded = 2;
+                    to.Mails.Insert(0, mail);
+                    Push(to, "BS2C_HasReceiveOneMail", mail.MailID, mail.SendRoleName);
+                    break;
+                case "C2BS_DelMail":
+                    i = Find(acc.Mails, "MailID", req["mailid"]);
+                    if (i >= 0)
+                        acc.Mails.RemoveAt(i);
+                    break;
+                case "C2BS_ReadMail":
+                    i = Find(acc.Mails, "MailID", req["mailid"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserMailInfo read = (PtCntUserMailInfo)acc.Mails[i];
+                        read.IsReaded = 1;
+                        acc.Mails[i] = read;
+                    }
+                    break;
+                case "C2BS_GetMyMailList":
+                    req["maillist"] = acc.Mails;
+                    break;
+                case "C2RS_SendUserBroad":
+                    PtCntUserBroadInfo broad = (PtCntUserBroadInfo)Wire.Fill(typeof(PtCntUserBroadInfo), req, acc.Role);
+                    broad.BroadID = m_nextLongId++;
+                    broad.SendUserID = acc.UserID;
+                    m_broads.Insert(0, broad);
+                    req["userbroad"] = broad;
+                    break;
+                case "C2RS_GetUserBroadList":
+                    req["broadlist"] = m_broads;
+                    break;
+                case "C2RS_PrivateChat":
+                    Account listener = Other((int)req["targetuserid"]);
+                    if (listener == null)
+                    {
+                        Fail(c, acc, "RS2C_PrivateChatFail", "The account does not exist", req);
+                        return true;
+                    }
+                    req["targetrolename"] = listener.Role.RoleName;
+                    Push(listener, "RS2C_HaveOnePrivateChat", acc.UserID, acc.Role.RoleName, req["chatmsg"]);
+                    break;
+                case "C2LS_GetTaskList":
+                    req["taskList"] = acc.Tasks;
+                    break;
+                case "C2LS_DirectFinishTask":
+                    i = Find(acc.Tasks, "TaskID", req["taskid"]);
+                    PtCntUserTaskInfo task = i >= 0 ? (PtCntUserTaskInfo)acc.Tasks[i] : (PtCntUserTaskInfo)Wire.Default(typeof(PtCntUserTaskInfo), null);
+                    task.TaskID = (int)req["taskid"];
+                    task.State = 1;
+                    if (i >= 0)
+                        acc.Tasks[i] = task;
+                    else
+                        acc.Tasks.Add(task);
+                    break;
+                case "C2LS_TakeTaskAward":
+                    i = Find(acc.Tasks, "TaskID", req["taskid"]);
+                    if (i >= 0)
+                        acc.Tasks.RemoveAt(i);
+                    break;
+                case "C2RS_GetOnlinePlayerList":
+                case "C2RS_GetOnlineNonfriendsList":
+                case "C2RS_SearchPlayer":
+                    req["list"] = Users(acc, name, req);
+                    break;
+                case "C2LS_GoHome":
+                case "C2LS_GoPark":
+                case "C2LS_WalkDog":
+                case "C2LS_VisitFriend":
+                    acc.Role.ActState = name == "C2LS_GoHome" ? EnumRoleActState.ERAS_InHome : name == "C2LS_GoPark" ? EnumRoleActState.ERAS_InPark
+                        : name == "C2LS_WalkDog" ? EnumRoleActState.ERAS_WalkDog : EnumRoleActState.ERAS_Visit;
+                    object followed;
+                    if (req.TryGetValue("followuserdogid", out followed))
+                        acc.Role.CurrUserDogID = (int)followed;
+                    object visited;
+                    acc.Role.VisitedUserID = req.TryGetValue("visiteduserid", out visited) ? (int)visited : 0;
+                    req["actState"] = acc.Role.ActState;
+                    req["currUserDogID"] = acc.Role.CurrUserDogID;
+                    req["visitedUserID"] = acc.Role.VisitedUserID;
+                    break;
+                case "C2LS_RequestSomeUserData":
+                    foreach (int id in (PtIntList)req["targetuserlist"])
+                    {
+                        req["targetuserid"] = id;
+                        SendParts(c, acc, "LS2C_RequestSomeUserDataOK", req);
+                    }
+                    return true;
+            }
+            return false;
+        }
+
+        private PtCntUserFriendInfo FriendInfo(Account of)
+        {
+            PtCntUserFriendInfo info = (PtCntUserFriendInfo)Wire.Fill(typeof(PtCntUserFriendInfo), of.Role);
+            info.FriendUserID = of.UserID;
+            info.AddTime = Wire.Now();
+            info.C_IsOnline = (byte)(of.Link != null ? 1 : 0);
+            return info;
+        }
+
+        // Online players (never an empty list: the client reads its last entry), the same without
+        // friends, or the roles whose name holds the searched text.
+        private IList Users(Account acc, string name, Dictionary<string, object> req)
+        {
+            bool search = name == "C2RS_SearchPlayer";
+            IList list = search ? (IList)new PtSearchedUserList() : new PtOnlineUserList();
+            Type t = search ? typeof(PtSearchedUserInfo) : typeof(PtOnlineUserInfo);
+            foreach (Account a in m_byId.Values)
+            {
+                if (!a.HasRole || a == acc)
+                    continue;
+                if (search ? a.Role.RoleName.IndexOf((string)req["text"], StringComparison.OrdinalIgnoreCase) >= 0
+                    : a.Link != null && (name == "C2RS_GetOnlinePlayerList" || !acc.Friends.Contains(a.UserID)))
+                    list.Add(Wire.Fill(t, a.Role));
+            }
+            if (list.Count == 0 && !search)
+                list.Add(Wire.Fill(t, acc.Role));
+            return list;
+        }
+
+        //=================================Replies================================
+
+        private void Send(Connection c, string name, params object[] values)
+        {
+            c.Send(Wire.Build(name, values));
+        }
+
+        private void Push(Account to, string name, params object[] values)
+        {
+            if (to.Link != null)
+                Send(to.Link, name, values);
+        }
+
+        private void Fail(Connection c, Account acc, string name, string text, Dictionary<string, object> req)
+        {
+            PtKeyValueInfo err = new PtKeyValueInfo();
+            err.Key = name;
+            err.Value = text;
+            req["errinfo"] = req["errorInfo"] = req["errorinfo"] = err;
+            Server.Log(name + ": " + text);
+            SendNamed(c, acc, name, req);
+        }
+
+        // The OK reply of a request: X2C_<name>OK or X2C_<name>Result, or its parts X2C_<name>OK_SendN
+        // then _SendOver.
+        private void Reply(Connection c, Account acc, string name, Dictionary<string, object> req)
+        {
+            string stem = name.Substring(name.IndexOf('_') + 1);
+            foreach (string reply in Wire.ReplyNames)
+            {
+                if (Regex.IsMatch(reply, "^[A-Z]+2C_" + stem + "(OK|Result)$") && Wire.HasReply(reply))
+                {
+                    SendNamed(c, acc, reply, req);
+                    return;
+                }
+                if (Regex.IsMatch(reply, "^[A-Z]+2C_" + stem + "OK_Send1$"))
+                {
+                    SendParts(c, acc, reply.Substring(0, reply.Length - 6), req);
+                    return;
+                }
+            }
+            if (Array.IndexOf(s_oneWay, name) < 0)
+                Server.Log("no reply for " + name);
+        }
+
+        private void SendParts(Connection c, Account acc, string prefix, Dictionary<string, object> req)
+        {
+            List<string> parts = new List<string>();
+            foreach (string reply in Wire.ReplyNames)
+                if (reply.StartsWith(prefix + "_Send") && reply != prefix + "_SendOver" && Wire.HasReply(reply))
+                    parts.Add(reply);
+            parts.Sort(delegate(string a, string b) { return int.Parse(a.Substring(prefix.Length + 5)).CompareTo(int.Parse(b.Substring(prefix.Length + 5))); });
+            parts.Add(prefix + "_SendOver");
+            foreach (string part in parts)
+                SendNamed(c, acc, part, req);
+        }
+
+        // Sends a reply whose every field is found by its name in the request, or from the role.
+        private void SendNamed(Connection c, Account acc, string name, Dictionary<string, object> req)
+        {
+            ParameterInfo[] fields = Wire.ReplyFields(name);
+            object[] values = new object[fields.Length];
+            for (int i = 0; i < fields.Length; i++)
+                values[i] = Value(fields[i].ParameterType, fields[i].Name, acc, req);
+            c.Send(Wire.Build(name, values));
+        }
+
+        private Account Target(Account acc, Dictionary<string, object> req)
+        {
+            foreach (KeyValuePair<string, object> kv in req)
+            {
+                if (kv.Value is int && kv.Key.EndsWith("userid", StringComparison.OrdinalIgnoreCase))
+                {
+                    Account other = Other((int)kv.Value);
+                    if (other != null)
+                        return other;
+                }
+            }
+            return acc;
+        }
+
+        private object Value(Type t, string name, Account acc, Dictionary<string, object> req)
+        {
+            object v;
+            if (req.TryGetValue(name, out v) && v != null && t.IsInstanceOfType(v))
+                return v;
+            Account target = acc == null ? null : Target(acc, req);
+            if (target == null || !target.HasRole)
+                return Wire.Default(t, name);
+            if (t == typeof(int) && (name == "account" || name == "roleid"))
+                return target.UserID;
+            if (t == typeof(PtCntUserRoleInfo))
+                return RoleHead(target);
+            if (t == typeof(PtCntUserDogInfo))
+            {
+                foreach (KeyValuePair<string, object> kv in req)
+                {
+                    if (!(kv.Value is int) || !kv.Key.EndsWith("dogid", StringComparison.OrdinalIgnoreCase))
+                        continue;
+                    foreach (Account a in new Account[] { target, acc })
+                    {
+                        int i = Find(a.Role.DogList, "UserDogID", kv.Value);
+                        if (i >= 0)
+                            return a.Role.DogList[i];
+                    }
+                }
+                return target.Role.DogList.Count > 0 ? target.Role.DogList[0] : Wire.Default(t, name);
+            }
+            if (t == typeof(PtCntUserDogList))
+                return target.Role.DogList;
+            if (t == typeof(PtCntUserGoodsList) && name == "goodslist")
+                return target.Role.GoodsBag;
+            if (t == typeof(PtCntUserGatherList))
+                return target.Role.GatherList;
+            if (t == typeof(PtCntUserAddBuffList))
+                return target.Role.AddBuffList;
+            if (t.IsValueType && !t.IsPrimitive && !t.IsEnum)
+                return Wire.Fill(t, req, target.Role);
+            return Wire.Default(t, name);
+        }
+    }
+}
