@@ -1,0 +1,82 @@
+using System;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+
+namespace Game.Tests
+{
+    // Starts the game as the player does, against the server stand-in, and drives it frame by frame.
+    public static class GameSession
+    {
+        // The game as the player starts it, its server setting pointing at a stand-in server on free
+        // ports (the game port is a short in the client).
+        public static GameServer.Server StartGame()
+        {
+            EngineLoop.Reset();
+            GameServer.Server server;
+            for (int port = 20000 + new System.Random().Next(12000); ; port++)
+            {
+                server = new GameServer.Server(port, 0);
+                try
+                {
+                    server.Start();
+                    break;
+                }
+                catch (SocketException)
+                {
+                }
+            }
+            NetControl.ServerHost = "127.0.0.1";
+            NetControl.ServerPort = (short)server.Port;
+            NetControl.WebPort = server.WebPort;
+            Player.Program.Setup();
+            EngineLoop.Run(3, 0.02f);
+            return server;
+        }
+
+        public static void StepUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                EngineLoop.Step(0.02f);
+                Thread.Sleep(5);
+            }
+        }
+
+        public static void Register(GameServer.Server server, NetBase netbase, string account, string password)
+        {
+            netbase.m_NetConnectFor = 1;
+            netbase.SetUserAccount(account, password, string.Empty);
+            NetControl.instance.ConnectAgent();
+            StepUntil(() => server.World.HasAccount(account));
+        }
+
+        public static void LogIn(NetBase netbase, string account, string password)
+        {
+            netbase.m_NetConnectFor = 0;
+            netbase.SetANMac_Code("device-1");
+            netbase.SetANIsGuest(false);
+            netbase.SetANPW(account, password);
+            NetControl.instance.ConnectAgent();
+        }
+
+        // A new account, logged in, with a role and its first dog: the state the house is entered in.
+        public static GameServer.Server StartWithRole(string account)
+        {
+            GameServer.Server server = StartGame();
+            NetBase netbase = NetControl.instance.netbase;
+            Register(server, netbase, account, "secret7");
+            LogIn(netbase, account, "secret7");
+            StepUntil(() => GameData.instance.AccountInfo.LoginName == account);
+            netbase.CreateUserRole("Anna", 2, "", "", "", 0, 10001, "Rex", 1);
+            StepUntil(() => NetControl.instance.StartCheckNI);
+            return server;
+        }
+
+        public static void Stop(GameServer.Server server)
+        {
+            NetControl.instance.netbase.Destroy();
+            server.Stop();
+        }
+    }
+}
