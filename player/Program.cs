@@ -49,8 +49,13 @@ namespace Player
             Application.LoadLevel("GameStart");
             EngineLoop.Step(0f);
 
-            // The level's UI camera, which the persistent managers measure the screen with.
-            new GameObject("EZGUI_Camera").AddComponent<Camera>().orthographic = true;
+            // The UI camera, which the persistent managers measure the screen with. Every level
+            // holds one; here it is kept across loads, with the "context" text the loading level
+            // shows its tip in.
+            GameObject uiCamera = new GameObject("EZGUI_Camera");
+            uiCamera.AddComponent<Camera>().orthographic = true;
+            new GameObject("context").AddComponent<SpriteText>().transform.parent = uiCamera.transform;
+            UnityEngine.Object.DontDestroyOnLoad(uiCamera);
             new GameObject("Camera_Target").AddComponent<DogsCameraContorl>();
 
             GameObject main = new GameObject("GameMainLogic");
