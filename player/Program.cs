@@ -67,6 +67,7 @@ namespace Player
             GameObject loading = new GameObject("LoadingManager");
             GameObject white = new GameObject("White BG");
             white.AddComponent<UIButton>();
+            white.AddComponent<BoxCollider>();
             white.transform.parent = loading.transform;
             loading.AddComponent<LoadingLevelControl>();
 

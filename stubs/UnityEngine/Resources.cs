@@ -104,6 +104,10 @@ namespace UnityEngine
             prefab.AddComponent(typeof(Animation));
             prefab.AddComponent(typeof(AudioSource));
             prefab.AddComponent(typeof(ParticleSystem));
+            // Models carry their skinned mesh under the bone root, named "Null" in the game's art.
+            GameObject root = new GameObject("Null", false);
+            root.AddComponent(typeof(SkinnedMeshRenderer));
+            root.transform.parent = prefab.transform;
             return prefab;
         }
 
