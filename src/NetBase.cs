@@ -1261,6 +1261,8 @@ public class NetBase : IBriviNexEvent,
 	public void On_LS2C_ChangeRoleNameOK(string rolename, int sessionID)
 	{
 		GameData.instance.RoleInfo.RoleName = rolename;
+		if (UIHouse.instance != null)
+			UIHouse.instance.ContinueChangeRoleInfoAfterSetName();
 	}
 
 	public void On_LS2C_ModifyRoleInfoFail(PtKeyValueInfo errinfo, PtUserRoleModifyInfo info, int sessionID)
@@ -1532,7 +1534,23 @@ public class NetBase : IBriviNexEvent,
 
 	public void On_LS2C_FurnitureDropOK(int userdogid, short roomid, int goodsid, string uniqueid, int awardgold, PtCntUserGoodsList dropgoods, int sessionID)
 	{
-		Debug.Log("On_LS2C_FurnitureDropOK");
+		FurniDropCommitted(uniqueid, awardgold, dropgoods);
+	}
+
+	// The piece waiting for this drop pops it (FurniControl.Update) once the server has committed it.
+	private void FurniDropCommitted(string uniqueid, int awardgold, PtCntUserGoodsList dropgoods)
+	{
+		if (FurniControlManager.instance == null)
+			return;
+		foreach (SCENE_FURNI furni in FurniControlManager.instance.furni_list)
+		{
+			if (furni.furni_unique == uniqueid)
+			{
+				furni.furni_control.GetCoinValue = awardgold;
+				furni.furni_control.GetGoodsList = dropgoods;
+				furni.furni_control.WaiteForServerCommit = true;
+			}
+		}
 	}
 
 	public void On_LS2C_StealFurnitureDropFail(PtKeyValueInfo errinfo, int targetuserid, int userdogid, short roomid, int goodsid, string uniqueid, int sessionID)
@@ -1542,7 +1560,7 @@ public class NetBase : IBriviNexEvent,
 
 	public void On_LS2C_StealFurnitureDropOK(int targetuserid, int userdogid, short roomid, int goodsid, string uniqueid, int awardgold, int sessionID)
 	{
-		Debug.Log("On_LS2C_StealFurnitureDropOK");
+		FurniDropCommitted(uniqueid, awardgold, new PtCntUserGoodsList());
 	}
 
 	public void On_LS2C_PickDropedGoldFail(PtKeyValueInfo errinfo, int houseuserid, int normalcoin, int attributecoin, int normalexp, int sessionID)
@@ -1656,7 +1674,7 @@ public class NetBase : IBriviNexEvent,
 	public void On_LS2C_RecoveryGoodsOK(int goodsid, string uniqueid, int num, int backgold, int sessionID)
 	{
 		if (UIHouse.instance != null)
-			UIHouse.instance.ConsumeGoodsForSell(uniqueid, backgold);
+			UIHouse.instance.ConsumeGoodsForSell(uniqueid, num);
 	}
 
 	public void On_LS2C_RenewGoodsFail(PtKeyValueInfo errinfo, int goodsid, string uniqueid, int sessionID)

@@ -146,6 +146,10 @@ public class NetUpdate : protocol.UpdateProto.ClientRequest.IReceiveRequest
 	public void On_LS2C_UpdateUserRoom2C(PtCntUserRoomInfo userroom, int sessionID)
 	{
 		Debug.Log("On_LS2C_UpdateUserRoom2C");
+		// The saved room replaces the kept one: the house is built from it and drop times read from it.
+		for(int i=0;i<GameData.instance.RoleInfo.RoomList.Count;i++)
+			if(((PtCntUserRoomInfo)GameData.instance.RoleInfo.RoomList[i]).RoomID == userroom.RoomID)
+				GameData.instance.RoleInfo.RoomList[i] = userroom;
 	}
 
 	public void On_LS2C_UpdateUserRoomSet2C(short roomid, PtCntUserRoomSetInfo userroomset, int sessionID)

@@ -403,6 +403,68 @@ namespace GameServer
                     PtCntUserGoodsList recved = new PtCntUserGoodsList();
                     recved.Add(goods);
                     req["recvedgoods"] = recved;
+                    Push(acc, "LS2C_ReceiveUserGoods2C", goods, goods);
+                    break;
+                case "C2LS_UnlockGoods":
+                    acc.Role.UnlockGoods = (string.IsNullOrEmpty(acc.Role.UnlockGoods) ? "" : acc.Role.UnlockGoods + ",") + req["goodsid"];
+                    req["unlockGoods"] = acc.Role.UnlockGoods;
+                    break;
+                case "C2LS_RenewGoods":
+                    i = Find(acc.Role.GoodsBag, "UniqueID", req["uniqueid"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserGoodsInfo renewed = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+                        renewed.ExpireTime = Wire.NeverExpires;
+                        renewed.C_HasExpired = 0;
+                        acc.Role.GoodsBag[i] = renewed;
+                        Push(acc, "LS2C_UpdateUserGoods2C", renewed);
+                    }
+                    break;
+                case "C2LS_PickDropedGold":
+                case "C2LS_CashBuyGold":
+                    // Coins picked up in the house (what the client counted) or bought with cash.
+                    req["gold"] = name == "C2LS_CashBuyGold" ? (int)req["gold"] : (int)req["normalcoin"];
+                    req["attributegold"] = req.ContainsKey("attributecoin") ? req["attributecoin"] : 0;
+                    req["exp"] = req.ContainsKey("normalexp") ? req["normalexp"] : 0;
+                    acc.Role.Gold += (int)req["gold"] + (int)req["attributegold"];
+                    acc.Role.Exp += (int)req["exp"];
+                    Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, 0);
+                    break;
+                case "C2LS_BuyCashOnApple":
+                    // The store's receipt cannot be checked here: no purchase is ever paid.
+                    Fail(c, acc, "LS2C_BuyCashOnAppleFail", "The purchase is not paid", req);
+                    return true;
+                case "C2LS_CaptureSmallAnimalInHome":
+                    i = Find(acc.Role.GatherList, "GatherItemID", req["gatherItemID"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserGatherInfo gather = (PtCntUserGatherInfo)acc.Role.GatherList[i];
+                        gather.HomeTakeNum++;
+                        gather.LastHomeTakeTime = Wire.Now();
+                        acc.Role.GatherList[i] = gather;
+                        Push(acc, "LS2C_UpdateUserGather2C", gather);
+                    }
+                    break;
+                case "C2LS_RoomChangeWallpaper":
+                case "C2LS_RoomChangeFloor":
+                case "C2LS_RoomChangeCarpet":
+                    i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
+                    if (i >= 0)
+                    {
+                        EnumGoodsClass part = name == "C2LS_RoomChangeWallpaper" ? EnumGoodsClass.EGC_Wallpaper : name == "C2LS_RoomChangeFloor" ? EnumGoodsClass.EGC_Floor : EnumGoodsClass.EGC_Carpet;
+                        PtCntUserRoomInfo changed = (PtCntUserRoomInfo)acc.Role.RoomList[i];
+                        int at = Find(changed.RoomSet, "C_GoodsClass", part);
+                        if (at >= 0)
+                            changed.RoomSet.RemoveAt(at);
+                        PtCntUserRoomSetInfo piece = (PtCntUserRoomSetInfo)Wire.Default(typeof(PtCntUserRoomSetInfo), null);
+                        piece.FurnitureID = (int)req["goodsid"];
+                        piece.UniqueID = (string)req["uniqueid"];
+                        piece.C_GoodsClass = part;
+                        if (piece.FurnitureID != 0)
+                            changed.RoomSet.Add(piece);
+                        acc.Role.RoomList[i] = changed;
+                        Push(acc, "LS2C_UpdateUserRoom2C", changed);
+                    }
                     break;
                 case "C2LS_RecoveryGoods":
                     i = Find(acc.Role.GoodsBag, "UniqueID", req["uniqueid"]);
@@ -414,6 +476,10 @@ namespace GameServer
                             acc.Role.GoodsBag[i] = sold;
                         else
                             acc.Role.GoodsBag.RemoveAt(i);
+                        PtCntUserGoodsInfo consumed = sold;
+                        consumed.Num = (int)req["num"];
+                        sold.Num = Math.Max(sold.Num, 0);
+                        Push(acc, "LS2C_ConsumeUserGoods2C", consumed, sold);
                     }
                     break;
                 case "C2LS_RoomSetSaveAll":
@@ -421,7 +487,12 @@ namespace GameServer
                     if (i >= 0)
                     {
                         PtCntUserRoomInfo room = (PtCntUserRoomInfo)acc.Role.RoomList[i];
+                        PtCntUserRoomSetList kept = room.RoomSet;
                         room.RoomSet = new PtCntUserRoomSetList();
+                        // Wallpaper, floor and carpet stay; the furniture is the saved layout.
+                        foreach (PtCntUserRoomSetInfo old in kept)
+                            if (old.C_GoodsClass == EnumGoodsClass.EGC_Wallpaper || old.C_GoodsClass == EnumGoodsClass.EGC_Floor || old.C_GoodsClass == EnumGoodsClass.EGC_Carpet)
+                                room.RoomSet.Add(old);
                         foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
                         {
                             PtCntUserRoomSetInfo set = (PtCntUserRoomSetInfo)Wire.Default(typeof(PtCntUserRoomSetInfo), null);
@@ -431,9 +502,11 @@ namespace GameServer
                             set.PosY = change.posy;
                             set.PosZ = change.posz;
                             set.PosForward = change.posforward;
+                            set.C_GoodsClass = EnumGoodsClass.EGC_Furniture;
                             room.RoomSet.Add(set);
                         }
                         acc.Role.RoomList[i] = room;
+                        Push(acc, "LS2C_UpdateUserRoom2C", room);
                     }
                     break;
                 case "C2BS_ApplyFriend":

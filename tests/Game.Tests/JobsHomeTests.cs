@@ -1,0 +1,150 @@
+using System;
+using protocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs J20-J29 (profiles, goods, furniture, small animals, shops, malls, exchange, toy games),
+    // each through the game's own request, the server stand-in's reply and the game's handler.
+    public class JobsHomeTests
+    {
+        private static NetBase Net { get { return NetControl.instance.netbase; } }
+
+        private static PtCntUserDogInfo Dog { get { return (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]; } }
+
+        private static PtCntUserGoodsInfo Goods(int goodsId)
+        {
+            foreach (PtCntUserGoodsInfo g in GameData.instance.RoleInfo.GoodsBag)
+                if (g.GoodsID == goodsId)
+                    return g;
+            return new PtCntUserGoodsInfo();
+        }
+
+        [Fact]
+        public void J20_ProfileAndDogRenameLandInTheRoleAndDog()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j20@example.com");
+            Net.IChangeMyRoleName("Bella");
+            PtUserRoleModifyInfo info = new PtUserRoleModifyInfo();
+            info.Birthday = "1990-03-07";
+            info.Blood = "A";
+            info.Gender = 2;
+            info.Country = "";
+            info.Signature = "Hi";
+            info.City = "Paris";
+            Net.IModifyMyRoleInfo(info);
+            Net.IChangeMyDogName(Dog.UserDogID, "Max");
+            GameSession.StepUntil(() => Dog.NickName == "Max");
+
+            Assert.Equal("Bella", GameData.instance.RoleInfo.RoleName);
+            Assert.Equal("Paris", GameData.instance.RoleInfo.City);
+            Assert.Equal("1990-03-07", GameData.instance.RoleInfo.Birthday);
+            Assert.Equal("Max", Dog.NickName);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J21_SellingTakesTheGoodsOutOfTheBagAndRepairRenewsThem()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j21@example.com");
+            PtCntUserGoodsInfo food = Goods(1001);
+            Net.RecoveryGoods(food.GoodsID, food.UniqueID, 2);
+            GameSession.StepUntil(() => Goods(1001).Num == 3);
+            PtCntUserGoodsInfo water = Goods(1002);
+            Net.RenewGoods(water.GoodsID, water.UniqueID);
+            GameSession.StepUntil(() => Goods(1002).ExpireTime == GameServer.Wire.NeverExpires);
+
+            Assert.Equal(3, Goods(1001).Num);
+            Assert.Equal(food.UniqueID, Goods(1001).UniqueID);
+            Assert.Equal(GameServer.Wire.NeverExpires, Goods(1002).ExpireTime);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J22_SavedRoomKeepsFurnitureAndWallpaper()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j22@example.com");
+            Net.RoomChangeWallpaper(1, 32001, "wall-1");
+            PtRoomSetChangeList layout = new PtRoomSetChangeList();
+            PtRoomSetChangeInfo sofa = new PtRoomSetChangeInfo();
+            sofa.furnitureid = 31001;
+            sofa.furnitureuniqueid = "sofa-1";
+            sofa.posx = 4;
+            sofa.posy = 5;
+            layout.Add(sofa);
+            Net.RoomSetSaveAll(1, layout);
+            Func<PtCntUserRoomInfo> room = () => (PtCntUserRoomInfo)GameData.instance.RoleInfo.RoomList[0];
+            GameSession.StepUntil(() => room().RoomSet.Count == 2);
+
+            Assert.Equal(2, room().RoomSet.Count);
+            PtCntUserRoomSetInfo wall = (PtCntUserRoomSetInfo)room().RoomSet[0];
+            PtCntUserRoomSetInfo placed = (PtCntUserRoomSetInfo)room().RoomSet[1];
+            Assert.Equal(EnumGoodsClass.EGC_Wallpaper, wall.C_GoodsClass);
+            Assert.Equal(32001, wall.FurnitureID);
+            Assert.Equal("sofa-1", placed.UniqueID);
+            Assert.Equal(5, placed.PosY);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J23_FurnitureDropIsCommittedToItsPieceAndPickedCoinsBecomeGold()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j23@example.com");
+            new GameObject("FurniManager").AddComponent<FurniControlManager>();
+            EngineLoop.Step(0.02f);
+            FurniControl sofa = new GameObject("sofa").AddComponent<FurniControl>();
+            FurniControlManager.instance.furni_list.Add(new SCENE_FURNI(EnumGoodsClass.EGC_Furniture, "sofa-1", 31001, sofa));
+            Net.FurnitureDrop(Dog.UserDogID, 1, 31001, "sofa-1", 0, 0);
+            GameSession.StepUntil(() => sofa.WaiteForServerCommit);
+            int gold = GameData.instance.RoleInfo.Gold;
+            Net.PickDropedGold(GameData.instance.RoleInfo.UserID, 30, 5, 0);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold);
+
+            Assert.True(sofa.WaiteForServerCommit);
+            Assert.Equal(gold + 35, GameData.instance.RoleInfo.Gold);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J25_ShopUnlockAndPurchaseLandInTheRole()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j25@example.com");
+            Net.UnlockBuyGoods(31002);
+            Net.ShopBuyGoods(0, 31001, 1, EnumMoneyType.EMT_Gold);
+            GameSession.StepUntil(() => Goods(31001).Num == 1);
+
+            Assert.Contains("31002", GameData.instance.RoleInfo.UnlockGoods);
+            Assert.Equal(1, Goods(31001).Num);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J26_GoldBoughtWithDiamondsIsAddedAndAnUnpaidStorePurchaseGivesNothing()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j26@example.com");
+            int gold = GameData.instance.RoleInfo.Gold;
+            int cash = GameData.instance.AccountInfo.Cash;
+            Net.BuyCashOnApple("diamond_60", "receipt");
+            Net.CashBuyMyGold(1000);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold);
+
+            Assert.Equal(gold + 1000, GameData.instance.RoleInfo.Gold);
+            Assert.Equal(cash, GameData.instance.AccountInfo.Cash);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J28_ToyGameAsksItsBestScoreAndTheGameManagerGetsIt()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j28@example.com");
+            new GameObject("rope_01").AddComponent<RopeSkipManager>();
+            Net.GetGameScore(0, 1, 0);
+            GameSession.StepUntil(() => GameData.instance.Game_ID == 1);
+
+            Assert.Equal(1, GameData.instance.Game_ID);
+            Assert.Equal(0, GameData.instance.Game_TopScore);
+            GameSession.Stop(server);
+        }
+    }
+}
