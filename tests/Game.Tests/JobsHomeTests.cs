@@ -107,6 +107,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J24_CapturedSmallAnimalLeavesTheHouse()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j24@example.com");
+            new GameObject("GetDropManager").AddComponent<GetDropManager>();
+            SmallAnimCreate animals = new GameObject("SmallAnimCreate").AddComponent<SmallAnimCreate>();
+            EngineLoop.Step(0.02f);
+            animals.InstanceSmallAnim(1);
+            Assert.Equal("butterfly", animals.currentSmallAnimal.name);
+            Net.CaptureSmallAnimalInHome(Dog.UserDogID, PtGatherItemInfoConfig.GetGatherItemID("butterfly"));
+            GameSession.StepUntil(() => animals.currentSmallAnimal == null);
+
+            Assert.Null(animals.currentSmallAnimal);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
         public void J25_ShopUnlockAndPurchaseLandInTheRole()
         {
             GameServer.Server server = GameSession.StartWithRole("j25@example.com");
