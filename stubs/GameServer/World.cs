@@ -5,8 +5,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Xml;
 using protocol;
 
 namespace GameServer
@@ -26,6 +28,13 @@ namespace GameServer
         public List<int> Applications = new List<int>();
         public PtCntUserMailList Mails = new PtCntUserMailList();
         public PtCntUserTaskList Tasks = new PtCntUserTaskList();
+        public PtCntUserGameLogList GameLogs = new PtCntUserGameLogList();
+        // Relationship to each friend, raised by the dogs' interactions.
+        public Dictionary<int, int> RelationShip = new Dictionary<int, int>();
+        public string PushToken = string.Empty;
+        // The days logged in in a row, and the last day counted.
+        public int LoginDays;
+        public DateTime LastLoginDay;
         public Connection Link;
 
         public PtCntUserInfo Info()
@@ -49,15 +58,25 @@ namespace GameServer
         private readonly Dictionary<string, Account> m_byMac = new Dictionary<string, Account>();
         private readonly Dictionary<int, Account> m_byId = new Dictionary<int, Account>();
         private readonly PtCntUserBroadList m_broads = new PtCntUserBroadList();
+        private readonly PtCntUserBroadCommentList m_comments = new PtCntUserBroadCommentList();
         private int m_nextUserId = 10001;
         private int m_nextDogId = 1;
         private int m_nextUnique = 1;
         private long m_nextLongId = 1;
+        // The ids of the fights asked on the street (the others are premiers between friends).
+        private readonly List<long> m_streetFights = new List<long>();
 
         public bool HasAccount(string loginName)
         {
             lock (m_lock)
                 return loginName != null && m_byName.ContainsKey(loginName);
+        }
+
+        // The iOS push token the role's device registered ("" once it is switched off).
+        public string PushToken(string loginName)
+        {
+            lock (m_lock)
+                return m_byName[loginName].PushToken;
         }
 
         public void Closed(Connection c)
@@ -240,7 +259,16 @@ namespace GameServer
             Send(c, "PS2C_CommunitToClient", Wire.Now());
             Send(c, "PS2C_SendReconnXcode", acc.Xcode);
             if (acc.HasRole)
+            {
+                // The first login of a day counts the days logged in in a row and pushes the award day.
+                if (acc.LastLoginDay != DateTime.Today)
+                {
+                    acc.LoginDays = acc.LastLoginDay == DateTime.Today.AddDays(-1) ? acc.LoginDays + 1 : 1;
+                    acc.LastLoginDay = DateTime.Today;
+                    Send(c, "LS2C_HasContinousLoginAward", acc.LoginDays, (acc.LoginDays - 1) / 7 + 1, acc.Role.Gold, 0, 0);
+                }
                 SendParts(c, acc, "LS2C_UserEnterGameOK", req);
+            }
             else
                 Send(c, "AS2C_UserNeedCreateRole");
         }
@@ -310,7 +338,9 @@ namespace GameServer
             dog.Level = 1;
             dog.C_UpgradeExp = 100;
             dog.C_MaxMaturity = 100;
-            dog.Health = dog.Food = dog.Water = dog.Clean = 100;
+            dog.Health = 100;
+            // A new dog comes hungry, thirsty and unwashed: the care jobs have something to do.
+            dog.Food = dog.Water = dog.Clean = 50;
             dog.Intimacy = 50;
             dog.C_MaxBones = 100;
             dog.Bones = 10;
@@ -323,7 +353,89 @@ namespace GameServer
             goods.GoodsID = goodsId;
             goods.UniqueID = Unique();
             goods.Num = num;
+            XmlElement info = Config("PtGoodsInfo", "GoodsID", goodsId);
+            if (info != null)
+            {
+                goods.C_GoodsClass = (EnumGoodsClass)int.Parse(info.GetAttribute("GoodsClass"));
+                goods.C_GoodsName = info.GetAttribute("GoodsName");
+            }
             return goods;
+        }
+
+        // An entry of the data files the client reads too (src/Resources/DogConfigs), by its id.
+        private static readonly Dictionary<string, XmlDocument> s_configs = new Dictionary<string, XmlDocument>();
+
+        private static XmlElement Config(string file, string idName, int id)
+        {
+            XmlDocument doc;
+            if (!s_configs.TryGetValue(file, out doc))
+            {
+                doc = new XmlDocument();
+                doc.Load(Path.Combine(AppContext.BaseDirectory, "Resources/DogConfigs/" + file + ".xml"));
+                s_configs[file] = doc;
+            }
+            foreach (XmlNode n in doc.DocumentElement.ChildNodes)
+                if (n is XmlElement && ((XmlElement)n).GetAttribute(idName) == id.ToString())
+                    return (XmlElement)n;
+            return null;
+        }
+
+        // Adds to one of the dog's values by field name; the 0-100 values (bytes) stop at 100.
+        private static PtCntUserDogInfo AddToDog(PtCntUserDogInfo dog, string field, int add)
+        {
+            FieldInfo f = typeof(PtCntUserDogInfo).GetField(field);
+            if (f == null || add == 0)
+                return dog;
+            object boxed = dog;
+            int v = Convert.ToInt32(f.GetValue(boxed)) + add;
+            f.SetValue(boxed, Convert.ChangeType(f.FieldType == typeof(byte) ? Math.Min(Math.Max(v, 0), 100) : v, f.FieldType));
+            return (PtCntUserDogInfo)boxed;
+        }
+
+        // One of the goods (by unique id) is used up; the client is told what is left.
+        private bool Consume(Account acc, object uniqueId)
+        {
+            int i = Find(acc.Role.GoodsBag, "UniqueID", uniqueId);
+            if (i < 0)
+                return false;
+            PtCntUserGoodsInfo left = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+            PtCntUserGoodsInfo used = left;
+            used.Num = 1;
+            left.Num--;
+            if (left.Num > 0)
+                acc.Role.GoodsBag[i] = left;
+            else
+                acc.Role.GoodsBag.RemoveAt(i);
+            Push(acc, "LS2C_ConsumeUserGoods2C", used, left);
+            return true;
+        }
+
+        // A care, restore or medical goods used on the dog: the bag loses one, the dog gains the
+        // goods' "prop=percent=value" (Data03) for the part of its Data06 seconds it was used, and
+        // the maturity and exp the client counted; medicine ends the illness.
+        private bool UseOnDog(Account acc, Dictionary<string, object> req, object dogId)
+        {
+            int d = Find(acc.Role.DogList, "UserDogID", dogId);
+            if (d < 0 || !Consume(acc, req["uniqueid"]))
+                return false;
+            PtCntUserDogInfo dog = (PtCntUserDogInfo)acc.Role.DogList[d];
+            XmlElement info = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
+            string[] effect = info == null ? new string[0] : info.GetAttribute("Data03").Split('=');
+            object seconds;
+            int full, used = req.TryGetValue("acttimelen", out seconds) ? (int)seconds : 0;
+            if (effect.Length == 3)
+                dog = AddToDog(dog, ((EnumDogProp)int.Parse(effect[0])).ToString().Substring(4),
+                    int.TryParse(info.GetAttribute("Data06"), out full) && full > 0 ? int.Parse(effect[2]) * Math.Min(used, full) / full : int.Parse(effect[2]));
+            object add;
+            if (req.TryGetValue("addmaturity", out add))
+                dog = AddToDog(dog, "Maturity", (int)add);
+            if (req.TryGetValue("addexp", out add))
+                dog = AddToDog(dog, "Exp", (int)add);
+            if (info != null && info.GetAttribute("GoodsClass") == ((int)EnumGoodsClass.EGC_DogMedic).ToString())
+                dog.Illness = 0;
+            acc.Role.DogList[d] = dog;
+            Push(acc, "LS2C_UpdateUserDog2C", dog);
+            return true;
         }
 
         // The role as its first part carries it: the lists that come in later parts are empty,
@@ -387,6 +499,110 @@ namespace GameServer
                     acc.Role.HouseID = (int)req["housegoodsid"];
                     acc.Role.HouseUniqueID = (string)req["houseuniqueid"];
                     break;
+                case "C2LS_UseDogCareGoods":
+                case "C2LS_UseDogRestoreGoods":
+                case "C2LS_TreatDogIllness":
+                    if (!UseOnDog(acc, req, req.ContainsKey("userdogid") ? req["userdogid"] : req["targetuserdogid"]))
+                    {
+                        Fail(c, acc, "LS2C_" + name.Substring(5) + "Fail", "The goods or the dog are not there", req);
+                        return true;
+                    }
+                    break;
+                case "C2LS_CaressUpgradeDogProp":
+                    Account owner = Target(acc, req);
+                    i = Find(owner.Role.DogList, "UserDogID", req["userdogid"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserDogInfo stroked = AddToDog((PtCntUserDogInfo)owner.Role.DogList[i], "Intimacy", (int)req["moodadd"]);
+                        stroked = AddToDog(AddToDog(stroked, "Maturity", (int)req["addmaturity"]), "Exp", (int)req["addexp"]);
+                        owner.Role.DogList[i] = stroked;
+                    }
+                    break;
+                case "C2LS_UnlockDogs":
+                    acc.Role.UnlockDogs = (string.IsNullOrEmpty(acc.Role.UnlockDogs) ? "" : acc.Role.UnlockDogs + ",") + req["dogitemid"];
+                    req["unlockDogs"] = acc.Role.UnlockDogs;
+                    break;
+                case "C2LS_OpenDogShowNum":
+                    if (!Consume(acc, req["uniqueid"]))
+                    {
+                        Fail(c, acc, "LS2C_OpenDogShowNumFail", "The goods are not there", req);
+                        return true;
+                    }
+                    req["openedDogShowNum"] = ++acc.Role.OpenedDogShowNum;
+                    break;
+                case "C2LS_TieAndUntieDog":
+                    // The dogs taken out of the house are tied up in the kennel (State 1), the
+                    // ones chosen come home (State 0).
+                    foreach (string list in new string[] { "oldlist", "newlist" })
+                    {
+                        foreach (int id in (PtIntList)req[list])
+                        {
+                            i = Find(acc.Role.DogList, "UserDogID", id);
+                            if (i < 0)
+                                continue;
+                            PtCntUserDogInfo tied = (PtCntUserDogInfo)acc.Role.DogList[i];
+                            tied.State = (byte)(list == "oldlist" ? 1 : 0);
+                            acc.Role.DogList[i] = tied;
+                            Push(acc, "LS2C_UpdateUserDog2C", tied);
+                        }
+                    }
+                    break;
+                case "C2LS_DogWearUp":
+                case "C2LS_DogWearDown":
+                    i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserDogInfo dressed = (PtCntUserDogInfo)acc.Role.DogList[i];
+                        int worn = Find(dressed.EquipList, "UniqueID", req["uniqueid"]);
+                        if (worn >= 0)
+                            dressed.EquipList.RemoveAt(worn);
+                        if (name == "C2LS_DogWearUp")
+                        {
+                            PtCntUserDogEquipInfo equip = (PtCntUserDogEquipInfo)Wire.Default(typeof(PtCntUserDogEquipInfo), null);
+                            equip.EquipID = (int)req["goodsid"];
+                            equip.UniqueID = (string)req["uniqueid"];
+                            dressed.EquipList.Add(equip);
+                            Push(acc, "LS2C_UpdateUserDogEquip2C", dressed.UserDogID, equip);
+                        }
+                    }
+                    break;
+                case "C2LS_DogDrawPattern":
+                    i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
+                    XmlElement drawn = Config("PtPatternInfo", "PatternID", (int)req["patternid"]);
+                    PtCntUserDogPatternInfo pattern = (PtCntUserDogPatternInfo)Wire.Default(typeof(PtCntUserDogPatternInfo), null);
+                    pattern.PatternID = (int)req["patternid"];
+                    pattern.PatternPos = (string)req["param"];
+                    pattern.C_PatternName = drawn == null ? string.Empty : drawn.GetAttribute("PatternName");
+                    if (i >= 0)
+                    {
+                        PtCntUserDogInfo tattooed = (PtCntUserDogInfo)acc.Role.DogList[i];
+                        tattooed.PatternList.Clear();
+                        if (pattern.PatternID > 0)
+                            tattooed.PatternList.Add(pattern);
+                    }
+                    req["pattern"] = pattern;
+                    break;
+                case "C2LS_DogMotionLevelUp":
+                    i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
+                    if (i >= 0)
+                    {
+                        PtCntUserDogInfo trained = (PtCntUserDogInfo)acc.Role.DogList[i];
+                        int m = Find(trained.MotionList, "MotionID", req["motionid"]);
+                        PtCntUserDogMotionInfo motion = m >= 0 ? (PtCntUserDogMotionInfo)trained.MotionList[m] : (PtCntUserDogMotionInfo)Wire.Default(typeof(PtCntUserDogMotionInfo), null);
+                        motion.MotionID = (short)req["motionid"];
+                        motion.Level = (byte)req["targetlevel"];
+                        motion.UpgradeTime = Wire.Now();
+                        if (m >= 0)
+                            trained.MotionList[m] = motion;
+                        else
+                            trained.MotionList.Add(motion);
+                        Push(acc, "LS2C_UpdateUserDogMotion2C", trained.UserDogID, motion);
+                    }
+                    break;
+                case "C2MS_ExchangeBabyDog":
+                    // No baby dog is given away by code here, so no code is known.
+                    Fail(c, acc, "MS2C_ExchangeBabyDogFail", "No baby dog has this code", req);
+                    return true;
                 case "C2LS_BuyDog":
                 case "C2LS_OpenDogChest":
                     object nick;
@@ -512,17 +728,29 @@ namespace GameServer
                 case "C2BS_ApplyFriend":
                     Account applied = Other((int)req["frienduserid"]);
                     if (applied != null && !applied.Applications.Contains(acc.UserID))
+                    {
                         applied.Applications.Add(acc.UserID);
+                        AddGameLog(applied, EnumGameLogType.EGLT_FriendApply, EnumGameLogContext.EGLC_FriendApply, acc);
+                    }
                     break;
                 case "C2BS_AuditFriendApply":
                     int applicant = (int)req["applyuserid"];
                     acc.Applications.Remove(applicant);
+                    foreach (PtCntUserGameLogInfo log in acc.GameLogs)
+                        if (log.LogType == EnumGameLogType.EGLT_FriendApply && log.RelatedUserID == applicant)
+                        {
+                            PtCntUserGameLogInfo audited = log;
+                            audited.FriendAudited = (byte)req["auditresult"];
+                            acc.GameLogs[acc.GameLogs.IndexOf(log)] = audited;
+                            break;
+                        }
                     Account friend = Other(applicant);
                     if ((byte)req["auditresult"] == 1 && friend != null && !acc.Friends.Contains(applicant))
                     {
                         acc.Friends.Add(applicant);
                         friend.Friends.Add(acc.UserID);
                         Push(friend, "BS2C_NotifyAddFriend", FriendInfo(acc));
+                        Push(acc, "BS2C_NotifyAddFriend", FriendInfo(friend));
                     }
                     break;
                 case "C2BS_DelFriend":
@@ -536,7 +764,12 @@ namespace GameServer
                     PtCntUserFriendList friends = new PtCntUserFriendList();
                     foreach (int id in acc.Friends)
                         if (Other(id) != null)
-                            friends.Add(FriendInfo(Other(id)));
+                        {
+                            PtCntUserFriendInfo known = FriendInfo(Other(id));
+                            acc.RelationShip.TryGetValue(id, out known.RelationShip);
+                            Other(id).RelationShip.TryGetValue(acc.UserID, out known.RelationShipToMe);
+                            friends.Add(known);
+                        }
                     req["friendlist"] = friends;
                     break;
                 case "C2BS_SendMail":
@@ -551,6 +784,18 @@ namespace GameServer
                     mail.SendUserID = acc.UserID;
                     mail.IsReaded = 2;
                     mail.IsHolded = 2;
+                    // The goods sent go from the sender's bag into the mail's attachments.
+                    mail.AttachList = new PtCntUserMailAttachList();
+                    foreach (PtCntMailAttachSendInfo sent in (PtCntMailAttachSendList)req["attachsendlist"])
+                    {
+                        PtCntUserMailAttachInfo attach = (PtCntUserMailAttachInfo)Wire.Fill(typeof(PtCntUserMailAttachInfo), sent);
+                        attach.AttachID = (byte)(mail.AttachList.Count + 1);
+                        mail.AttachList.Add(attach);
+                        i = Find(acc.Role.GoodsBag, "UniqueID", sent.UniqueID);
+                        if (i >= 0)
+                            acc.Role.GoodsBag.RemoveAt(i);
+                    }
+                    mail.HasAttach = (byte)(mail.AttachList.Count > 0 ? 1 : 2);
                     to.Mails.Insert(0, mail);
                     Push(to, "BS2C_HasReceiveOneMail", mail.MailID, mail.SendRoleName);
                     break;
@@ -569,7 +814,56 @@ namespace GameServer
                     }
                     break;
                 case "C2BS_GetMyMailList":
+                    // The client reads the first mail of page 1: an empty box is answered with the failure.
+                    if (acc.Mails.Count == 0)
+                    {
+                        Fail(c, acc, "BS2C_GetMyMailListFail", "No mail", req);
+                        return true;
+                    }
                     req["maillist"] = acc.Mails;
+                    break;
+                case "C2BS_RecvMailAttach":
+                    i = Find(acc.Mails, "MailID", req["mailid"]);
+                    int a = i < 0 ? -1 : Find(((PtCntUserMailInfo)acc.Mails[i]).AttachList, "AttachID", req["attachid"]);
+                    if (a < 0 || ((PtCntUserMailAttachInfo)((PtCntUserMailInfo)acc.Mails[i]).AttachList[a]).IsTaked == 1)
+                    {
+                        Fail(c, acc, "BS2C_RecvMailAttachFail", "No such attachment", req);
+                        return true;
+                    }
+                    PtCntUserMailAttachList attachments = ((PtCntUserMailInfo)acc.Mails[i]).AttachList;
+                    PtCntUserMailAttachInfo taken = (PtCntUserMailAttachInfo)attachments[a];
+                    taken.IsTaked = 1;
+                    attachments[a] = taken;
+                    PtCntUserGoodsInfo got = NewGoods(taken.GoodsID, taken.Num);
+                    acc.Role.GoodsBag.Add(got);
+                    PtCntUserGoodsList gotList = new PtCntUserGoodsList();
+                    gotList.Add(got);
+                    req["recvedgoodslist"] = gotList;
+                    break;
+                case "C2BS_GetMyGameLogList":
+                    PtCntUserGameLogList logs = new PtCntUserGameLogList();
+                    foreach (PtCntUserGameLogInfo log in acc.GameLogs)
+                        if (log.LogType == (EnumGameLogType)req["logtype"])
+                            logs.Add(log);
+                    req["gameloglist"] = logs;
+                    break;
+                case "C2LS_InviteVisit":
+                    Account invited = Other((int)req["frienduserid"]);
+                    if (invited != null)
+                        Push(invited, "LS2C_OneInviteYouToVisit", acc.UserID, acc.Role.RoleName);
+                    break;
+                case "C2LS_DogInteractive":
+                    // Between friends an interaction raises the relationship by one, told to both.
+                    int met = (int)req["visiteduserid"];
+                    Account mate = Other(met);
+                    if (mate != null && acc.Friends.Contains(met))
+                    {
+                        int rel;
+                        acc.RelationShip.TryGetValue(met, out rel);
+                        acc.RelationShip[met] = ++rel;
+                        Push(acc, "BS2C_FriendRelationShipChanged", met, rel);
+                        Push(mate, "BS2C_FriendRelationShipToMeChanged", acc.UserID, rel);
+                    }
                     break;
                 case "C2RS_SendUserBroad":
                     PtCntUserBroadInfo broad = (PtCntUserBroadInfo)Wire.Fill(typeof(PtCntUserBroadInfo), req, acc.Role);
@@ -577,6 +871,20 @@ namespace GameServer
                     broad.SendUserID = acc.UserID;
                     m_broads.Insert(0, broad);
                     req["userbroad"] = broad;
+                    break;
+                case "C2RS_CommentUserBroad":
+                    PtCntUserBroadCommentInfo comment = (PtCntUserBroadCommentInfo)Wire.Fill(typeof(PtCntUserBroadCommentInfo), req, acc.Role);
+                    comment.CommentID = m_comments.Count + 1;
+                    comment.SendUserID = acc.UserID;
+                    m_comments.Insert(0, comment);
+                    req["broadcomment"] = comment;
+                    break;
+                case "C2RS_GetUserBroadComment":
+                    PtCntUserBroadCommentList comments = new PtCntUserBroadCommentList();
+                    foreach (PtCntUserBroadCommentInfo one in m_comments)
+                        if (one.BroadID == (long)req["broadid"])
+                            comments.Add(one);
+                    req["commentlist"] = comments;
                     break;
                 case "C2RS_GetUserBroadList":
                     req["broadlist"] = m_broads;
@@ -593,6 +901,21 @@ namespace GameServer
                     break;
                 case "C2LS_GetTaskList":
                     req["taskList"] = acc.Tasks;
+                    break;
+                case "C2LS_SetIosNotifyPush":
+                    acc.PushToken = (string)req["token"];
+                    break;
+                case "C2LS_BindGameAccount":
+                    // A guest's account gets the e-mail and password it can log in with from now on.
+                    string bound = (string)req["account"];
+                    if (acc.LoginName != null || m_byName.ContainsKey(bound))
+                    {
+                        Fail(c, acc, "LS2C_BindGameAccountFail", "The account exists already", req);
+                        return true;
+                    }
+                    acc.LoginName = bound;
+                    acc.Password = (string)req["password"];
+                    m_byName[bound] = acc;
                     break;
                 case "C2LS_DirectFinishTask":
                     i = Find(acc.Tasks, "TaskID", req["taskid"]);
@@ -628,7 +951,68 @@ namespace GameServer
                     req["actState"] = acc.Role.ActState;
                     req["currUserDogID"] = acc.Role.CurrUserDogID;
                     req["visitedUserID"] = acc.Role.VisitedUserID;
+                    // The visited role is told who came (its visit log).
+                    if (name == "C2LS_VisitFriend" && Other(acc.Role.VisitedUserID) != null)
+                    {
+                        PtCntUserVisitedLogInfo visit = (PtCntUserVisitedLogInfo)Wire.Fill(typeof(PtCntUserVisitedLogInfo), acc.Role);
+                        visit.VisitUserID = acc.UserID;
+                        Push(Other(acc.Role.VisitedUserID), "BS2C_HasAddOneVisitedLog", visit);
+                    }
                     break;
+                case "C2MS_GetStreetLodgerList":
+                    // A page of ten houses of the street: around startHouseNo (runway 0), from it
+                    // up (1) or from it down (2).
+                    int start = (int)req["startHouseNo"] - ((byte)req["runway"] == 0 ? 4 : (byte)req["runway"] == 1 ? 0 : 9);
+                    PtCntStreetLodgerList lodgers = new PtCntStreetLodgerList();
+                    foreach (Account lodger in m_byId.Values)
+                        if (lodger.HasRole && lodger.Role.HouseNo >= start && lodger.Role.HouseNo < start + 10)
+                            lodgers.Add(Wire.Fill(typeof(PtCntStreetLodgerInfo), lodger.Role));
+                    req["streetLodgerList"] = lodgers;
+                    break;
+                case "C2MS_GetSomeStreetDog":
+                    // Other roles' dogs met on the street, as many as asked for.
+                    PtCntStreetDogList streetDogs = new PtCntStreetDogList();
+                    foreach (Account dogOwner in m_byId.Values)
+                        foreach (PtCntUserDogInfo d in dogOwner != acc && dogOwner.HasRole ? dogOwner.Role.DogList : new PtCntUserDogList())
+                        {
+                            PtCntStreetDogInfo streetDog = (PtCntStreetDogInfo)Wire.Fill(typeof(PtCntStreetDogInfo), dogOwner.Role, d);
+                            streetDog.C_DogNickName = d.NickName;
+                            streetDog.C_DogGender = d.Gender;
+                            streetDog.C_DogLevel = d.Level;
+                            if (streetDogs.Count < (byte)req["neednum"])
+                                streetDogs.Add(streetDog);
+                        }
+                    req["streetdoglist"] = streetDogs;
+                    break;
+                case "C2LS_AskPremier":
+                case "C2LS_AskStreetFight":
+                    // The asked dog of the other role, and a new fight id.
+                    Account rival = Other((int)req["dstUserID"]);
+                    i = rival == null ? -1 : Find(rival.Role.DogList, "UserDogID", req["dstUserDogID"]);
+                    if (i < 0)
+                    {
+                        Fail(c, acc, "LS2C_" + name.Substring(5) + "Fail", "The dog does not exist", req);
+                        return true;
+                    }
+                    req["dstUserDog"] = rival.Role.DogList[i];
+                    req["premierID"] = m_nextLongId;
+                    if (name == "C2LS_AskStreetFight")
+                        m_streetFights.Add(m_nextLongId);
+                    m_nextLongId++;
+                    break;
+                case "C2FS_PremierOver":
+                    // A fight asked on the street ends with the street fight's reply.
+                    if (m_streetFights.Remove((long)req["premierID"]))
+                    {
+                        SendNamed(c, acc, "LS2C_StreetFightOverOK", req);
+                        return true;
+                    }
+                    break;
+                case "C2MS_TakeInBabyDog":
+                    // No dog is ever born here (the client never sends the mating): there is no
+                    // baby dog to take in.
+                    Fail(c, acc, "MS2C_TakeInBabyDogFail", "The baby dog does not exist", req);
+                    return true;
                 case "C2LS_RequestSomeUserData":
                     foreach (int id in (PtIntList)req["targetuserlist"])
                     {
@@ -638,6 +1022,21 @@ namespace GameServer
                     return true;
             }
             return false;
+        }
+
+        // A game log of the account, pushed to it as it is added.
+        private void AddGameLog(Account to, EnumGameLogType type, EnumGameLogContext context, Account related)
+        {
+            PtCntUserGameLogInfo log = (PtCntUserGameLogInfo)Wire.Default(typeof(PtCntUserGameLogInfo), null);
+            log.LogType = type;
+            log.LogContext = context;
+            log.RelatedUserID = related.UserID;
+            log.RelatedRoleName = related.Role.RoleName;
+            log.RelatedGender = related.Role.Gender;
+            log.RelatedIcon = related.Role.Icon;
+            log.RelatedLevel = related.Role.Level;
+            to.GameLogs.Insert(0, log);
+            Push(to, "BS2C_HasAddOneGameLog", log);
         }
 
         private PtCntUserFriendInfo FriendInfo(Account of)
