@@ -187,7 +187,7 @@ public class NetControl : MonoBehaviour
 				if (Application.internetReachability != NetworkReachability.NotReachable) 
 				{
 					switch (newGameMain.instance.curScene) {
-					case newGameMain.GameScene.Login:
+					case newGameMain.GameScene._GAMESTART:
 						GetSeverIP_Port ();
 						GetGameNotice ();
 						break;
