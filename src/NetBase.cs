@@ -1427,6 +1427,10 @@ public class NetBase : IBriviNexEvent,
 
 	public void On_LS2C_DogWearUpOK(int userdogid, int goodsid, string uniqueid, int sessionID)
 	{
+		PtCntUserDogEquipInfo equip = new PtCntUserDogEquipInfo();
+		equip.EquipID = goodsid;
+		equip.UniqueID = uniqueid;
+		KeepDogEquip(userdogid, uniqueid, equip);
 		if (UIHouse.instance != null)
 			UIHouse.instance.SetUsedOrNotUse(true, goodsid, uniqueid);
 	}
@@ -1438,8 +1442,23 @@ public class NetBase : IBriviNexEvent,
 
 	public void On_LS2C_DogWearDownOK(int userdogid, int goodsid, string uniqueid, int sessionID)
 	{
+		KeepDogEquip(userdogid, uniqueid, null);
 		if (UIHouse.instance != null)
 			UIHouse.instance.SetUsedOrNotUse(false, goodsid, uniqueid);
+	}
+
+	// The dog's kept equipment (AllPetManager dresses the dog from it when the dog is made) loses
+	// the piece and, when worn, gets it back.
+	private void KeepDogEquip(int userdogid, string uniqueid, object worn)
+	{
+		PtCntUserDogEquipList list = GameData.instance.GetCntDogInfoByDogID(userdogid).EquipList;
+		if (list == null)
+			return;
+		for (int i = list.Count - 1; i >= 0; i--)
+			if (((PtCntUserDogEquipInfo)list[i]).UniqueID == uniqueid)
+				list.RemoveAt(i);
+		if (worn != null)
+			list.Add(worn);
 	}
 
 	public void On_LS2C_DogDrawPatternFail(PtKeyValueInfo errinfo, int userdogid, int goodsid, string uniqueid, byte x, int patternid, string param, int sessionID)
@@ -1447,9 +1466,15 @@ public class NetBase : IBriviNexEvent,
 		ShowFail(errinfo);
 	}
 
+	// The dog keeps the drawn pattern (none for pattern 0): AllPetManager puts it on when the dog is made.
 	public void On_LS2C_DogDrawPatternOK(int userdogid, PtCntUserDogPatternInfo pattern, int sessionID)
 	{
-		Debug.Log("On_LS2C_DogDrawPatternOK");
+		PtCntUserDogInfo dog = GameData.instance.GetCntDogInfoByDogID(userdogid);
+		if (dog.PatternList == null)
+			return;
+		dog.PatternList.Clear();
+		if (pattern.PatternID > 0)
+			dog.PatternList.Add(pattern);
 	}
 
 	public void On_LS2C_RoomSetSaveAllFail(PtKeyValueInfo errinfo, short roomid, PtRoomSetChangeList changes, int sessionID)

@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// The bathroom wash game. The drops the dog gives while being washed are held back in the
-/// bathroom (GetDropManager does not send them there); leaving the bathroom sends what was
-/// collected.
+/// bathroom (GetDropManager does not send them there); leaving the bathroom uses the shampoo
+/// chosen in the bag (GameData.UseShampooID) on the dog for the drops the wash gave
+/// (UIBathroom.Drop_Count_Time), then sends what was collected.
 /// </summary>
 public class WashDogGame : MonoBehaviour
 {
@@ -26,6 +27,9 @@ public class WashDogGame : MonoBehaviour
 
 	public void SendGameMessageToServer()
 	{
+		int drops = UIBathroom.instance != null ? (int)UIBathroom.instance.Drop_Count_Time : 0;
+		GameData.instance.BagUseDogGoods(GameData.instance.RoleInfo.UserID, newGameMain.instance.selectDogManager.dog_id, GameData.instance.UseShampooID,
+			drops, drops * DogsGameDefines.DOG_CLEAN_FOR_MATURITY_DROP, 0, drops * DogsGameDefines.DOG_CLEAN_FOR_EXP_DROP);
 		if (GetDropManager.instance != null)
 		{
 			GetDropManager.instance.PutOnOffSendToServer(true);
