@@ -872,7 +872,7 @@ using UnityEngine;
 		{
 			get
 			{
-				return PlayerPrefs.HasKey("BlindAccounttes");
+				return PlayerPrefs.HasKey("BlindAccounttes1");
 			}
 		}
 

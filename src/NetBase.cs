@@ -1781,7 +1781,8 @@ public class NetBase : IBriviNexEvent,
 
 	public void On_LS2C_UseARCardOK(int goodsid, string uniqueid, int sessionID)
 	{
-		Debug.Log("On_LS2C_UseARCardOK");
+		// UIHouse.UseARCard started the loading screen; the card's use lets it go on to the AR level.
+		newGameMain.instance.ChangeGameScene(newGameMain.GameScene._GAMEARGUMENTEDREALITY);
 	}
 
 	public void On_LS2C_CashBuyGoldFail(PtKeyValueInfo errinfo, int gold, int sessionID)
