@@ -1251,6 +1251,12 @@ public class NetBase : IBriviNexEvent,
 	public void On_LS2C_SetInviteCodeOK(string code, int sessionID)
 	{
 		Debug.Log("On_LS2C_SetInviteCodeOK");
+		// InviteServerVertifyCall opened the waiting overlay for this answer.
+		if (UIHouse.instance != null)
+		{
+			UIHouse.instance.OPCloseConectingWaiting(false, true);
+			UIHouse.instance.ExcptionWindowShow(DogsGameDefines.INVITE_VERIFY_SUCCESS, true);
+		}
 	}
 
 	public void On_LS2C_ChangeRoleNameFail(PtKeyValueInfo errinfo, string rolename, int sessionID)

@@ -311,6 +311,7 @@ namespace GameServer
             role.HouseUniqueID = Unique();
             role.UnlockDogs = info.DogItemID.ToString();
             role.OpenedDogShowNum = 1;
+            role.C_MyInviteCode = acc.UserID.ToString();
             role.C_DogLimit = 3;
             PtCntUserRoomInfo room = (PtCntUserRoomInfo)Wire.Default(typeof(PtCntUserRoomInfo), null);
             room.RoomID = 1;
@@ -846,6 +847,17 @@ namespace GameServer
                         if (log.LogType == (EnumGameLogType)req["logtype"])
                             logs.Add(log);
                     req["gameloglist"] = logs;
+                    break;
+                case "C2LS_SetInviteCode":
+                    // A code is another role's own invite code.
+                    bool codeKnown = false;
+                    foreach (Account inviter in m_byId.Values)
+                        codeKnown |= inviter != acc && inviter.HasRole && inviter.Role.C_MyInviteCode == (string)req["code"];
+                    if (!codeKnown)
+                    {
+                        Fail(c, acc, "LS2C_SetInviteCodeFail", "The invite code is not known", req);
+                        return true;
+                    }
                     break;
                 case "C2LS_InviteVisit":
                     Account invited = Other((int)req["frienduserid"]);

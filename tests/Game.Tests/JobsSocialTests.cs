@@ -1,0 +1,222 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using BriviNex;
+using protocol;
+using UnityEngine;
+using VirtualWorld;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Game.Tests
+{
+    public class JobsSocialTests
+    {
+        private readonly ITestOutputHelper m_out;
+        public JobsSocialTests(ITestOutputHelper o) { m_out = o; }
+
+        // A second player on its own link to the same server stand-in, its requests built with the
+        // game's own SendCallback builders; it keeps the ids of the replies it gets.
+        private sealed class OtherPlayer : IBriviNexEvent
+        {
+            private readonly BriviNexService m_service;
+            private int m_sid = -1;
+            public readonly List<short> Got = new List<short>();
+            public int UserID;
+
+            public OtherPlayer(GameServer.Server server, string account)
+            {
+                m_service = new BriviNexService(this, true);
+                m_service.Connect("127.0.0.1", server.Port, null);
+                StepUntil(() => m_sid >= 0);
+                Send(protocol.UserLoginProto.ClientCallback.SendCallback.C2AS_UserRegAccount(account, "secret7", account));
+                Send(protocol.UserLoginProto.ClientCallback.SendCallback.C2AS_UserLogin(account, "secret7", "device-2", "", 0));
+                PtUserRoleCreateInfo role = new PtUserRoleCreateInfo();
+                role.RoleName = "Bella";
+                role.Icon = role.Birthday = role.Blood = role.RoomName = string.Empty;
+                role.DogItemID = 10001;
+                role.DogNickName = "Max";
+                Send(protocol.UserLoginProto.ClientCallback.SendCallback.C2LS_UserCreateRole(role));
+                StepUntil(() => Got.Contains(METHODS.ID_LS2C_UserCreateRoleOK_SendOver));
+            }
+
+            public void Send(byte[] body) { m_service.SendMsg(m_sid, body); }
+
+            public void StepUntil(Func<bool> done)
+            {
+                ArrayList stats = null;
+                GameSession.StepUntil(() => { m_service.Update(ref stats); return done(); });
+            }
+
+            public void Destroy() { m_service.Destroy(); }
+
+            public void OnReceive(int sessionID, byte[] data)
+            {
+                OutStream os = new OutStream(data);
+                short id = os.ReadShort();
+                if (id == METHODS.ID_AS2C_UserRegAccountOK)
+                    UserID = os.ReadInt();
+                Got.Add(id);
+            }
+            public void OnClose(int sessionID, string reason) { }
+            public void OnConnect(int sessionID, object refId) { m_sid = sessionID; }
+            public void OnConnectFail(object refId, string reason) { }
+        }
+
+        // A new run of the game starts with new game data and message logs.
+        private static GameServer.Server StartAnna()
+        {
+            typeof(GameData).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ClientMessageManager.instance.ReSetCMM();
+            return GameSession.StartWithRole("anna@example.com");
+        }
+
+        // Bella applies, Anna accepts: both are friends.
+        private static void BecomeFriends(OtherPlayer bella)
+        {
+            bella.Send(protocol.FriendProto.ClientCallback.SendCallback.C2BS_ApplyFriend(GameData.instance.RoleInfo.UserID));
+            GameSession.StepUntil(() => GameData.instance.HasOffLineFriendApply == 1);
+            NetControl.instance.netbase.AuditFriendApply(bella.UserID, 1);
+            bella.StepUntil(() => GameData.instance.FriendList.ContainsKey(bella.UserID));
+        }
+
+        [Fact(Skip = "MyExceptionManager.ShowOneMessageToScreen throws before NetFriend.On_BS2C_NotifyAddFriend lands the friend: the blank prefab New Prefab/public/MessageNoteText has no SpriteText")]
+        public void J30_AnAcceptedApplicationMakesAFriendAndDeletingEndsIt()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            BecomeFriends(bella);
+
+            PtCntUserFriendInfo friend = GameData.instance.FriendList[bella.UserID];
+            Assert.Equal("Bella", friend.RoleName);
+            Assert.Equal(1, friend.C_IsOnline);
+            Assert.Contains(METHODS.ID_BS2C_NotifyAddFriend, bella.Got);
+
+            NetControl.instance.netbase.DelFriend(bella.UserID);
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_NotifyPassiveDelFriend));
+            Assert.Empty(GameData.instance.FriendList);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J31_VisitingAFriendLoadsTheirRoleAndDogsAndTellsThemWhoCame()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            PtCntUserDogInfo rex = (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0];
+
+            GameData.instance.Visit_Behaviour = VISIT_BEHAVIOUR.NotFriend_House;
+            NetControl.instance.VisitFriendUser(rex.UserDogID, bella.UserID, 0, 0);
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_HasAddOneVisitedLog) && GameData.instance.VisitUserRoleInfo.DogList != null && GameData.instance.VisitUserRoleInfo.DogList.Count > 0);
+            Assert.Equal("Bella", GameData.instance.VisitUserRoleInfo.RoleName);
+            Assert.Equal("Max", ((PtCntUserDogInfo)GameData.instance.VisitUserRoleInfo.DogList[0]).NickName);
+
+            NetControl.instance.netbase.IInviteVisit(bella.UserID);
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_OneInviteYouToVisit));
+            Assert.Contains(METHODS.ID_LS2C_OneInviteYouToVisit, bella.Got);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact(Skip = "MyExceptionManager.ShowOneMessageToScreen throws before NetFriend.On_BS2C_NotifyAddFriend lands the friend: the blank prefab New Prefab/public/MessageNoteText has no SpriteText")]
+        public void J32_InteractingWithAFriendsDogRaisesTheRelationship()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            BecomeFriends(bella);
+            Assert.Equal(0, GameData.instance.FriendList[bella.UserID].RelationShip);
+
+            // What AllPetManager.FriendDogBonus sends once the two dogs have played long enough.
+            NetControl.instance.netbase.DogInteractive(((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]).UserDogID, bella.UserID, 2, 0);
+            bella.StepUntil(() => GameData.instance.FriendList[bella.UserID].RelationShip == 1);
+            Assert.Equal(1, GameData.instance.FriendList[bella.UserID].RelationShip);
+            Assert.Contains(METHODS.ID_BS2C_FriendRelationShipToMeChanged, bella.Got);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J33_PrivateChatGoesBothWaysAndIsKeptInTheHistory()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            // The chat history keeper of the house scene, started once the role is known.
+            GameSession.StepUntil(() => Application.loadedLevelName == "house");
+            new GameObject("ChatManager").AddComponent<ChatManager>();
+            GameSession.StepUntil(() => ChatManager.instance != null);
+
+            // The history file is kept from earlier runs: only the two new lines count.
+            int before = ChatManager.instance.ReviewChat(bella.UserID).Count;
+            NetControl.instance.netbase.SendMyPrivateChat(bella.UserID, "Hello Bella");
+            bella.Send(protocol.ChatProto.ClientCallback.SendCallback.C2RS_PrivateChat(GameData.instance.RoleInfo.UserID, "Hi Anna"));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_RS2C_HaveOnePrivateChat) && ChatManager.instance.ReviewChat(bella.UserID).Count == before + 2);
+            List<ChatManager.ChatItem> history = ChatManager.instance.ReviewChat(bella.UserID).GetRange(before, 2);
+            Assert.Contains(history, item => item.Content == "Hello Bella" && item.SendorRec == 0);
+            Assert.Contains(history, item => item.Content == "Hi Anna" && item.SendorRec == 1);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J34_AMailWithAnAttachmentIsListedTakenAndDeleted()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            PtCntMailAttachSendList attach = new PtCntMailAttachSendList();
+            PtCntMailAttachSendInfo bone = new PtCntMailAttachSendInfo { GoodsID = 1001, UniqueID = "bella-1001", Num = 2 };
+            attach.Add(bone);
+            bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "A bone for Rex", attach));
+            bella.StepUntil(() => GameData.instance.Mail_list.Count == 1);
+            PtCntUserMailInfo mail = new List<PtCntUserMailInfo>(GameData.instance.Mail_list.Values)[0];
+            Assert.True(GameData.instance.HasUnReadMail);
+            Assert.Equal("Bella", mail.SendRoleName);
+            Assert.Equal(1, mail.HasAttach);
+
+            NetControl.instance.netbase.IRecvMailAttach(mail.MailID, 1);
+            GameSession.StepUntil(() => ((PtCntUserMailAttachInfo)GameData.instance.Mail_list[mail.MailID].AttachList[0]).IsTaked == 1);
+            Assert.Equal(1, ((PtCntUserMailAttachInfo)GameData.instance.Mail_list[mail.MailID].AttachList[0]).IsTaked);
+            NetControl.instance.netbase.DelMyMail(mail.MailID);
+            GameSession.StepUntil(() => GameData.instance.Mail_list.Count == 0);
+            Assert.Empty(GameData.instance.Mail_list);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J34_AnEmptyMailboxIsNoErrorOnTheFirstLoad()
+        {
+            GameServer.Server server = StartAnna();
+            NetControl.instance.netbase.GetMyMailList(1);
+            GameSession.StepUntil(() => false);
+            Assert.Empty(GameData.instance.Mail_list);
+            Assert.Equal(-1, GameData.instance.Newest_Mail_ID);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J35_AFriendsApplicationIsAGameLogListedOnTheFriendApplyPage()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            bella.Send(protocol.FriendProto.ClientCallback.SendCallback.C2BS_ApplyFriend(GameData.instance.RoleInfo.UserID));
+            // The page asked before any log arrived (the house's first load) tells of the pending application.
+            NetControl.instance.netbase.GetMyGameLogList(EnumGameLogType.EGLT_FriendApply, 1);
+            bella.StepUntil(() => GameData.instance.HasOffLineFriendApply == 1);
+            Assert.Equal(1, GameData.instance.HasOffLineFriendApply);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J37_TheRoleComesWithItsOwnInviteCodeForTheInviteText()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            Assert.False(string.IsNullOrEmpty(GameData.instance.RoleInfo.C_MyInviteCode));
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+    }
+}
