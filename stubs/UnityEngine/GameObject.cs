@@ -18,6 +18,8 @@ namespace UnityEngine
 
         internal bool m_ActiveSelf = true;
         internal bool m_Live;
+        // Part of a blank prefab placeholder (missing art), or a copy of one.
+        internal bool m_BlankArt;
         internal bool m_DontDestroyOnLoad;
         internal readonly List<Component> m_Components = new List<Component>();
         private readonly Transform m_Transform;
@@ -147,9 +149,24 @@ namespace UnityEngine
 
         public Component GetComponent(Type type)
         {
+            return FindOwn(type) ?? BlankArtComponent(type);
+        }
+
+        private Component FindOwn(Type type)
+        {
             foreach (Component c in m_Components)
                 if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             return null;
+        }
+
+        // Missing art is blank, not shapeless: a blank prefab answers the engine or UI plug-in
+        // component asked of it with a blank one. The game's own scripts are not art.
+        private Component BlankArtComponent(Type type)
+        {
+            if (!m_BlankArt || type.IsAbstract || type == typeof(Transform) || !typeof(Component).IsAssignableFrom(type)) return null;
+            string assembly = type.Assembly.GetName().Name;
+            if (assembly != "UnityEngine" && assembly != "EZGUI") return null;
+            return AddComponent(type);
         }
 
         public T GetComponent<T>() where T : Component
@@ -185,12 +202,17 @@ namespace UnityEngine
 
         public Component GetComponentInChildren(Type type)
         {
+            return FindInChildren(type) ?? BlankArtComponent(type);
+        }
+
+        private Component FindInChildren(Type type)
+        {
             if (!activeInHierarchy) return null;
-            Component c = GetComponent(type);
+            Component c = FindOwn(type);
             if (c != null) return c;
             foreach (Transform child in m_Transform.m_Children)
             {
-                c = child.m_GameObject.GetComponentInChildren(type);
+                c = child.m_GameObject.FindInChildren(type);
                 if (c != null) return c;
             }
             return null;

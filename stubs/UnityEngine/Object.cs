@@ -206,6 +206,7 @@ namespace UnityEngine
         {
             GameObject dst = new GameObject(src.name, false);
             dst.m_ActiveSelf = src.m_ActiveSelf;
+            dst.m_BlankArt = src.m_BlankArt;
             dst.layer = src.layer;
             dst.tag = src.tag;
             map[src] = dst;

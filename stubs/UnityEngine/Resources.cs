@@ -100,12 +100,14 @@ namespace UnityEngine
         private static GameObject BlankPrefab(string name)
         {
             GameObject prefab = new GameObject(name, false);
+            prefab.m_BlankArt = true;
             prefab.AddComponent(typeof(MeshRenderer));
             prefab.AddComponent(typeof(Animation));
             prefab.AddComponent(typeof(AudioSource));
             prefab.AddComponent(typeof(ParticleSystem));
             // Models carry their skinned mesh under the bone root, named "Null" in the game's art.
             GameObject root = new GameObject("Null", false);
+            root.m_BlankArt = true;
             root.AddComponent(typeof(SkinnedMeshRenderer));
             root.transform.parent = prefab.transform;
             return prefab;

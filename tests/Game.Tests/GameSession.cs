@@ -1,5 +1,6 @@
 using System;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 
@@ -13,6 +14,9 @@ namespace Game.Tests
         public static GameServer.Server StartGame()
         {
             EngineLoop.Reset();
+            // A new run of the game starts with new game data and message logs.
+            typeof(GameData).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ClientMessageManager.instance.ReSetCMM();
             GameServer.Server server;
             for (int port = 20000 + new System.Random().Next(12000); ; port++)
             {

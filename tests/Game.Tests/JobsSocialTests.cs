@@ -64,11 +64,8 @@ namespace Game.Tests
             public void OnConnectFail(object refId, string reason) { }
         }
 
-        // A new run of the game starts with new game data and message logs.
         private static GameServer.Server StartAnna()
         {
-            typeof(GameData).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            ClientMessageManager.instance.ReSetCMM();
             return GameSession.StartWithRole("anna@example.com");
         }
 
@@ -78,10 +75,10 @@ namespace Game.Tests
             bella.Send(protocol.FriendProto.ClientCallback.SendCallback.C2BS_ApplyFriend(GameData.instance.RoleInfo.UserID));
             GameSession.StepUntil(() => GameData.instance.HasOffLineFriendApply == 1);
             NetControl.instance.netbase.AuditFriendApply(bella.UserID, 1);
-            bella.StepUntil(() => GameData.instance.FriendList.ContainsKey(bella.UserID));
+            bella.StepUntil(() => GameData.instance.FriendList.ContainsKey(bella.UserID) && bella.Got.Contains(METHODS.ID_BS2C_NotifyAddFriend));
         }
 
-        [Fact(Skip = "MyExceptionManager.ShowOneMessageToScreen throws before NetFriend.On_BS2C_NotifyAddFriend lands the friend: the blank prefab New Prefab/public/MessageNoteText has no SpriteText")]
+        [Fact]
         public void J30_AnAcceptedApplicationMakesAFriendAndDeletingEndsIt()
         {
             GameServer.Server server = StartAnna();
@@ -94,7 +91,7 @@ namespace Game.Tests
             Assert.Contains(METHODS.ID_BS2C_NotifyAddFriend, bella.Got);
 
             NetControl.instance.netbase.DelFriend(bella.UserID);
-            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_NotifyPassiveDelFriend));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_NotifyPassiveDelFriend) && GameData.instance.FriendList.Count == 0);
             Assert.Empty(GameData.instance.FriendList);
             bella.Destroy();
             GameSession.Stop(server);
@@ -120,7 +117,7 @@ namespace Game.Tests
             GameSession.Stop(server);
         }
 
-        [Fact(Skip = "MyExceptionManager.ShowOneMessageToScreen throws before NetFriend.On_BS2C_NotifyAddFriend lands the friend: the blank prefab New Prefab/public/MessageNoteText has no SpriteText")]
+        [Fact]
         public void J32_InteractingWithAFriendsDogRaisesTheRelationship()
         {
             GameServer.Server server = StartAnna();
