@@ -1,0 +1,106 @@
+using System;
+using System.Collections;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class DataTests
+    {
+        // The start scene's GameMainLogic and Camera_Target; newGameMain.Start runs LoadResConfig
+        // on the first frame.
+        static newGameMain StartGame()
+        {
+            EngineLoop.Reset();
+            UnityEngine.Resources.RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+            new GameObject("Camera_Target").AddComponent<DogsCameraContorl>();
+            GameObject logic = new GameObject("GameMainLogic");
+            newGameMain main = logic.AddComponent<newGameMain>();
+            main.gameMainLogic = logic;
+            EngineLoop.Step(0.02f);
+            return main;
+        }
+
+        [Fact]
+        public void StartUpReadsEveryDataFileAndTheFirstLookupsAnswer()
+        {
+            TextWriter stderr = Console.Error;
+            StringWriter errors = new StringWriter();
+            Console.SetError(errors);
+            try
+            {
+                StartGame();
+            }
+            finally
+            {
+                Console.SetError(stderr);
+            }
+            Assert.Equal("", errors.ToString());
+
+            // The last file LoadResConfig reads, so every earlier one loaded.
+            Assert.NotEqual("1", ServerLanguageInfoConfig.ParseInfo("1"));
+
+            Assert.Equal("golden", PetListCofig.GetPetInfo(10001).Name);
+            Assert.Equal("golden", DogsInfoConfig.instance.GetDogInfo(10001).Icon);
+            Assert.Equal(21, (int)DataAnalysis.DataAnalysis_1(GoodsManager.instance.Good_GetDictInfo(1001).Data03).dog_prop);
+            Assert.Equal("water", GoodsManager.instance.Good_GetDictInfo(1002).ItemType);
+            Assert.True(int.Parse(GoodsManager.instance.Good_GetDictInfo(1002).Data06) > 0);
+            Assert.Equal("head", GoodsManager.instance.Cloth_GetDictInfo(21001).BONE);
+            Assert.Equal(new Vector3(1, 1, 1), AvatarAdjustConfig.GetAvatarAdjustInfo(10001, 21001).Scale);
+            Assert.Equal("ground", GoodsManager.instance.Furni_GetDictInfo(31001).ItemType);
+            Assert.Equal(1, PtLbsAddrInfoConfig.RandomPostion().LbsAddrID);
+            Assert.NotEqual("", GameStrategyConfig.GetRandomContext());
+            for (int level = 0; level < 200; level++)
+                Assert.True(RoleLevelNeedExpConfig.LevelNeedExp[level] > 0);
+            for (int day = 1; day <= 5; day++)
+                Assert.True(ContinuousLoginAwardInfoConfig.IsExistDictAwardInfo(day));
+            foreach (string id in ContinuousLoginAwardInfoConfig.GetDictAwardInfo(5).AwardGoodsID.Split(';'))
+                Assert.NotNull(GoodsManager.instance.Good_GetDictInfo(int.Parse(id)));
+
+            // The tutorial chain: every task has its condition and an award the window can show.
+            foreach (int task in TaskManager.TaskInfo_List.Keys)
+            {
+                Assert.True(TaskManager.TaskCondInfo_List.ContainsKey(task));
+                foreach (TaskManager.TaskAwardInfo award in TaskManager.TaskAwardInfo_List[task])
+                    Assert.True(award.GoodsID < 10 || GoodsManager.instance.AllType_GetDictInfo(award.GoodsID) != null);
+            }
+            Assert.Equal("train_sit", PtDogMotionInfoConfig.GetMotionInfoByDictID(1).Name);
+            Assert.True(PtDogMotionLevelInfoConfig.GetScore(1, 1) > 0);
+        }
+
+        [Fact]
+        public void EachSceneStateMachineLoadsWithAStartStateAndItsAIStates()
+        {
+            newGameMain main = StartGame();
+            foreach (newGameMain.GameScene scene in Enum.GetValues(typeof(newGameMain.GameScene)))
+            {
+                if (scene == newGameMain.GameScene._GAMESTART)
+                    continue;
+                main.curScene = scene;
+                StateMachineConfig.Reset();
+                StateMachine machine = StateMachineConfig.templemachine;
+                Assert.NotNull(machine.mCurrentState);
+                Assert.NotNull(machine.mEyeAnim);
+
+                ArrayList ai = scene == newGameMain.GameScene._GAMEHOUSE ? StateAIConfig.HouseList
+                    : scene == newGameMain.GameScene._GAMEKENNEL ? StateAIConfig.KennelList
+                    : scene == newGameMain.GameScene._GAMEPARK ? StateAIConfig.ParkList
+                    : new ArrayList();
+                foreach (StateAIConfig.StateData state in ai)
+                    Assert.True(machine.mStates.Exists(s => s.mName == state.name), scene + " lacks " + state.name);
+            }
+            // The street and the contest load their own files when they start.
+            StreetEventConfig.StreetEventInfo_LoadFromXml("DogConfigs/PtStreetEventInfo");
+            ContestConfig.LoadConfig("DogConfigs/ContestConfig");
+            Assert.NotNull(ContestConfig.mWinAnim);
+            Assert.NotNull(ContestConfig.mDefeatAnim);
+            main.curScene = newGameMain.GameScene._GAMESTREET;
+            StateMachineConfig.Reset();
+            Assert.Equal("streetstand", StateMachineConfig.templemachine.mCurrentState.mName);
+            Assert.NotEmpty(StreetEventConfig.StreetEventInfoList);
+            foreach (StreetEventConfig.StreetEventInfo info in StreetEventConfig.StreetEventInfoList.Values)
+                Assert.True(StateMachineConfig.templemachine.mStates.Exists(s => s.mName == info.statename));
+        }
+    }
+}
