@@ -84,9 +84,14 @@ namespace Game.Tests
                 Assert.NotNull(machine.mEyeAnim);
 
                 ArrayList ai = scene == newGameMain.GameScene._GAMEHOUSE ? StateAIConfig.HouseList
+                    : scene == newGameMain.GameScene._FRIENDSHOUSE ? StateAIConfig.FriendList
+                    : scene == newGameMain.GameScene._GAMEBACKYARD ? StateAIConfig.BackYardList
                     : scene == newGameMain.GameScene._GAMEKENNEL ? StateAIConfig.KennelList
                     : scene == newGameMain.GameScene._GAMEPARK ? StateAIConfig.ParkList
+                    : scene == newGameMain.GameScene._GAMENURSERY ? StateAIConfig.BabyHouseList
                     : new ArrayList();
+                if (scene == newGameMain.GameScene._GAMEHOUSE)
+                    (ai = new ArrayList(ai)).AddRange(StateAIConfig.FurnitureList);
                 foreach (StateAIConfig.StateData state in ai)
                     Assert.True(machine.mStates.Exists(s => s.mName == state.name), scene + " lacks " + state.name);
             }
