@@ -10,6 +10,24 @@ namespace Game.Tests
 {
     public class NetBaseTests
     {
+        // DogsGameDefines.LAST_GAME_PORT is a short: the loopback peer takes a free port below 32768.
+        private static TcpListener Listen()
+        {
+            System.Random random = new System.Random();
+            while (true)
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, random.Next(20000, 32000));
+                try
+                {
+                    listener.Start();
+                    return listener;
+                }
+                catch (SocketException)
+                {
+                }
+            }
+        }
+
         // Net_Control as the GameStart scene holds it, pointed at a loopback port by the setting.
         private static NetControl StartNetControl(int port)
         {
@@ -51,8 +69,7 @@ namespace Game.Tests
         [Fact]
         public void LoginSendsCredentialsAndLoginOkFillsGameData()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
+            TcpListener listener = Listen();
             NetControl control = StartNetControl(((IPEndPoint)listener.LocalEndpoint).Port);
             NetBase netbase = control.netbase;
             netbase.m_NetConnectFor = 0;
@@ -60,7 +77,9 @@ namespace Game.Tests
             netbase.SetANIsGuest(false);
             netbase.SetANPW("dog@example.com", "secret7");
             control.ConnectAgent();
+            StepUntil(() => listener.Pending());
             Socket peer = listener.AcceptSocket();
+            peer.ReceiveTimeout = 5000;
 
             VirtualWorld.OutStream request = new VirtualWorld.OutStream(ReadFrame(peer));
             Assert.Equal(METHODS.ID_C2AS_UserLogin, request.ReadShort());
@@ -97,8 +116,7 @@ namespace Game.Tests
         [Fact]
         public void RefusedConnectionSetsNetworkInterrupt()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
+            TcpListener listener = Listen();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             NetControl control = StartNetControl(port);
