@@ -221,6 +221,11 @@ namespace BriviNex
                 object[] parms = (object[])ar.AsyncState;
                 Socket remote = (Socket) parms[0];
                 object refId = parms[1];
+                if (!_running)
+                {
+                    remote.Close();
+                    return;
+                }
                 try
                 {
                     remote.EndConnect(ar);
