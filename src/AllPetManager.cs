@@ -589,6 +589,9 @@ public class AllPetManager : MonoBehaviour
         if (mMakeDogflag)
         {
             mMakeDogflag = false;
+            // The mating is over: the selected dog's side asks the server for its outcome.
+            if (newGameMain.instance.selectDogManager == this)
+                NetControl.instance.netbase.DogCopulation(dog_id, mFriendTargDogManager.user_id, mMakeDogTarget, 0);
             Destroy(GameObject.Find("MakeDogBlack"));
             Destroy(GameObject.Find("MakeDogParticle"));
         }

@@ -425,6 +425,11 @@ public class NetBase : IBriviNexEvent,
 		Send(protocol.ActionProto.ClientCallback.SendCallback.C2LS_DogInteractive(myuserdogid, visiteduserid, visiteduserdogid, usecash));
 	}
 
+	public void DogCopulation(int myuserdogid, int targetuserid, int targetuserdogid, int philtregoodsid)
+	{
+		Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogCopulation(myuserdogid, targetuserid, targetuserdogid, philtregoodsid));
+	}
+
 	public void DogMakeProposal(int myuserdogid, int targetuserid, int targetuserdogid)
 	{
 		Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(myuserdogid, targetuserid, targetuserdogid));

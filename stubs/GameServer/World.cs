@@ -65,6 +65,7 @@ namespace GameServer
         private long m_nextLongId = 1;
         // The ids of the fights asked on the street (the others are premiers between friends).
         private readonly List<long> m_streetFights = new List<long>();
+        private readonly Random m_random = new Random();
 
         public bool HasAccount(string loginName)
         {
@@ -1021,10 +1022,139 @@ namespace GameServer
                     }
                     break;
                 case "C2MS_TakeInBabyDog":
-                    // No dog is ever born here (the client never sends the mating): there is no
-                    // baby dog to take in.
+                    // No dog is ever born here (no pregnancy runs its time): there is no baby dog
+                    // to take in.
                     Fail(c, acc, "MS2C_TakeInBabyDogFail", "The baby dog does not exist", req);
                     return true;
+                case "C2LS_GoodsExchange":
+                    // The collected goods of the set go from the bag and the target goods come in.
+                    // A shortfall would be paid in diamonds, which no role has here (no purchase is
+                    // ever paid): the bag must hold the whole set.
+                    XmlElement exchange = Config("PtGoodsExchangeInfo", "TargetGoodsID", (int)req["exchangeid"]);
+                    bool held = exchange != null;
+                    for (int pass = 0; pass < 2 && held; pass++)
+                        for (int j = 1; j <= 4 && held; j++)
+                            held = TakeGoods(acc, int.Parse(exchange.GetAttribute("UseGoodsID" + j)), int.Parse(exchange.GetAttribute("UseGoodsNum" + j)), pass == 0);
+                    if (!held)
+                    {
+                        Fail(c, acc, "LS2C_GoodsExchangeFail", "Not enough goods for the exchange", req);
+                        return true;
+                    }
+                    Give(acc, (int)req["exchangeid"], 1);
+                    break;
+                case "C2LS_GetLuckyDrawItemList":
+                    req["items"] = LuckyDrawItems((int)req["groupid"]);
+                    break;
+                case "C2LS_LuckyDraw":
+                    // One prize of the group, drawn at random, goes into the bag.
+                    PtLuckyDrawItemList prizes = LuckyDrawItems((int)req["groupID"]);
+                    PtLuckyDrawItemInfo prize = (PtLuckyDrawItemInfo)prizes[m_random.Next(prizes.Count)];
+                    req["drawedid"] = prize.ID;
+                    req["awardItemID"] = prize.DrawItemID;
+                    req["awardNum"] = prize.GiveNum;
+                    Give(acc, prize.DrawItemID, prize.GiveNum);
+                    break;
+                case "C2RS_GetUserRank":
+                case "C2RS_GetMyUserRankNo":
+                    // The roles ranked by the asked value, ten to a page.
+                    PtUserRankList ranked = UserRanks((EnumUserRankType)req["ranktype"]);
+                    if (name == "C2RS_GetMyUserRankNo")
+                    {
+                        i = Find(ranked, "UserID", acc.UserID);
+                        req["myRankNo"] = i + 1;
+                        req["myRank"] = ranked[i];
+                        break;
+                    }
+                    PtUserRankList page = new PtUserRankList();
+                    for (i = ((int)req["pageno"] - 1) * 10; i >= 0 && i < ranked.Count && i < (int)req["pageno"] * 10; i++)
+                        page.Add(ranked[i]);
+                    req["ranklist"] = page;
+                    req["pagetotal"] = Math.Max(1, (ranked.Count + 9) / 10);
+                    break;
+                case "C2LS_DogMakeProposal":
+                    // The proposal is a game log of the asked dog's owner ("hisdog|mydog"), audited by them.
+                    Account wooed = Other((int)req["targetuserid"]);
+                    if (wooed == null || Find(wooed.Role.DogList, "UserDogID", req["targetuserdogid"]) < 0)
+                    {
+                        Fail(c, acc, "LS2C_DogMakeProposalFail", "The dog does not exist", req);
+                        return true;
+                    }
+                    AddGameLog(wooed, EnumGameLogType.EGLT_RelationShip, EnumGameLogContext.EGLC_MakeProposal, acc, req["targetuserdogid"] + "|" + req["myuserdogid"]);
+                    break;
+                case "C2LS_AuditMakeProposal":
+                    Account suitor = Other((int)req["applyuserid"]);
+                    string asked = req["myuserdogid"] + "|" + req["applyuserdogid"];
+                    foreach (PtCntUserGameLogInfo log in acc.GameLogs)
+                        if (log.LogContext == EnumGameLogContext.EGLC_MakeProposal && log.RelatedUserID == (int)req["applyuserid"] && log.CommentMsg == asked && log.FriendAudited == 0)
+                        {
+                            PtCntUserGameLogInfo audited = log;
+                            audited.FriendAudited = (byte)req["auditresult"];
+                            acc.GameLogs[acc.GameLogs.IndexOf(log)] = audited;
+                            break;
+                        }
+                    i = Find(acc.Role.DogList, "UserDogID", req["myuserdogid"]);
+                    int s = suitor == null ? -1 : Find(suitor.Role.DogList, "UserDogID", req["applyuserdogid"]);
+                    if (i < 0 || s < 0 || ((byte)req["auditresult"] == 1 && (((PtCntUserDogInfo)acc.Role.DogList[i]).MarryState != 0 || ((PtCntUserDogInfo)suitor.Role.DogList[s]).MarryState != 0)))
+                    {
+                        Fail(c, acc, "LS2C_AuditMakeProposalFail", "The dogs cannot marry", req);
+                        return true;
+                    }
+                    if ((byte)req["auditresult"] == 1)
+                    {
+                        PtCntUserDogInfo bride = Wed(acc, i, suitor, s);
+                        Push(suitor, "LS2C_NotifyDogMarried", (int)req["applyuserdogid"], bride, (byte)1);
+                    }
+                    break;
+                case "C2LS_GetMateInfo":
+                    i = Find(acc.Role.DogList, "UserDogID", req["myuserdogid"]);
+                    Account spouse = i < 0 || ((PtCntUserDogInfo)acc.Role.DogList[i]).MarryState == 0 ? null : Other(((PtCntUserDogInfo)acc.Role.DogList[i]).MateUserID);
+                    int mi = spouse == null ? -1 : Find(spouse.Role.DogList, "UserDogID", ((PtCntUserDogInfo)acc.Role.DogList[i]).MateUserDogID);
+                    if (mi < 0)
+                    {
+                        Fail(c, acc, "LS2C_GetMateInfoFail", "The dog has no mate", req);
+                        return true;
+                    }
+                    req["mateUserDog"] = spouse.Role.DogList[mi];
+                    break;
+                case "C2LS_DogBreakMarriage":
+                    i = Find(acc.Role.DogList, "UserDogID", req["myuserdogid"]);
+                    if (i < 0 || ((PtCntUserDogInfo)acc.Role.DogList[i]).MarryState == 0)
+                    {
+                        Fail(c, acc, "LS2C_DogBreakMarriageFail", "The dog is not married", req);
+                        return true;
+                    }
+                    PtCntUserDogInfo left = (PtCntUserDogInfo)acc.Role.DogList[i];
+                    Account exMate = Other(left.MateUserID);
+                    mi = exMate == null ? -1 : Find(exMate.Role.DogList, "UserDogID", left.MateUserDogID);
+                    SetMarried(acc, i, null, null);
+                    if (mi >= 0)
+                    {
+                        SetMarried(exMate, mi, null, null);
+                        Push(exMate, "LS2C_NotifyDogBreakMarriage", left.MateUserDogID, acc.UserID, acc.Role.RoleName, left.UserDogID, left.NickName);
+                    }
+                    break;
+                case "C2LS_DogCopulation":
+                    // Mates only; the mother (Gender 2) of the two is pregnant from now on, and so
+                    // is the couple's state.
+                    i = Find(acc.Role.DogList, "UserDogID", req["myuserdogid"]);
+                    Account partner = Other((int)req["targetuserid"]);
+                    int p = partner == null ? -1 : Find(partner.Role.DogList, "UserDogID", req["targetuserdogid"]);
+                    PtCntUserDogInfo sire = i < 0 ? default(PtCntUserDogInfo) : (PtCntUserDogInfo)acc.Role.DogList[i];
+                    if (p < 0 || sire.MarryState != (byte)MarriageState.Married || sire.MateUserID != partner.UserID || sire.MateUserDogID != (int)req["targetuserdogid"])
+                    {
+                        Fail(c, acc, "LS2C_DogCopulationFail", "The dogs are not mates", req);
+                        return true;
+                    }
+                    PtCntUserDogInfo dam = (PtCntUserDogInfo)partner.Role.DogList[p];
+                    byte conceived = (byte)(sire.Gender == 2 || dam.Gender == 2 ? 1 : 0);
+                    if (conceived == 1)
+                    {
+                        SetMarried(acc, i, partner, dam);
+                        SetMarried(partner, p, acc, sire);
+                    }
+                    req["fetationresult"] = conceived;
+                    Push(partner, "LS2C_NotifyDogCopulation", dam.UserDogID, acc.UserID, acc.Role.RoleName, sire.UserDogID, sire.NickName, conceived);
+                    break;
                 case "C2LS_RequestSomeUserData":
                     foreach (int id in (PtIntList)req["targetuserlist"])
                     {
@@ -1037,9 +1167,11 @@ namespace GameServer
         }
 
         // A game log of the account, pushed to it as it is added.
-        private void AddGameLog(Account to, EnumGameLogType type, EnumGameLogContext context, Account related)
+        private void AddGameLog(Account to, EnumGameLogType type, EnumGameLogContext context, Account related, string comment = null)
         {
             PtCntUserGameLogInfo log = (PtCntUserGameLogInfo)Wire.Default(typeof(PtCntUserGameLogInfo), null);
+            if (comment != null)
+                log.CommentMsg = comment;
             log.LogType = type;
             log.LogContext = context;
             log.RelatedUserID = related.UserID;
@@ -1049,6 +1181,130 @@ namespace GameServer
             log.RelatedLevel = related.Role.Level;
             to.GameLogs.Insert(0, log);
             Push(to, "BS2C_HasAddOneGameLog", log);
+        }
+
+        // Takes num of the goods (by goods id) from the bag, telling the client what is left; or
+        // (dryRun) only says whether the bag holds them.
+        private bool TakeGoods(Account acc, int goodsId, int num, bool dryRun)
+        {
+            int held = 0;
+            foreach (PtCntUserGoodsInfo g in acc.Role.GoodsBag)
+                if (g.GoodsID == goodsId)
+                    held += g.Num;
+            if (held < num || dryRun)
+                return held >= num;
+            for (int i = acc.Role.GoodsBag.Count - 1; i >= 0 && num > 0; i--)
+            {
+                PtCntUserGoodsInfo left = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+                if (left.GoodsID != goodsId)
+                    continue;
+                PtCntUserGoodsInfo used = left;
+                used.Num = Math.Min(num, left.Num);
+                left.Num -= used.Num;
+                num -= used.Num;
+                if (left.Num > 0)
+                    acc.Role.GoodsBag[i] = left;
+                else
+                    acc.Role.GoodsBag.RemoveAt(i);
+                Push(acc, "LS2C_ConsumeUserGoods2C", used, left);
+            }
+            return true;
+        }
+
+        // New goods into the bag, told to the client.
+        private void Give(Account acc, int goodsId, int num)
+        {
+            PtCntUserGoodsInfo goods = NewGoods(goodsId, num);
+            acc.Role.GoodsBag.Add(goods);
+            Push(acc, "LS2C_ReceiveUserGoods2C", goods, goods);
+        }
+
+        // The prizes of a turnplate group: one of each of the goods that stack to 99 in the goods
+        // data, in file order, drawn alike.
+        private static PtLuckyDrawItemList LuckyDrawItems(int groupId)
+        {
+            PtLuckyDrawItemList items = new PtLuckyDrawItemList();
+            Config("PtGoodsInfo", "GoodsID", 0);
+            foreach (XmlNode n in s_configs["PtGoodsInfo"].DocumentElement.ChildNodes)
+            {
+                XmlElement e = n as XmlElement;
+                if (e == null || e.GetAttribute("CumulateLimit") != "99")
+                    continue;
+                PtLuckyDrawItemInfo item = new PtLuckyDrawItemInfo();
+                item.GroupID = groupId;
+                item.ID = items.Count + 1;
+                item.DrawItemID = int.Parse(e.GetAttribute("GoodsID"));
+                item.GiveNum = 1;
+                item.PrizeRate = 1;
+                items.Add(item);
+            }
+            return items;
+        }
+
+        // Every role ranked by the value the rank type counts, the highest first.
+        private PtUserRankList UserRanks(EnumUserRankType type)
+        {
+            List<PtUserRankInfo> rows = new List<PtUserRankInfo>();
+            foreach (Account a in m_byId.Values)
+            {
+                if (!a.HasRole)
+                    continue;
+                PtUserRankInfo row = (PtUserRankInfo)Wire.Fill(typeof(PtUserRankInfo), a.Role);
+                row.RankInt = type == EnumUserRankType.EURT_VisitedNum ? a.Role.VisitedTotal : type == EnumUserRankType.EURT_HouseValue ? a.Role.HouseScore
+                    : type == EnumUserRankType.EURT_UserLevel ? a.Role.Level : type == EnumUserRankType.EURT_PraisedNum ? a.Role.HousePraisedTimes : 0;
+                rows.Add(row);
+            }
+            rows.Sort(delegate(PtUserRankInfo x, PtUserRankInfo y) { return x.RankInt != y.RankInt ? y.RankInt.CompareTo(x.RankInt) : x.UserID.CompareTo(y.UserID); });
+            PtUserRankList ranked = new PtUserRankList();
+            foreach (PtUserRankInfo row in rows)
+            {
+                PtUserRankInfo r = row;
+                r.RankNo = ranked.Count + 1;
+                ranked.Add(r);
+            }
+            return ranked;
+        }
+
+        // Marries two dogs to each other; returns the first, as it is now.
+        private PtCntUserDogInfo Wed(Account a, int i, Account b, int j)
+        {
+            PtCntUserDogInfo first = (PtCntUserDogInfo)a.Role.DogList[i];
+            PtCntUserDogInfo wed = SetMarried(a, i, b, (PtCntUserDogInfo)b.Role.DogList[j]);
+            SetMarried(b, j, a, first);
+            return wed;
+        }
+
+        // Sets one dog's marriage (mate null: single again; already married to that mate: the
+        // couple expects, the mother counting the pregnancy) and tells its owner.
+        private PtCntUserDogInfo SetMarried(Account owner, int i, Account mateOwner, PtCntUserDogInfo? mate)
+        {
+            PtCntUserDogInfo dog = (PtCntUserDogInfo)owner.Role.DogList[i];
+            if (mate == null)
+            {
+                dog.MarryState = (byte)MarriageState.Single;
+                dog.MateUserID = dog.MateUserDogID = 0;
+            }
+            else if (dog.MarryState == (byte)MarriageState.Married && dog.MateUserDogID == mate.Value.UserDogID)
+            {
+                dog.MarryState = (byte)MarriageState.Pregnant;
+                if (dog.Gender == 2)
+                {
+                    dog.LastFetationTime = Wire.Now();
+                    dog.FetationTimes++;
+                    dog.FetationHealth = 100;
+                }
+            }
+            else
+            {
+                dog.MarryState = (byte)MarriageState.Married;
+                dog.MateUserID = mateOwner.UserID;
+                dog.MateUserDogID = mate.Value.UserDogID;
+                dog.LastMarryTime = Wire.Now();
+                dog.MarryTimes++;
+            }
+            owner.Role.DogList[i] = dog;
+            Push(owner, "LS2C_UpdateUserDog2C", dog);
+            return dog;
         }
 
         private PtCntUserFriendInfo FriendInfo(Account of)

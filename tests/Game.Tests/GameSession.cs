@@ -1,4 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using BriviNex;
+using protocol;
+using VirtualWorld;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -82,5 +87,54 @@ namespace Game.Tests
             NetControl.instance.netbase.Destroy();
             server.Stop();
         }
+    }
+
+    // A second player on its own link to the same server stand-in, its requests built with the
+    // game's own SendCallback builders; it keeps the ids of the replies it gets.
+    internal sealed class OtherPlayer : IBriviNexEvent
+    {
+        private readonly BriviNexService m_service;
+        private int m_sid = -1;
+        public readonly List<short> Got = new List<short>();
+        public int UserID;
+
+        public OtherPlayer(GameServer.Server server, string account)
+        {
+            m_service = new BriviNexService(this, true);
+            m_service.Connect("127.0.0.1", server.Port, null);
+            StepUntil(() => m_sid >= 0);
+            Send(protocol.UserLoginProto.ClientCallback.SendCallback.C2AS_UserRegAccount(account, "secret7", account));
+            Send(protocol.UserLoginProto.ClientCallback.SendCallback.C2AS_UserLogin(account, "secret7", "device-2", "", 0));
+            PtUserRoleCreateInfo role = new PtUserRoleCreateInfo();
+            role.RoleName = "Bella";
+            role.Icon = role.Birthday = role.Blood = role.RoomName = string.Empty;
+            role.DogItemID = 10001;
+            role.DogNickName = "Max";
+            role.DogGender = 2;
+            Send(protocol.UserLoginProto.ClientCallback.SendCallback.C2LS_UserCreateRole(role));
+            StepUntil(() => Got.Contains(METHODS.ID_LS2C_UserCreateRoleOK_SendOver));
+        }
+
+        public void Send(byte[] body) { m_service.SendMsg(m_sid, body); }
+
+        public void StepUntil(Func<bool> done)
+        {
+            ArrayList stats = null;
+            GameSession.StepUntil(() => { m_service.Update(ref stats); return done(); });
+        }
+
+        public void Destroy() { m_service.Destroy(); }
+
+        public void OnReceive(int sessionID, byte[] data)
+        {
+            OutStream os = new OutStream(data);
+            short id = os.ReadShort();
+            if (id == METHODS.ID_AS2C_UserRegAccountOK)
+                UserID = os.ReadInt();
+            Got.Add(id);
+        }
+        public void OnClose(int sessionID, string reason) { }
+        public void OnConnect(int sessionID, object refId) { m_sid = sessionID; }
+        public void OnConnectFail(object refId, string reason) { }
     }
 }

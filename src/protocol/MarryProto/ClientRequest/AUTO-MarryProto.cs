@@ -430,6 +430,19 @@ public static byte[] C2LS_DogBreakMarriage(int myuserdogid, int targetuserid, in
 	
 	return os.GetByteStream();
 }
+// C2LS_DogCopulation
+public static byte[] C2LS_DogCopulation(int myuserdogid, int targetuserid, int targetuserdogid, int philtregoodsid)
+{
+	VirtualWorld.InStream os = new VirtualWorld.InStream();
+
+	os.WriteShort((short)id.IDE_C2LS_DogCopulation);
+	os.WriteInt(myuserdogid);
+	os.WriteInt(targetuserid);
+	os.WriteInt(targetuserdogid);
+	os.WriteInt(philtregoodsid);
+	
+	return os.GetByteStream();
+}
 // C2LS_DogMakeProposal
 public static byte[] C2LS_DogMakeProposal(int myuserdogid, int targetuserid, int targetuserdogid)
 {

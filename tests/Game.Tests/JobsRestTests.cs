@@ -1,0 +1,164 @@
+using System;
+using protocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs J27, J29, J36, J39, J43 and J44, each through the game's own requests, the server
+    // stand-in's replies and the game's handlers, below the screens.
+    public class JobsRestTests
+    {
+        private static NetBase Net { get { return NetControl.instance.netbase; } }
+
+        private static PtCntUserDogInfo Rex { get { return (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]; } }
+
+        private static int Held(int goodsId)
+        {
+            int num = 0;
+            foreach (PtCntUserGoodsInfo g in GameData.instance.RoleInfo.GoodsBag)
+                if (g.GoodsID == goodsId)
+                    num += g.Num;
+            return num;
+        }
+
+        private static bool Loaded(string level)
+        {
+            return Application.loadedLevelName == level && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
+        }
+
+        // Anna visits Bella's house (UIHouse's friend-house visit): Bella's dog is there with Rex.
+        private static AllPetManager VisitBella(OtherPlayer bella)
+        {
+            GameSession.StepUntil(() => Loaded("house"));
+            GameData.instance.Visit_Behaviour = VISIT_BEHAVIOUR.Friend_House;
+            LoadingLevelControl.instance.StartToLoading();
+            NetControl.instance.VisitFriendUser(Rex.UserDogID, bella.UserID, 0, 0);
+            Func<AllPetManager> max = () =>
+            {
+                foreach (newGameMain.SceneDogs d in newGameMain.instance.dogList)
+                    if (d.user_ID == bella.UserID && d.petModel != null)
+                        return d.petModel.GetComponent<AllPetManager>();
+                return null;
+            };
+            bella.StepUntil(() => Loaded("friendshouse") && max() != null);
+            return max();
+        }
+
+        // Bella's dog proposes to Rex (a mate-tab game log) and Anna accepts (AgreeProposalRequest).
+        private static void Marry(OtherPlayer bella, int maxId)
+        {
+            bella.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(maxId, GameData.instance.RoleInfo.UserID, Rex.UserDogID));
+            GameSession.StepUntil(() => ClientMessageManager.instance.mate_message.message_list.Count == 1);
+            Net.AuditMakeProposal(Rex.UserDogID, bella.UserID, maxId, 1);
+            bella.StepUntil(() => Rex.MarryState == (byte)MarriageState.Married && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried) && Audited());
+        }
+
+        private static bool Audited()
+        {
+            foreach (PtCntUserGameLogInfo log in ClientMessageManager.instance.mate_message.message_list.Values)
+                return log.FriendAudited == 1;
+            return false;
+        }
+
+        [Fact]
+        public void J27_ExchangingACollectionSetTakesTheCollectedGoodsAndGivesTheTarget()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j27@example.com");
+            // The four collected goods of the dog house's set (caught small animals in the game).
+            for (int id = 51001; id <= 51004; id++)
+                Net.ShopBuyGoods(0, id, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Held(51004) == 1);
+            // UIHouse.ExchangeTOServer on the set's row, nothing to pay in diamonds.
+            Net.GoodsExchange(31002, GoodsExchangeConfig.ExchangeGoodsList[31002].ExchangeWay, 0);
+            GameSession.StepUntil(() => Held(31002) == 1 && Held(51004) == 0);
+
+            Assert.Equal(1, Held(31002));
+            for (int id = 51001; id <= 51004; id++)
+                Assert.Equal(0, Held(id));
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J36_TheRankingPageLandsOnTheChart()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j36@example.com");
+            GameSession.StepUntil(() => Loaded("house"));
+            // The house screen and the ranking chart (the window's own parts and row prefabs are not there).
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            UIRankingChart chart = new GameObject("UIRankingChart").AddComponent<UIRankingChart>();
+            // UIRankingChart.GetRankingList(1) on the level tab.
+            chart.current_rank = "Label_Level";
+            Net.GetMyRankInfo(EnumUserRankType.EURT_UserLevel);
+            Net.GetMyUserRank(EnumUserRankType.EURT_UserLevel, 1);
+            GameSession.StepUntil(() => chart.TOTAL_REFRESH_PAGE == 1);
+
+            Assert.Equal(1, chart.CURENT_READ_PAGE);
+            Assert.Equal(1, chart.TOTAL_REFRESH_PAGE);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J39_TheLuckyDrawStopsOnAPrizeOfTheTurnplateAndGivesIt()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j39@example.com");
+            TurnplateConfig.TurnplateList.Clear();
+            // UIContest.Start of a street fight asks for the turnplate group's prizes.
+            Net.GetLuckyDrawItemList(1);
+            GameSession.StepUntil(() => TurnplateConfig.TurnplateList.Count > 1 && TurnplateConfig.TurnplateList[1].Count > 0);
+            // The won fight opens the turnplate window; UIContest.ApplyTurnplateToServer.
+            TurnplateGameManager plate = new GameObject("TurnplateGame Window").AddComponent<TurnplateGameManager>();
+            Net.LuckyDraw(GameData.instance.TurnplateGroupID = 1);
+            GameSession.StepUntil(() => plate.TurnplateGameID > 0 && GameData.instance.RoleInfo.GoodsBag.Count == 3);
+
+            TURNPLATE_INFO prize = TurnplateConfig.Turnplate_GetInfo(1, plate.TurnplateGameID);
+            Assert.NotNull(prize);
+            PtCntUserGoodsInfo won = (PtCntUserGoodsInfo)GameData.instance.RoleInfo.GoodsBag[2];
+            Assert.Equal(prize.DrawItemID, won.GoodsID);
+            Assert.Equal(prize.GiveNum, won.Num);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J43_AnAcceptedProposalMarriesTheDogsAndADivorceEndsIt()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j43@example.com");
+            OtherPlayer bella = new OtherPlayer(server, "bella43@example.com");
+            int max = VisitBella(bella).dog_id;
+            Marry(bella, max);
+
+            Assert.True(Audited());
+            Assert.Equal(bella.UserID, Rex.MateUserID);
+            Assert.Equal(max, Rex.MateUserDogID);
+            // UIHouse.DivorceConfirm.
+            Net.DogBreakMarriage(Rex.UserDogID, bella.UserID, max);
+            bella.StepUntil(() => Rex.MarryState == (byte)MarriageState.Single && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogBreakMarriage));
+            Assert.Equal(0, Rex.MateUserDogID);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J44_MatingWithTheMateEndsInAPregnancy()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j44@example.com");
+            OtherPlayer bella = new OtherPlayer(server, "bella44@example.com");
+            AllPetManager max = VisitBella(bella);
+            Marry(bella, max.dog_id);
+            // UIHouse.DoInteractMakeDog below its screen; then the two dogs' shared animation ends.
+            AllPetManager rex = newGameMain.instance.selectDogManager;
+            rex.mFriendTargDogManager = max;
+            max.mFriendTargDogManager = rex;
+            rex.mMakeDogTarget = max.dog_id;
+            max.ChangeXXOOState();
+            rex.ChangeXXOOState();
+            rex.mIsLeaveFriendInteract = true;
+            bella.StepUntil(() => Rex.MarryState == (byte)MarriageState.Pregnant && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogCopulation));
+
+            Assert.Equal((byte)MarriageState.Pregnant, Rex.MarryState);
+            Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+    }
+}
