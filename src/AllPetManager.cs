@@ -611,6 +611,36 @@ public class AllPetManager : MonoBehaviour
         mMiniGameType = type;
     }
 
+    // Messages of the disc-game toy (MiniGameToy) to the dog, handed to its running state
+    // (BehaviourHomeGame) under the names that state reads.
+    void toyStartFlying(float attract)
+    {
+        ToyMessage("ToyStartFlying", attract);
+    }
+
+    void openMouth(float angle)
+    {
+        ToyMessage("openMouth", angle);
+    }
+
+    void bothDraggingStart()
+    {
+        ToyMessage("bothDraggingStart", gameObject);
+    }
+
+    void bothDraggingEnd()
+    {
+        ToyMessage("bothDraggingEnd", gameObject);
+    }
+
+    void ToyMessage(string name, object value)
+    {
+        StateMessageData data = new StateMessageData();
+        data.Name = name;
+        data.datas.Add(value);
+        mMachine.ProcessMessage(data);
+    }
+
     /// <summary>
     /// Halo of the disc game while the dog waits for a throw.
     /// </summary>

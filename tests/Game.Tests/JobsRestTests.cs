@@ -80,6 +80,37 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J29_AThrownFrisbeeSendsTheDogRunningAfterIt()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j29@example.com");
+            GameSession.StepUntil(() => Loaded("house"));
+            // The toy as the level holds it (a thrown body with its spinning model) and the dog's start point.
+            GameObject toy = new GameObject("Frisbee");
+            toy.tag = "Frisbee";
+            toy.AddComponent<Rigidbody>();
+            toy.AddComponent<BoxCollider>();
+            new GameObject("model").transform.parent = toy.transform;
+            toy.AddComponent<MiniGameToy>();
+            toy.transform.position = new Vector3(0f, 0f, 12f);
+            AllPetManager dog = newGameMain.instance.selectDogManager;
+            new GameObject("DogInitObj").transform.position = dog.transform.parent.position;
+            // UIHouse.PlayFrisbee.
+            dog.SetMiniGameType("Frisbee");
+            dog.ChangePetState(AllPetManager._PET_STATE.PET_MINI_DISCGAME);
+            GameSession.StepUntil(() => dog.CurrentSMState == "discgame");
+            // The dog's game starts and it is at its start point, waiting for the throw.
+            EngineLoop.Run(3, 0.02f);
+            Assert.False(dog.animation.IsPlaying("golden_move_run"));
+            // The toy's throw tells the dog it flies.
+            newGameMain.instance.selectPetModel.SendMessage("toyStartFlying", 0.5f);
+            GameSession.StepUntil(() => dog.animation.IsPlaying("golden_move_run"));
+
+            Assert.Equal(AllPetManager._PET_STATE.PET_MINI_DISCGAME, dog.curState);
+            Assert.True(dog.animation.IsPlaying("golden_move_run"));
+            GameSession.Stop(server);
+        }
+
+        [Fact]
         public void J36_TheRankingPageLandsOnTheChart()
         {
             GameServer.Server server = GameSession.StartWithRole("j36@example.com");
