@@ -27,10 +27,18 @@ namespace Game.Tests
             return Application.loadedLevelName == level && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
         }
 
+        // A new role, logged in again: the game enters its house.
+        private static GameServer.Server InHouse(string account)
+        {
+            GameServer.Server server = GameSession.StartWithRole(account);
+            GameSession.LogIn(Net, account, "secret7");
+            GameSession.StepUntil(() => Loaded("house"));
+            return server;
+        }
+
         // Anna visits Bella's house (UIHouse's friend-house visit): Bella's dog is there with Rex.
         private static AllPetManager VisitBella(OtherPlayer bella)
         {
-            GameSession.StepUntil(() => Loaded("house"));
             GameData.instance.Visit_Behaviour = VISIT_BEHAVIOUR.Friend_House;
             LoadingLevelControl.instance.StartToLoading();
             NetControl.instance.VisitFriendUser(Rex.UserDogID, bella.UserID, 0, 0);
@@ -82,8 +90,7 @@ namespace Game.Tests
         [Fact]
         public void J29_AThrownFrisbeeSendsTheDogRunningAfterIt()
         {
-            GameServer.Server server = GameSession.StartWithRole("j29@example.com");
-            GameSession.StepUntil(() => Loaded("house"));
+            GameServer.Server server = InHouse("j29@example.com");
             // The toy as the level holds it (a thrown body with its spinning model) and the dog's start point.
             GameObject toy = new GameObject("Frisbee");
             toy.tag = "Frisbee";
@@ -113,8 +120,7 @@ namespace Game.Tests
         [Fact]
         public void J36_TheRankingPageLandsOnTheChart()
         {
-            GameServer.Server server = GameSession.StartWithRole("j36@example.com");
-            GameSession.StepUntil(() => Loaded("house"));
+            GameServer.Server server = InHouse("j36@example.com");
             // The house screen and the ranking chart (the window's own parts and row prefabs are not there).
             new GameObject("UIHouse").AddComponent<UIHouse>();
             UIRankingChart chart = new GameObject("UIRankingChart").AddComponent<UIRankingChart>();
@@ -153,7 +159,7 @@ namespace Game.Tests
         [Fact]
         public void J43_AnAcceptedProposalMarriesTheDogsAndADivorceEndsIt()
         {
-            GameServer.Server server = GameSession.StartWithRole("j43@example.com");
+            GameServer.Server server = InHouse("j43@example.com");
             OtherPlayer bella = new OtherPlayer(server, "bella43@example.com");
             int max = VisitBella(bella).dog_id;
             Marry(bella, max);
@@ -172,7 +178,7 @@ namespace Game.Tests
         [Fact]
         public void J44_MatingWithTheMateEndsInAPregnancy()
         {
-            GameServer.Server server = GameSession.StartWithRole("j44@example.com");
+            GameServer.Server server = InHouse("j44@example.com");
             OtherPlayer bella = new OtherPlayer(server, "bella44@example.com");
             AllPetManager max = VisitBella(bella);
             Marry(bella, max.dog_id);
