@@ -1041,7 +1041,8 @@ public class NetBase : IBriviNexEvent,
 		GameData.instance.SetUserDogList(doglist);
 	}
 
-	// UIKennel swaps its preview dog for the new one and loads the house.
+	// UIKennel swaps its preview dog for the new one and loads the house; without the kennel screen
+	// (no preview dog to keep) the house is entered as after a login, spawning the role's dogs.
 	public void On_LS2C_UserCreateRoleOK_SendOver(int account, int roleid, int sessionID)
 	{
 		m_inGame = true;
@@ -1050,6 +1051,8 @@ public class NetBase : IBriviNexEvent,
 		PtCntUserDogInfo dog = (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0];
 		if (UIKennel.instance != null)
 			UIKennel.instance.BuyDogSuccee(dog.UserDogID, dog.GetTime, dog.State);
+		else
+			EnterHouse();
 	}
 
 	public void On_LS2C_UserHasExpiredGoods(int sessionID)

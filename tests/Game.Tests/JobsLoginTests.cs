@@ -1,0 +1,138 @@
+using System;
+using protocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs J1-J9: finding the server, logging in (guest), the first role and dog, entering the
+    // house, the keep-alive clock and the automatic re-login, each through the game's own code
+    // against the server stand-in.
+    public class JobsLoginTests
+    {
+        private static NetBase Net { get { return NetControl.instance.netbase; } }
+
+        private static bool InHouse()
+        {
+            return Application.loadedLevelName == "house" && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
+        }
+
+        private static int FirstDogId { get { return ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]).UserDogID; } }
+
+        [Fact]
+        public void J1_APhoneAsksTheWebPageWhereTheServerIsAndRegistersThere()
+        {
+            GameServer.Server server = GameSession.StartGame();
+            // The game started again as on a phone, which knows only the web pages.
+            Net.Destroy();
+            EngineLoop.Reset();
+            Application.platform = RuntimePlatform.Android;
+            DogsGameDefines.LAST_GAME_PORT = 0;
+            Player.Program.Setup();
+            GameSession.StepUntil(() => DogsGameDefines.LAST_GAME_PORT != 0);
+
+            Assert.Equal("127.0.0.1", DogsGameDefines.LAST_GAME_NETWORK_IP);
+            Assert.Equal(server.Port, (int)DogsGameDefines.LAST_GAME_PORT);
+            GameSession.Register(server, Net, "j1@example.com", "secret7");
+            Assert.True(server.World.HasAccount("j1@example.com"));
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J4_QuickStartWithoutASavedAccountLogsInAsAGuestByTheDeviceCode()
+        {
+            GameServer.Server server = GameSession.StartGame();
+            GameData.instance.ClearLaseAccounInfo();
+            Assert.True(GameData.instance.IsGuestAccount);
+            // UILogin.Fun_Login's guest branch, below its waiting spinner.
+            Net.m_NetConnectFor = 0;
+            Net.SetANIsGuest(true);
+            Net.SetANMac_Code(DogsGameDefines.CurMac_Code);
+            NetControl.instance.ConnectAgent();
+            GameSession.StepUntil(() => Application.loadedLevelName == "kennel");
+
+            Assert.Equal("kennel", Application.loadedLevelName);
+            Assert.True(GameData.instance.AccountInfo.UserID > 0);
+            Assert.True(string.IsNullOrEmpty(GameData.instance.AccountInfo.LoginName));
+            Assert.Equal(DogsGameDefines.CurMac_Code, Net.m_mac_code);
+            Assert.True(GameData.instance.choosedog);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J6_TheNewAccountsFirstDogTakesItFromTheKennelIntoTheHouse()
+        {
+            GameServer.Server server = GameSession.StartGame();
+            GameSession.Register(server, Net, "j6@example.com", "secret7");
+            GameSession.LogIn(Net, "j6@example.com", "secret7");
+            GameSession.StepUntil(() => Application.loadedLevelName == "kennel");
+            Assert.Equal(newGameMain.GameScene._GAMEKENNEL, newGameMain.instance.curScene);
+            // What UIKennel.BuyDogConfirm sends in the first-dog flow.
+            Net.CreateUserRole("", 2, "", "", "", 0, 10001, "Rex", 1);
+            GameSession.StepUntil(InHouse);
+
+            Assert.True(InHouse());
+            Assert.Equal(FirstDogId, newGameMain.instance.selectDogManager.dog_id);
+            Assert.Equal(10001, newGameMain.instance.selectDogManager.dog_itemid);
+            Assert.True(NetControl.instance.StartCheckNI);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J7_LoggingInWithARoleEntersTheHouseWithItsDogAndGoodsOnce()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j7@example.com");
+            int goods = GameData.instance.RoleInfo.GoodsBag.Count;
+            // The game quit and started again; the role logs in.
+            Net.Destroy();
+            EngineLoop.Reset();
+            Player.Program.Setup();
+            EngineLoop.Run(3, 0.02f);
+            GameSession.LogIn(Net, "j7@example.com", "secret7");
+            GameSession.StepUntil(() => GameData.instance.choosedog && InHouse());
+
+            Assert.True(InHouse());
+            Assert.Single(GameData.instance.RoleInfo.DogList);
+            Assert.Equal(goods, GameData.instance.RoleInfo.GoodsBag.Count);
+            Assert.Equal(FirstDogId, newGameMain.instance.selectDogManager.dog_id);
+            Assert.True(NetControl.instance.StartCheckNI);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J8_TheMinutePingBringsTheServerClockBack()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j8@example.com");
+            Assert.True(Math.Abs((GameTimeManager.instance.Local_Time - DateTime.Now).TotalSeconds) < 5);
+            // A frame of eleven minutes runs the local clock ahead; the ping it sends is answered
+            // with the server's clock, which sets it back.
+            EngineLoop.Step(DogsGameDefines.CONNECT_TO_SERVER_TIME + 600f);
+            GameSession.StepUntil(() => Math.Abs((GameTimeManager.instance.Local_Time - DateTime.Now).TotalSeconds) < 5);
+
+            Assert.True(Math.Abs((GameTimeManager.instance.Local_Time - DateTime.Now).TotalSeconds) < 5);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J9_AfterAQuickRestartTheAccountLogsInAgainByItself()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j9@example.com");
+            GameSession.StepUntil(InHouse);
+            // What newGameMain.ReStartGameQuick keeps and re-creates (its prefabs are blank here).
+            GameData.instance.m_Account = Net.m_account;
+            GameData.instance.m_Password = Net.m_password;
+            GameData.instance.m_Maccode = Net.m_mac_code;
+            GameData.instance.isguest_login = Net.m_isguest_login;
+            NetControl.instance.DestoryForReStartGame();
+            new GameObject("Net_Control").AddComponent<NetControl>();
+            new GameObject("AutoReLoginPart").AddComponent<AutoReLoginPart>();
+            GameSession.StepUntil(() => NetControl.instance.StartCheckNI && InHouse());
+
+            Assert.Equal("j9@example.com", Net.m_account);
+            Assert.Equal(NetState.Connect, Net.netstate);
+            Assert.True(NetControl.instance.StartCheckNI);
+            Assert.True(InHouse());
+            GameSession.Stop(server);
+        }
+    }
+}
