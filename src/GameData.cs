@@ -1063,7 +1063,7 @@ using UnityEngine;
 				
 				if(CurCountName.MainKey == string.Empty)
 				{
-					CurCountName = count;
+					info = count;
 				}
 					
 				break;

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using protocol;
 using UnityEngine;
 using Xunit;
@@ -57,6 +59,22 @@ namespace Game.Tests
             Assert.Equal(DogsGameDefines.CurMac_Code, Net.m_mac_code);
             Assert.True(GameData.instance.choosedog);
             GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J4_DeletingTheCurrentSavedAccountMakesTheNextOneCurrent()
+        {
+            PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "jobslogin-prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+            typeof(GameData).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // Two logins saved as UILogin.CommitLoginSetting saves them; the second is current.
+            GameData.instance.CreatAcountInfo("anna@example.com");
+            GameData.instance.CreatAcountInfo("bert@example.com");
+            GameData.instance.DeleteOneConuntInfo(GameData.instance.CurCountName.MainKey);
+
+            Assert.Equal("anna@example.com", GameData.instance.CurCount);
+            Assert.Equal(GameData.instance.CurCountName.MainKey, PlayerPrefs.GetString(DogsGameDefines.CurConutMainKeyStr));
+            File.Delete(PlayerPrefs.FilePath);
+            PlayerPrefs.FilePath = null;
         }
 
         [Fact]
