@@ -78,6 +78,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J5_AFindPasswordForAnUnknownAccountShowsThePagesAnswer()
+        {
+            GameServer.Server server = GameSession.StartGame();
+            // The login screen (its panels are not there); UILogin.ComFirmClick_FindMyPassWord's call.
+            new GameObject("UILogin").AddComponent<UILogin>();
+            // Sent as the engine calls a script: the spinner it then opens ("ConnectRolling") is not
+            // in the scene here, and that error is only logged.
+            NetControl.instance.SendMessage("FindMyPassWord", "nobody@example.com");
+            GameSession.StepUntil(() => GameObject.Find("ScreenMessageNote") != null);
+
+            Assert.Equal("The account does not exist", GameObject.Find("ScreenMessageNote").GetComponent<SpriteText>().Text);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
         public void J6_TheNewAccountsFirstDogTakesItFromTheKennelIntoTheHouse()
         {
             GameServer.Server server = GameSession.StartGame();
