@@ -55,6 +55,8 @@ namespace Player
             GameObject uiCamera = new GameObject("EZGUI_Camera");
             uiCamera.AddComponent<Camera>().orthographic = true;
             new GameObject("context").AddComponent<SpriteText>().transform.parent = uiCamera.transform;
+            // The connection-waiting spinner that the persistent MyExceptionManager shows and hides.
+            new GameObject("ConnectRolling").transform.parent = uiCamera.transform;
             UnityEngine.Object.DontDestroyOnLoad(uiCamera);
             new GameObject("Camera_Target").AddComponent<DogsCameraContorl>();
 
