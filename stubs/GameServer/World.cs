@@ -400,16 +400,23 @@ namespace GameServer
             int i = Find(acc.Role.GoodsBag, "UniqueID", uniqueId);
             if (i < 0)
                 return false;
+            TakeFromStack(acc, i, 1);
+            return true;
+        }
+
+        // Takes num from the goods at i of the bag (the stack goes when nothing is left) and tells
+        // the client what was used and what is left.
+        private void TakeFromStack(Account acc, int i, int num)
+        {
             PtCntUserGoodsInfo left = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
             PtCntUserGoodsInfo used = left;
-            used.Num = 1;
-            left.Num--;
+            used.Num = num;
+            left.Num = Math.Max(left.Num - num, 0);
             if (left.Num > 0)
                 acc.Role.GoodsBag[i] = left;
             else
                 acc.Role.GoodsBag.RemoveAt(i);
             Push(acc, "LS2C_ConsumeUserGoods2C", used, left);
-            return true;
         }
 
         // A care, restore or medical goods used on the dog: the bag loses one, the dog gains the
@@ -616,12 +623,9 @@ namespace GameServer
                     req["userdog"] = bought;
                     break;
                 case "C2LS_BuyGoods":
-                    PtCntUserGoodsInfo goods = NewGoods((int)req["goodsid"], (int)req["num"]);
-                    acc.Role.GoodsBag.Add(goods);
                     PtCntUserGoodsList recved = new PtCntUserGoodsList();
-                    recved.Add(goods);
+                    recved.Add(Give(acc, (int)req["goodsid"], (int)req["num"]));
                     req["recvedgoods"] = recved;
-                    Push(acc, "LS2C_ReceiveUserGoods2C", goods, goods);
                     break;
                 case "C2LS_UnlockGoods":
                     acc.Role.UnlockGoods = (string.IsNullOrEmpty(acc.Role.UnlockGoods) ? "" : acc.Role.UnlockGoods + ",") + req["goodsid"];
@@ -687,18 +691,7 @@ namespace GameServer
                 case "C2LS_RecoveryGoods":
                     i = Find(acc.Role.GoodsBag, "UniqueID", req["uniqueid"]);
                     if (i >= 0)
-                    {
-                        PtCntUserGoodsInfo sold = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
-                        sold.Num -= (int)req["num"];
-                        if (sold.Num > 0)
-                            acc.Role.GoodsBag[i] = sold;
-                        else
-                            acc.Role.GoodsBag.RemoveAt(i);
-                        PtCntUserGoodsInfo consumed = sold;
-                        consumed.Num = (int)req["num"];
-                        sold.Num = Math.Max(sold.Num, 0);
-                        Push(acc, "LS2C_ConsumeUserGoods2C", consumed, sold);
-                    }
+                        TakeFromStack(acc, i, (int)req["num"]);
                     break;
                 case "C2LS_RoomSetSaveAll":
                     i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
@@ -1195,28 +1188,23 @@ namespace GameServer
                 return held >= num;
             for (int i = acc.Role.GoodsBag.Count - 1; i >= 0 && num > 0; i--)
             {
-                PtCntUserGoodsInfo left = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
-                if (left.GoodsID != goodsId)
+                PtCntUserGoodsInfo stack = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+                if (stack.GoodsID != goodsId)
                     continue;
-                PtCntUserGoodsInfo used = left;
-                used.Num = Math.Min(num, left.Num);
-                left.Num -= used.Num;
-                num -= used.Num;
-                if (left.Num > 0)
-                    acc.Role.GoodsBag[i] = left;
-                else
-                    acc.Role.GoodsBag.RemoveAt(i);
-                Push(acc, "LS2C_ConsumeUserGoods2C", used, left);
+                int take = Math.Min(num, stack.Num);
+                TakeFromStack(acc, i, take);
+                num -= take;
             }
             return true;
         }
 
         // New goods into the bag, told to the client.
-        private void Give(Account acc, int goodsId, int num)
+        private PtCntUserGoodsInfo Give(Account acc, int goodsId, int num)
         {
             PtCntUserGoodsInfo goods = NewGoods(goodsId, num);
             acc.Role.GoodsBag.Add(goods);
             Push(acc, "LS2C_ReceiveUserGoods2C", goods, goods);
+            return goods;
         }
 
         // The prizes of a turnplate group: one of each of the goods that stack to 99 in the goods
