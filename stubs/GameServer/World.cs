@@ -364,10 +364,10 @@ namespace GameServer
             return goods;
         }
 
-        // An entry of the data files the client reads too (src/Resources/DogConfigs), by its id.
+        // The data files the client reads too (src/Resources/DogConfigs), each loaded once.
         private static readonly Dictionary<string, XmlDocument> s_configs = new Dictionary<string, XmlDocument>();
 
-        private static XmlElement Config(string file, string idName, int id)
+        private static XmlElement ConfigRoot(string file)
         {
             XmlDocument doc;
             if (!s_configs.TryGetValue(file, out doc))
@@ -376,8 +376,15 @@ namespace GameServer
                 doc.Load(Path.Combine(AppContext.BaseDirectory, "Resources/DogConfigs/" + file + ".xml"));
                 s_configs[file] = doc;
             }
-            foreach (XmlNode n in doc.DocumentElement.ChildNodes)
-                if (n is XmlElement && ((XmlElement)n).GetAttribute(idName) == id.ToString())
+            return doc.DocumentElement;
+        }
+
+        // An entry of a data file, by its id.
+        private static XmlElement Config(string file, string idName, int id)
+        {
+            string key = id.ToString();
+            foreach (XmlNode n in ConfigRoot(file).ChildNodes)
+                if (n is XmlElement && ((XmlElement)n).GetAttribute(idName) == key)
                     return (XmlElement)n;
             return null;
         }
@@ -1212,8 +1219,7 @@ namespace GameServer
         private static PtLuckyDrawItemList LuckyDrawItems(int groupId)
         {
             PtLuckyDrawItemList items = new PtLuckyDrawItemList();
-            Config("PtGoodsInfo", "GoodsID", 0);
-            foreach (XmlNode n in s_configs["PtGoodsInfo"].DocumentElement.ChildNodes)
+            foreach (XmlNode n in ConfigRoot("PtGoodsInfo").ChildNodes)
             {
                 XmlElement e = n as XmlElement;
                 if (e == null || e.GetAttribute("CumulateLimit") != "99")
