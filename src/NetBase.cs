@@ -157,8 +157,7 @@ public class NetBase : IBriviNexEvent,
 
 	public void Destroy()
 	{
-		m_closeExpected = true;
-		m_service.CloseLink(m_asSid);
+		CloseLinkExpected();
 		m_service.Destroy();
 		netstate = NetState.DisConnect;
 		m_NetConnect = false;
@@ -909,16 +908,18 @@ public class NetBase : IBriviNexEvent,
 
 	private void EnterHouse()
 	{
-		m_inGame = true;
+		EnterGame();
 		GameData.instance.choosedog = false;
-		NetControl.instance.BeginStartCheckNI();
-		SendInviteCode();
 		LoadingLevelControl.instance.StartToLoading();
 		newGameMain.instance.ChangeGameScene(newGameMain.GameScene._GAMEHOUSE);
 	}
 
-	private void SendInviteCode()
+	// The enter or create-role sequence is over: a lost link is now an in-game interrupt, and the
+	// invite code given at registration is sent.
+	private void EnterGame()
 	{
+		m_inGame = true;
+		NetControl.instance.BeginStartCheckNI();
 		if (m_invitecode != null && m_invitecode != string.Empty)
 		{
 			SetInviteCode(m_invitecode);
@@ -1045,14 +1046,14 @@ public class NetBase : IBriviNexEvent,
 	// (no preview dog to keep) the house is entered as after a login, spawning the role's dogs.
 	public void On_LS2C_UserCreateRoleOK_SendOver(int account, int roleid, int sessionID)
 	{
-		m_inGame = true;
-		NetControl.instance.BeginStartCheckNI();
-		SendInviteCode();
-		PtCntUserDogInfo dog = (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0];
-		if (UIKennel.instance != null)
-			UIKennel.instance.BuyDogSuccee(dog.UserDogID, dog.GetTime, dog.State);
-		else
+		if (UIKennel.instance == null)
+		{
 			EnterHouse();
+			return;
+		}
+		EnterGame();
+		PtCntUserDogInfo dog = (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0];
+		UIKennel.instance.BuyDogSuccee(dog.UserDogID, dog.GetTime, dog.State);
 	}
 
 	public void On_LS2C_UserHasExpiredGoods(int sessionID)
