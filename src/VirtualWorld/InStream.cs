@@ -22,11 +22,6 @@ namespace VirtualWorld
             return ret;
         }
 
-        public void WriteGuid(Guid v)
-        {
-            put(v.ToByteArray());
-        }
-
         public void WriteInt(int v)
         {
             put(BitConverter.GetBytes(v));
