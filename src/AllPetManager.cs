@@ -299,10 +299,7 @@ public class AllPetManager : MonoBehaviour
         switch (state)
         {
             case _PET_STATE.PET_AI:
-                if (mInFurniInter)
-                {
-                    mInFurniInter = false;
-                }
+                mInFurniInter = false;
                 NextAIState();
                 break;
             case _PET_STATE.PET_IDLE:

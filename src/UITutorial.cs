@@ -209,8 +209,7 @@ public class UITutorial : MonoBehaviour
 			return;
 		}
 		cur_task_finished = true;
-		HideStep();
-		DismissMotionTutorial();
+		ClearCurTutorial();
 	}
 
 	/// <summary>
