@@ -738,14 +738,7 @@ namespace GameServer
                 case "C2BS_AuditFriendApply":
                     int applicant = (int)req["applyuserid"];
                     acc.Applications.Remove(applicant);
-                    foreach (PtCntUserGameLogInfo log in acc.GameLogs)
-                        if (log.LogType == EnumGameLogType.EGLT_FriendApply && log.RelatedUserID == applicant)
-                        {
-                            PtCntUserGameLogInfo audited = log;
-                            audited.FriendAudited = (byte)req["auditresult"];
-                            acc.GameLogs[acc.GameLogs.IndexOf(log)] = audited;
-                            break;
-                        }
+                    Audit(acc, delegate(PtCntUserGameLogInfo log) { return log.LogType == EnumGameLogType.EGLT_FriendApply && log.RelatedUserID == applicant; }, (byte)req["auditresult"]);
                     Account friend = Other(applicant);
                     if ((byte)req["auditresult"] == 1 && friend != null && !acc.Friends.Contains(applicant))
                     {
@@ -1084,14 +1077,8 @@ namespace GameServer
                 case "C2LS_AuditMakeProposal":
                     Account suitor = Other((int)req["applyuserid"]);
                     string asked = req["myuserdogid"] + "|" + req["applyuserdogid"];
-                    foreach (PtCntUserGameLogInfo log in acc.GameLogs)
-                        if (log.LogContext == EnumGameLogContext.EGLC_MakeProposal && log.RelatedUserID == (int)req["applyuserid"] && log.CommentMsg == asked && log.FriendAudited == 0)
-                        {
-                            PtCntUserGameLogInfo audited = log;
-                            audited.FriendAudited = (byte)req["auditresult"];
-                            acc.GameLogs[acc.GameLogs.IndexOf(log)] = audited;
-                            break;
-                        }
+                    Audit(acc, delegate(PtCntUserGameLogInfo log) { return log.LogContext == EnumGameLogContext.EGLC_MakeProposal && log.RelatedUserID == (int)req["applyuserid"] && log.CommentMsg == asked && log.FriendAudited == 0; },
+                        (byte)req["auditresult"]);
                     i = Find(acc.Role.DogList, "UserDogID", req["myuserdogid"]);
                     int s = suitor == null ? -1 : Find(suitor.Role.DogList, "UserDogID", req["applyuserdogid"]);
                     if (i < 0 || s < 0 || ((byte)req["auditresult"] == 1 && (((PtCntUserDogInfo)acc.Role.DogList[i]).MarryState != 0 || ((PtCntUserDogInfo)suitor.Role.DogList[s]).MarryState != 0)))
@@ -1148,10 +1135,7 @@ namespace GameServer
                     PtCntUserDogInfo dam = (PtCntUserDogInfo)partner.Role.DogList[p];
                     byte conceived = (byte)(sire.Gender == 2 || dam.Gender == 2 ? 1 : 0);
                     if (conceived == 1)
-                    {
-                        SetMarried(acc, i, partner, dam);
-                        SetMarried(partner, p, acc, sire);
-                    }
+                        Wed(acc, i, partner, p);
                     req["fetationresult"] = conceived;
                     Push(partner, "LS2C_NotifyDogCopulation", dam.UserDogID, acc.UserID, acc.Role.RoleName, sire.UserDogID, sire.NickName, conceived);
                     break;
@@ -1181,6 +1165,21 @@ namespace GameServer
             log.RelatedLevel = related.Role.Level;
             to.GameLogs.Insert(0, log);
             Push(to, "BS2C_HasAddOneGameLog", log);
+        }
+
+        // The first (newest) game log of the account that matches takes the audit's result.
+        private static void Audit(Account acc, Predicate<PtCntUserGameLogInfo> match, byte result)
+        {
+            for (int i = 0; i < acc.GameLogs.Count; i++)
+            {
+                PtCntUserGameLogInfo log = (PtCntUserGameLogInfo)acc.GameLogs[i];
+                if (match(log))
+                {
+                    log.FriendAudited = result;
+                    acc.GameLogs[i] = log;
+                    return;
+                }
+            }
         }
 
         // Takes num of the goods (by goods id) from the bag, telling the client what is left; or
@@ -1259,7 +1258,8 @@ namespace GameServer
             return ranked;
         }
 
-        // Marries two dogs to each other; returns the first, as it is now.
+        // Marries two dogs to each other (mates already: the couple expects); returns the first, as
+        // it is now.
         private PtCntUserDogInfo Wed(Account a, int i, Account b, int j)
         {
             PtCntUserDogInfo first = (PtCntUserDogInfo)a.Role.DogList[i];
