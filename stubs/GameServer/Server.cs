@@ -17,7 +17,6 @@ namespace GameServer
         private readonly WebPages m_web;
         private readonly World m_world;
         private readonly List<Connection> m_connections = new List<Connection>();
-        private Thread m_acceptThread;
         private volatile bool m_running;
 
         /// <summary>Port 0 picks a free port; Port and WebPort tell the ports in use once started.</summary>
@@ -37,9 +36,9 @@ namespace GameServer
             m_listener.Start();
             m_web.Start();
             m_running = true;
-            m_acceptThread = new Thread(AcceptLoop);
-            m_acceptThread.IsBackground = true;
-            m_acceptThread.Start();
+            Thread t = new Thread(AcceptLoop);
+            t.IsBackground = true;
+            t.Start();
             Log("game socket on 127.0.0.1:" + Port + ", web pages on 127.0.0.1:" + WebPort);
         }
 

@@ -51,7 +51,7 @@ namespace GameServer
     public class World
     {
         // Requests that have no reply.
-        private static readonly string[] s_oneWay = { "C2LS_CallDog", "C2LS_GiveAppScore", "C2LS_MessageInvite", "C2LS_SharePhoto", "C2LS_InviteVisit", "C2BS_ReadMail", "C2AS_UserLogout" };
+        private static readonly string[] s_oneWay = { "C2LS_CallDog", "C2LS_GiveAppScore", "C2LS_MessageInvite", "C2LS_SharePhoto", "C2LS_InviteVisit", "C2BS_ReadMail" };
 
         private readonly object m_lock = new object();
         private readonly Dictionary<string, Account> m_byName = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
@@ -1348,7 +1348,8 @@ namespace GameServer
             PtKeyValueInfo err = new PtKeyValueInfo();
             err.Key = name;
             err.Value = text;
-            req["errinfo"] = req["errorInfo"] = req["errorinfo"] = err;
+            // (The request's fields are looked up ignoring case: this also serves errorInfo.)
+            req["errinfo"] = req["errorinfo"] = err;
             Server.Log(name + ": " + text);
             SendNamed(c, acc, name, req);
         }
