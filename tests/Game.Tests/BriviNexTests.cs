@@ -24,14 +24,6 @@ namespace Game.Tests
             public void OnConnectFail(object refId, string reason) { }
         }
 
-        private static byte[] Frame(params byte[] body)
-        {
-            byte[] frame = new byte[4 + body.Length];
-            BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
-            body.CopyTo(frame, 4);
-            return frame;
-        }
-
         private static void Pump(BriviNexService service, Func<bool> done)
         {
             ArrayList stats = null;
@@ -54,10 +46,10 @@ namespace Game.Tests
             Socket peer = listener.AcceptSocket();
             Pump(service, () => dealer.ConnectedSid >= 0);
 
-            List<byte> two = new List<byte>(Frame(1, 2, 3));
-            two.AddRange(Frame(4));
+            List<byte> two = new List<byte>(GameSession.Frame(1, 2, 3));
+            two.AddRange(GameSession.Frame(4));
             peer.Send(two.ToArray());
-            byte[] third = Frame(5, 6, 7, 8, 9);
+            byte[] third = GameSession.Frame(5, 6, 7, 8, 9);
             peer.Send(third, 0, 6, SocketFlags.None);
             Thread.Sleep(50);
             Assert.Empty(dealer.Received); // nothing is delivered outside Update
@@ -73,7 +65,7 @@ namespace Game.Tests
             peer.ReceiveTimeout = 5000;
             while (n < 6)
                 n += peer.Receive(got, n, 6 - n, SocketFlags.None);
-            Assert.Equal(Frame(42, 43), got);
+            Assert.Equal(GameSession.Frame(42, 43), got);
 
             peer.Close();
             Pump(service, () => dealer.Closed);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,16 +7,10 @@ namespace Game.Tests
 {
     public class ConfigTests
     {
-        static void UseShippedData()
-        {
-            EngineLoop.Reset();
-            UnityEngine.Resources.RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-        }
-
         [Fact]
         public void ActionAnimationAnswersWithTheReplyAnimations()
         {
-            UseShippedData();
+            GameSession.UseShippedData();
             ActionAnimationConfig.LoadConfig(GameDefines.ActionAnimationConfigPath);
 
             ArrayList play = ActionAnimationConfig.GetActionList("play");
@@ -34,7 +27,7 @@ namespace Game.Tests
         [Fact]
         public void AnimBoneSplitsHouseAndStreetRows()
         {
-            UseShippedData();
+            GameSession.UseShippedData();
             AnimBoneConfig.LoadConfig("DogConfigs/AnimBoneConfig");
 
             AnimBoneConfig.AnimBone eye = AnimBoneConfig.AnimBone_List.Find(b => b.animPrefix == "golden_eye");
@@ -46,7 +39,7 @@ namespace Game.Tests
         [Fact]
         public void LanguagePackSetsTheTextsOfTheChosenLanguage()
         {
-            UseShippedData();
+            GameSession.UseShippedData();
             try
             {
                 DogsGameDefines.Attribute_IS_CHN_Version = -1;

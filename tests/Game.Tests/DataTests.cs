@@ -12,8 +12,7 @@ namespace Game.Tests
         // on the first frame.
         static newGameMain StartGame()
         {
-            EngineLoop.Reset();
-            UnityEngine.Resources.RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+            GameSession.UseShippedData();
             new GameObject("Camera_Target").AddComponent<DogsCameraContorl>();
             GameObject logic = new GameObject("GameMainLogic");
             newGameMain main = logic.AddComponent<newGameMain>();

@@ -14,6 +14,42 @@ namespace Game.Tests
     // Starts the game as the player does, against the server stand-in, and drives it frame by frame.
     public static class GameSession
     {
+        public static NetBase Net { get { return NetControl.instance.netbase; } }
+
+        // The dog the role was created with.
+        public static PtCntUserDogInfo FirstDog { get { return (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]; } }
+
+        // The role's goods of that id; an empty entry when the bag has none.
+        public static PtCntUserGoodsInfo Goods(int goodsId)
+        {
+            foreach (PtCntUserGoodsInfo g in GameData.instance.RoleInfo.GoodsBag)
+                if (g.GoodsID == goodsId)
+                    return g;
+            return new PtCntUserGoodsInfo();
+        }
+
+        // The level is loaded and the loading screen has finished.
+        public static bool Loaded(string level)
+        {
+            return Application.loadedLevelName == level && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
+        }
+
+        // A clean engine reading the data files shipped beside the tests.
+        public static void UseShippedData()
+        {
+            EngineLoop.Reset();
+            UnityEngine.Resources.RootPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+        }
+
+        // A message as the link sends it: its int32 length, then the body.
+        public static byte[] Frame(params byte[] body)
+        {
+            byte[] frame = new byte[4 + body.Length];
+            BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
+            body.CopyTo(frame, 4);
+            return frame;
+        }
+
         // The game as the player starts it, its server setting pointing at a stand-in server on free
         // ports (the game port is a short in the client).
         public static GameServer.Server StartGame()
@@ -79,6 +115,15 @@ namespace Game.Tests
             StepUntil(() => GameData.instance.AccountInfo.LoginName == account);
             netbase.CreateUserRole("Anna", 2, "", "", "", 0, 10001, "Rex", 1);
             StepUntil(() => NetControl.instance.StartCheckNI);
+            return server;
+        }
+
+        // A new role, logged in again: the game enters its house.
+        public static GameServer.Server StartInHouse(string account)
+        {
+            GameServer.Server server = StartWithRole(account);
+            LogIn(Net, account, "secret7");
+            StepUntil(() => Loaded("house"));
             return server;
         }
 

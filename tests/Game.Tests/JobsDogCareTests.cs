@@ -2,6 +2,7 @@ using System;
 using protocol;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
@@ -9,7 +10,6 @@ namespace Game.Tests
     // request, handler and GameData/manager methods against the server stand-in.
     public class JobsDogCareTests
     {
-        static NetBase Net { get { return NetControl.instance.netbase; } }
         static int UserID { get { return GameData.instance.RoleInfo.UserID; } }
 
         static PtCntUserDogInfo Dog(int index)
@@ -20,14 +20,6 @@ namespace Game.Tests
         static PtCntUserDogInfo DogById(int id)
         {
             return GameData.instance.GetCntDogInfoByDogID(id);
-        }
-
-        static PtCntUserGoodsInfo Goods(int goodsId)
-        {
-            foreach (PtCntUserGoodsInfo g in GameData.instance.RoleInfo.GoodsBag)
-                if (g.GoodsID == goodsId)
-                    return g;
-            return new PtCntUserGoodsInfo();
         }
 
         // Buys one of the goods in the shop, as the shops do, and waits for it in the bag.

@@ -2,6 +2,7 @@ using System;
 using protocol;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
@@ -9,18 +10,6 @@ namespace Game.Tests
     // each through the game's own request, the server stand-in's reply and the game's handler.
     public class JobsHomeTests
     {
-        private static NetBase Net { get { return NetControl.instance.netbase; } }
-
-        private static PtCntUserDogInfo Dog { get { return (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]; } }
-
-        private static PtCntUserGoodsInfo Goods(int goodsId)
-        {
-            foreach (PtCntUserGoodsInfo g in GameData.instance.RoleInfo.GoodsBag)
-                if (g.GoodsID == goodsId)
-                    return g;
-            return new PtCntUserGoodsInfo();
-        }
-
         [Fact]
         public void J20_ProfileAndDogRenameLandInTheRoleAndDog()
         {
@@ -34,13 +23,13 @@ namespace Game.Tests
             info.Signature = "Hi";
             info.City = "Paris";
             Net.IModifyMyRoleInfo(info);
-            Net.IChangeMyDogName(Dog.UserDogID, "Max");
-            GameSession.StepUntil(() => Dog.NickName == "Max");
+            Net.IChangeMyDogName(FirstDog.UserDogID, "Max");
+            GameSession.StepUntil(() => FirstDog.NickName == "Max");
 
             Assert.Equal("Bella", GameData.instance.RoleInfo.RoleName);
             Assert.Equal("Paris", GameData.instance.RoleInfo.City);
             Assert.Equal("1990-03-07", GameData.instance.RoleInfo.Birthday);
-            Assert.Equal("Max", Dog.NickName);
+            Assert.Equal("Max", FirstDog.NickName);
             GameSession.Stop(server);
         }
 
@@ -95,7 +84,7 @@ namespace Game.Tests
             EngineLoop.Step(0.02f);
             FurniControl sofa = new GameObject("sofa").AddComponent<FurniControl>();
             FurniControlManager.instance.furni_list.Add(new SCENE_FURNI(EnumGoodsClass.EGC_Furniture, "sofa-1", 31001, sofa));
-            Net.FurnitureDrop(Dog.UserDogID, 1, 31001, "sofa-1", 0, 0);
+            Net.FurnitureDrop(FirstDog.UserDogID, 1, 31001, "sofa-1", 0, 0);
             GameSession.StepUntil(() => sofa.WaiteForServerCommit);
             int gold = GameData.instance.RoleInfo.Gold;
             Net.PickDropedGold(GameData.instance.RoleInfo.UserID, 30, 5, 0);
@@ -115,7 +104,7 @@ namespace Game.Tests
             EngineLoop.Step(0.02f);
             animals.InstanceSmallAnim(1);
             Assert.Equal("butterfly", animals.currentSmallAnimal.name);
-            Net.CaptureSmallAnimalInHome(Dog.UserDogID, PtGatherItemInfoConfig.GetGatherItemID("butterfly"));
+            Net.CaptureSmallAnimalInHome(FirstDog.UserDogID, PtGatherItemInfoConfig.GetGatherItemID("butterfly"));
             GameSession.StepUntil(() => animals.currentSmallAnimal == null);
 
             Assert.Null(animals.currentSmallAnimal);

@@ -3,6 +3,7 @@ using System.IO;
 using protocol;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
@@ -10,8 +11,6 @@ namespace Game.Tests
     // notifications, the loading screen; each against the server stand-in as the game starts.
     public class JobsMiscTests
     {
-        static NetBase Net { get { return NetControl.instance.netbase; } }
-
         // Settings written by the test go to a file of its own, not the one other tests read.
         static void OwnPrefs()
         {

@@ -19,7 +19,7 @@ namespace Game.Tests
             if (withRival)
             {
                 s_rivalId = GameData.instance.RoleInfo.UserID;
-                s_rivalDogId = ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]).UserDogID;
+                s_rivalDogId = GameSession.FirstDog.UserDogID;
                 GameSession.Register(server, nb, account, "secret7");
                 GameSession.LogIn(nb, account, "secret7");
                 GameSession.StepUntil(() => GameData.instance.AccountInfo.LoginName == account);
@@ -27,13 +27,8 @@ namespace Game.Tests
                 GameSession.StepUntil(() => GameData.instance.RoleInfo.RoleName == "Bea");
             }
             GameSession.LogIn(nb, account, "secret7");
-            GameSession.StepUntil(() => Application.loadedLevelName == "house" && Loaded());
+            GameSession.StepUntil(() => GameSession.Loaded("house"));
             return server;
-        }
-
-        static bool Loaded()
-        {
-            return LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
         }
 
         [Fact]
@@ -78,7 +73,7 @@ namespace Game.Tests
             NetControl.instance.netbase.GoPark(newGameMain.instance.selectDogManager.dog_id);
             LoadingLevelControl.instance.StartToLoading();
             newGameMain.instance.ChangeGameScene(newGameMain.GameScene._GAMEPARK);
-            GameSession.StepUntil(() => Application.loadedLevelName == "park" && Loaded());
+            GameSession.StepUntil(() => GameSession.Loaded("park"));
 
             Assert.Equal("park", Application.loadedLevelName);
             Assert.Equal(newGameMain.GameScene._GAMEPARK, newGameMain.instance.curScene);

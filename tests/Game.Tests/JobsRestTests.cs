@@ -2,6 +2,7 @@ using System;
 using protocol;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
@@ -9,10 +10,6 @@ namespace Game.Tests
     // stand-in's replies and the game's handlers, below the screens.
     public class JobsRestTests
     {
-        private static NetBase Net { get { return NetControl.instance.netbase; } }
-
-        private static PtCntUserDogInfo Rex { get { return (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]; } }
-
         private static int Held(int goodsId)
         {
             int num = 0;
@@ -22,26 +19,12 @@ namespace Game.Tests
             return num;
         }
 
-        private static bool Loaded(string level)
-        {
-            return Application.loadedLevelName == level && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
-        }
-
-        // A new role, logged in again: the game enters its house.
-        private static GameServer.Server InHouse(string account)
-        {
-            GameServer.Server server = GameSession.StartWithRole(account);
-            GameSession.LogIn(Net, account, "secret7");
-            GameSession.StepUntil(() => Loaded("house"));
-            return server;
-        }
-
         // Anna visits Bella's house (UIHouse's friend-house visit): Bella's dog is there with Rex.
         private static AllPetManager VisitBella(OtherPlayer bella)
         {
             GameData.instance.Visit_Behaviour = VISIT_BEHAVIOUR.Friend_House;
             LoadingLevelControl.instance.StartToLoading();
-            NetControl.instance.VisitFriendUser(Rex.UserDogID, bella.UserID, 0, 0);
+            NetControl.instance.VisitFriendUser(FirstDog.UserDogID, bella.UserID, 0, 0);
             Func<AllPetManager> max = () =>
             {
                 foreach (newGameMain.SceneDogs d in newGameMain.instance.dogList)
@@ -56,10 +39,10 @@ namespace Game.Tests
         // Bella's dog proposes to Rex (a mate-tab game log) and Anna accepts (AgreeProposalRequest).
         private static void Marry(OtherPlayer bella, int maxId)
         {
-            bella.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(maxId, GameData.instance.RoleInfo.UserID, Rex.UserDogID));
+            bella.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(maxId, GameData.instance.RoleInfo.UserID, FirstDog.UserDogID));
             GameSession.StepUntil(() => ClientMessageManager.instance.mate_message.message_list.Count == 1);
-            Net.AuditMakeProposal(Rex.UserDogID, bella.UserID, maxId, 1);
-            bella.StepUntil(() => Rex.MarryState == (byte)MarriageState.Married && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried) && Audited());
+            Net.AuditMakeProposal(FirstDog.UserDogID, bella.UserID, maxId, 1);
+            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Married && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried) && Audited());
         }
 
         private static bool Audited()
@@ -90,7 +73,7 @@ namespace Game.Tests
         [Fact]
         public void J29_AThrownFrisbeeSendsTheDogRunningAfterIt()
         {
-            GameServer.Server server = InHouse("j29@example.com");
+            GameServer.Server server = StartInHouse("j29@example.com");
             // The toy as the level holds it (a thrown body with its spinning model) and the dog's start point.
             GameObject toy = new GameObject("Frisbee");
             toy.tag = "Frisbee";
@@ -120,7 +103,7 @@ namespace Game.Tests
         [Fact]
         public void J36_TheRankingPageLandsOnTheChart()
         {
-            GameServer.Server server = InHouse("j36@example.com");
+            GameServer.Server server = StartInHouse("j36@example.com");
             // The house screen and the ranking chart (the window's own parts and row prefabs are not there).
             new GameObject("UIHouse").AddComponent<UIHouse>();
             UIRankingChart chart = new GameObject("UIRankingChart").AddComponent<UIRankingChart>();
@@ -159,18 +142,18 @@ namespace Game.Tests
         [Fact]
         public void J43_AnAcceptedProposalMarriesTheDogsAndADivorceEndsIt()
         {
-            GameServer.Server server = InHouse("j43@example.com");
+            GameServer.Server server = StartInHouse("j43@example.com");
             OtherPlayer bella = new OtherPlayer(server, "bella43@example.com");
             int max = VisitBella(bella).dog_id;
             Marry(bella, max);
 
             Assert.True(Audited());
-            Assert.Equal(bella.UserID, Rex.MateUserID);
-            Assert.Equal(max, Rex.MateUserDogID);
+            Assert.Equal(bella.UserID, FirstDog.MateUserID);
+            Assert.Equal(max, FirstDog.MateUserDogID);
             // UIHouse.DivorceConfirm.
-            Net.DogBreakMarriage(Rex.UserDogID, bella.UserID, max);
-            bella.StepUntil(() => Rex.MarryState == (byte)MarriageState.Single && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogBreakMarriage));
-            Assert.Equal(0, Rex.MateUserDogID);
+            Net.DogBreakMarriage(FirstDog.UserDogID, bella.UserID, max);
+            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Single && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogBreakMarriage));
+            Assert.Equal(0, FirstDog.MateUserDogID);
             bella.Destroy();
             GameSession.Stop(server);
         }
@@ -178,7 +161,7 @@ namespace Game.Tests
         [Fact]
         public void J44_MatingWithTheMateEndsInAPregnancy()
         {
-            GameServer.Server server = InHouse("j44@example.com");
+            GameServer.Server server = StartInHouse("j44@example.com");
             OtherPlayer bella = new OtherPlayer(server, "bella44@example.com");
             AllPetManager max = VisitBella(bella);
             Marry(bella, max.dog_id);
@@ -190,9 +173,9 @@ namespace Game.Tests
             max.ChangeXXOOState();
             rex.ChangeXXOOState();
             rex.mIsLeaveFriendInteract = true;
-            bella.StepUntil(() => Rex.MarryState == (byte)MarriageState.Pregnant && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogCopulation));
+            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Pregnant && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogCopulation));
 
-            Assert.Equal((byte)MarriageState.Pregnant, Rex.MarryState);
+            Assert.Equal((byte)MarriageState.Pregnant, FirstDog.MarryState);
             Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);
             bella.Destroy();
             GameSession.Stop(server);

@@ -54,7 +54,7 @@ namespace Game.Tests
         {
             GameServer.Server server = StartAnna();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
-            PtCntUserDogInfo rex = (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0];
+            PtCntUserDogInfo rex = GameSession.FirstDog;
 
             GameData.instance.Visit_Behaviour = VISIT_BEHAVIOUR.NotFriend_House;
             NetControl.instance.VisitFriendUser(rex.UserDogID, bella.UserID, 0, 0);
@@ -78,7 +78,7 @@ namespace Game.Tests
             Assert.Equal(0, GameData.instance.FriendList[bella.UserID].RelationShip);
 
             // What AllPetManager.FriendDogBonus sends once the two dogs have played long enough.
-            NetControl.instance.netbase.DogInteractive(((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0]).UserDogID, bella.UserID, 2, 0);
+            NetControl.instance.netbase.DogInteractive(GameSession.FirstDog.UserDogID, bella.UserID, 2, 0);
             bella.StepUntil(() => GameData.instance.FriendList[bella.UserID].RelationShip == 1);
             Assert.Equal(1, GameData.instance.FriendList[bella.UserID].RelationShip);
             Assert.Contains(METHODS.ID_BS2C_FriendRelationShipToMeChanged, bella.Got);

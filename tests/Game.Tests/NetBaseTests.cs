@@ -96,11 +96,7 @@ namespace Game.Tests
             reply.WriteShort(METHODS.ID_AS2C_UserLoginOK);
             METHODS.PtCntUserInfo_Write(reply, user);
             reply.WriteString("device-2");
-            byte[] body = reply.GetByteStream();
-            byte[] frame = new byte[4 + body.Length];
-            BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
-            body.CopyTo(frame, 4);
-            peer.Send(frame);
+            peer.Send(GameSession.Frame(reply.GetByteStream()));
             StepUntil(() => netbase.m_mac_code == "device-2");
 
             Assert.Equal(4711, GameData.instance.AccountInfo.UserID);

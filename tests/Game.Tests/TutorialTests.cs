@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using protocol;
 using UnityEngine;
 using Xunit;
@@ -19,18 +18,22 @@ namespace Game.Tests
             return list;
         }
 
+        // The house scene with the shipped TutorialInfo loaded.
+        static UITutorial StartTutorial()
+        {
+            GameSession.UseShippedData();
+            TutorialConfig.LoadFromXml("DogConfigs/TutorialInfo");
+            newGameMain main = new GameObject("GameMainLogic").AddComponent<newGameMain>();
+            main.curScene = newGameMain.GameScene._GAMEHOUSE;
+            return UITutorial.instance;
+        }
+
         // Task 1001 of the shipped TutorialInfo: step 1 in the house's empty interface (0, -1),
         // step 2 once the call-dog interface (24) is open.
         [Fact]
         public void TaskTutorialShowsItsStepsInTurnAndGivesWayToTheNextTask()
         {
-            EngineLoop.Reset();
-            UnityEngine.Resources.RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-            TutorialConfig.LoadFromXml("DogConfigs/TutorialInfo");
-            newGameMain main = new GameObject("GameMainLogic").AddComponent<newGameMain>();
-            main.curScene = newGameMain.GameScene._GAMEHOUSE;
-
-            UITutorial tutorial = UITutorial.instance;
+            UITutorial tutorial = StartTutorial();
             tutorial.TutorialTrigger(0, -1);
             GameData.instance.ReSetPlayerTaskList(Tasks(1001, 0));
             Assert.True(tutorial.CheckCurTaskAndUnFinished(1001));
@@ -52,13 +55,7 @@ namespace Game.Tests
         [Fact]
         public void FinishingWhileNoStepIsShownKeepsTheStep()
         {
-            EngineLoop.Reset();
-            UnityEngine.Resources.RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-            TutorialConfig.LoadFromXml("DogConfigs/TutorialInfo");
-            newGameMain main = new GameObject("GameMainLogic").AddComponent<newGameMain>();
-            main.curScene = newGameMain.GameScene._GAMEHOUSE;
-
-            UITutorial tutorial = UITutorial.instance;
+            UITutorial tutorial = StartTutorial();
             tutorial.TutorialTrigger(7, -1);
             tutorial.ReSetCurTutorial(Tasks(1001, 0));
             tutorial.FinishCurTutorial();
