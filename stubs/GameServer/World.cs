@@ -758,13 +758,15 @@ namespace GameServer
                 case "C2BS_GetMyFriendList":
                     PtCntUserFriendList friends = new PtCntUserFriendList();
                     foreach (int id in acc.Friends)
-                        if (Other(id) != null)
-                        {
-                            PtCntUserFriendInfo known = FriendInfo(Other(id));
-                            acc.RelationShip.TryGetValue(id, out known.RelationShip);
-                            Other(id).RelationShip.TryGetValue(acc.UserID, out known.RelationShipToMe);
-                            friends.Add(known);
-                        }
+                    {
+                        Account of = Other(id);
+                        if (of == null)
+                            continue;
+                        PtCntUserFriendInfo known = FriendInfo(of);
+                        acc.RelationShip.TryGetValue(id, out known.RelationShip);
+                        of.RelationShip.TryGetValue(acc.UserID, out known.RelationShipToMe);
+                        friends.Add(known);
+                    }
                     req["friendlist"] = friends;
                     break;
                 case "C2BS_SendMail":
@@ -958,11 +960,12 @@ namespace GameServer
                     req["currUserDogID"] = acc.Role.CurrUserDogID;
                     req["visitedUserID"] = acc.Role.VisitedUserID;
                     // The visited role is told who came (its visit log).
-                    if (name == "C2LS_VisitFriend" && Other(acc.Role.VisitedUserID) != null)
+                    Account host = name == "C2LS_VisitFriend" ? Other(acc.Role.VisitedUserID) : null;
+                    if (host != null)
                     {
                         PtCntUserVisitedLogInfo visit = (PtCntUserVisitedLogInfo)Wire.Fill(typeof(PtCntUserVisitedLogInfo), acc.Role);
                         visit.VisitUserID = acc.UserID;
-                        Push(Other(acc.Role.VisitedUserID), "BS2C_HasAddOneVisitedLog", visit);
+                        Push(host, "BS2C_HasAddOneVisitedLog", visit);
                     }
                     break;
                 case "C2MS_GetStreetLodgerList":
@@ -1393,8 +1396,9 @@ namespace GameServer
         {
             ParameterInfo[] fields = Wire.ReplyFields(name);
             object[] values = new object[fields.Length];
+            Account target = acc == null ? null : Target(acc, req);
             for (int i = 0; i < fields.Length; i++)
-                values[i] = Value(fields[i].ParameterType, fields[i].Name, acc, req);
+                values[i] = Value(fields[i].ParameterType, fields[i].Name, acc, target, req);
             c.Send(Wire.Build(name, values));
         }
 
@@ -1412,12 +1416,12 @@ namespace GameServer
             return acc;
         }
 
-        private object Value(Type t, string name, Account acc, Dictionary<string, object> req)
+        // One field of a reply; target is the role the request is about (Target).
+        private object Value(Type t, string name, Account acc, Account target, Dictionary<string, object> req)
         {
             object v;
             if (req.TryGetValue(name, out v) && v != null && t.IsInstanceOfType(v))
                 return v;
-            Account target = acc == null ? null : Target(acc, req);
             if (target == null || !target.HasRole)
                 return Wire.Default(t, name);
             if (t == typeof(int) && (name == "account" || name == "roleid"))
