@@ -8,9 +8,6 @@ public class TrackableBehaviour : MonoBehaviour
 {
     public enum Status
     {
-        NOT_FOUND,
-        DETECTED,
-        TRACKED
     }
 }
 

@@ -11,7 +11,6 @@ namespace UnityEngine
         Once = 1,
         Clamp = 1,
         Loop = 2,
-        PingPong = 4,
         ClampForever = 8
     }
 

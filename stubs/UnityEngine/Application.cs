@@ -17,15 +17,13 @@ namespace UnityEngine
     public enum NetworkReachability
     {
         NotReachable,
-        ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
 
     public enum SystemLanguage
     {
         Chinese,
-        English,
-        Unknown
+        English
     }
 
     public static class Application

@@ -29,19 +29,15 @@ namespace UnityEngine
         }
 
         public Animation animation { get { return m_GameObject.animation; } }
-        public AudioSource audio { get { return m_GameObject.audio; } }
         public Camera camera { get { return m_GameObject.camera; } }
         public Collider collider { get { return m_GameObject.collider; } }
         public Renderer renderer { get { return m_GameObject.renderer; } }
         public Rigidbody rigidbody { get { return m_GameObject.rigidbody; } }
 
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
         public T GetComponent<T>() where T : Component { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
         public Component GetComponentInChildren(Type type) { return m_GameObject.GetComponentInChildren(type); }
         public T GetComponentInChildren<T>() where T : Component { return m_GameObject.GetComponentInChildren<T>(); }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return m_GameObject.GetComponentsInChildren(type, includeInactive); }
-        public Component[] GetComponentsInChildren(Type type) { return m_GameObject.GetComponentsInChildren(type, false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() where T : Component { return m_GameObject.GetComponentsInChildren<T>(false); }
 

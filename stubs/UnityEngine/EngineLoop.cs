@@ -67,8 +67,7 @@ namespace UnityEngine
                 if (e.Cancelled) continue;
                 if (Object.IsNull(e.Owner)) { e.Cancelled = true; continue; }
                 if (Time.s_Time < e.Due) continue;
-                if (e.Rate < 0f) e.Cancelled = true;
-                else e.Due += e.Rate;
+                e.Due += e.Rate;
                 if (!CallWithValue(e.Owner, e.Method, null, false))
                     Debug.LogError("Trying to Invoke method: " + e.Owner.GetType().Name + "." + e.Method + " couldn't be called.");
             }
@@ -360,7 +359,6 @@ namespace UnityEngine
 
         // ---- Invoke ----
 
-        // repeatRate < 0: call once.
         internal static void AddInvoke(MonoBehaviour owner, string methodName, float time, float repeatRate)
         {
             InvokeEntry e = new InvokeEntry();
@@ -374,16 +372,8 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour owner, string methodName)
         {
             foreach (InvokeEntry e in s_Invokes)
-                if (ReferenceEquals(e.Owner, owner) && (methodName == null || e.Method == methodName))
+                if (ReferenceEquals(e.Owner, owner) && e.Method == methodName)
                     e.Cancelled = true;
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string methodName)
-        {
-            foreach (InvokeEntry e in s_Invokes)
-                if (!e.Cancelled && ReferenceEquals(e.Owner, owner) && e.Method == methodName)
-                    return true;
-            return false;
         }
     }
 }

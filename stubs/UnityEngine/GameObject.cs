@@ -67,8 +67,6 @@ namespace UnityEngine
         public int layer { get { return m_Layer; } set { m_Layer = value; } }
         public string tag { get { return m_Tag; } set { m_Tag = value; } }
 
-        public bool activeSelf { get { return m_ActiveSelf; } }
-
         public bool activeInHierarchy
         {
             get
@@ -228,11 +226,6 @@ namespace UnityEngine
             List<Component> list = new List<Component>();
             CollectInChildren(type, includeInactive, list);
             return list.ToArray();
-        }
-
-        public Component[] GetComponentsInChildren(Type type)
-        {
-            return GetComponentsInChildren(type, false);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component

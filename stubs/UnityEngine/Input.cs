@@ -44,7 +44,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
         G = 103
     }
 }

@@ -54,36 +54,16 @@ namespace UnityEngine
             EngineLoop.StopCoroutines(this, methodName);
         }
 
-        public void StopAllCoroutines()
-        {
-            EngineLoop.StopCoroutines(this, null);
-        }
-
         // ---- timed calls ----
-
-        public void Invoke(string methodName, float time)
-        {
-            EngineLoop.AddInvoke(this, methodName, time, -1f);
-        }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             EngineLoop.AddInvoke(this, methodName, time, repeatRate < 0f ? 0f : repeatRate);
         }
 
-        public void CancelInvoke()
-        {
-            EngineLoop.CancelInvoke(this, null);
-        }
-
         public void CancelInvoke(string methodName)
         {
             EngineLoop.CancelInvoke(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return EngineLoop.IsInvoking(this, methodName);
         }
     }
 }

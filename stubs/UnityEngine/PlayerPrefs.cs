@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: player preferences kept in a text file.
 // File: PlayerPrefs.FilePath if set, else env UNITY_PLAYERPREFS_FILE, else playerprefs.txt in Application.persistentDataPath.
-// One entry a line: type (i, f, s), key and value separated by tabs; tab, newline and backslash escaped.
+// One entry a line: type (i, s), key and value separated by tabs; tab, newline and backslash escaped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,14 +38,6 @@ namespace UnityEngine
             lock (s_lock) return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
         }
 
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            object v;
-            lock (s_lock) return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-        }
-
         public static string GetString(string key) { return GetString(key, ""); }
 
         public static string GetString(string key, string defaultValue)
@@ -55,7 +47,6 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
         public static void DeleteKey(string key)
@@ -64,20 +55,6 @@ namespace UnityEngine
             {
                 if (Values.Remove(key)) Write();
             }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (s_lock)
-            {
-                Values.Clear();
-                Write();
-            }
-        }
-
-        public static void Save()
-        {
-            lock (s_lock) Write();
         }
 
         // Forgets the loaded entries so the next use reads the file again (engine reset).
@@ -130,10 +107,6 @@ namespace UnityEngine
                         int i;
                         if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) values[key] = i;
                         break;
-                    case "f":
-                        float f;
-                        if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) values[key] = f;
-                        break;
                     case "s":
                         values[key] = text;
                         break;
@@ -150,7 +123,6 @@ namespace UnityEngine
             {
                 string type, text;
                 if (kv.Value is int) { type = "i"; text = ((int)kv.Value).ToString(CultureInfo.InvariantCulture); }
-                else if (kv.Value is float) { type = "f"; text = ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture); }
                 else { type = "s"; text = (string)kv.Value; }
                 sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(text)).Append('\n');
             }

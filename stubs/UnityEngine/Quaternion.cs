@@ -99,11 +99,6 @@ namespace UnityEngine
             return FromBasis(r, u, f);
         }
 
-        public static Quaternion LookRotation(Vector3 forward)
-        {
-            return LookRotation(forward, Vector3.up);
-        }
-
         // Rotation whose matrix has the columns r, u, f.
         internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
         {
@@ -140,13 +135,6 @@ namespace UnityEngine
             float n = (float)Math.Sqrt(Dot(q, q));
             if (n < 1E-06f) return identity;
             return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
-        }
-
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-            return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
         }
 
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t)

@@ -5,11 +5,6 @@ namespace UnityEngine
     {
         static readonly System.Random s_random = new System.Random();
 
-        public static float value
-        {
-            get { lock (s_random) return (float)s_random.NextDouble(); }
-        }
-
         // Float range: both ends included.
         public static float Range(float min, float max)
         {

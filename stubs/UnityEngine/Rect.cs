@@ -18,20 +18,8 @@ namespace UnityEngine
         public float width { get { return m_width; } set { m_width = value; } }
         public float height { get { return m_height; } set { m_height = value; } }
 
-        public float xMin { get { return m_x; } set { float max = xMax; m_x = value; m_width = max - m_x; } }
-        public float yMin { get { return m_y; } set { float max = yMax; m_y = value; m_height = max - m_y; } }
         public float xMax { get { return m_x + m_width; } set { m_width = value - m_x; } }
         public float yMax { get { return m_y + m_height; } set { m_height = value - m_y; } }
-
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            return Contains(new Vector2(point.x, point.y));
-        }
 
         public override string ToString()
         {

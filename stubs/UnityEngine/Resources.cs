@@ -23,8 +23,6 @@ namespace UnityEngine
                     return r.ReadToEnd();
             }
         }
-
-        public byte[] bytes { get { return m_Bytes; } }
     }
 
     public static class Resources
@@ -53,11 +51,6 @@ namespace UnityEngine
         public static Object Load(string path)
         {
             return Load(path, typeof(Object));
-        }
-
-        public static T Load<T>(string path) where T : Object
-        {
-            return (T)Load(path, typeof(T));
         }
 
         public static Object Load(string path, Type systemTypeInstance)

@@ -17,7 +17,6 @@ namespace UnityEngine
 
     public enum ScreenOrientation
     {
-        Unknown = 0,
         Portrait = 1,
         PortraitUpsideDown = 2,
         LandscapeLeft = 3,

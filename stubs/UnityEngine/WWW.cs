@@ -29,8 +29,6 @@ namespace UnityEngine
             m_task = Task.Run(() => Fetch(url, form));
         }
 
-        public string url { get { return m_url; } }
-
         public bool isDone { get { return m_task.IsCompleted; } }
 
         public string error

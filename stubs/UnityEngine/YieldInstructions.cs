@@ -56,7 +56,6 @@ namespace UnityEngine
         }
 
         public bool isDone { get { return m_IsDone; } }
-        public float progress { get { return m_IsDone ? 1f : 0f; } }
         public int priority { get { return m_Priority; } set { m_Priority = value; } }
     }
 }
