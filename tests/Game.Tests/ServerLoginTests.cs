@@ -9,7 +9,7 @@ namespace Game.Tests
     public class ServerLoginTests
     {
         [Fact]
-        public void WrongPasswordGetsTheLoginFailure()
+        public void J2_J3_ARegisteredAccountLoggingInWithAWrongPasswordGetsTheLoginFailure()
         {
             GameServer.Server server = GameSession.StartGame();
             NetBase netbase = NetControl.instance.netbase;
