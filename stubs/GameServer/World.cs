@@ -48,7 +48,7 @@ namespace GameServer
         }
     }
 
-    public class World
+    public partial class World
     {
         // Requests that have no reply.
         private static readonly string[] s_oneWay = { "C2LS_CallDog", "C2LS_GiveAppScore", "C2LS_MessageInvite", "C2LS_SharePhoto", "C2LS_InviteVisit", "C2BS_ReadMail" };
@@ -1150,7 +1150,7 @@ namespace GameServer
                     }
                     return true;
             }
-            return false;
+            return KeepSocial(c, acc, name, req) || KeepGames(c, acc, name, req);
         }
 
         // A game log of the account, pushed to it as it is added.
