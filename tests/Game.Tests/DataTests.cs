@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +21,12 @@ namespace Game.Tests
             main.gameMainLogic = logic;
             EngineLoop.Step(0.02f);
             return main;
+        }
+
+        // src/, two folders up from this file's folder (tests/Game.Tests).
+        static string SourceFolder([CallerFilePath] string thisFile = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(thisFile), "..", "..", "src");
         }
 
         [Fact]
@@ -105,6 +113,22 @@ namespace Game.Tests
             Assert.NotEmpty(StreetEventConfig.StreetEventInfoList);
             foreach (StreetEventConfig.StreetEventInfo info in StreetEventConfig.StreetEventInfoList.Values)
                 Assert.True(StateMachineConfig.templemachine.mStates.Exists(s => s.mName == info.statename));
+        }
+
+        [Fact]
+        public void EveryGoodsIdTheCodeNamesIsInTheGoodsData()
+        {
+            StartGame();
+            // A goods id the code names: compared with a goods' id, or passed to a request.
+            Regex named = new Regex(@"(?:(?:GoodsID|id)\s*==\s*|GetAppleUni\(|netbase\.\w+\([^;]*?\b)(\d{4,5})\b");
+            int found = 0;
+            foreach (string file in Directory.GetFiles(SourceFolder(), "*.cs", SearchOption.AllDirectories))
+                foreach (Match m in named.Matches(File.ReadAllText(file)))
+                {
+                    found++;
+                    Assert.True(GoodsManager.instance.AllType_GetDictInfo(int.Parse(m.Groups[1].Value)) != null, m.Value + " in " + Path.GetFileName(file));
+                }
+            Assert.NotEqual(0, found);
         }
     }
 }
