@@ -130,5 +130,15 @@ namespace Game.Tests
                 }
             Assert.NotEqual(0, found);
         }
+
+        [Fact]
+        public void TheTaskDataHoldsAListedTaskWithADiamondPriceAndAnAward()
+        {
+            StartGame();
+            // Type 9 (tutorial) is left out of the task list (GameData.ChangeTaskNum).
+            Assert.Contains(TaskManager.TaskInfo_List.Values, task => task.TaskType != 9 && task.FinishableCash > 0
+                && TaskManager.TaskCondInfo_List.ContainsKey(task.TaskID)
+                && TaskManager.TaskAwardInfo_List.ContainsKey(task.TaskID) && TaskManager.TaskAwardInfo_List[task.TaskID].Count > 0);
+        }
     }
 }
