@@ -1,6 +1,6 @@
-// The start: does Unity's part for the game client. It loads the first level, "GameStart",
-// creates the objects that level holds with the game's own components (the same objects
-// newGameMain.ReStartGameQuick re-creates), and runs the engine stand-in's frame loop until the
+// The start: does Unity's part for the game client. It says what the first level, "GameStart",
+// holds (objects with the game's own components, the same objects newGameMain.ReStartGameQuick
+// instantiates from its prefabs), loads it, and runs the engine stand-in's frame loop until the
 // game quits or the frame limit is reached.
 using System;
 using UnityEngine;
@@ -43,12 +43,11 @@ namespace Player
             return 0;
         }
 
-        // Loads the GameStart level and creates its objects; the next Step starts their scripts.
+        // Says what the GameStart level and the quick restart's prefabs ("New Prefab/ReStart/*",
+        // which newGameMain.ReStartGameQuick instantiates) hold, then loads GameStart; the next
+        // Step starts the scripts.
         public static void Setup()
         {
-            Application.LoadLevel("GameStart");
-            EngineLoop.Step(0f);
-
             // The UI camera, which the persistent managers measure the screen with. Every level
             // holds one; here it is kept across loads, with the "context" text the loading level
             // shows its tip in.
@@ -58,24 +57,83 @@ namespace Player
             // The connection-waiting spinner that the persistent MyExceptionManager shows and hides.
             new GameObject("ConnectRolling").transform.parent = uiCamera.transform;
             UnityEngine.Object.DontDestroyOnLoad(uiCamera);
-            new GameObject("Camera_Target").AddComponent<DogsCameraContorl>();
 
+            Resources.SetPrefab("New Prefab/ReStart/AutoReLoginPart", AutoReLogin);
+            Resources.SetPrefab("New Prefab/ReStart/Camera_Target", CameraTarget);
+            Resources.SetPrefab("New Prefab/ReStart/GameMainLogic", GameMainLogic);
+            Resources.SetPrefab("New Prefab/ReStart/LoadingManager", LoadingManager);
+            Resources.SetPrefab("New Prefab/ReStart/MouseManager", MouseManager);
+            Resources.SetPrefab("New Prefab/ReStart/Net_Control", NetControlObject);
+            Resources.SetPrefab("New Prefab/ReStart/MusicTitle", MusicTitle);
+            Application.SetLevel("GameStart", GameStart);
+            Application.LoadLevel("GameStart");
+            EngineLoop.Step(0f);
+        }
+
+        private static void GameStart()
+        {
+            CameraTarget();
+            GameMainLogic();
+            LoadingManager();
+            MouseManager();
+            NetControlObject();
+            MusicTitle();
+        }
+
+        private static GameObject AutoReLogin()
+        {
+            GameObject autoReLogin = new GameObject("AutoReLoginPart");
+            autoReLogin.AddComponent<AutoReLoginPart>();
+            return autoReLogin;
+        }
+
+        private static GameObject CameraTarget()
+        {
+            GameObject cameraTarget = new GameObject("Camera_Target");
+            cameraTarget.AddComponent<DogsCameraContorl>();
+            return cameraTarget;
+        }
+
+        private static GameObject GameMainLogic()
+        {
             GameObject main = new GameObject("GameMainLogic");
             main.AddComponent<GameTimeManager>();
             main.AddComponent<MyExceptionManager>();
             main.AddComponent<LoadPhotoManager>();
             main.AddComponent<newGameMain>().gameMainLogic = main;
+            return main;
+        }
 
+        private static GameObject LoadingManager()
+        {
             GameObject loading = new GameObject("LoadingManager");
             GameObject white = new GameObject("White BG");
             white.AddComponent<UIButton>();
             white.AddComponent<BoxCollider>();
             white.transform.parent = loading.transform;
             loading.AddComponent<LoadingLevelControl>();
+            return loading;
+        }
 
-            new GameObject("MouseManager").AddComponent<MouseBehaviourManager>();
-            new GameObject("Net_Control").AddComponent<NetControl>();
-            new GameObject("MusicTitle").AddComponent<AudioSource>();
+        private static GameObject MouseManager()
+        {
+            GameObject mouse = new GameObject("MouseManager");
+            mouse.AddComponent<MouseBehaviourManager>();
+            return mouse;
+        }
+
+        private static GameObject NetControlObject()
+        {
+            GameObject net = new GameObject("Net_Control");
+            net.AddComponent<NetControl>();
+            return net;
+        }
+
+        private static GameObject MusicTitle()
+        {
+            GameObject music = new GameObject("MusicTitle");
+            music.AddComponent<AudioSource>();
+            return music;
         }
     }
 }

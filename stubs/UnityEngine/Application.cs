@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine: Application (platform, paths, levels, quitting) and the enums it returns.
-// Levels are names only: loading one destroys every object not kept by DontDestroyOnLoad.
+// Loading a level destroys every object not kept by DontDestroyOnLoad, then makes the objects the
+// start says the level holds (SetLevel).
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -33,6 +35,7 @@ namespace UnityEngine
         private static SystemLanguage s_Language = SystemLanguage.English;
         private static string s_PersistentDataPath;
         internal static string s_LoadedLevelName = "";
+        private static readonly Dictionary<string, Action> s_Levels = new Dictionary<string, Action>();
 
         // The desktop player of the running system (tests may set another).
         public static RuntimePlatform platform
@@ -87,6 +90,18 @@ namespace UnityEngine
             return op;
         }
 
+        // The start says what a level holds: make builds its objects each time the level loads.
+        public static void SetLevel(string name, Action make)
+        {
+            s_Levels[name] = make;
+        }
+
+        internal static void MakeLevel(string name)
+        {
+            Action make;
+            if (s_Levels.TryGetValue(name, out make)) make();
+        }
+
         public static void Quit()
         {
             EngineLoop.QuitRequested = true;
@@ -98,6 +113,7 @@ namespace UnityEngine
             s_Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             s_Language = SystemLanguage.English;
             s_LoadedLevelName = "";
+            s_Levels.Clear();
         }
 
         private static RuntimePlatform DesktopPlatform()

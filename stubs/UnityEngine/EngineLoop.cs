@@ -109,8 +109,8 @@ namespace UnityEngine
         }
 
         // Forgets every object (without calling scripts) and all engine state: clock, coroutines,
-        // timers, pending destroys and loads, loaded placeholders, Application values, the PlayerPrefs
-        // read from file. Paths stay.
+        // timers, pending destroys and loads, loaded placeholders, the levels and prefabs the start
+        // said, Application values, the PlayerPrefs read from file. Paths stay.
         public static void Reset()
         {
             GameObject.ClearLive();
@@ -170,6 +170,7 @@ namespace UnityEngine
                 if (!go.m_Destroyed && go.transform.m_Parent == null && !go.m_DontDestroyOnLoad)
                     go.DestroyTree();
             Application.s_LoadedLevelName = name;
+            Application.MakeLevel(name);
             if (op != null) op.m_IsDone = true;
         }
 

@@ -30,7 +30,8 @@ namespace UnityEngine
         {
         }
 
-        public GameObject(string name) : this(name, true)
+        // Outside the scene while a prefab the start defined is made (Resources.SetPrefab).
+        public GameObject(string name) : this(name, !Resources.s_MakingPrefab)
         {
         }
 

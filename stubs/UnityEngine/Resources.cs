@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: Resources (loading by path under the resources folder) and TextAsset.
-// Data files are read from disk; art is not shipped, so it loads as a blank placeholder of the asked type.
+// Data files are read from disk; art is not shipped, so it loads as a blank placeholder of the asked type,
+// except the prefabs whose objects the start says (SetPrefab).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +30,8 @@ namespace UnityEngine
     {
         private static readonly string[] TextExtensions = { ".xml", ".txt", ".bytes", ".json", ".csv" };
         private static readonly Dictionary<string, Object> s_Placeholders = new Dictionary<string, Object>();
+        private static readonly Dictionary<string, Func<GameObject>> s_Prefabs = new Dictionary<string, Func<GameObject>>();
+        internal static bool s_MakingPrefab;
         private static string s_RootPath;
 
         // Setting: UNITY_RESOURCES_DIR, else "Resources" beside the running program.
@@ -44,6 +47,13 @@ namespace UnityEngine
                 return s_RootPath;
             }
             set { s_RootPath = value; }
+        }
+
+        // The start says what a prefab path holds: make builds its objects, kept by Load as the
+        // prefab outside the scene, which Instantiate copies.
+        public static void SetPrefab(string path, Func<GameObject> make)
+        {
+            s_Prefabs[path] = make;
         }
 
         // Without a type: a data file gives a TextAsset; a missing file under a data folder gives null;
@@ -70,7 +80,10 @@ namespace UnityEngine
             Object cached;
             if (s_Placeholders.TryGetValue(key, out cached) && !IsDestroyed(cached)) return cached;
             Object o;
-            if (type == typeof(GameObject))
+            Func<GameObject> make;
+            if (type == typeof(GameObject) && s_Prefabs.TryGetValue(path, out make))
+                o = MakePrefab(make);
+            else if (type == typeof(GameObject))
                 o = BlankPrefab(Leaf(path));
             else if (typeof(Component).IsAssignableFrom(type))
             {
@@ -86,6 +99,19 @@ namespace UnityEngine
             }
             s_Placeholders[key] = o;
             return o;
+        }
+
+        private static GameObject MakePrefab(Func<GameObject> make)
+        {
+            s_MakingPrefab = true;
+            try
+            {
+                return make();
+            }
+            finally
+            {
+                s_MakingPrefab = false;
+            }
         }
 
         // A blank prefab: an empty model that is silent, shows nothing, emits nothing and has no
@@ -120,6 +146,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             s_Placeholders.Clear();
+            s_Prefabs.Clear();
         }
 
         private static bool IsDestroyed(Object o)

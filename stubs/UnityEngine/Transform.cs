@@ -68,11 +68,13 @@ namespace UnityEngine
             return m_Children[index];
         }
 
-        // A child by name, or a path of names ("a/b"); inactive children are found too.
+        // A child by name, or a path of names ("a/b"); inactive children are found too. Missing art
+        // is blank: a blank prefab answers a child it lacks with a blank child of that name.
         public Transform Find(string name)
         {
             if (name == null) return null;
-            return FindPath(name.Split('/'), 0);
+            string[] parts = name.Split('/');
+            return FindPath(parts, 0) ?? BlankChild(parts);
         }
 
         public Transform FindChild(string name)
@@ -90,6 +92,20 @@ namespace UnityEngine
                 if (found != null) return found;
             }
             return null;
+        }
+
+        private Transform BlankChild(string[] parts)
+        {
+            if (!m_GameObject.m_BlankArt) return null;
+            Transform child = FindPath(new string[] { parts[0] }, 0);
+            if (child == null)
+            {
+                GameObject blank = new GameObject(parts[0], m_GameObject.m_Live);
+                blank.m_BlankArt = true;
+                child = blank.transform;
+                child.SetParentRaw(this);
+            }
+            return parts.Length == 1 ? child : child.Find(string.Join("/", parts, 1, parts.Length - 1));
         }
 
         // ---- local values ----

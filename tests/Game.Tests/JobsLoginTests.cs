@@ -147,24 +147,53 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J9_AfterAQuickRestartTheAccountLogsInAgainByItself()
+        public void J9_ACutLinkReconnectsWithTheServersTicketAndTheGameGoesOn()
         {
-            GameServer.Server server = GameSession.StartWithRole("j9@example.com");
+            GameServer.Server server = GameSession.StartInHouse("j9@example.com");
+            // The house screen (its parts are not there): the interrupt window hides its spinner.
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            // The link drops below the game.
+            ((BriviNex.BriviNexService)typeof(NetBase).GetField("m_service", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Net)).CloseLink(Net.m_asSid);
+            GameSession.StepUntil(() => !Net.StartNIState);
+            // Back when the role's reload, asked with the ticket, has come.
+            GameSession.StepUntil(() => Net.StartNIState);
+
+            Assert.True(Net.StartNIState);
+            Assert.Equal(NetState.Connect, Net.netstate);
+            Assert.True(InHouse());
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J9_AQuickRestartLogsInAgainByItselfAndALogOutComesBackToTheLogin()
+        {
+            GameServer.Server server = GameSession.StartGame();
+            // UILogin.LoadingPlayerSetting: the level's music source plays through GameData and is
+            // kept across loads.
+            GameData.instance.Scene_AS = GameObject.Find("MusicTitle").GetComponent<AudioSource>();
+            UnityEngine.Object.DontDestroyOnLoad(GameData.instance.Scene_AS.gameObject);
+            // The account and its role, made on a second link.
+            new OtherPlayer(server, "j9@example.com").Destroy();
+            GameSession.LogIn(Net, "j9@example.com", "secret7");
             GameSession.StepUntil(InHouse);
-            // What newGameMain.ReStartGameQuick keeps and re-creates (its prefabs are blank here).
-            GameData.instance.m_Account = Net.m_account;
-            GameData.instance.m_Password = Net.m_password;
-            GameData.instance.m_Maccode = Net.m_mac_code;
-            GameData.instance.isguest_login = Net.m_isguest_login;
-            NetControl.instance.DestoryForReStartGame();
-            new GameObject("Net_Control").AddComponent<NetControl>();
-            new GameObject("AutoReLoginPart").AddComponent<AutoReLoginPart>();
+            // The interrupt window's "ReStartBtn".
+            newGameMain.instance.GameReStartForNI(null);
+            EngineLoop.Step(0.02f);
             GameSession.StepUntil(() => NetControl.instance.StartCheckNI && InHouse());
 
             Assert.Equal("j9@example.com", Net.m_account);
-            Assert.Equal(NetState.Connect, Net.netstate);
             Assert.True(NetControl.instance.StartCheckNI);
             Assert.True(InHouse());
+            // The settings' log out, once confirmed.
+            newGameMain.instance.GameReStartForLOG_OUT();
+            GameSession.StepUntil(() => Application.loadedLevelName == "GameStart");
+            EngineLoop.Run(3, 0.02f);
+            Assert.Equal(string.Empty, Net.m_account);
+            GameSession.LogIn(Net, "j9@example.com", "secret7");
+            GameSession.StepUntil(InHouse);
+
+            Assert.True(InHouse());
+            Assert.True(NetControl.instance.StartCheckNI);
             GameSession.Stop(server);
         }
     }

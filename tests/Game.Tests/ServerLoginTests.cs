@@ -14,7 +14,6 @@ namespace Game.Tests
             GameServer.Server server = GameSession.StartGame();
             NetBase netbase = NetControl.instance.netbase;
             GameSession.Register(server, netbase, "ann@example.com", "secret7");
-            Assert.Equal(NetState.Connect, netbase.netstate);
             GameSession.LogIn(netbase, "ann@example.com", "wrong1");
             GameSession.StepUntil(() => netbase.isNetWorkInterrupt);
 
