@@ -495,6 +495,10 @@ public class AllPetManager : MonoBehaviour
                 ChangePetState(_PET_STATE.PET_CATCH_ANIMAL);
                 break;
             case _PET_STATE.PET_CATCH_ANIMAL:
+                // The catch is over: the server takes the region's capture tool and says what was caught
+                // (ParkRayCast sent the dog only with bones, so no cash is used).
+                PtParkRegionInfoConfig.RegionInfo region = ParkRayCast.instance.HitRegionInfo;
+                NetControl.instance.netbase.CollectSmallAnimalInPark(dog_id, region.RegionID, region.CaptureTools, 0);
                 ChangePetState(_PET_STATE.PET_AI);
                 break;
             case _PET_STATE.PET_STREETEVENT:

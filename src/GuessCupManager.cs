@@ -3,4 +3,8 @@
 /// </summary>
 public class GuessCupManager : RoundToyGameManager<GuessCupManager>
 {
+	protected override void SendRoundScore(int userdogid, int toygoodsid, int score)
+	{
+		NetControl.instance.netbase.PlayGuessCookieGame(userdogid, toygoodsid, score);
+	}
 }

@@ -3,4 +3,8 @@
 /// </summary>
 public class HeadBallManager : RoundToyGameManager<HeadBallManager>
 {
+	protected override void SendRoundScore(int userdogid, int toygoodsid, int score)
+	{
+		NetControl.instance.netbase.PlayHeadBallGame(userdogid, toygoodsid, score);
+	}
 }

@@ -389,6 +389,11 @@ public class NetBase : IBriviNexEvent,
 		Send(protocol.ActionProto.ClientCallback.SendCallback.C2LS_ChangeHouse(housegoodsid, houseuniqueid));
 	}
 
+	public void CollectSmallAnimalInPark(int userdogid, int regionID, int captureToolID, byte canUseCash)
+	{
+		Send(protocol.GatherProto.ClientCallback.SendCallback.C2LS_CollectSmallAnimalInPark(userdogid, regionID, captureToolID, canUseCash));
+	}
+
 	public void CommentMyBroad(long broadid, string commentContext)
 	{
 		Send(protocol.BroadProto.ClientCallback.SendCallback.C2RS_CommentUserBroad(broadid, commentContext));
@@ -682,6 +687,31 @@ public class NetBase : IBriviNexEvent,
 	public void PickDropedGold(int houseuserid, int normalcoin, int attributecoin, int normalexp)
 	{
 		Send(protocol.ActionProto.ClientCallback.SendCallback.C2LS_PickDropedGold(houseuserid, normalcoin, attributecoin, normalexp));
+	}
+
+	public void PlayGuessCookieGame(int userdogid, int toygoodsid, int newscore)
+	{
+		Send(protocol.ToyGameProto.ClientCallback.SendCallback.C2LS_PlayGuessCookieGame(userdogid, toygoodsid, newscore));
+	}
+
+	public void PlayHeadBallGame(int userdogid, int toygoodsid, int newscore)
+	{
+		Send(protocol.ToyGameProto.ClientCallback.SendCallback.C2LS_PlayHeadBallGame(userdogid, toygoodsid, newscore));
+	}
+
+	public void PlayJumpRopeGame(int userdogid, int toygoodsid, int newscore)
+	{
+		Send(protocol.ToyGameProto.ClientCallback.SendCallback.C2LS_PlayJumpRopeGame(userdogid, toygoodsid, newscore));
+	}
+
+	public void PlayPushBallGame(int userdogid, int toygoodsid, int newscore)
+	{
+		Send(protocol.ToyGameProto.ClientCallback.SendCallback.C2LS_PlayPushBallGame(userdogid, toygoodsid, newscore));
+	}
+
+	public void PlayThrowCookieGame(int userdogid, int toygoodsid, int newscore)
+	{
+		Send(protocol.ToyGameProto.ClientCallback.SendCallback.C2LS_PlayThrowCookieGame(userdogid, toygoodsid, newscore));
 	}
 
 	public void PraiseMyFriendHouse(int targetuserid)

@@ -3,4 +3,8 @@
 /// </summary>
 public class RopeSkipManager : RoundToyGameManager<RopeSkipManager>
 {
+	protected override void SendRoundScore(int userdogid, int toygoodsid, int score)
+	{
+		NetControl.instance.netbase.PlayJumpRopeGame(userdogid, toygoodsid, score);
+	}
 }

@@ -14,6 +14,11 @@ public class ThrowCookiesManager : ToyGameManager<ThrowCookiesManager>
 		cur_score = 0;
 	}
 
+	protected override void SendRoundScore(int userdogid, int toygoodsid, int score)
+	{
+		NetControl.instance.netbase.PlayThrowCookieGame(userdogid, toygoodsid, score);
+	}
+
 	public override void OverTheGame()
 	{
 		Debug.Log("ThrowCookiesManager cookies " + cookie_num);

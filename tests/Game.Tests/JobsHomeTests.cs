@@ -140,15 +140,34 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J28_ToyGameAsksItsBestScoreAndTheGameManagerGetsIt()
+        public void J28_AToyGamesRoundEndBringsItsAwardAndItsScoreIsTheNextBest()
         {
-            GameServer.Server server = GameSession.StartWithRole("j28@example.com");
-            new GameObject("rope_01").AddComponent<RopeSkipManager>();
+            GameServer.Server server = GameSession.StartInHouse("j28@example.com");
+            // The house screen and its note window's parts (the level's UI is not there).
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            foreach (string text in new string[] { "UINoteText1", "UINoteText2", "UINoteTitle" })
+                new GameObject(text).AddComponent<SpriteText>();
+            new GameObject("UINoteItemList").AddComponent<UIScrollList>();
+            new GameObject("UINoteDiamondIcon").AddComponent<UIStateToggleBtn>();
+            new GameObject("UINoteComFirmBtn").AddComponent<UIButton>();
+            new GameObject("UINoteCancleBtn").AddComponent<UIButton>();
+            new GameObject("UINote Window").AddComponent<UINoteWindow>();
+            // UIHouse.Play_RopeSkipping: the rope toy (its prefab holds the game) asks the best score.
+            RopeSkipManager rope = new GameObject("rope_01").AddComponent<RopeSkipManager>();
+            GameData.instance.GameToy_ID = 11001;
             Net.GetGameScore(0, 1, 0);
             GameSession.StepUntil(() => GameData.instance.Game_ID == 1);
-
             Assert.Equal(1, GameData.instance.Game_ID);
             Assert.Equal(0, GameData.instance.Game_TopScore);
+
+            // The rope's input ends the round with 7 skips; the rope costs its one bone.
+            rope.OverTheRound(7);
+            GameSession.StepUntil(() => UINoteWindow.UINoteShowFlag);
+            Assert.Equal(DogsGameDefines.GAME_WORD_YOUGETNOTHING, GameObject.Find("UINoteText1").GetComponent<SpriteText>().Text);
+            Assert.Equal(9, FirstDog.Bones);
+            Net.GetGameScore(0, 1, 0);
+            GameSession.StepUntil(() => GameData.instance.Game_TopScore == 7);
+            Assert.Equal(7, GameData.instance.Game_TopScore);
             GameSession.Stop(server);
         }
     }

@@ -152,6 +152,19 @@ namespace protocol.GatherProto.ClientCallback
 
 	public class SendCallback
 	{
+// C2LS_CollectSmallAnimalInPark
+public static byte[] C2LS_CollectSmallAnimalInPark(int userdogid, int regionID, int captureToolID, byte canUseCash)
+{
+	VirtualWorld.InStream os = new VirtualWorld.InStream();
+
+	os.WriteShort((short)id.IDE_C2LS_CollectSmallAnimalInPark);
+	os.WriteInt(userdogid);
+	os.WriteInt(regionID);
+	os.WriteInt(captureToolID);
+	os.WriteByte(canUseCash);
+	
+	return os.GetByteStream();
+}
 // C2LS_CaptureSmallAnimalInHome
 public static byte[] C2LS_CaptureSmallAnimalInHome(int userdogid, int gatherItemID)
 {

@@ -312,6 +312,66 @@ public static byte[] C2LS_GetGameScore(int userdogid, short gameid, byte gamemod
 	
 	return os.GetByteStream();
 }
+// C2LS_PlayJumpRopeGame
+public static byte[] C2LS_PlayJumpRopeGame(int userdogid, int toygoodsid, int newscore)
+{
+	VirtualWorld.InStream os = new VirtualWorld.InStream();
+
+	os.WriteShort((short)id.IDE_C2LS_PlayJumpRopeGame);
+	os.WriteInt(userdogid);
+	os.WriteInt(toygoodsid);
+	os.WriteInt(newscore);
+	
+	return os.GetByteStream();
+}
+// C2LS_PlayThrowCookieGame
+public static byte[] C2LS_PlayThrowCookieGame(int userdogid, int toygoodsid, int newscore)
+{
+	VirtualWorld.InStream os = new VirtualWorld.InStream();
+
+	os.WriteShort((short)id.IDE_C2LS_PlayThrowCookieGame);
+	os.WriteInt(userdogid);
+	os.WriteInt(toygoodsid);
+	os.WriteInt(newscore);
+	
+	return os.GetByteStream();
+}
+// C2LS_PlayHeadBallGame
+public static byte[] C2LS_PlayHeadBallGame(int userdogid, int toygoodsid, int newscore)
+{
+	VirtualWorld.InStream os = new VirtualWorld.InStream();
+
+	os.WriteShort((short)id.IDE_C2LS_PlayHeadBallGame);
+	os.WriteInt(userdogid);
+	os.WriteInt(toygoodsid);
+	os.WriteInt(newscore);
+	
+	return os.GetByteStream();
+}
+// C2LS_PlayGuessCookieGame
+public static byte[] C2LS_PlayGuessCookieGame(int userdogid, int toygoodsid, int newscore)
+{
+	VirtualWorld.InStream os = new VirtualWorld.InStream();
+
+	os.WriteShort((short)id.IDE_C2LS_PlayGuessCookieGame);
+	os.WriteInt(userdogid);
+	os.WriteInt(toygoodsid);
+	os.WriteInt(newscore);
+	
+	return os.GetByteStream();
+}
+// C2LS_PlayPushBallGame
+public static byte[] C2LS_PlayPushBallGame(int userdogid, int toygoodsid, int newscore)
+{
+	VirtualWorld.InStream os = new VirtualWorld.InStream();
+
+	os.WriteShort((short)id.IDE_C2LS_PlayPushBallGame);
+	os.WriteInt(userdogid);
+	os.WriteInt(toygoodsid);
+	os.WriteInt(newscore);
+	
+	return os.GetByteStream();
+}
 	
 	}// end class SendCallback
 }// end namespace protocol
