@@ -17,13 +17,17 @@ namespace GameServer
             switch (name)
             {
                 case "C2LS_CollectSmallAnimalInPark":
-                    if (!TakeGoods(acc, (int)req["captureToolID"], 1, false))
+                    if (!TakeGoods(acc, (int)req["captureToolID"], 1, true))
                     {
                         Fail(c, acc, "LS2C_CollectSmallAnimalInParkFail", "The capture tool is not there", req);
                         return true;
                     }
+                    // The reply comes before the tool is taken: the client shows the tools it
+                    // holds less the one used (ParkRayCast.UpdateToolNum).
                     req["gatherItemID"] = Catch(acc);
-                    break;
+                    Reply(c, acc, name, req);
+                    TakeGoods(acc, (int)req["captureToolID"], 1, false);
+                    return true;
                 case "C2LS_GetGameScore":
                     int best;
                     m_bestScores.TryGetValue(acc.UserID + ":" + req["gameid"], out best);

@@ -66,17 +66,33 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J41_GoingToTheParkLoadsThePark()
+        public void J41_InTheParkTheDogsCatchUsesACaptureTool()
         {
             GameServer.Server server = InHouse("park@example.com", false);
+            NetBase nb = NetControl.instance.netbase;
+            nb.ShopBuyGoods(0, 59001, 2, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => GameSession.Goods(59001).Num == 2);
             // UIHouse.Map_Park below its screen.
-            NetControl.instance.netbase.GoPark(newGameMain.instance.selectDogManager.dog_id);
+            nb.GoPark(newGameMain.instance.selectDogManager.dog_id);
             LoadingLevelControl.instance.StartToLoading();
             newGameMain.instance.ChangeGameScene(newGameMain.GameScene._GAMEPARK);
             GameSession.StepUntil(() => GameSession.Loaded("park"));
-
-            Assert.Equal("park", Application.loadedLevelName);
             Assert.Equal(newGameMain.GameScene._GAMEPARK, newGameMain.instance.curScene);
+
+            // The park's screen (the level's objects are not there): the house screen, its note
+            // window, and the ray cast with its tool count.
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            new GameObject("UINote Window").AddComponent<UINoteWindow>();
+            ParkRayCast park = new GameObject("ParkRayCast").AddComponent<ParkRayCast>();
+            park.toolNum = new GameObject("ToolNum").AddComponent<SpriteText>();
+            // ParkRayCast.Update on a double tap of the meadow: the dog runs there and catches.
+            park.HitRegionInfo = PtParkRegionInfoConfig.GetParkRegionInfo(1);
+            AllPetManager dog = newGameMain.instance.selectDogManager;
+            dog.MoveToAnimalRegion(dog.transform.parent.position + Vector3.forward);
+            GameSession.StepUntil(() => park.toolNum.Text == "1");
+
+            Assert.Equal("1", park.toolNum.Text);
+            Assert.Equal(1, GameSession.Goods(59001).Num);
             GameSession.Stop(server);
         }
 
