@@ -23,6 +23,8 @@ namespace GameServer
         public string RegTime;
         public string Xcode;
         public bool HasRole;
+        // Diamonds: only a paid store purchase brings them, and none is paid here.
+        public int Cash;
         public PtCntUserRoleInfo Role;
         public List<int> Friends = new List<int>();
         public List<int> Applications = new List<int>();
@@ -44,6 +46,7 @@ namespace GameServer
             info.LoginName = LoginName;
             info.RegTime = RegTime;
             info.EMail = EMail;
+            info.Cash = Cash;
             return info;
         }
     }
@@ -401,6 +404,20 @@ namespace GameServer
             return (PtCntUserDogInfo)boxed;
         }
 
+        // Pays gold and diamonds (a negative figure gives them) and tells the client the money
+        // left; false, taking nothing, when the role has too little of either.
+        private bool PayGoldAndCash(Account acc, int gold, int cash)
+        {
+            if (acc.Role.Gold < gold || acc.Cash < cash)
+                return false;
+            acc.Role.Gold -= gold;
+            acc.Cash -= cash;
+            Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, acc.Cash);
+            if (cash != 0)
+                Push(acc, "LS2C_UpdateUserCash2C", acc.Cash);
+            return true;
+        }
+
         // One of the goods (by unique id) is used up; the client is told what is left.
         private bool Consume(Account acc, object uniqueId)
         {
@@ -650,14 +667,23 @@ namespace GameServer
                     }
                     break;
                 case "C2LS_PickDropedGold":
+                    // Coins picked up in the house: what the client counted.
+                    req["gold"] = req["normalcoin"];
+                    req["attributegold"] = req["attributecoin"];
+                    req["exp"] = req["normalexp"];
+                    acc.Role.Exp += (int)req["normalexp"];
+                    PayGoldAndCash(acc, -(int)req["normalcoin"] - (int)req["attributecoin"], 0);
+                    break;
                 case "C2LS_CashBuyGold":
-                    // Coins picked up in the house (what the client counted) or bought with cash.
-                    req["gold"] = name == "C2LS_CashBuyGold" ? (int)req["gold"] : (int)req["normalcoin"];
-                    req["attributegold"] = req.ContainsKey("attributecoin") ? req["attributecoin"] : 0;
-                    req["exp"] = req.ContainsKey("normalexp") ? req["normalexp"] : 0;
-                    acc.Role.Gold += (int)req["gold"] + (int)req["attributegold"];
-                    acc.Role.Exp += (int)req["exp"];
-                    Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, 0);
+                    // A pack of the gold mall, for its diamonds.
+                    XmlElement pack = Config("PtGoldMallInfo", "GoldNum", (int)req["gold"]);
+                    int packCash = pack == null ? 0 : (int)float.Parse(pack.GetAttribute("CashPrice"), System.Globalization.CultureInfo.InvariantCulture);
+                    if (pack == null || !PayGoldAndCash(acc, -(int)req["gold"], packCash))
+                    {
+                        Fail(c, acc, "LS2C_CashBuyGoldFail", "Not enough diamonds", req);
+                        return true;
+                    }
+                    req["consumedcash"] = packCash;
                     break;
                 case "C2LS_BuyCashOnApple":
                     // The store's receipt cannot be checked here: no purchase is ever paid.
