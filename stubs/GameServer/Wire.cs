@@ -17,6 +17,8 @@ namespace GameServer
         public const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
         // Date written into expiry fields of things that do not expire (the client parses them).
         public const string NeverExpires = "2099-12-31 23:59:59";
+        // Time of something not kept: long past, which the client reads as not yet (e.g. no praise today).
+        public const string NoTime = "0001-01-01 00:00:00";
 
         private static readonly Dictionary<short, MethodInfo> s_requests = new Dictionary<short, MethodInfo>();
         private static readonly Dictionary<string, ParameterInfo[]> s_replies = new Dictionary<string, ParameterInfo[]>();
@@ -157,7 +159,7 @@ namespace GameServer
 
         /// <summary>
         /// A value with nothing known about it: zero, the first enum member, an empty list, a struct
-        /// filled the same way; strings are empty except times (now) and expiry times (never).
+        /// filled the same way; strings are empty except times (NoTime) and expiry times (never).
         /// </summary>
         public static object Default(Type t, string name)
         {
@@ -167,7 +169,7 @@ namespace GameServer
                 if (lower.Contains("expire"))
                     return NeverExpires;
                 if (lower.Contains("time"))
-                    return Now();
+                    return NoTime;
                 return string.Empty;
             }
             if (t.IsEnum)

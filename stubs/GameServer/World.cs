@@ -177,6 +177,10 @@ namespace GameServer
                 case "C2LS_Reload4ReconnUseXcode":
                     SendParts(c, acc, "LS2C_Reload4ReconnUseXcodeOK", req);
                     return;
+                case "C2LS_OpenDogMall":
+                    // Also before the role is created: the kennel lists the dogs to choose from.
+                    KeepMoney(c, acc, name, req);
+                    break;
                 default:
                     if (!acc.HasRole)
                     {
@@ -339,6 +343,7 @@ namespace GameServer
             dog.DogItemID = dogItemId;
             dog.NickName = nickName;
             dog.Gender = gender;
+            dog.GetTime = Wire.Now();
             dog.State = 0;
             dog.Level = 1;
             dog.C_UpgradeExp = 100;
@@ -504,6 +509,8 @@ namespace GameServer
         private bool Keep(Connection c, Account acc, string name, Dictionary<string, object> req)
         {
             int i;
+            if (UnknownDog(c, acc, name, req))
+                return true;
             switch (name)
             {
                 case "C2LS_ChangeDogName":
@@ -552,6 +559,11 @@ namespace GameServer
                     }
                     break;
                 case "C2LS_UnlockDogs":
+                    if (!PayGoldAndCash(acc, 0, Number(Config("PtDogInfo", "DogItemID", (int)req["dogitemid"]), "UnlockNeedCash")))
+                    {
+                        Fail(c, acc, "LS2C_UnlockDogsFail", "Not enough diamonds", req);
+                        return true;
+                    }
                     acc.Role.UnlockDogs = (string.IsNullOrEmpty(acc.Role.UnlockDogs) ? "" : acc.Role.UnlockDogs + ",") + req["dogitemid"];
                     req["unlockDogs"] = acc.Role.UnlockDogs;
                     break;
@@ -606,6 +618,14 @@ namespace GameServer
                     pattern.PatternID = (int)req["patternid"];
                     pattern.PatternPos = (string)req["param"];
                     pattern.C_PatternName = drawn == null ? string.Empty : drawn.GetAttribute("PatternName");
+                    pattern.DrawTime = Wire.Now();
+                    int patternGold, patternCash;
+                    Price(acc, "PtPatternInfo", "PatternID", pattern.PatternID, out patternGold, out patternCash);
+                    if (!PayGoldAndCash(acc, patternGold, patternCash))
+                    {
+                        Fail(c, acc, "LS2C_DogDrawPatternFail", "Not enough gold or diamonds", req);
+                        return true;
+                    }
                     if (i >= 0)
                     {
                         PtCntUserDogInfo tattooed = (PtCntUserDogInfo)acc.Role.DogList[i];
@@ -638,6 +658,14 @@ namespace GameServer
                     return true;
                 case "C2LS_BuyDog":
                 case "C2LS_OpenDogChest":
+                    int dogGold = 0, dogCash = 0;
+                    if (name == "C2LS_BuyDog")
+                        Price(acc, "PtDogInfo", "DogItemID", (int)req["dogitemid"], out dogGold, out dogCash);
+                    if (name == "C2LS_BuyDog" ? !PayGoldAndCash(acc, dogGold, dogCash) : !Consume(acc, req["uniqueid"]))
+                    {
+                        Fail(c, acc, FailReply(name), "Not enough gold or diamonds, or no chest", req);
+                        return true;
+                    }
                     object nick;
                     object gender;
                     PtCntUserDogInfo bought = NewDog(req.ContainsKey("dogitemid") ? (int)req["dogitemid"] : 10001,
@@ -647,24 +675,42 @@ namespace GameServer
                     req["userdog"] = bought;
                     break;
                 case "C2LS_BuyGoods":
+                    int goodsGold, goodsCash;
+                    Price(acc, "PtGoodsInfo", "GoodsID", (int)req["goodsid"], out goodsGold, out goodsCash);
+                    if (!PayGoldAndCash(acc, goodsGold * (int)req["num"], goodsCash * (int)req["num"]))
+                    {
+                        Fail(c, acc, "LS2C_BuyGoodsFail", "Not enough gold or diamonds", req);
+                        return true;
+                    }
                     PtCntUserGoodsList recved = new PtCntUserGoodsList();
                     recved.Add(Give(acc, (int)req["goodsid"], (int)req["num"]));
                     req["recvedgoods"] = recved;
                     break;
                 case "C2LS_UnlockGoods":
+                    if (!PayGoldAndCash(acc, 0, Number(Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]), "UnlockNeedCash")))
+                    {
+                        Fail(c, acc, "LS2C_UnlockGoodsFail", "Not enough diamonds", req);
+                        return true;
+                    }
                     acc.Role.UnlockGoods = (string.IsNullOrEmpty(acc.Role.UnlockGoods) ? "" : acc.Role.UnlockGoods + ",") + req["goodsid"];
                     req["unlockGoods"] = acc.Role.UnlockGoods;
                     break;
                 case "C2LS_RenewGoods":
+                    // The fee the client shows: the price times RepairPriceRate percent, rounded,
+                    // in gold for goods sold for gold, else in diamonds.
                     i = Find(acc.Role.GoodsBag, "UniqueID", req["uniqueid"]);
-                    if (i >= 0)
+                    XmlElement repaired = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
+                    int fee = (int)((Number(repaired, "CashPrice") + Number(repaired, "GoldPrice")) * Number(repaired, "RepairPriceRate") / 100.0 + 0.5);
+                    if (i < 0 || !(Number(repaired, "GoldPrice") != 0 ? PayGoldAndCash(acc, fee, 0) : PayGoldAndCash(acc, 0, fee)))
                     {
-                        PtCntUserGoodsInfo renewed = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
-                        renewed.ExpireTime = Wire.NeverExpires;
-                        renewed.C_HasExpired = 0;
-                        acc.Role.GoodsBag[i] = renewed;
-                        Push(acc, "LS2C_UpdateUserGoods2C", renewed);
+                        Fail(c, acc, "LS2C_RenewGoodsFail", "No such goods, or not enough gold or diamonds", req);
+                        return true;
                     }
+                    PtCntUserGoodsInfo renewed = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+                    renewed.ExpireTime = Wire.NeverExpires;
+                    renewed.C_HasExpired = 0;
+                    acc.Role.GoodsBag[i] = renewed;
+                    Push(acc, "LS2C_UpdateUserGoods2C", renewed);
                     break;
                 case "C2LS_PickDropedGold":
                     // Coins picked up in the house: what the client counted.
@@ -690,6 +736,14 @@ namespace GameServer
                     Fail(c, acc, "LS2C_BuyCashOnAppleFail", "The purchase is not paid", req);
                     return true;
                 case "C2LS_CaptureSmallAnimalInHome":
+                    // The animal's award: its gold (dropped, then picked up as the client counts
+                    // it) and, HomeTakeAwardGoodsRate times in a hundred, its goods.
+                    XmlElement caught = Config("PtGatherItemInfo", "GatherItemID", (int)req["gatherItemID"]);
+                    req["awardgold"] = Number(caught, "HomeTakeAwardGold");
+                    PtCntUserGoodsList caughtGoods = new PtCntUserGoodsList();
+                    if (Number(caught, "HomeTakeAwardGoodsID") != 0 && m_random.Next(100) < Number(caught, "HomeTakeAwardGoodsRate"))
+                        caughtGoods.Add(Give(acc, Number(caught, "HomeTakeAwardGoodsID"), 1));
+                    req["dropgoodslist"] = caughtGoods;
                     i = Find(acc.Role.GatherList, "GatherItemID", req["gatherItemID"]);
                     if (i >= 0)
                     {
@@ -722,40 +776,58 @@ namespace GameServer
                     }
                     break;
                 case "C2LS_RecoveryGoods":
+                    // Sold: SellPrice gold for each.
                     i = Find(acc.Role.GoodsBag, "UniqueID", req["uniqueid"]);
-                    if (i >= 0)
-                        TakeFromStack(acc, i, (int)req["num"]);
+                    if (i < 0 || ((PtCntUserGoodsInfo)acc.Role.GoodsBag[i]).Num < (int)req["num"])
+                    {
+                        Fail(c, acc, "LS2C_RecoveryGoodsFail", "The goods are not there", req);
+                        return true;
+                    }
+                    TakeFromStack(acc, i, (int)req["num"]);
+                    req["backgold"] = Number(Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]), "SellPrice") * (int)req["num"];
+                    PayGoldAndCash(acc, -(int)req["backgold"], 0);
                     break;
                 case "C2LS_RoomSetSaveAll":
+                    // Only pieces of the role's bag may be set.
                     i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
-                    if (i >= 0)
+                    foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
+                        if (Find(acc.Role.GoodsBag, "UniqueID", change.furnitureuniqueid) < 0)
+                            i = -1;
+                    if (i < 0)
                     {
-                        PtCntUserRoomInfo room = (PtCntUserRoomInfo)acc.Role.RoomList[i];
-                        PtCntUserRoomSetList kept = room.RoomSet;
-                        room.RoomSet = new PtCntUserRoomSetList();
-                        // Wallpaper, floor and carpet stay; the furniture is the saved layout.
-                        foreach (PtCntUserRoomSetInfo old in kept)
-                            if (old.C_GoodsClass == EnumGoodsClass.EGC_Wallpaper || old.C_GoodsClass == EnumGoodsClass.EGC_Floor || old.C_GoodsClass == EnumGoodsClass.EGC_Carpet)
-                                room.RoomSet.Add(old);
-                        foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
-                        {
-                            PtCntUserRoomSetInfo set = (PtCntUserRoomSetInfo)Wire.Default(typeof(PtCntUserRoomSetInfo), null);
-                            set.FurnitureID = change.furnitureid;
-                            set.UniqueID = change.furnitureuniqueid;
-                            set.PosX = change.posx;
-                            set.PosY = change.posy;
-                            set.PosZ = change.posz;
-                            set.PosForward = change.posforward;
-                            set.C_GoodsClass = EnumGoodsClass.EGC_Furniture;
-                            room.RoomSet.Add(set);
-                        }
-                        acc.Role.RoomList[i] = room;
-                        Push(acc, "LS2C_UpdateUserRoom2C", room);
+                        Fail(c, acc, "LS2C_RoomSetSaveAllFail", "The furniture is not the role's", req);
+                        return true;
                     }
+                    PtCntUserRoomInfo room = (PtCntUserRoomInfo)acc.Role.RoomList[i];
+                    PtCntUserRoomSetList kept = room.RoomSet;
+                    room.RoomSet = new PtCntUserRoomSetList();
+                    // Wallpaper, floor and carpet stay; the furniture is the saved layout.
+                    foreach (PtCntUserRoomSetInfo old in kept)
+                        if (old.C_GoodsClass == EnumGoodsClass.EGC_Wallpaper || old.C_GoodsClass == EnumGoodsClass.EGC_Floor || old.C_GoodsClass == EnumGoodsClass.EGC_Carpet)
+                            room.RoomSet.Add(old);
+                    foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
+                    {
+                        PtCntUserRoomSetInfo set = (PtCntUserRoomSetInfo)Wire.Default(typeof(PtCntUserRoomSetInfo), null);
+                        set.FurnitureID = change.furnitureid;
+                        set.UniqueID = change.furnitureuniqueid;
+                        set.PosX = change.posx;
+                        set.PosY = change.posy;
+                        set.PosZ = change.posz;
+                        set.PosForward = change.posforward;
+                        set.C_GoodsClass = EnumGoodsClass.EGC_Furniture;
+                        room.RoomSet.Add(set);
+                    }
+                    acc.Role.RoomList[i] = room;
+                    Push(acc, "LS2C_UpdateUserRoom2C", room);
                     break;
                 case "C2BS_ApplyFriend":
                     Account applied = Other((int)req["frienduserid"]);
-                    if (applied != null && !applied.Applications.Contains(acc.UserID))
+                    if (applied == null)
+                    {
+                        Fail(c, acc, "BS2C_ApplyFriendFail", "The account does not exist", req);
+                        return true;
+                    }
+                    if (!applied.Applications.Contains(acc.UserID))
                     {
                         applied.Applications.Add(acc.UserID);
                         AddGameLog(applied, EnumGameLogType.EGLT_FriendApply, EnumGameLogContext.EGLC_FriendApply, acc);
@@ -805,6 +877,7 @@ namespace GameServer
                     PtCntUserMailInfo mail = (PtCntUserMailInfo)Wire.Fill(typeof(PtCntUserMailInfo), req, acc.Role);
                     mail.MailID = m_nextLongId++;
                     mail.SendUserID = acc.UserID;
+                    mail.SendTime = Wire.Now();
                     mail.IsReaded = 2;
                     mail.IsHolded = 2;
                     // The goods sent go from the sender's bag into the mail's attachments.
@@ -816,7 +889,7 @@ namespace GameServer
                         mail.AttachList.Add(attach);
                         i = Find(acc.Role.GoodsBag, "UniqueID", sent.UniqueID);
                         if (i >= 0)
-                            acc.Role.GoodsBag.RemoveAt(i);
+                            TakeFromStack(acc, i, sent.Num);
                     }
                     mail.HasAttach = (byte)(mail.AttachList.Count > 0 ? 1 : 2);
                     to.Mails.Insert(0, mail);
@@ -857,10 +930,8 @@ namespace GameServer
                     PtCntUserMailAttachInfo taken = (PtCntUserMailAttachInfo)attachments[a];
                     taken.IsTaked = 1;
                     attachments[a] = taken;
-                    PtCntUserGoodsInfo got = NewGoods(taken.GoodsID, taken.Num);
-                    acc.Role.GoodsBag.Add(got);
                     PtCntUserGoodsList gotList = new PtCntUserGoodsList();
-                    gotList.Add(got);
+                    gotList.Add(Give(acc, taken.GoodsID, taken.Num));
                     req["recvedgoodslist"] = gotList;
                     break;
                 case "C2BS_GetMyGameLogList":
@@ -903,6 +974,7 @@ namespace GameServer
                     PtCntUserBroadInfo broad = (PtCntUserBroadInfo)Wire.Fill(typeof(PtCntUserBroadInfo), req, acc.Role);
                     broad.BroadID = m_nextLongId++;
                     broad.SendUserID = acc.UserID;
+                    broad.SendTime = Wire.Now();
                     m_broads.Insert(0, broad);
                     req["userbroad"] = broad;
                     break;
@@ -910,6 +982,7 @@ namespace GameServer
                     PtCntUserBroadCommentInfo comment = (PtCntUserBroadCommentInfo)Wire.Fill(typeof(PtCntUserBroadCommentInfo), req, acc.Role);
                     comment.CommentID = m_comments.Count + 1;
                     comment.SendUserID = acc.UserID;
+                    comment.SendTime = Wire.Now();
                     m_comments.Insert(0, comment);
                     req["broadcomment"] = comment;
                     break;
@@ -991,6 +1064,7 @@ namespace GameServer
                     {
                         PtCntUserVisitedLogInfo visit = (PtCntUserVisitedLogInfo)Wire.Fill(typeof(PtCntUserVisitedLogInfo), acc.Role);
                         visit.VisitUserID = acc.UserID;
+                        visit.VisitTime = Wire.Now();
                         Push(host, "BS2C_HasAddOneVisitedLog", visit);
                     }
                     break;
@@ -1176,7 +1250,7 @@ namespace GameServer
                     }
                     return true;
             }
-            return KeepSocial(c, acc, name, req) || KeepGames(c, acc, name, req);
+            return KeepMoney(c, acc, name, req) || KeepSocial(c, acc, name, req) || KeepGames(c, acc, name, req);
         }
 
         // A game log of the account, pushed to it as it is added.
@@ -1186,6 +1260,7 @@ namespace GameServer
             if (comment != null)
                 log.CommentMsg = comment;
             log.LogType = type;
+            log.LogTime = Wire.Now();
             log.LogContext = context;
             log.RelatedUserID = related.UserID;
             log.RelatedRoleName = related.Role.RoleName;

@@ -28,6 +28,14 @@ namespace Game.Tests
             return new PtCntUserGoodsInfo();
         }
 
+        // The note on the screen (MyExceptionManager.ShowOneMessageToScreen), e.g. why a request was
+        // refused; null when none is shown.
+        public static string ScreenNote()
+        {
+            GameObject note = GameObject.Find("ScreenMessageNote");
+            return note == null ? null : note.GetComponent<SpriteText>().Text;
+        }
+
         // The level is loaded and the loading screen has finished.
         public static bool Loaded(string level)
         {

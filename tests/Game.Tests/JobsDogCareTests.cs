@@ -41,21 +41,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J10_TheKennelAdoptsAnotherDogAndUnlocksABreed()
+        public void J10_TheKennelAdoptsAnotherDogForItsPriceAndABreedStaysLockedWithoutDiamonds()
         {
             GameServer.Server server = GameSession.StartWithRole("kennel@example.com");
+            int gold = GameData.instance.RoleInfo.Gold;
             Assert.True(MyExceptionManager.instance.CheckRoleAccount(10001));
+            // The husky's unlock costs diamonds, which no unpaid role has.
+            Net.UnlockBuyDogs(10002);
             Net.BuyDog(10001, "Bella", 2, EnumMoneyType.EMT_Unknown);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2 && GameData.instance.RoleInfo.Gold != gold);
             Assert.Equal("Bella", Dog(1).NickName);
             Assert.NotEqual(Dog(0).UserDogID, Dog(1).UserDogID);
+            Assert.Equal(gold - DogsInfoConfig.instance.GetDogInfo(10001).GoldPrice, GameData.instance.RoleInfo.Gold);
 
-            DogsInfoConfig.DogInfo husky = DogsInfoConfig.instance.GetDogInfo(10002);
-            Assert.True(husky.NeedRoleLevel > GameData.instance.RoleInfo.Level);
-            Net.UnlockBuyDogs(10002);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.UnlockDogs.Contains("10002"));
-            Assert.Contains("10001", GameData.instance.RoleInfo.UnlockDogs);
-            Assert.Contains("10002", GameData.instance.RoleInfo.UnlockDogs);
+            Assert.True(DogsInfoConfig.instance.GetDogInfo(10002).UnlockNeedCash > GameData.instance.AccountInfo.Cash);
+            Assert.DoesNotContain("10002", GameData.instance.RoleInfo.UnlockDogs);
             GameSession.Stop(server);
         }
 

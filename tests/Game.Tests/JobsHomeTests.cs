@@ -25,6 +25,11 @@ namespace Game.Tests
             Net.IModifyMyRoleInfo(info);
             Net.IChangeMyDogName(FirstDog.UserDogID, "Max");
             GameSession.StepUntil(() => FirstDog.NickName == "Max");
+            // A dog the role does not have is refused.
+            Net.IChangeMyDogName(FirstDog.UserDogID + 100, "Ghost");
+            GameSession.StepUntil(() => ScreenNote() != null);
+
+            Assert.Equal("The dog does not exist", ScreenNote());
 
             Assert.Equal("Bella", GameData.instance.RoleInfo.RoleName);
             Assert.Equal("Paris", GameData.instance.RoleInfo.City);
@@ -34,12 +39,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J21_SellingTakesTheGoodsOutOfTheBagAndRepairRenewsThem()
+        public void J21_SellingGivesSellPriceForEachAndRepairRenewsThem()
         {
             GameServer.Server server = GameSession.StartWithRole("j21@example.com");
             PtCntUserGoodsInfo food = Goods(1001);
+            int gold = GameData.instance.RoleInfo.Gold;
             Net.RecoveryGoods(food.GoodsID, food.UniqueID, 2);
-            GameSession.StepUntil(() => Goods(1001).Num == 3);
+            GameSession.StepUntil(() => Goods(1001).Num == 3 && GameData.instance.RoleInfo.Gold != gold);
+            Assert.Equal(gold + GoodsManager.instance.AllType_GetDictInfo(1001).SellPrice * 2, GameData.instance.RoleInfo.Gold);
             PtCntUserGoodsInfo water = Goods(1002);
             Net.RenewGoods(water.GoodsID, water.UniqueID);
             GameSession.StepUntil(() => Goods(1002).ExpireTime == GameServer.Wire.NeverExpires);
@@ -54,11 +61,13 @@ namespace Game.Tests
         public void J22_SavedRoomKeepsFurnitureAndWallpaper()
         {
             GameServer.Server server = GameSession.StartWithRole("j22@example.com");
+            Net.ShopBuyGoods(0, 31001, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Goods(31001).Num == 1);
             Net.RoomChangeWallpaper(1, 32001, "wall-1");
             PtRoomSetChangeList layout = new PtRoomSetChangeList();
             PtRoomSetChangeInfo sofa = new PtRoomSetChangeInfo();
             sofa.furnitureid = 31001;
-            sofa.furnitureuniqueid = "sofa-1";
+            sofa.furnitureuniqueid = Goods(31001).UniqueID;
             sofa.posx = 4;
             sofa.posy = 5;
             layout.Add(sofa);
@@ -71,7 +80,7 @@ namespace Game.Tests
             PtCntUserRoomSetInfo placed = (PtCntUserRoomSetInfo)room().RoomSet[1];
             Assert.Equal(EnumGoodsClass.EGC_Wallpaper, wall.C_GoodsClass);
             Assert.Equal(32001, wall.FurnitureID);
-            Assert.Equal("sofa-1", placed.UniqueID);
+            Assert.Equal(Goods(31001).UniqueID, placed.UniqueID);
             Assert.Equal(5, placed.PosY);
             GameSession.Stop(server);
         }
@@ -112,30 +121,39 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J25_ShopUnlockAndPurchaseLandInTheRole()
+        public void J25_ShopPurchaseCostsItsPriceAndIsRefusedWhenGoldIsShort()
         {
             GameServer.Server server = GameSession.StartWithRole("j25@example.com");
+            int gold = GameData.instance.RoleInfo.Gold;
             Net.UnlockBuyGoods(31002);
             Net.ShopBuyGoods(0, 31001, 1, EnumMoneyType.EMT_Gold);
-            GameSession.StepUntil(() => Goods(31001).Num == 1);
-
+            GameSession.StepUntil(() => Goods(31001).Num == 1 && GameData.instance.RoleInfo.Gold != gold);
             Assert.Contains("31002", GameData.instance.RoleInfo.UnlockGoods);
+            int price = GoodsManager.instance.AllType_GetDictInfo(31001).GoldPrice;
+            Assert.Equal(gold - price, GameData.instance.RoleInfo.Gold);
+
+            // More than the gold left: the shop's own check says no, and so does the server.
+            int num = GameData.instance.RoleInfo.Gold / price + 1;
+            Net.ShopBuyGoods(0, 31001, num, EnumMoneyType.EMT_Gold);
+            GameSession.StepUntil(() => ScreenNote() != null);
+            Assert.Equal("Not enough gold or diamonds", ScreenNote());
+            Assert.Equal(gold - price, GameData.instance.RoleInfo.Gold);
             Assert.Equal(1, Goods(31001).Num);
             GameSession.Stop(server);
         }
 
         [Fact]
-        public void J26_GoldBoughtWithDiamondsIsAddedAndAnUnpaidStorePurchaseGivesNothing()
+        public void J26_AnUnpaidStorePurchaseGivesNoDiamondsToBuyGoldWith()
         {
             GameServer.Server server = GameSession.StartWithRole("j26@example.com");
             int gold = GameData.instance.RoleInfo.Gold;
-            int cash = GameData.instance.AccountInfo.Cash;
             Net.BuyCashOnApple("diamond_60", "receipt");
             Net.CashBuyMyGold(1000);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold);
+            GameSession.StepUntil(() => ScreenNote() == "Not enough diamonds");
 
-            Assert.Equal(gold + 1000, GameData.instance.RoleInfo.Gold);
-            Assert.Equal(cash, GameData.instance.AccountInfo.Cash);
+            Assert.Equal("Not enough diamonds", ScreenNote());
+            Assert.Equal(gold, GameData.instance.RoleInfo.Gold);
+            Assert.Equal(0, GameData.instance.AccountInfo.Cash);
             GameSession.Stop(server);
         }
 

@@ -100,6 +100,10 @@ namespace Game.Tests
             GameSession.LogIn(Net, "j6@example.com", "secret7");
             GameSession.StepUntil(() => Application.loadedLevelName == "kennel");
             Assert.Equal(newGameMain.GameScene._GAMEKENNEL, newGameMain.instance.curScene);
+            // The kennel's dog mall, asked before the role exists, lists the data's dogs at their prices.
+            GameSession.StepUntil(() => GameData.instance.DogMallList.Count > 0);
+            Assert.Equal(DogsInfoConfig.instance.GetDogInfo(10001).GoldPrice, GameData.instance.DogMallList[10001].CurrGoldPrice);
+            Assert.Equal(DogsInfoConfig.instance.GetDogInfo(10002).GoldPrice, GameData.instance.DogMallList[10002].CurrGoldPrice);
             // What UIKennel.BuyDogConfirm sends in the first-dog flow.
             Net.CreateUserRole("", 2, "", "", "", 0, 10001, "Rex", 1);
             GameSession.StepUntil(InHouse);

@@ -106,7 +106,9 @@ namespace Game.Tests
             GameServer.Server server = GameSession.StartWithRole("ar@example.com");
             Assert.True(GoodsManager.instance.Good_IsExistDictInfo(98001));
             Assert.Equal("arcard", GoodsManager.instance.Good_GetDictInfo(98001).ItemType);
-            Net.UseARCard(98001, "card-1");
+            Net.ShopBuyGoods(0, 98001, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Goods(98001).Num == 1);
+            Net.UseARCard(98001, Goods(98001).UniqueID);
             GameSession.StepUntil(() => newGameMain.instance.curScene == newGameMain.GameScene._GAMEARGUMENTEDREALITY);
             Assert.Equal(newGameMain.GameScene._GAMEARGUMENTEDREALITY, newGameMain.instance.curScene);
             Assert.Equal("ArgumentedReality", LoadingLevelControl.instance.NextLevelName);

@@ -1,0 +1,145 @@
+// Stand-in for the game's servers: the malls, prices and awards read from the game's data files, and
+// the goods used from the bag, kept as Keep keeps the others.
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using protocol;
+
+namespace GameServer
+{
+    public partial class World
+    {
+        // As Keep: true when the request is fully answered here.
+        private bool KeepMoney(Connection c, Account acc, string name, Dictionary<string, object> req)
+        {
+            int i;
+            switch (name)
+            {
+                case "C2LS_OpenDogMall":
+                    req["list"] = Mall(typeof(PtCntDogMallList), typeof(PtCntDogMallInfo), "PtDogInfo");
+                    break;
+                case "C2LS_OpenPatternMall":
+                    req["list"] = Mall(typeof(PtCntPatternMallList), typeof(PtCntPatternMallInfo), "PtPatternInfo");
+                    break;
+                case "C2LS_OpenGoodsMall":
+                    req["list"] = Mall(typeof(PtCntGoodsMallList), typeof(PtCntGoodsMallInfo), "PtGoodsInfo");
+                    break;
+                case "C2LS_BuyDogBones":
+                    // One diamond for ten bones, as the client offers them (Energy_NOT_Encough_INFO).
+                    i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
+                    int boneCash = ((short)req["num"] + 9) / 10;
+                    if (!PayGoldAndCash(acc, 0, boneCash))
+                    {
+                        Fail(c, acc, "LS2C_BuyDogBonesFail", "Not enough diamonds", req);
+                        return true;
+                    }
+                    PtCntUserDogInfo boned = (PtCntUserDogInfo)acc.Role.DogList[i];
+                    boned.Bones = (short)Math.Min(boned.Bones + (short)req["num"], boned.C_MaxBones);
+                    acc.Role.DogList[i] = boned;
+                    Push(acc, "LS2C_UpdateUserDog2C", boned);
+                    req["bones"] = boned.Bones;
+                    req["consumedcash"] = boneCash;
+                    break;
+                case "C2LS_UseDogUpgradeGoods":
+                case "C2LS_UseDogBuffGoods":
+                case "C2LS_UseRoleBuffGoods":
+                case "C2LS_UseRoleUpgradeGoods":
+                case "C2LS_ActiveMember":
+                case "C2LS_OpenChest":
+                case "C2LS_UseARCard":
+                    // Goods used from the bag; the client counts what they do.
+                    if (!Consume(acc, req["uniqueid"]))
+                    {
+                        Fail(c, acc, FailReply(name), "The goods are not there", req);
+                        return true;
+                    }
+                    break;
+                case "C2LS_RoomBonusGoods":
+                    // A gift: from the giver's bag into the owner's of the visited house.
+                    Account given = Other((int)req["targetuserid"]);
+                    i = Find(acc.Role.GoodsBag, "UniqueID", req["roombonusgoodsuniqueid"]);
+                    if (given == null || i < 0)
+                    {
+                        Fail(c, acc, "LS2C_RoomBonusGoodsFail", "The goods or the house are not there", req);
+                        return true;
+                    }
+                    TakeFromStack(acc, i, 1);
+                    Give(given, (int)req["roombonusgoodsid"], 1);
+                    break;
+                case "C2LS_FurnitureDrop":
+                case "C2LS_StealFurnitureDrop":
+                    // The gold of the piece's drop ("T<seconds>,G<gold>," in Data07), picked up
+                    // later as the client counts it.
+                    XmlElement piece = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
+                    string drop = piece == null ? string.Empty : piece.GetAttribute("Data07");
+                    int g = drop.IndexOf('G');
+                    req["awardgold"] = g < 0 ? 0 : int.Parse(drop.Substring(g + 1, drop.IndexOf(',', g) - g - 1));
+                    break;
+            }
+            return false;
+        }
+
+        // The Fail reply that the client takes for a request, or null.
+        private static string FailReply(string name)
+        {
+            string stem = name.Substring(name.IndexOf('_') + 1);
+            foreach (string reply in Wire.ReplyNames)
+                if (reply.EndsWith("2C_" + stem + "Fail") && Wire.HasReply(reply))
+                    return reply;
+            return null;
+        }
+
+        // A request naming a dog (other than 0, none) that neither the role nor the role it is about
+        // has gets its Fail reply.
+        private bool UnknownDog(Connection c, Account acc, string name, Dictionary<string, object> req)
+        {
+            foreach (string key in new string[] { "userdogid", "myuserdogid", "followuserdogid", "srcUserDogID" })
+            {
+                object id;
+                if (!req.TryGetValue(key, out id) || (int)id == 0 || Find(acc.Role.DogList, "UserDogID", id) >= 0
+                    || Find(Target(acc, req).Role.DogList, "UserDogID", id) >= 0 || FailReply(name) == null)
+                    continue;
+                Fail(c, acc, FailReply(name), "The dog does not exist", req);
+                return true;
+            }
+            return false;
+        }
+
+        // A number of a data entry; empty or missing is 0.
+        private static int Number(XmlElement e, string attribute)
+        {
+            int n;
+            return e != null && int.TryParse(e.GetAttribute(attribute), out n) ? n : 0;
+        }
+
+        // What one of the dogs, goods or patterns costs, as the client reckons it before it asks
+        // (MyExceptionManager.CheckRoleAccount, CheckPatternAcc): the data's price, which the
+        // malls list, gold at the members' discount for goods.
+        private static void Price(Account acc, string file, string idName, int id, out int gold, out int cash)
+        {
+            XmlElement e = Config(file, idName, id);
+            gold = Number(e, "GoldPrice");
+            cash = Number(e, "CashPrice");
+            if (file == "PtGoodsInfo" && DateTime.Parse(acc.Role.MemberExpireTime) > DateTime.Now)
+                gold = (int)(gold * DogsGameDefines.MEMBERSHIP_LEVEL_DISCOUNT);
+        }
+
+        // A mall: each entry of the data file at its prices there (goods: those sold for gold or
+        // diamonds).
+        private static System.Collections.IList Mall(Type listType, Type infoType, string file)
+        {
+            System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(listType);
+            foreach (XmlNode n in ConfigRoot(file).ChildNodes)
+            {
+                XmlElement e = n as XmlElement;
+                if (e == null || (file == "PtGoodsInfo" && Number(e, "GoldPrice") == 0 && Number(e, "CashPrice") == 0))
+                    continue;
+                Dictionary<string, object> prices = new Dictionary<string, object>();
+                foreach (XmlAttribute a in e.Attributes)
+                    prices[a.Name.EndsWith("Price") ? "Curr" + a.Name : a.Name] = Number(e, a.Name);
+                list.Add(Wire.Fill(infoType, prices));
+            }
+            return list;
+        }
+    }
+}
