@@ -2,6 +2,7 @@
 // the goods used from the bag, kept as Keep keeps the others.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Xml;
 using protocol;
 
@@ -22,7 +23,7 @@ namespace GameServer
                     req["list"] = Mall(typeof(PtCntPatternMallList), typeof(PtCntPatternMallInfo), "PtPatternInfo");
                     break;
                 case "C2LS_OpenGoodsMall":
-                    req["list"] = Mall(typeof(PtCntGoodsMallList), typeof(PtCntGoodsMallInfo), "PtGoodsInfo");
+                    req["list"] = Mall(typeof(PtCntGoodsMallList), typeof(PtCntGoodsMallInfo), "PtGoodsMallInfo");
                     break;
                 case "C2LS_BuyDogBones":
                     // One diamond for ten bones, as the client offers them (Energy_NOT_Encough_INFO).
@@ -47,12 +48,14 @@ namespace GameServer
                 case "C2LS_ActiveMember":
                 case "C2LS_OpenChest":
                 case "C2LS_UseARCard":
-                    // Goods used from the bag; the client counts what they do.
+                    // Goods used from the bag; the client counts what they do. (No member card in the
+                    // data says how long it lasts: the membership stays as it is.)
                     if (!Consume(acc, req["uniqueid"]))
                     {
                         Fail(c, acc, FailReply(name), "The goods are not there", req);
                         return true;
                     }
+                    req["memberExpireTime"] = acc.Role.MemberExpireTime;
                     break;
                 case "C2LS_RoomBonusGoods":
                     // A gift: from the giver's bag into the owner's of the visited house.
@@ -74,6 +77,22 @@ namespace GameServer
                     string drop = piece == null ? string.Empty : piece.GetAttribute("Data07");
                     int g = drop.IndexOf('G');
                     req["awardgold"] = g < 0 ? 0 : int.Parse(drop.Substring(g + 1, drop.IndexOf(',', g) - g - 1));
+                    // The role's own piece drops again T seconds later; a drop before then (the
+                    // speed-up) costs the speed-up goods 99007 the client counts for the minutes left.
+                    int r = name == "C2LS_FurnitureDrop" ? Find(acc.Role.RoomList, "RoomID", req["roomid"]) : -1;
+                    PtCntUserRoomInfo dropRoom = r < 0 ? default(PtCntUserRoomInfo) : (PtCntUserRoomInfo)acc.Role.RoomList[r];
+                    i = r < 0 ? -1 : Find(dropRoom.RoomSet, "UniqueID", req["uniqueid"]);
+                    if (i < 0)
+                        break;
+                    PtCntUserRoomSetInfo dropping = (PtCntUserRoomSetInfo)dropRoom.RoomSet[i];
+                    if (!TakeGoods(acc, 99007, DataAnalysis.DataAnalysisFurniSpeedUp((DateTime.Parse(dropping.C_NextFurnitureDropTime) - DateTime.Now).TotalMinutes), false))
+                    {
+                        Fail(c, acc, "LS2C_FurnitureDropFail", "Not enough speed-up goods", req);
+                        return true;
+                    }
+                    dropping.C_NextFurnitureDropTime = DateTime.Now.AddSeconds(drop.StartsWith("T") ? int.Parse(drop.Substring(1, drop.IndexOf(',') - 1)) : 0).ToString(Wire.TimeFormat);
+                    dropRoom.RoomSet[i] = dropping;
+                    Push(acc, "LS2C_UpdateUserRoom2C", dropRoom);
                     break;
             }
             return false;
@@ -113,31 +132,36 @@ namespace GameServer
         }
 
         // What one of the dogs, goods or patterns costs, as the client reckons it before it asks
-        // (MyExceptionManager.CheckRoleAccount, CheckPatternAcc): the data's price, which the
-        // malls list, gold at the members' discount for goods.
+        // (MyExceptionManager.CheckRoleAccount, CheckPatternAcc): the mall's price, else the
+        // data's; gold at the members' discount for goods.
         private static void Price(Account acc, string file, string idName, int id, out int gold, out int cash)
         {
+            XmlElement sold = file == "PtGoodsInfo" ? Config("PtGoodsMallInfo", "GoodsID", id) : null;
             XmlElement e = Config(file, idName, id);
-            gold = Number(e, "GoldPrice");
-            cash = Number(e, "CashPrice");
+            gold = sold != null ? Number(sold, "CurrGoldPrice") : Number(e, "GoldPrice");
+            cash = sold != null ? Number(sold, "CurrCashPrice") : Number(e, "CashPrice");
             if (file == "PtGoodsInfo" && DateTime.Parse(acc.Role.MemberExpireTime) > DateTime.Now)
                 gold = (int)(gold * DogsGameDefines.MEMBERSHIP_LEVEL_DISCOUNT);
         }
 
-        // A mall: each entry of the data file at its prices there (goods: those sold for gold or
-        // diamonds).
+        // A mall: each entry of the data file, its fields by name (a current price Curr<X> from
+        // the price <X> where the file has no Curr<X>).
         private static System.Collections.IList Mall(Type listType, Type infoType, string file)
         {
             System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(listType);
             foreach (XmlNode n in ConfigRoot(file).ChildNodes)
             {
                 XmlElement e = n as XmlElement;
-                if (e == null || (file == "PtGoodsInfo" && Number(e, "GoldPrice") == 0 && Number(e, "CashPrice") == 0))
+                if (e == null)
                     continue;
-                Dictionary<string, object> prices = new Dictionary<string, object>();
-                foreach (XmlAttribute a in e.Attributes)
-                    prices[a.Name.EndsWith("Price") ? "Curr" + a.Name : a.Name] = Number(e, a.Name);
-                list.Add(Wire.Fill(infoType, prices));
+                object entry = Wire.Default(infoType, null);
+                foreach (FieldInfo f in infoType.GetFields())
+                {
+                    string a = e.HasAttribute(f.Name) ? f.Name : f.Name.StartsWith("Curr") ? f.Name.Substring(4) : f.Name;
+                    if (e.HasAttribute(a))
+                        f.SetValue(entry, f.FieldType == typeof(string) ? e.GetAttribute(a) : Convert.ChangeType(Number(e, a), f.FieldType));
+                }
+                list.Add(entry);
             }
             return list;
         }
