@@ -60,13 +60,11 @@ namespace GameServer
                 case "C2LS_RoomBonusGoods":
                     // A gift: from the giver's bag into the owner's of the visited house.
                     Account given = Other((int)req["targetuserid"]);
-                    i = Find(acc.Role.GoodsBag, "UniqueID", req["roombonusgoodsuniqueid"]);
-                    if (given == null || i < 0)
+                    if (given == null || !Consume(acc, req["roombonusgoodsuniqueid"]))
                     {
                         Fail(c, acc, "LS2C_RoomBonusGoodsFail", "The goods or the house are not there", req);
                         return true;
                     }
-                    TakeFromStack(acc, i, 1);
                     Give(given, (int)req["roombonusgoodsid"], 1);
                     break;
                 case "C2LS_FurnitureDrop":
@@ -106,6 +104,15 @@ namespace GameServer
                 if (reply.EndsWith("2C_" + stem + "Fail") && Wire.HasReply(reply))
                     return reply;
             return null;
+        }
+
+        // Whether the goods (by unique id) are in the role's bag; if not, the request gets its Fail reply.
+        private bool Owned(Connection c, Account acc, string name, Dictionary<string, object> req, object uniqueId)
+        {
+            if (Find(acc.Role.GoodsBag, "UniqueID", uniqueId) >= 0)
+                return true;
+            Fail(c, acc, FailReply(name), "The goods are not there", req);
+            return false;
         }
 
         // A request naming a dog (other than 0, none) that neither the role nor the role it is about

@@ -594,6 +594,8 @@ namespace GameServer
                     break;
                 case "C2LS_DogWearUp":
                 case "C2LS_DogWearDown":
+                    if (!Owned(c, acc, name, req, req["uniqueid"]))
+                        return true;
                     i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
                     if (i >= 0)
                     {
@@ -757,6 +759,8 @@ namespace GameServer
                 case "C2LS_RoomChangeWallpaper":
                 case "C2LS_RoomChangeFloor":
                 case "C2LS_RoomChangeCarpet":
+                    if ((int)req["goodsid"] != 0 && !Owned(c, acc, name, req, req["uniqueid"]))
+                        return true;
                     i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
                     if (i >= 0)
                     {
@@ -789,15 +793,12 @@ namespace GameServer
                     break;
                 case "C2LS_RoomSetSaveAll":
                     // Only pieces of the role's bag may be set.
-                    i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
                     foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
-                        if (Find(acc.Role.GoodsBag, "UniqueID", change.furnitureuniqueid) < 0)
-                            i = -1;
+                        if (!Owned(c, acc, name, req, change.furnitureuniqueid))
+                            return true;
+                    i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
                     if (i < 0)
-                    {
-                        Fail(c, acc, "LS2C_RoomSetSaveAllFail", "The furniture is not the role's", req);
-                        return true;
-                    }
+                        break;
                     PtCntUserRoomInfo room = (PtCntUserRoomInfo)acc.Role.RoomList[i];
                     PtCntUserRoomSetList kept = room.RoomSet;
                     room.RoomSet = new PtCntUserRoomSetList();

@@ -62,8 +62,9 @@ namespace Game.Tests
         {
             GameServer.Server server = GameSession.StartWithRole("j22@example.com");
             Net.ShopBuyGoods(0, 31001, 1, EnumMoneyType.EMT_Unknown);
-            GameSession.StepUntil(() => Goods(31001).Num == 1);
-            Net.RoomChangeWallpaper(1, 32001, "wall-1");
+            Net.ShopBuyGoods(0, 32001, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Goods(31001).Num == 1 && Goods(32001).Num == 1);
+            Net.RoomChangeWallpaper(1, 32001, Goods(32001).UniqueID);
             PtRoomSetChangeList layout = new PtRoomSetChangeList();
             PtRoomSetChangeInfo sofa = new PtRoomSetChangeInfo();
             sofa.furnitureid = 31001;
