@@ -797,29 +797,30 @@ namespace GameServer
                         if (!Owned(c, acc, name, req, change.furnitureuniqueid))
                             return true;
                     i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
-                    if (i < 0)
-                        break;
-                    PtCntUserRoomInfo room = (PtCntUserRoomInfo)acc.Role.RoomList[i];
-                    PtCntUserRoomSetList kept = room.RoomSet;
-                    room.RoomSet = new PtCntUserRoomSetList();
-                    // Wallpaper, floor and carpet stay; the furniture is the saved layout.
-                    foreach (PtCntUserRoomSetInfo old in kept)
-                        if (old.C_GoodsClass == EnumGoodsClass.EGC_Wallpaper || old.C_GoodsClass == EnumGoodsClass.EGC_Floor || old.C_GoodsClass == EnumGoodsClass.EGC_Carpet)
-                            room.RoomSet.Add(old);
-                    foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
+                    if (i >= 0)
                     {
-                        PtCntUserRoomSetInfo set = (PtCntUserRoomSetInfo)Wire.Default(typeof(PtCntUserRoomSetInfo), null);
-                        set.FurnitureID = change.furnitureid;
-                        set.UniqueID = change.furnitureuniqueid;
-                        set.PosX = change.posx;
-                        set.PosY = change.posy;
-                        set.PosZ = change.posz;
-                        set.PosForward = change.posforward;
-                        set.C_GoodsClass = EnumGoodsClass.EGC_Furniture;
-                        room.RoomSet.Add(set);
+                        PtCntUserRoomInfo room = (PtCntUserRoomInfo)acc.Role.RoomList[i];
+                        PtCntUserRoomSetList kept = room.RoomSet;
+                        room.RoomSet = new PtCntUserRoomSetList();
+                        // Wallpaper, floor and carpet stay; the furniture is the saved layout.
+                        foreach (PtCntUserRoomSetInfo old in kept)
+                            if (old.C_GoodsClass == EnumGoodsClass.EGC_Wallpaper || old.C_GoodsClass == EnumGoodsClass.EGC_Floor || old.C_GoodsClass == EnumGoodsClass.EGC_Carpet)
+                                room.RoomSet.Add(old);
+                        foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
+                        {
+                            PtCntUserRoomSetInfo set = (PtCntUserRoomSetInfo)Wire.Default(typeof(PtCntUserRoomSetInfo), null);
+                            set.FurnitureID = change.furnitureid;
+                            set.UniqueID = change.furnitureuniqueid;
+                            set.PosX = change.posx;
+                            set.PosY = change.posy;
+                            set.PosZ = change.posz;
+                            set.PosForward = change.posforward;
+                            set.C_GoodsClass = EnumGoodsClass.EGC_Furniture;
+                            room.RoomSet.Add(set);
+                        }
+                        acc.Role.RoomList[i] = room;
+                        Push(acc, "LS2C_UpdateUserRoom2C", room);
                     }
-                    acc.Role.RoomList[i] = room;
-                    Push(acc, "LS2C_UpdateUserRoom2C", room);
                     break;
                 case "C2BS_ApplyFriend":
                     Account applied = Other((int)req["frienduserid"]);
