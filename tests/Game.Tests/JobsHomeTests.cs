@@ -133,7 +133,7 @@ namespace Game.Tests
             int price = GoodsManager.instance.AllType_GetDictInfo(31001).GoldPrice;
             Assert.Equal(gold - price, GameData.instance.RoleInfo.Gold);
 
-            // More than the gold left: the shop's own check says no, and so does the server.
+            // As many as the gold left does not cover: refused.
             int num = GameData.instance.RoleInfo.Gold / price + 1;
             Net.ShopBuyGoods(0, 31001, num, EnumMoneyType.EMT_Gold);
             GameSession.StepUntil(() => ScreenNote() != null);
