@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the accounts and roles they keep, in memory only. It answers
 // each request with its OK reply built from the request's own values and from what it keeps for
 // the role (dogs, goods, room set, friends, mail, chat, tasks); there are no game rules beyond that
-// bookkeeping. A wrong password or an unknown account gets the failure reply.
+// bookkeeping, prices and awards read from the game's data files. A wrong password, an unknown
+// account, a price the role cannot pay, or a dog, goods or user it does not have gets the failure reply.
 using System;
 using System.Collections;
 using System.Collections.Generic;
