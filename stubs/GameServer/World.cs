@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the accounts and roles they keep, in memory only. It answers
 // each request with its OK reply built from the request's own values and from what it keeps for
 // the role (dogs, goods, room set, friends, mail, chat, tasks); there are no game rules beyond that
-// bookkeeping. A wrong password or an unknown account gets the failure reply.
+// bookkeeping, prices and awards read from the game's data files. A wrong password, an unknown
+// account, a price the role cannot pay, or a dog, goods or user it does not have gets the failure reply.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,6 +24,8 @@ namespace GameServer
         public string RegTime;
         public string Xcode;
         public bool HasRole;
+        // Diamonds: only a paid store purchase brings them, and none is paid here.
+        public int Cash;
         public PtCntUserRoleInfo Role;
         public List<int> Friends = new List<int>();
         public List<int> Applications = new List<int>();
@@ -44,6 +47,7 @@ namespace GameServer
             info.LoginName = LoginName;
             info.RegTime = RegTime;
             info.EMail = EMail;
+            info.Cash = Cash;
             return info;
         }
     }
@@ -174,6 +178,10 @@ namespace GameServer
                 case "C2LS_Reload4ReconnUseXcode":
                     SendParts(c, acc, "LS2C_Reload4ReconnUseXcodeOK", req);
                     return;
+                case "C2LS_OpenDogMall":
+                    // Also before the role is created: the kennel lists the dogs to choose from.
+                    KeepMoney(c, acc, name, req);
+                    break;
                 default:
                     if (!acc.HasRole)
                     {
@@ -336,6 +344,7 @@ namespace GameServer
             dog.DogItemID = dogItemId;
             dog.NickName = nickName;
             dog.Gender = gender;
+            dog.GetTime = Wire.Now();
             dog.State = 0;
             dog.Level = 1;
             dog.C_UpgradeExp = 100;
@@ -399,6 +408,20 @@ namespace GameServer
             int v = Convert.ToInt32(f.GetValue(boxed)) + add;
             f.SetValue(boxed, Convert.ChangeType(f.FieldType == typeof(byte) ? Math.Min(Math.Max(v, 0), 100) : v, f.FieldType));
             return (PtCntUserDogInfo)boxed;
+        }
+
+        // Pays gold and diamonds (a negative figure gives them) and tells the client the money
+        // left; false, taking nothing, when the role has too little of either.
+        private bool PayGoldAndCash(Account acc, int gold, int cash)
+        {
+            if (acc.Role.Gold < gold || acc.Cash < cash)
+                return false;
+            acc.Role.Gold -= gold;
+            acc.Cash -= cash;
+            Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, acc.Cash);
+            if (cash != 0)
+                Push(acc, "LS2C_UpdateUserCash2C", acc.Cash);
+            return true;
         }
 
         // One of the goods (by unique id) is used up; the client is told what is left.
@@ -487,6 +510,8 @@ namespace GameServer
         private bool Keep(Connection c, Account acc, string name, Dictionary<string, object> req)
         {
             int i;
+            if (UnknownDog(c, acc, name, req))
+                return true;
             switch (name)
             {
                 case "C2LS_ChangeDogName":
@@ -535,6 +560,11 @@ namespace GameServer
                     }
                     break;
                 case "C2LS_UnlockDogs":
+                    if (!PayGoldAndCash(acc, 0, Number(Config("PtDogInfo", "DogItemID", (int)req["dogitemid"]), "UnlockNeedCash")))
+                    {
+                        Fail(c, acc, "LS2C_UnlockDogsFail", "Not enough diamonds", req);
+                        return true;
+                    }
                     acc.Role.UnlockDogs = (string.IsNullOrEmpty(acc.Role.UnlockDogs) ? "" : acc.Role.UnlockDogs + ",") + req["dogitemid"];
                     req["unlockDogs"] = acc.Role.UnlockDogs;
                     break;
@@ -565,6 +595,8 @@ namespace GameServer
                     break;
                 case "C2LS_DogWearUp":
                 case "C2LS_DogWearDown":
+                    if (!Owned(c, acc, name, req, req["uniqueid"]))
+                        return true;
                     i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
                     if (i >= 0)
                     {
@@ -589,6 +621,14 @@ namespace GameServer
                     pattern.PatternID = (int)req["patternid"];
                     pattern.PatternPos = (string)req["param"];
                     pattern.C_PatternName = drawn == null ? string.Empty : drawn.GetAttribute("PatternName");
+                    pattern.DrawTime = Wire.Now();
+                    int patternGold, patternCash;
+                    Price(acc, "PtPatternInfo", "PatternID", pattern.PatternID, out patternGold, out patternCash);
+                    if (!PayGoldAndCash(acc, patternGold, patternCash))
+                    {
+                        Fail(c, acc, "LS2C_DogDrawPatternFail", "Not enough gold or diamonds", req);
+                        return true;
+                    }
                     if (i >= 0)
                     {
                         PtCntUserDogInfo tattooed = (PtCntUserDogInfo)acc.Role.DogList[i];
@@ -621,6 +661,14 @@ namespace GameServer
                     return true;
                 case "C2LS_BuyDog":
                 case "C2LS_OpenDogChest":
+                    int dogGold = 0, dogCash = 0;
+                    if (name == "C2LS_BuyDog")
+                        Price(acc, "PtDogInfo", "DogItemID", (int)req["dogitemid"], out dogGold, out dogCash);
+                    if (name == "C2LS_BuyDog" ? !PayGoldAndCash(acc, dogGold, dogCash) : !Consume(acc, req["uniqueid"]))
+                    {
+                        Fail(c, acc, FailReply(name), "Not enough gold or diamonds, or no chest", req);
+                        return true;
+                    }
                     object nick;
                     object gender;
                     PtCntUserDogInfo bought = NewDog(req.ContainsKey("dogitemid") ? (int)req["dogitemid"] : 10001,
@@ -630,40 +678,75 @@ namespace GameServer
                     req["userdog"] = bought;
                     break;
                 case "C2LS_BuyGoods":
+                    int goodsGold, goodsCash;
+                    Price(acc, "PtGoodsInfo", "GoodsID", (int)req["goodsid"], out goodsGold, out goodsCash);
+                    if (!PayGoldAndCash(acc, goodsGold * (int)req["num"], goodsCash * (int)req["num"]))
+                    {
+                        Fail(c, acc, "LS2C_BuyGoodsFail", "Not enough gold or diamonds", req);
+                        return true;
+                    }
                     PtCntUserGoodsList recved = new PtCntUserGoodsList();
                     recved.Add(Give(acc, (int)req["goodsid"], (int)req["num"]));
                     req["recvedgoods"] = recved;
                     break;
                 case "C2LS_UnlockGoods":
+                    if (!PayGoldAndCash(acc, 0, Number(Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]), "UnlockNeedCash")))
+                    {
+                        Fail(c, acc, "LS2C_UnlockGoodsFail", "Not enough diamonds", req);
+                        return true;
+                    }
                     acc.Role.UnlockGoods = (string.IsNullOrEmpty(acc.Role.UnlockGoods) ? "" : acc.Role.UnlockGoods + ",") + req["goodsid"];
                     req["unlockGoods"] = acc.Role.UnlockGoods;
                     break;
                 case "C2LS_RenewGoods":
+                    // The fee the client shows: the price times RepairPriceRate percent, rounded,
+                    // in gold for goods sold for gold, else in diamonds.
                     i = Find(acc.Role.GoodsBag, "UniqueID", req["uniqueid"]);
-                    if (i >= 0)
+                    XmlElement repaired = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
+                    int fee = (int)((Number(repaired, "CashPrice") + Number(repaired, "GoldPrice")) * Number(repaired, "RepairPriceRate") / 100.0 + 0.5);
+                    if (i < 0 || !(Number(repaired, "GoldPrice") != 0 ? PayGoldAndCash(acc, fee, 0) : PayGoldAndCash(acc, 0, fee)))
                     {
-                        PtCntUserGoodsInfo renewed = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
-                        renewed.ExpireTime = Wire.NeverExpires;
-                        renewed.C_HasExpired = 0;
-                        acc.Role.GoodsBag[i] = renewed;
-                        Push(acc, "LS2C_UpdateUserGoods2C", renewed);
+                        Fail(c, acc, "LS2C_RenewGoodsFail", "No such goods, or not enough gold or diamonds", req);
+                        return true;
                     }
+                    PtCntUserGoodsInfo renewed = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+                    renewed.ExpireTime = Wire.NeverExpires;
+                    renewed.C_HasExpired = 0;
+                    acc.Role.GoodsBag[i] = renewed;
+                    Push(acc, "LS2C_UpdateUserGoods2C", renewed);
                     break;
                 case "C2LS_PickDropedGold":
+                    // Coins picked up in the house: what the client counted.
+                    req["gold"] = req["normalcoin"];
+                    req["attributegold"] = req["attributecoin"];
+                    req["exp"] = req["normalexp"];
+                    acc.Role.Exp += (int)req["normalexp"];
+                    PayGoldAndCash(acc, -(int)req["normalcoin"] - (int)req["attributecoin"], 0);
+                    break;
                 case "C2LS_CashBuyGold":
-                    // Coins picked up in the house (what the client counted) or bought with cash.
-                    req["gold"] = name == "C2LS_CashBuyGold" ? (int)req["gold"] : (int)req["normalcoin"];
-                    req["attributegold"] = req.ContainsKey("attributecoin") ? req["attributecoin"] : 0;
-                    req["exp"] = req.ContainsKey("normalexp") ? req["normalexp"] : 0;
-                    acc.Role.Gold += (int)req["gold"] + (int)req["attributegold"];
-                    acc.Role.Exp += (int)req["exp"];
-                    Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, 0);
+                    // A pack of the gold mall, for its diamonds.
+                    XmlElement pack = Config("PtGoldMallInfo", "GoldNum", (int)req["gold"]);
+                    int packCash = pack == null ? 0 : (int)float.Parse(pack.GetAttribute("CashPrice"), System.Globalization.CultureInfo.InvariantCulture);
+                    if (pack == null || !PayGoldAndCash(acc, -(int)req["gold"], packCash))
+                    {
+                        Fail(c, acc, "LS2C_CashBuyGoldFail", "Not enough diamonds", req);
+                        return true;
+                    }
+                    req["consumedcash"] = packCash;
                     break;
                 case "C2LS_BuyCashOnApple":
                     // The store's receipt cannot be checked here: no purchase is ever paid.
                     Fail(c, acc, "LS2C_BuyCashOnAppleFail", "The purchase is not paid", req);
                     return true;
                 case "C2LS_CaptureSmallAnimalInHome":
+                    // The animal's award: its gold (dropped, then picked up as the client counts
+                    // it) and, HomeTakeAwardGoodsRate times in a hundred, its goods.
+                    XmlElement caught = Config("PtGatherItemInfo", "GatherItemID", (int)req["gatherItemID"]);
+                    req["awardgold"] = Number(caught, "HomeTakeAwardGold");
+                    PtCntUserGoodsList caughtGoods = new PtCntUserGoodsList();
+                    if (Number(caught, "HomeTakeAwardGoodsID") != 0 && m_random.Next(100) < Number(caught, "HomeTakeAwardGoodsRate"))
+                        caughtGoods.Add(Give(acc, Number(caught, "HomeTakeAwardGoodsID"), 1));
+                    req["dropgoodslist"] = caughtGoods;
                     i = Find(acc.Role.GatherList, "GatherItemID", req["gatherItemID"]);
                     if (i >= 0)
                     {
@@ -677,6 +760,8 @@ namespace GameServer
                 case "C2LS_RoomChangeWallpaper":
                 case "C2LS_RoomChangeFloor":
                 case "C2LS_RoomChangeCarpet":
+                    if ((int)req["goodsid"] != 0 && !Owned(c, acc, name, req, req["uniqueid"]))
+                        return true;
                     i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
                     if (i >= 0)
                     {
@@ -696,11 +781,22 @@ namespace GameServer
                     }
                     break;
                 case "C2LS_RecoveryGoods":
+                    // Sold: SellPrice gold for each.
                     i = Find(acc.Role.GoodsBag, "UniqueID", req["uniqueid"]);
-                    if (i >= 0)
-                        TakeFromStack(acc, i, (int)req["num"]);
+                    if (i < 0 || ((PtCntUserGoodsInfo)acc.Role.GoodsBag[i]).Num < (int)req["num"])
+                    {
+                        Fail(c, acc, "LS2C_RecoveryGoodsFail", "The goods are not there", req);
+                        return true;
+                    }
+                    TakeFromStack(acc, i, (int)req["num"]);
+                    req["backgold"] = Number(Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]), "SellPrice") * (int)req["num"];
+                    PayGoldAndCash(acc, -(int)req["backgold"], 0);
                     break;
                 case "C2LS_RoomSetSaveAll":
+                    // Only pieces of the role's bag may be set.
+                    foreach (PtRoomSetChangeInfo change in (PtRoomSetChangeList)req["changes"])
+                        if (!Owned(c, acc, name, req, change.furnitureuniqueid))
+                            return true;
                     i = Find(acc.Role.RoomList, "RoomID", req["roomid"]);
                     if (i >= 0)
                     {
@@ -729,7 +825,12 @@ namespace GameServer
                     break;
                 case "C2BS_ApplyFriend":
                     Account applied = Other((int)req["frienduserid"]);
-                    if (applied != null && !applied.Applications.Contains(acc.UserID))
+                    if (applied == null)
+                    {
+                        Fail(c, acc, "BS2C_ApplyFriendFail", "The account does not exist", req);
+                        return true;
+                    }
+                    if (!applied.Applications.Contains(acc.UserID))
                     {
                         applied.Applications.Add(acc.UserID);
                         AddGameLog(applied, EnumGameLogType.EGLT_FriendApply, EnumGameLogContext.EGLC_FriendApply, acc);
@@ -779,6 +880,7 @@ namespace GameServer
                     PtCntUserMailInfo mail = (PtCntUserMailInfo)Wire.Fill(typeof(PtCntUserMailInfo), req, acc.Role);
                     mail.MailID = m_nextLongId++;
                     mail.SendUserID = acc.UserID;
+                    mail.SendTime = Wire.Now();
                     mail.IsReaded = 2;
                     mail.IsHolded = 2;
                     // The goods sent go from the sender's bag into the mail's attachments.
@@ -790,7 +892,7 @@ namespace GameServer
                         mail.AttachList.Add(attach);
                         i = Find(acc.Role.GoodsBag, "UniqueID", sent.UniqueID);
                         if (i >= 0)
-                            acc.Role.GoodsBag.RemoveAt(i);
+                            TakeFromStack(acc, i, sent.Num);
                     }
                     mail.HasAttach = (byte)(mail.AttachList.Count > 0 ? 1 : 2);
                     to.Mails.Insert(0, mail);
@@ -831,10 +933,8 @@ namespace GameServer
                     PtCntUserMailAttachInfo taken = (PtCntUserMailAttachInfo)attachments[a];
                     taken.IsTaked = 1;
                     attachments[a] = taken;
-                    PtCntUserGoodsInfo got = NewGoods(taken.GoodsID, taken.Num);
-                    acc.Role.GoodsBag.Add(got);
                     PtCntUserGoodsList gotList = new PtCntUserGoodsList();
-                    gotList.Add(got);
+                    gotList.Add(Give(acc, taken.GoodsID, taken.Num));
                     req["recvedgoodslist"] = gotList;
                     break;
                 case "C2BS_GetMyGameLogList":
@@ -877,6 +977,7 @@ namespace GameServer
                     PtCntUserBroadInfo broad = (PtCntUserBroadInfo)Wire.Fill(typeof(PtCntUserBroadInfo), req, acc.Role);
                     broad.BroadID = m_nextLongId++;
                     broad.SendUserID = acc.UserID;
+                    broad.SendTime = Wire.Now();
                     m_broads.Insert(0, broad);
                     req["userbroad"] = broad;
                     break;
@@ -884,6 +985,7 @@ namespace GameServer
                     PtCntUserBroadCommentInfo comment = (PtCntUserBroadCommentInfo)Wire.Fill(typeof(PtCntUserBroadCommentInfo), req, acc.Role);
                     comment.CommentID = m_comments.Count + 1;
                     comment.SendUserID = acc.UserID;
+                    comment.SendTime = Wire.Now();
                     m_comments.Insert(0, comment);
                     req["broadcomment"] = comment;
                     break;
@@ -965,6 +1067,7 @@ namespace GameServer
                     {
                         PtCntUserVisitedLogInfo visit = (PtCntUserVisitedLogInfo)Wire.Fill(typeof(PtCntUserVisitedLogInfo), acc.Role);
                         visit.VisitUserID = acc.UserID;
+                        visit.VisitTime = Wire.Now();
                         Push(host, "BS2C_HasAddOneVisitedLog", visit);
                     }
                     break;
@@ -1150,7 +1253,7 @@ namespace GameServer
                     }
                     return true;
             }
-            return KeepSocial(c, acc, name, req) || KeepGames(c, acc, name, req);
+            return KeepMoney(c, acc, name, req) || KeepSocial(c, acc, name, req) || KeepGames(c, acc, name, req);
         }
 
         // A game log of the account, pushed to it as it is added.
@@ -1160,6 +1263,7 @@ namespace GameServer
             if (comment != null)
                 log.CommentMsg = comment;
             log.LogType = type;
+            log.LogTime = Wire.Now();
             log.LogContext = context;
             log.RelatedUserID = related.UserID;
             log.RelatedRoleName = related.Role.RoleName;
