@@ -1,16 +1,447 @@
 // Stand-in for the game's servers: the social, family and world requests (tasks, praise, visitors, logs, ranks, invites, street, discover, contest, pregnancy and nursery), kept as Keep keeps the others.
 using System;
 using System.Collections.Generic;
+using System.Threading;
+using System.Xml;
 using protocol;
 
 namespace GameServer
 {
     public partial class World
     {
+        // How long a pregnancy lasts (Program's --pregnancy-seconds, GAME_PREGNANCY_SECONDS).
+        public TimeSpan Pregnancy = TimeSpan.FromDays(1);
+        // The days a baby dog is held for its owner after its birth.
+        private const byte HoldDays = 7;
+
+        // The last time each visitor praised each house, by "visitor>owner".
+        private readonly Dictionary<string, string> m_praised = new Dictionary<string, string>();
+        // The accounts that have redeemed an invite code.
+        private readonly List<int> m_invited = new List<int>();
+        // Each account's street events, by house number, and the day each house's event was taken.
+        private readonly Dictionary<int, Dictionary<int, PtCntStreetEventInfo>> m_streetEvents = new Dictionary<int, Dictionary<int, PtCntStreetEventInfo>>();
+        private readonly Dictionary<string, DateTime> m_streetEventTaken = new Dictionary<string, DateTime>();
+        // How often each address was explored, and each account's free tries with the hour they were counted.
+        private readonly Dictionary<int, int> m_explored = new Dictionary<int, int>();
+        private readonly Dictionary<int, int> m_exploreTries = new Dictionary<int, int>();
+        private readonly Dictionary<int, DateTime> m_exploreCounted = new Dictionary<int, DateTime>();
+        // The times each account won a street fight.
+        private readonly Dictionary<int, List<DateTime>> m_streetWins = new Dictionary<int, List<DateTime>>();
+        // The baby dogs born and not yet taken in, and the births waiting for their time.
+        private readonly List<PtUserBabyDogInfo> m_babies = new List<PtUserBabyDogInfo>();
+        private readonly List<Timer> m_births = new List<Timer>();
+
         // As Keep: true when the request is fully answered here.
         private bool KeepSocial(Connection c, Account acc, string name, Dictionary<string, object> req)
         {
+            int i;
+            Account other;
+            switch (name)
+            {
+                case "C2LS_DirectFinishTask":
+                    i = Find(acc.Tasks, "TaskID", req["taskid"]);
+                    if (i < 0)
+                    {
+                        Fail(c, acc, "LS2C_DirectFinishTaskFail", "The role has no such task", req);
+                        return true;
+                    }
+                    PtCntUserTaskInfo task = (PtCntUserTaskInfo)acc.Tasks[i];
+                    task.State = 1;
+                    acc.Tasks[i] = task;
+                    Push(acc, "LS2C_HasOneTaskFinished", task);
+                    break;
+                case "C2LS_TakeTaskAward":
+                    i = Find(acc.Tasks, "TaskID", req["taskid"]);
+                    if (i < 0 || ((PtCntUserTaskInfo)acc.Tasks[i]).State != 1)
+                    {
+                        Fail(c, acc, "LS2C_TakeTaskAwardFail", "The role has no such finished task", req);
+                        return true;
+                    }
+                    acc.Tasks.RemoveAt(i);
+                    foreach (XmlElement award in Configs("PtTaskAwardInfo", "TaskID", (int)req["taskid"]))
+                    {
+                        // Below 10 the award is the role's own: 2 gold, 9 exp; above, goods.
+                        int goodsId = int.Parse(award.GetAttribute("GoodsID")), num = int.Parse(award.GetAttribute("Num"));
+                        if (goodsId == 2)
+                            acc.Role.Gold += num;
+                        else if (goodsId == 9)
+                            acc.Role.Exp += num;
+                        else if (goodsId >= 10)
+                            Give(acc, goodsId, num);
+                    }
+                    Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, 0);
+                    HandOutTasks(acc, (int)req["taskid"]);
+                    break;
+                case "C2LS_PraiseHouse":
+                    other = Other((int)req["targetuserid"]);
+                    if (other == null)
+                    {
+                        Fail(c, acc, "LS2C_PraiseHouseFail", "The account does not exist", req);
+                        return true;
+                    }
+                    other.Role.HousePraisedTimes++;
+                    m_praised[acc.UserID + ">" + other.UserID] = Wire.Now();
+                    AddGameLog(other, EnumGameLogType.EGLT_Event, EnumGameLogContext.EGLC_PraiseHouse, acc);
+                    break;
+                case "C2LS_VisitFriend":
+                    // The visitor sees when it last praised the house (long ago when never).
+                    other = Other(acc.Role.VisitedUserID);
+                    if (other != null)
+                    {
+                        PtCntUserRoleInfo visited = RoleHead(other);
+                        if (!m_praised.TryGetValue(acc.UserID + ">" + other.UserID, out visited.C_LastHousePraisedByMeTime))
+                            visited.C_LastHousePraisedByMeTime = DateTime.MinValue.ToString(Wire.TimeFormat);
+                        req["userrole"] = visited;
+                    }
+                    break;
+                case "C2LS_GetVisitListInHouse":
+                    PtVisitUserList visitors = new PtVisitUserList();
+                    foreach (Account a in m_byId.Values)
+                    {
+                        if (a.Link == null || !a.HasRole || a.Role.ActState != EnumRoleActState.ERAS_Visit || a.Role.VisitedUserID != (int)req["houseOwnerUserID"])
+                            continue;
+                        PtVisitUserInfo visitor = (PtVisitUserInfo)Wire.Fill(typeof(PtVisitUserInfo), a.Role);
+                        i = Find(a.Role.DogList, "UserDogID", a.Role.CurrUserDogID);
+                        if (i >= 0)
+                        {
+                            PtCntUserDogInfo dog = (PtCntUserDogInfo)a.Role.DogList[i];
+                            visitor.UserDogID = dog.UserDogID;
+                            visitor.DogItemID = dog.DogItemID;
+                            visitor.C_DogNickName = dog.NickName;
+                            visitor.C_DogGender = dog.Gender;
+                        }
+                        visitors.Add(visitor);
+                    }
+                    req["visitUserList"] = visitors;
+                    break;
+                case "C2LS_RoomBonusGoods":
+                    // The giver's goods go to the visitor's dog, which gains the goods' effect.
+                    other = Other((int)req["targetuserid"]);
+                    i = other == null ? -1 : Find(other.Role.DogList, "UserDogID", req["targetuserdogid"]);
+                    if (i < 0 || !Consume(acc, req["roombonusgoodsuniqueid"]))
+                    {
+                        Fail(c, acc, "LS2C_RoomBonusGoodsFail", "The goods or the dog are not there", req);
+                        return true;
+                    }
+                    PtDogPropChangeList changes = new PtDogPropChangeList();
+                    XmlElement gift = Config("PtGoodsInfo", "GoodsID", (int)req["roombonusgoodsid"]);
+                    string[] effect = gift == null ? new string[0] : gift.GetAttribute("Data03").Split('=');
+                    if (effect.Length == 3)
+                    {
+                        PtDogPropChangeInfo change = new PtDogPropChangeInfo();
+                        change.DogProp = (EnumDogProp)int.Parse(effect[0]);
+                        change.AddedVal = int.Parse(effect[2]);
+                        changes.Add(change);
+                        PtCntUserDogInfo fed = AddToDog((PtCntUserDogInfo)other.Role.DogList[i], change.DogProp.ToString().Substring(4), change.AddedVal);
+                        other.Role.DogList[i] = fed;
+                        Push(other, "LS2C_UpdateUserDog2C", fed);
+                    }
+                    req["dogpropchanglist"] = changes;
+                    Push(other, "LS2C_RoomOwnerBonusGoods", acc.UserID, (int)req["roombonusgoodsid"], changes);
+                    break;
+                case "C2LS_CaressUpgradeDogProp":
+                    other = Target(acc, req);
+                    if (other != acc)
+                        AddGameLog(other, EnumGameLogType.EGLT_Event, EnumGameLogContext.EGLC_CaressDog, acc, null,
+                            acc.Role.RoleName + "|" + req["moodadd"] + "|" + req["addmaturity"] + "|" + req["addexp"]);
+                    break;
+                case "C2LS_BuyGoods":
+                    XmlElement bought = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
+                    int price;
+                    AddGameLog(acc, EnumGameLogType.EGLT_Expense, EnumGameLogContext.EGLC_BuyGoods, acc, null,
+                        req["goodsid"] + "|" + (bought != null && int.TryParse(bought.GetAttribute("GoldPrice"), out price) ? price * (int)req["num"] : 0));
+                    break;
+                case "C2RS_CommentUserBroad":
+                    i = Find(m_broads, "BroadID", req["broadid"]);
+                    other = i < 0 ? null : Other(((PtCntUserBroadInfo)m_broads[i]).SendUserID);
+                    if (other != null && other != acc)
+                        AddGameLog(other, EnumGameLogType.EGLT_CommentMe, EnumGameLogContext.EGLC_SendCommentMe, acc, (string)req["commentContext"], acc.Role.RoleName);
+                    break;
+                case "C2LS_SetInviteCode":
+                    // A role redeems one code only; its inviter is told.
+                    if (m_invited.Contains(acc.UserID))
+                    {
+                        Fail(c, acc, "LS2C_SetInviteCodeFail", "An invite code was redeemed already", req);
+                        return true;
+                    }
+                    m_invited.Add(acc.UserID);
+                    break;
+                case "C2LS_RefreshStreetEvent":
+                    req["streeteventlist"] = StreetEvents(acc, (int)req["startHouseNo"], (int)req["endHouseNo"]);
+                    break;
+                case "C2LS_TriggerStreetEvent":
+                    Dictionary<int, PtCntStreetEventInfo> events;
+                    if (!m_streetEvents.TryGetValue(acc.UserID, out events) || !events.ContainsKey((int)req["houseno"]) || events[(int)req["houseno"]].EventID != (int)req["eventid"])
+                    {
+                        Fail(c, acc, "LS2C_TriggerStreetEventFail", "The house has no such event", req);
+                        return true;
+                    }
+                    events.Remove((int)req["houseno"]);
+                    m_streetEventTaken[acc.UserID + ">" + req["houseno"]] = DateTime.Today;
+                    break;
+                case "C2MS_GetLbsAddrExploredNumList":
+                    PtIntKeyValueList explored = new PtIntKeyValueList();
+                    foreach (XmlNode n in ConfigRoot("PtLbsAddrInfo").ChildNodes)
+                    {
+                        XmlElement e = n as XmlElement;
+                        if (e == null)
+                            continue;
+                        PtIntKeyValueInfo addr = new PtIntKeyValueInfo();
+                        addr.Key = int.Parse(e.GetAttribute("LbsAddrID"));
+                        m_explored.TryGetValue(addr.Key, out addr.Value);
+                        explored.Add(addr);
+                    }
+                    req["lbsAddrExploredNumList"] = explored;
+                    break;
+                case "C2LS_GetLeftLbsAddrExploreTimes":
+                    req["leftLbsAddrExploreTimes"] = (byte)ExploreTries(acc);
+                    break;
+                case "C2MS_LbsAddrExplore":
+                    // A free try, or (asked) one of the client's diamond goods 99007.
+                    bool free = ExploreTries(acc) > 0;
+                    if (Config("PtLbsAddrInfo", "LbsAddrID", (int)req["lbsAddrID"]) == null || (!free && ((byte)req["canUseCash"] == 0 || !TakeGoods(acc, 99007, 1, false))))
+                    {
+                        Fail(c, acc, "MS2C_LbsAddrExploreFail", "No explore try left", req);
+                        return true;
+                    }
+                    if (free)
+                        m_exploreTries[acc.UserID]--;
+                    int times;
+                    m_explored.TryGetValue((int)req["lbsAddrID"], out times);
+                    m_explored[(int)req["lbsAddrID"]] = ++times;
+                    req["consumedLbsAddrExploreTimes"] = (byte)(free ? 1 : 0);
+                    req["leftLbsAddrExploreTimes"] = (byte)m_exploreTries[acc.UserID];
+                    req["exploredNum"] = times;
+                    break;
+                case "C2RS_GetStreetFightRank":
+                case "C2RS_GetMyStreetFightRankNo":
+                    PtStreetFightRankList ranked = StreetFightRanks((byte)req["ranktype"]);
+                    if (name == "C2RS_GetMyStreetFightRankNo")
+                    {
+                        i = Find(ranked, "UserID", acc.UserID);
+                        req["myRankNo"] = i + 1;
+                        req["myRank"] = ranked[i];
+                        break;
+                    }
+                    PtStreetFightRankList page = new PtStreetFightRankList();
+                    for (i = ((int)req["pageno"] - 1) * 10; i >= 0 && i < ranked.Count && i < (int)req["pageno"] * 10; i++)
+                        page.Add(ranked[i]);
+                    req["ranklist"] = page;
+                    req["pagetotal"] = Math.Max(1, (ranked.Count + 9) / 10);
+                    break;
+                case "C2MS_GetBabyDog":
+                    i = Baby(acc.UserID, null);
+                    req["hasbabydog"] = (byte)(i < 0 ? 0 : 1);
+                    req["babydog"] = i < 0 ? Wire.Default(typeof(PtUserBabyDogInfo), null) : m_babies[i];
+                    break;
+                case "C2MS_TakeInBabyDog":
+                case "C2MS_ExchangeBabyDog":
+                    // The owner takes in its baby by id; anyone who has the code takes it by the code.
+                    i = name == "C2MS_TakeInBabyDog" ? Baby(acc.UserID, (long)req["babyDogID"]) : Baby(0, req["exchangeCode"]);
+                    if (i < 0)
+                    {
+                        Fail(c, acc, "MS2C_" + name.Substring(5) + "Fail", "The baby dog does not exist", req);
+                        return true;
+                    }
+                    PtUserBabyDogInfo baby = m_babies[i];
+                    m_babies.RemoveAt(i);
+                    PtCntUserDogInfo taken = NewDog(baby.DogItemID, baby.NickName, baby.Gender);
+                    taken.Generations = baby.Generations;
+                    acc.Role.DogList.Add(taken);
+                    req["userdog"] = taken;
+                    break;
+            }
             return false;
+        }
+
+        // The data file's entries of that id.
+        private static List<XmlElement> Configs(string file, string idName, int id)
+        {
+            List<XmlElement> found = new List<XmlElement>();
+            foreach (XmlNode n in ConfigRoot(file).ChildNodes)
+                if (n is XmlElement && ((XmlElement)n).GetAttribute(idName) == id.ToString())
+                    found.Add((XmlElement)n);
+            return found;
+        }
+
+        // Gives the role the tasks that follow the task done (0: the first tasks) and that its
+        // level allows, each told to the client.
+        private void HandOutTasks(Account acc, int done)
+        {
+            foreach (XmlElement e in Configs("PtTaskInfo", "PreTaskID", done))
+            {
+                if (int.Parse("0" + e.GetAttribute("NeedRoleLevel")) > acc.Role.Level)
+                    continue;
+                PtCntUserTaskInfo task = (PtCntUserTaskInfo)Wire.Default(typeof(PtCntUserTaskInfo), null);
+                task.TaskID = int.Parse(e.GetAttribute("TaskID"));
+                acc.Tasks.Add(task);
+                Push(acc, "LS2C_HasOneTaskAppear", task);
+            }
+        }
+
+        // The events of the street's houses in the range: a house whose event was not taken
+        // today has one of StreetEventConfig's events, drawn once.
+        private PtCntStreetEventList StreetEvents(Account acc, int start, int end)
+        {
+            Dictionary<int, PtCntStreetEventInfo> events;
+            if (!m_streetEvents.TryGetValue(acc.UserID, out events))
+                m_streetEvents[acc.UserID] = events = new Dictionary<int, PtCntStreetEventInfo>();
+            List<XmlElement> kinds = new List<XmlElement>();
+            foreach (XmlNode n in ConfigRoot("PtStreetEventInfo").ChildNodes)
+                if (n is XmlElement)
+                    kinds.Add((XmlElement)n);
+            PtCntStreetEventList list = new PtCntStreetEventList();
+            for (int house = start; house <= end; house++)
+            {
+                DateTime taken;
+                if (!events.ContainsKey(house) && !(m_streetEventTaken.TryGetValue(acc.UserID + ">" + house, out taken) && taken == DateTime.Today))
+                {
+                    XmlElement kind = kinds[m_random.Next(kinds.Count)];
+                    PtCntStreetEventInfo e = new PtCntStreetEventInfo();
+                    e.HouseNo = house;
+                    e.EventID = int.Parse(kind.GetAttribute("EventID"));
+                    e.EventType = (EnumStreetEventType)int.Parse(kind.GetAttribute("EventType"));
+                    events[house] = e;
+                }
+                if (events.ContainsKey(house))
+                    list.Add(events[house]);
+            }
+            return list;
+        }
+
+        // The role's free explore tries: one a new role, one more each hour (the client's note).
+        private int ExploreTries(Account acc)
+        {
+            DateTime counted;
+            if (!m_exploreCounted.TryGetValue(acc.UserID, out counted))
+            {
+                m_exploreTries[acc.UserID] = 1;
+                m_exploreCounted[acc.UserID] = counted = DateTime.Now;
+            }
+            int hours = (int)(DateTime.Now - counted).TotalHours;
+            m_exploreTries[acc.UserID] = Math.Min(byte.MaxValue, m_exploreTries[acc.UserID] + hours);
+            m_exploreCounted[acc.UserID] = counted.AddHours(hours);
+            return m_exploreTries[acc.UserID];
+        }
+
+        // A street fight is over: a won one counts one point, and each side has its record.
+        private void KeepStreetFight(Account acc, Dictionary<string, object> req)
+        {
+            bool won = (byte)req["premierResult"] == 1;
+            if (won)
+            {
+                List<DateTime> wins;
+                if (!m_streetWins.TryGetValue(acc.UserID, out wins))
+                    m_streetWins[acc.UserID] = wins = new List<DateTime>();
+                wins.Add(DateTime.Now);
+            }
+            req["awardScore"] = won ? 1 : 0;
+            AddGameLog(acc, EnumGameLogType.EGLT_SelfRec, won ? EnumGameLogContext.EGLC_WinLbsChallenged : EnumGameLogContext.EGLC_LoseLbsChallenged, acc, null, acc.Role.RoleName);
+        }
+
+        // Every role ranked by its street fights won today (1), this week (2), this month (3) or
+        // ever (4), the most first; RankIdx counts from 0.
+        private PtStreetFightRankList StreetFightRanks(byte type)
+        {
+            DateTime since = type == 1 ? DateTime.Today : type == 2 ? DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek)
+                : type == 3 ? DateTime.Today.AddDays(1 - DateTime.Today.Day) : DateTime.MinValue;
+            List<PtStreetFightRankInfo> rows = new List<PtStreetFightRankInfo>();
+            foreach (Account a in m_byId.Values)
+            {
+                if (!a.HasRole)
+                    continue;
+                PtStreetFightRankInfo row = (PtStreetFightRankInfo)Wire.Fill(typeof(PtStreetFightRankInfo), a.Role);
+                row.UserID = a.UserID;
+                row.RankType = type;
+                List<DateTime> wins;
+                if (m_streetWins.TryGetValue(a.UserID, out wins))
+                    row.Score = wins.FindAll(delegate(DateTime t) { return t >= since; }).Count;
+                rows.Add(row);
+            }
+            rows.Sort(delegate(PtStreetFightRankInfo x, PtStreetFightRankInfo y) { return x.Score != y.Score ? y.Score.CompareTo(x.Score) : x.UserID.CompareTo(y.UserID); });
+            PtStreetFightRankList ranked = new PtStreetFightRankList();
+            foreach (PtStreetFightRankInfo row in rows)
+            {
+                PtStreetFightRankInfo r = row;
+                r.RankIdx = ranked.Count;
+                ranked.Add(r);
+            }
+            return ranked;
+        }
+
+        // The mother (dam, at i of the owner's dogs) carries until the birth, which the Pregnancy
+        // setting's time away; both dogs count down to it.
+        private void Conceive(Account owner, int i)
+        {
+            PtCntUserDogInfo dam = (PtCntUserDogInfo)owner.Role.DogList[i];
+            Account mateOwner = Other(dam.MateUserID);
+            string due = (DateTime.Now + Pregnancy).ToString(Wire.TimeFormat);
+            foreach (Account a in new Account[] { owner, mateOwner })
+            {
+                int d = a == null ? -1 : Find(a.Role.DogList, "UserDogID", a == owner ? dam.UserDogID : dam.MateUserDogID);
+                if (d < 0)
+                    continue;
+                PtCntUserDogInfo dog = (PtCntUserDogInfo)a.Role.DogList[d];
+                dog.LastParturitionTime = due;
+                a.Role.DogList[d] = dog;
+            }
+            int userId = owner.UserID, damId = dam.UserDogID;
+            m_births.Add(new Timer(delegate { lock (m_lock) Birth(userId, damId); }, null, Pregnancy, Timeout.InfiniteTimeSpan));
+        }
+
+        // The mother gives birth: her owner's baby dog is held for HoldDays, both dogs are married
+        // again, and both owners are told.
+        private void Birth(int userId, int damId)
+        {
+            Account owner = Other(userId);
+            int i = owner == null ? -1 : Find(owner.Role.DogList, "UserDogID", damId);
+            if (i < 0)
+                return;
+            PtCntUserDogInfo dam = (PtCntUserDogInfo)owner.Role.DogList[i];
+            Account mateOwner = Other(dam.MateUserID);
+            int m = mateOwner == null ? -1 : Find(mateOwner.Role.DogList, "UserDogID", dam.MateUserDogID);
+            PtCntUserDogInfo sire = m < 0 ? (PtCntUserDogInfo)Wire.Default(typeof(PtCntUserDogInfo), null) : (PtCntUserDogInfo)mateOwner.Role.DogList[m];
+            PtUserBabyDogInfo baby = (PtUserBabyDogInfo)Wire.Fill(typeof(PtUserBabyDogInfo), dam);
+            baby.BabyDogID = m_nextLongId++;
+            baby.UserID = owner.UserID;
+            baby.MateRoleName = mateOwner == null ? string.Empty : mateOwner.Role.RoleName;
+            baby.MateDogNickName = sire.NickName;
+            baby.MateDogGender = sire.Gender;
+            baby.NickName = string.Empty;
+            baby.Gender = (byte)m_random.Next(1, 3);
+            baby.BirthTime = Wire.Now();
+            baby.HoldDays = HoldDays;
+            baby.ExchangeCode = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+            m_babies.Add(baby);
+            foreach (Account a in new Account[] { owner, mateOwner })
+            {
+                int d = a == null ? -1 : Find(a.Role.DogList, "UserDogID", a == owner ? dam.UserDogID : dam.MateUserDogID);
+                if (d < 0)
+                    continue;
+                PtCntUserDogInfo dog = (PtCntUserDogInfo)a.Role.DogList[d];
+                dog.MarryState = (byte)MarriageState.Married;
+                dog.LastParturitionTime = baby.BirthTime;
+                dog.ParturitionTimes++;
+                a.Role.DogList[d] = dog;
+                Push(a, "LS2C_UpdateUserDog2C", dog);
+                Push(a, "LS2C_NotifyDogChildBirth", dog.UserDogID, (byte)(a == owner ? 1 : 0));
+                AddGameLog(a, EnumGameLogType.EGLT_RelationShip, a == owner ? EnumGameLogContext.EGLC_BirthChild : EnumGameLogContext.EGLC_MateBirthChild, a == owner ? (mateOwner ?? owner) : owner, null,
+                    a == owner ? dog.NickName : owner.Role.RoleName + "|" + dam.NickName);
+            }
+        }
+
+        // The held baby dog (index in m_babies) of the owner (userId 0: any) with that id or
+        // exchange code (null: the first); babies past BirthTime + HoldDays are gone.
+        private int Baby(int userId, object idOrCode)
+        {
+            m_babies.RemoveAll(delegate(PtUserBabyDogInfo b) { return DateTime.Parse(b.BirthTime).AddDays(b.HoldDays) < DateTime.Now; });
+            for (int i = 0; i < m_babies.Count; i++)
+            {
+                PtUserBabyDogInfo b = m_babies[i];
+                if ((userId == 0 || b.UserID == userId) && (idOrCode == null || object.Equals(idOrCode, b.BabyDogID) || object.Equals(idOrCode, b.ExchangeCode)))
+                    return i;
+            }
+            return -1;
         }
     }
 }

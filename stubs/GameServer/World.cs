@@ -326,6 +326,7 @@ namespace GameServer
             PtCntUserDogInfo dog = NewDog(info.DogItemID, info.DogNickName, info.DogGender);
             acc.Role.DogList.Add(dog);
             acc.Role.CurrUserDogID = dog.UserDogID;
+            HandOutTasks(acc, 0);
             Server.Log("role " + acc.UserID + " created with dog " + dog.UserDogID);
         }
 
@@ -615,10 +616,6 @@ namespace GameServer
                         Push(acc, "LS2C_UpdateUserDogMotion2C", trained.UserDogID, motion);
                     }
                     break;
-                case "C2MS_ExchangeBabyDog":
-                    // No baby dog is given away by code here, so no code is known.
-                    Fail(c, acc, "MS2C_ExchangeBabyDogFail", "No baby dog has this code", req);
-                    return true;
                 case "C2LS_BuyDog":
                 case "C2LS_OpenDogChest":
                     object nick;
@@ -925,21 +922,6 @@ namespace GameServer
                     acc.Password = (string)req["password"];
                     m_byName[bound] = acc;
                     break;
-                case "C2LS_DirectFinishTask":
-                    i = Find(acc.Tasks, "TaskID", req["taskid"]);
-                    PtCntUserTaskInfo task = i >= 0 ? (PtCntUserTaskInfo)acc.Tasks[i] : (PtCntUserTaskInfo)Wire.Default(typeof(PtCntUserTaskInfo), null);
-                    task.TaskID = (int)req["taskid"];
-                    task.State = 1;
-                    if (i >= 0)
-                        acc.Tasks[i] = task;
-                    else
-                        acc.Tasks.Add(task);
-                    break;
-                case "C2LS_TakeTaskAward":
-                    i = Find(acc.Tasks, "TaskID", req["taskid"]);
-                    if (i >= 0)
-                        acc.Tasks.RemoveAt(i);
-                    break;
                 case "C2RS_GetOnlinePlayerList":
                 case "C2RS_GetOnlineNonfriendsList":
                 case "C2RS_SearchPlayer":
@@ -1013,15 +995,11 @@ namespace GameServer
                     // A fight asked on the street ends with the street fight's reply.
                     if (m_streetFights.Remove((long)req["premierID"]))
                     {
+                        KeepStreetFight(acc, req);
                         SendNamed(c, acc, "LS2C_StreetFightOverOK", req);
                         return true;
                     }
                     break;
-                case "C2MS_TakeInBabyDog":
-                    // No dog is ever born here (no pregnancy runs its time): there is no baby dog
-                    // to take in.
-                    Fail(c, acc, "MS2C_TakeInBabyDogFail", "The baby dog does not exist", req);
-                    return true;
                 case "C2LS_GoodsExchange":
                     // The collected goods of the set go from the bag and the target goods come in.
                     // A shortfall would be paid in diamonds, which no role has here (no purchase is
@@ -1138,7 +1116,13 @@ namespace GameServer
                     PtCntUserDogInfo dam = (PtCntUserDogInfo)partner.Role.DogList[p];
                     byte conceived = (byte)(sire.Gender == 2 || dam.Gender == 2 ? 1 : 0);
                     if (conceived == 1)
+                    {
                         Wed(acc, i, partner, p);
+                        if (dam.Gender == 2)
+                            Conceive(partner, p);
+                        else
+                            Conceive(acc, i);
+                    }
                     req["fetationresult"] = conceived;
                     Push(partner, "LS2C_NotifyDogCopulation", dam.UserDogID, acc.UserID, acc.Role.RoleName, sire.UserDogID, sire.NickName, conceived);
                     break;
@@ -1154,11 +1138,13 @@ namespace GameServer
         }
 
         // A game log of the account, pushed to it as it is added.
-        private void AddGameLog(Account to, EnumGameLogType type, EnumGameLogContext context, Account related, string comment = null)
+        private void AddGameLog(Account to, EnumGameLogType type, EnumGameLogContext context, Account related, string comment = null, string param = null)
         {
             PtCntUserGameLogInfo log = (PtCntUserGameLogInfo)Wire.Default(typeof(PtCntUserGameLogInfo), null);
             if (comment != null)
                 log.CommentMsg = comment;
+            if (param != null)
+                log.LogParam = param;
             log.LogType = type;
             log.LogContext = context;
             log.RelatedUserID = related.UserID;
