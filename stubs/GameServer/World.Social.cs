@@ -39,10 +39,12 @@ namespace GameServer
             switch (name)
             {
                 case "C2LS_DirectFinishTask":
+                    // Finished at once for the task's diamonds (FinishableCash).
                     i = Find(acc.Tasks, "TaskID", req["taskid"]);
-                    if (i < 0)
+                    XmlElement priced = Config("PtTaskInfo", "TaskID", (int)req["taskid"]);
+                    if (i < 0 || !PayGoldAndCash(acc, 0, int.Parse(priced.GetAttribute("FinishableCash"))))
                     {
-                        Fail(c, acc, "LS2C_DirectFinishTaskFail", "The role has no such task", req);
+                        Fail(c, acc, "LS2C_DirectFinishTaskFail", "The role has no such task, or too few diamonds", req);
                         return true;
                     }
                     PtCntUserTaskInfo task = (PtCntUserTaskInfo)acc.Tasks[i];
@@ -60,16 +62,16 @@ namespace GameServer
                     acc.Tasks.RemoveAt(i);
                     foreach (XmlElement award in Configs("PtTaskAwardInfo", "TaskID", (int)req["taskid"]))
                     {
-                        // Below 10 the award is the role's own: 2 gold, 9 exp; above, goods.
+                        // Below 10 the award is the role's own (UIHouse.GetTaskAwardGoods): 1 diamonds,
+                        // 2 gold, 9 exp; above, goods.
                         int goodsId = int.Parse(award.GetAttribute("GoodsID")), num = int.Parse(award.GetAttribute("Num"));
-                        if (goodsId == 2)
-                            acc.Role.Gold += num;
+                        if (goodsId == 1 || goodsId == 2)
+                            PayGoldAndCash(acc, goodsId == 2 ? -num : 0, goodsId == 1 ? -num : 0);
                         else if (goodsId == 9)
                             acc.Role.Exp += num;
                         else if (goodsId >= 10)
                             Give(acc, goodsId, num);
                     }
-                    Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, 0);
                     HandOutTasks(acc, (int)req["taskid"]);
                     break;
                 case "C2LS_PraiseHouse":
@@ -268,9 +270,10 @@ namespace GameServer
         // level allows, each told to the client.
         private void HandOutTasks(Account acc, int done)
         {
-            foreach (XmlElement e in Configs("PtTaskInfo", "PreTaskID", done))
+            foreach (XmlNode n in ConfigRoot("PtTaskInfo").ChildNodes)
             {
-                if (int.Parse("0" + e.GetAttribute("NeedRoleLevel")) > acc.Role.Level)
+                XmlElement e = n as XmlElement;
+                if (e == null || int.Parse("0" + e.GetAttribute("PreTaskID")) != done || int.Parse("0" + e.GetAttribute("NeedRoleLevel")) > acc.Role.Level)
                     continue;
                 PtCntUserTaskInfo task = (PtCntUserTaskInfo)Wire.Default(typeof(PtCntUserTaskInfo), null);
                 task.TaskID = int.Parse(e.GetAttribute("TaskID"));

@@ -135,15 +135,18 @@ namespace Game.Tests
     }
 
     // A second player on its own link to the same server stand-in, its requests built with the
-    // game's own SendCallback builders; it keeps the ids of the replies it gets.
+    // game's own SendCallback builders; it keeps the ids of the replies it gets, and the last
+    // reply of each id, read past its id.
     internal sealed class OtherPlayer : IBriviNexEvent
     {
         private readonly BriviNexService m_service;
         private int m_sid = -1;
         public readonly List<short> Got = new List<short>();
+        public readonly Dictionary<short, OutStream> Last = new Dictionary<short, OutStream>();
         public int UserID;
 
-        public OtherPlayer(GameServer.Server server, string account)
+        // Bella and her first dog Max, a bitch unless another gender is asked.
+        public OtherPlayer(GameServer.Server server, string account, byte dogGender = 2)
         {
             m_service = new BriviNexService(this, true);
             m_service.Connect("127.0.0.1", server.Port, null);
@@ -155,7 +158,7 @@ namespace Game.Tests
             role.Icon = role.Birthday = role.Blood = role.RoomName = string.Empty;
             role.DogItemID = 10001;
             role.DogNickName = "Max";
-            role.DogGender = 2;
+            role.DogGender = dogGender;
             Send(protocol.UserLoginProto.ClientCallback.SendCallback.C2LS_UserCreateRole(role));
             StepUntil(() => Got.Contains(METHODS.ID_LS2C_UserCreateRoleOK_SendOver));
         }
@@ -177,6 +180,7 @@ namespace Game.Tests
             if (id == METHODS.ID_AS2C_UserRegAccountOK)
                 UserID = os.ReadInt();
             Got.Add(id);
+            Last[id] = os;
         }
         public void OnClose(int sessionID, string reason) { }
         public void OnConnect(int sessionID, object refId) { m_sid = sessionID; }

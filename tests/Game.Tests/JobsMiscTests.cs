@@ -23,27 +23,40 @@ namespace Game.Tests
             PlayerPrefs.FilePath = null;
         }
 
-        static PtCntUserTaskList TaskList(int count)
+        static bool Holds(int taskId)
         {
-            GameSession.StepUntil(() => GameData.instance.PlayerTaskList != null && GameData.instance.PlayerTaskList.Count == count);
-            return GameData.instance.PlayerTaskList;
+            foreach (PtCntUserTaskInfo task in GameData.instance.PlayerTaskList)
+                if (task.TaskID == taskId)
+                    return true;
+            return false;
         }
 
         [Fact]
-        public void J46_TaskFinishedWithDiamondsIsListedFinishedAndGoneOnceItsAwardIsTaken()
+        public void J46_NewRoleGetsItsFirstTasksAndTheAwardOfAFinishedOneHandsOutTheNext()
         {
-            GameServer.Server server = GameSession.StartWithRole("tasks@example.com");
-            // The house's first list request (FirstToShowTaskNum) has shown the badge with no daily task.
-            GameData.instance.PlayerTaskNum = 0;
-            Net.DirectFinishTask(1001);
+            GameServer.Server server = StartInHouse("tasks@example.com");
+            // The house's first list request (FirstToShowTaskNum) has shown the badge with one everyday task.
+            GameData.instance.PlayerTaskNum = 1;
             Net.GetTaskList(0);
-            PtCntUserTaskInfo task = (PtCntUserTaskInfo)Assert.Single(TaskList(1));
-            Assert.Equal(1001, task.TaskID);
-            Assert.Equal(UITutorial.TASK_STATE_FINISHED, task.State);
+            GameSession.StepUntil(() => GameData.instance.PlayerTaskList != null && Holds(1001));
+            // The first tutorial task and the everyday task of level 1; the tutorial's first step shows in the house.
+            Assert.Equal(2, GameData.instance.PlayerTaskList.Count);
+            Assert.True(Holds(3001));
+            Assert.NotNull(GameObject.Find("TutorialWord_1001"));
 
+            int gold = GameData.instance.RoleInfo.Gold;
+            // A task the role does not have is refused; its own is finished and the tutorial told.
+            Net.DirectFinishTask(3002);
+            Net.DirectFinishTask(1001);
+            GameSession.StepUntil(() => !UITutorial.instance.CheckCurTaskAndUnFinished(1001));
+            Assert.Null(GameObject.Find("TutorialWord_1001"));
             Net.TakeTaskAward(1001);
             Net.GetTaskList(0);
-            Assert.Empty(TaskList(0));
+            GameSession.StepUntil(() => Holds(1002));
+            Assert.False(Holds(1001));
+            Assert.False(Holds(3002));
+            Assert.Equal(2, GameData.instance.PlayerTaskList.Count);
+            Assert.Equal(gold + 100, GameData.instance.RoleInfo.Gold);
             GameSession.Stop(server);
         }
 
