@@ -50,6 +50,71 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J30_TheRolesVisitingAHouseAreItsRoomList()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            VisitBella(bella);
+            // Bella's friends window, room tab (UIHouse's GetMyRoomieList).
+            bella.Send(protocol.FriendProto.ClientCallback.SendCallback.C2LS_GetVisitListInHouse(bella.UserID));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_GetVisitListInHouseOK));
+            OutStream reply = bella.Last[METHODS.ID_LS2C_GetVisitListInHouseOK];
+            Assert.Equal(bella.UserID, reply.ReadInt());
+            PtVisitUserList visitors;
+            METHODS.PtVisitUserList_Read(reply, out visitors);
+
+            PtVisitUserInfo anna = (PtVisitUserInfo)Assert.Single(visitors);
+            Assert.Equal(GameData.instance.RoleInfo.UserID, anna.UserID);
+            Assert.Equal(GameSession.FirstDog.UserDogID, anna.UserDogID);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        // Anna visits Bella's house with Rex (UIHouse.EnterVisitFriendFun).
+        private static void VisitBella(OtherPlayer bella)
+        {
+            GameData.instance.VisitUserRoleInfo = new PtCntUserRoleInfo();
+            GameData.instance.Visit_Behaviour = VISIT_BEHAVIOUR.NotFriend_House;
+            NetControl.instance.VisitFriendUser(GameSession.FirstDog.UserDogID, bella.UserID, 0, 0);
+            bella.StepUntil(() => GameData.instance.VisitUserRoleInfo.DogList != null && GameData.instance.VisitUserRoleInfo.DogList.Count > 0);
+        }
+
+        [Fact]
+        public void J31_APraiseCountsForTheHouseAndTheClientAllowsOneADay()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            VisitBella(bella);
+            // UIHouse.GetPraiseCount allows a praise when the last one was before today.
+            Assert.True(DateTime.Parse(GameData.instance.VisitUserRoleInfo.C_LastHousePraisedByMeTime) < DateTime.Today);
+            NetControl.instance.netbase.PraiseMyFriendHouse(bella.UserID);
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_HasAddOneGameLog));
+
+            VisitBella(bella);
+            Assert.Equal(1, GameData.instance.VisitUserRoleInfo.HousePraisedTimes);
+            Assert.Equal(DateTime.Today, DateTime.Parse(GameData.instance.VisitUserRoleInfo.C_LastHousePraisedByMeTime).Date);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J31_AGiftForAVisitorsDogLeavesTheGiversBagAndIsToldToTheDogsOwner()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            NetControl.instance.netbase.ShopBuyGoods(0, 7001, 1, EnumMoneyType.EMT_Gold);
+            GameSession.StepUntil(() => GameSession.Goods(7001).Num == 1);
+            // UIHouse.RoomBundsGoods on Bella's row: her dog Max, the second dog made on this server.
+            NetControl.instance.netbase.RoomBounsGoods(bella.UserID, 2, 7001, GameSession.Goods(7001).UniqueID);
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_RoomOwnerBonusGoods) && GameSession.Goods(7001).Num == 0);
+
+            Assert.Equal(0, GameSession.Goods(7001).Num);
+            Assert.Contains(METHODS.ID_LS2C_RoomOwnerBonusGoods, bella.Got);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
         public void J31_VisitingAFriendLoadsTheirRoleAndDogsAndTellsThemWhoCame()
         {
             GameServer.Server server = StartAnna();
@@ -159,11 +224,38 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J37_TheRoleComesWithItsOwnInviteCodeForTheInviteText()
+        public void J35_CommentsEventsAndExpensesAreLoggedOnTheirPages()
         {
             GameServer.Server server = StartAnna();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
-            Assert.False(string.IsNullOrEmpty(GameData.instance.RoleInfo.C_MyInviteCode));
+            NetControl.instance.netbase.SendMyBroad("Hello street");
+            int frames = 0;
+            GameSession.StepUntil(() => ++frames == 20);
+            // Bella comments on the broadcast (the first id the server gave) and strokes Rex; Anna buys food.
+            bella.Send(protocol.BroadProto.ClientCallback.SendCallback.C2RS_CommentUserBroad(1, "Hi Anna"));
+            bella.Send(protocol.ActionProto.ClientCallback.SendCallback.C2LS_CaressUpgradeDogProp(GameData.instance.RoleInfo.UserID, GameSession.FirstDog.UserDogID, 1, 1, 0, 1));
+            NetControl.instance.netbase.ShopBuyGoods(0, 1001, 2, EnumMoneyType.EMT_Gold);
+            ClientMessageManager logs = ClientMessageManager.instance;
+            bella.StepUntil(() => logs.Message_Message.count == 1 && logs.Event_Message.count == 1 && logs.Consume_Message.count == 1);
+
+            Assert.Equal(EnumGameLogContext.EGLC_SendCommentMe, new List<PtCntUserGameLogInfo>(logs.Message_Message.message_list.Values)[0].LogContext);
+            Assert.Equal("Bella", new List<PtCntUserGameLogInfo>(logs.Event_Message.message_list.Values)[0].RelatedRoleName);
+            Assert.Equal("1001|20", new List<PtCntUserGameLogInfo>(logs.Consume_Message.message_list.Values)[0].LogParam);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J37_TheRolesInviteCodeIsRedeemedOncePerRole()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            string code = GameData.instance.RoleInfo.C_MyInviteCode;
+            Assert.False(string.IsNullOrEmpty(code));
+            bella.Send(protocol.ActionProto.ClientCallback.SendCallback.C2LS_SetInviteCode(code));
+            bella.Send(protocol.ActionProto.ClientCallback.SendCallback.C2LS_SetInviteCode(code));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_SetInviteCodeFail));
+            Assert.Contains(METHODS.ID_LS2C_SetInviteCodeOK, bella.Got);
             bella.Destroy();
             GameSession.Stop(server);
         }
