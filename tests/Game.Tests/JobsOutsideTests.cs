@@ -81,29 +81,51 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J42_TheDiscoverListLandsInGameData()
+        public void J42_AnExploreUsesTheFreeTryAndIsCountedForTheAddress()
         {
             GameServer.Server server = InHouse("discover@example.com", false);
-            PtIntKeyValueList before = GameData.instance.LBSAddrExploreList;
-            NetControl.instance.netbase.GetLbsAddrExploreList();
-            GameSession.StepUntil(() => !ReferenceEquals(before, GameData.instance.LBSAddrExploreList));
+            NetBase nb = NetControl.instance.netbase;
+            int dog = newGameMain.instance.selectDogManager.dog_id;
+            // UIHouse.OpenGoldenBox twice: the new role's free try, then none left and no diamond paid.
+            nb.LbsAddrExplore(1, dog, 0);
+            nb.LbsAddrExplore(1, dog, 0);
+            nb.GetLbsAddrExploreList();
+            GameSession.StepUntil(() => GameData.instance.LBSAddrExploreList.Count == 1);
 
-            Assert.NotSame(before, GameData.instance.LBSAddrExploreList);
+            PtIntKeyValueInfo address = (PtIntKeyValueInfo)GameData.instance.LBSAddrExploreList[0];
+            Assert.Equal(1, address.Key);
+            Assert.Equal(1, address.Value);
             GameSession.Stop(server);
         }
 
         [Fact]
-        public void J45_TheNurseryOpensWithNoBabyDog()
+        public void J45_TheOwnersNewbornBabyIsInTheNurseryAndTakenIn()
         {
-            GameServer.Server server = InHouse("nursery@example.com", false);
+            // Bea and her bitch Bo; Max, the dog of another player, marries her and mates with her.
+            GameServer.Server server = InHouse("nursery@example.com", true);
+            server.World.Pregnancy = TimeSpan.Zero;
             NetBase nb = NetControl.instance.netbase;
+            int bea = GameData.instance.RoleInfo.UserID, bo = GameSession.FirstDog.UserDogID;
+            OtherPlayer max = new OtherPlayer(server, "max@example.com", 1);
+            // Max is the third dog made on this server.
+            max.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(3, bea, bo));
+            max.StepUntil(() => max.Got.Contains(METHODS.ID_LS2C_DogMakeProposalOK));
+            nb.AuditMakeProposal(bo, max.UserID, 3, 1);
+            max.StepUntil(() => max.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried));
+            max.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogCopulation(3, bea, bo, 0));
+            max.StepUntil(() => GameSession.FirstDog.ParturitionTimes == 1);
+
             // UIHouse.Map_Nursery.
             LoadingLevelControl.instance.StartToLoading();
             nb.GetBabyDog();
             GameSession.StepUntil(() => Application.loadedLevelName == "babyhouse");
-
-            Assert.Equal(newGameMain.GameScene._GAMENURSERY, newGameMain.instance.curScene);
-            Assert.Equal(-1, GameData.instance.BabyDogInfo.BabyDogID);
+            Assert.True(GameData.instance.BabyDogInfo.BabyDogID > 0);
+            // The nursery screen's take-in button.
+            new GameObject("UINursery").AddComponent<UINursery>();
+            nb.TakeInBabyDog(GameData.instance.BabyDogInfo.BabyDogID);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
+            Assert.Equal(GameSession.FirstDog.DogItemID, ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[1]).DogItemID);
+            max.Destroy();
             GameSession.Stop(server);
         }
     }

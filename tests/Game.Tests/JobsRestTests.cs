@@ -159,9 +159,11 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J44_MatingWithTheMateEndsInAPregnancy()
+        public void J44_MatingWithTheMateEndsInABirthAndTheBabyGoesToWhoRedeemsItsCode()
         {
             GameServer.Server server = StartInHouse("j44@example.com");
+            // The stand-in's pregnancy time (README), made short.
+            server.World.Pregnancy = TimeSpan.FromSeconds(2);
             OtherPlayer bella = new OtherPlayer(server, "bella44@example.com");
             AllPetManager max = VisitBella(bella);
             Marry(bella, max.dog_id);
@@ -177,6 +179,20 @@ namespace Game.Tests
 
             Assert.Equal((byte)MarriageState.Pregnant, FirstDog.MarryState);
             Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);
+
+            // Max gives birth: Rex is married again, and Bella (the mother's owner) holds the baby.
+            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Married && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogChildBirth));
+            bella.Send(protocol.MarryProto.ClientCallback.SendCallback.C2MS_GetBabyDog());
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_MS2C_GetBabyDogResult));
+            VirtualWorld.OutStream result = bella.Last[METHODS.ID_MS2C_GetBabyDogResult];
+            Assert.Equal(1, result.ReadByte());
+            PtUserBabyDogInfo baby;
+            METHODS.PtUserBabyDogInfo_Read(result, out baby);
+            Assert.True(DateTime.Parse(baby.BirthTime).AddDays(baby.HoldDays) > DateTime.Now);
+            // Bella gives it away by its code (UINursery's message); Anna redeems it (EChangeWindowServer).
+            Net.ExchangeBabyDog(baby.ExchangeCode);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
+            Assert.Equal(baby.DogItemID, ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[1]).DogItemID);
             bella.Destroy();
             GameSession.Stop(server);
         }
