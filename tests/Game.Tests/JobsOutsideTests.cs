@@ -49,6 +49,9 @@ namespace Game.Tests
             Assert.True(GameData.instance.StreetPlayer.ContainsKey(houseNo));
             Assert.Equal("Bea", ((PtCntStreetLodgerInfo)GameData.instance.StreetPlayer[houseNo]).RoleName);
             Assert.True(GameData.instance.StreetPlayer.ContainsKey(s_rivalId));
+            // The role's house, as each house shown, has one of StreetEventConfig's events (loaded by streetManager.Start).
+            StreetEventConfig.StreetEventInfo_LoadFromXml("DogConfigs/PtStreetEventInfo");
+            Assert.True(StreetEventConfig.StreetEventInfoList.ContainsKey(GameData.instance.StreetEvent[houseNo].EventID));
             GameSession.Stop(server);
         }
 
