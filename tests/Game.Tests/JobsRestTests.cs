@@ -6,7 +6,7 @@ using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
-    // Jobs J27, J29, J36, J39, J43 and J44, each through the game's own requests, the server
+    // Jobs J27, J29, J36, J39, J43 and J44 (with J45's exchange by code), each through the game's own requests, the server
     // stand-in's replies and the game's handlers, below the screens.
     public class JobsRestTests
     {
@@ -115,6 +115,35 @@ namespace Game.Tests
 
             Assert.Equal(1, chart.CURENT_READ_PAGE);
             Assert.Equal(1, chart.TOTAL_REFRESH_PAGE);
+            GameSession.Stop(server);
+        }
+
+        [Fact]
+        public void J36_AWonStreetFightRanksTheWinnerFirst()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j36fight@example.com");
+            OtherPlayer bella = new OtherPlayer(server, "bella36@example.com");
+            // StreetManager.ChallengeWithDog on Bella's Max (the second dog made here), won (UIContest's
+            // PremierOver of the first fight id the server gave).
+            Net.AskStreetFight(FirstDog.UserDogID, bella.UserID, 2);
+            Net.PremierOver(1, 1);
+            // The win is the role's own record (game log).
+            GameSession.StepUntil(() => ClientMessageManager.instance.Record_Message.count == 1);
+            // The street-fight tab of Bella's ranking chart, all time.
+            bella.Send(protocol.RankProto.ClientCallback.SendCallback.C2RS_GetStreetFightRank(4, 1));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_RS2C_GetStreetFightRankOK));
+            VirtualWorld.OutStream reply = bella.Last[METHODS.ID_RS2C_GetStreetFightRankOK];
+            reply.ReadByte();
+            reply.ReadInt();
+            reply.ReadInt();
+            PtStreetFightRankList ranks;
+            METHODS.PtStreetFightRankList_Read(reply, out ranks);
+
+            PtStreetFightRankInfo first = (PtStreetFightRankInfo)ranks[0];
+            Assert.Equal(GameData.instance.RoleInfo.UserID, first.UserID);
+            Assert.Equal(1, first.Score);
+            Assert.Equal(0, ((PtStreetFightRankInfo)ranks[1]).Score);
+            bella.Destroy();
             GameSession.Stop(server);
         }
 
