@@ -117,18 +117,14 @@ namespace GameServer
                     req["visitUserList"] = visitors;
                     break;
                 case "C2LS_RoomBonusGoods":
-                    // The giver's goods go to the visitor's dog, which gains the goods' effect.
+                    // The goods have left the giver's bag (KeepMoney); the visitor's dog gains their
+                    // effect, and its owner is told.
                     other = Other((int)req["targetuserid"]);
-                    i = other == null ? -1 : Find(other.Role.DogList, "UserDogID", req["targetuserdogid"]);
-                    if (i < 0 || !Consume(acc, req["roombonusgoodsuniqueid"]))
-                    {
-                        Fail(c, acc, "LS2C_RoomBonusGoodsFail", "The goods or the dog are not there", req);
-                        return true;
-                    }
+                    i = Find(other.Role.DogList, "UserDogID", req["targetuserdogid"]);
                     PtDogPropChangeList changes = new PtDogPropChangeList();
                     XmlElement gift = Config("PtGoodsInfo", "GoodsID", (int)req["roombonusgoodsid"]);
                     string[] effect = gift == null ? new string[0] : gift.GetAttribute("Data03").Split('=');
-                    if (effect.Length == 3)
+                    if (i >= 0 && effect.Length == 3)
                     {
                         PtDogPropChangeInfo change = new PtDogPropChangeInfo();
                         change.DogProp = (EnumDogProp)int.Parse(effect[0]);
