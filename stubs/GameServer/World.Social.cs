@@ -41,8 +41,7 @@ namespace GameServer
                 case "C2LS_DirectFinishTask":
                     // Finished at once for the task's diamonds (FinishableCash).
                     i = Find(acc.Tasks, "TaskID", req["taskid"]);
-                    XmlElement priced = Config("PtTaskInfo", "TaskID", (int)req["taskid"]);
-                    if (i < 0 || !PayGoldAndCash(acc, 0, int.Parse(priced.GetAttribute("FinishableCash"))))
+                    if (i < 0 || !PayGoldAndCash(acc, 0, Number(Config("PtTaskInfo", "TaskID", (int)req["taskid"]), "FinishableCash")))
                     {
                         Fail(c, acc, "LS2C_DirectFinishTaskFail", "The role has no such task, or too few diamonds", req);
                         return true;
