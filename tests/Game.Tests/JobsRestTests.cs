@@ -6,7 +6,7 @@ using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
-    // Jobs J27, J29, J36, J39, J43 and J44, each through the game's own requests, the server
+    // Jobs J27, J29, J36, J39, J43 and J44 (with J45's exchange by code), each through the game's own requests, the server
     // stand-in's replies and the game's handlers, below the screens.
     public class JobsRestTests
     {
@@ -119,6 +119,35 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J36_AWonStreetFightRanksTheWinnerFirst()
+        {
+            GameServer.Server server = GameSession.StartWithRole("j36fight@example.com");
+            OtherPlayer bella = new OtherPlayer(server, "bella36@example.com");
+            // StreetManager.ChallengeWithDog on Bella's Max (the second dog made here), won (UIContest's
+            // PremierOver of the first fight id the server gave).
+            Net.AskStreetFight(FirstDog.UserDogID, bella.UserID, 2);
+            Net.PremierOver(1, 1);
+            // The win is the role's own record (game log).
+            GameSession.StepUntil(() => ClientMessageManager.instance.Record_Message.count == 1);
+            // The street-fight tab of Bella's ranking chart, all time.
+            bella.Send(protocol.RankProto.ClientCallback.SendCallback.C2RS_GetStreetFightRank(4, 1));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_RS2C_GetStreetFightRankOK));
+            VirtualWorld.OutStream reply = bella.Last[METHODS.ID_RS2C_GetStreetFightRankOK];
+            reply.ReadByte();
+            reply.ReadInt();
+            reply.ReadInt();
+            PtStreetFightRankList ranks;
+            METHODS.PtStreetFightRankList_Read(reply, out ranks);
+
+            PtStreetFightRankInfo first = (PtStreetFightRankInfo)ranks[0];
+            Assert.Equal(GameData.instance.RoleInfo.UserID, first.UserID);
+            Assert.Equal(1, first.Score);
+            Assert.Equal(0, ((PtStreetFightRankInfo)ranks[1]).Score);
+            bella.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
         public void J39_TheLuckyDrawStopsOnAPrizeOfTheTurnplateAndGivesIt()
         {
             GameServer.Server server = GameSession.StartWithRole("j39@example.com");
@@ -159,9 +188,11 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J44_MatingWithTheMateEndsInAPregnancy()
+        public void J44_MatingWithTheMateEndsInABirthAndTheBabyGoesToWhoRedeemsItsCode()
         {
             GameServer.Server server = StartInHouse("j44@example.com");
+            // The stand-in's pregnancy time (README), made short.
+            server.World.Pregnancy = TimeSpan.FromSeconds(2);
             OtherPlayer bella = new OtherPlayer(server, "bella44@example.com");
             AllPetManager max = VisitBella(bella);
             Marry(bella, max.dog_id);
@@ -177,6 +208,20 @@ namespace Game.Tests
 
             Assert.Equal((byte)MarriageState.Pregnant, FirstDog.MarryState);
             Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);
+
+            // Max gives birth: Rex is married again, and Bella (the mother's owner) holds the baby.
+            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Married && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogChildBirth));
+            bella.Send(protocol.MarryProto.ClientCallback.SendCallback.C2MS_GetBabyDog());
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_MS2C_GetBabyDogResult));
+            VirtualWorld.OutStream result = bella.Last[METHODS.ID_MS2C_GetBabyDogResult];
+            Assert.Equal(1, result.ReadByte());
+            PtUserBabyDogInfo baby;
+            METHODS.PtUserBabyDogInfo_Read(result, out baby);
+            Assert.True(DateTime.Parse(baby.BirthTime).AddDays(baby.HoldDays) > DateTime.Now);
+            // Bella gives it away by its code (UINursery's message); Anna redeems it (EChangeWindowServer).
+            Net.ExchangeBabyDog(baby.ExchangeCode);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
+            Assert.Equal(baby.DogItemID, ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[1]).DogItemID);
             bella.Destroy();
             GameSession.Stop(server);
         }
