@@ -46,7 +46,6 @@ namespace GameServer
                 case "C2LS_UseRoleBuffGoods":
                 case "C2LS_UseRoleUpgradeGoods":
                 case "C2LS_ActiveMember":
-                case "C2LS_OpenChest":
                 case "C2LS_UseARCard":
                     // Goods used from the bag; the client counts what they do. (No member card in the
                     // data says how long it lasts: the membership stays as it is.)
@@ -57,15 +56,27 @@ namespace GameServer
                     }
                     req["memberExpireTime"] = acc.Role.MemberExpireTime;
                     break;
+                case "C2LS_OpenChest":
+                    // A chest holds the goods of its Data01, "goodsid=number,..." (as a furniture's
+                    // Data06 lists "id=power,..."); they go from the chest into the bag.
+                    if (!Consume(acc, req["uniqueid"]))
+                    {
+                        Fail(c, acc, "LS2C_OpenChestFail", "The chest is not there", req);
+                        return true;
+                    }
+                    PtCntUserGoodsList opened = new PtCntUserGoodsList();
+                    XmlElement chest = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
+                    foreach (string held in (chest == null ? string.Empty : chest.GetAttribute("Data01")).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                        opened.Add(Give(acc, int.Parse(held.Split('=')[0]), int.Parse(held.Split('=')[1])));
+                    req["recvedgoods"] = opened;
+                    break;
                 case "C2LS_RoomBonusGoods":
-                    // A gift: from the giver's bag into the owner's of the visited house.
-                    Account given = Other((int)req["targetuserid"]);
-                    if (given == null || !Consume(acc, req["roombonusgoodsuniqueid"]))
+                    // A gift, used up on the visitor's dog (World.Social.cs): it leaves the giver's bag.
+                    if (Other((int)req["targetuserid"]) == null || !Consume(acc, req["roombonusgoodsuniqueid"]))
                     {
                         Fail(c, acc, "LS2C_RoomBonusGoodsFail", "The goods or the house are not there", req);
                         return true;
                     }
-                    Give(given, (int)req["roombonusgoodsid"], 1);
                     break;
                 case "C2LS_FurnitureDrop":
                 case "C2LS_StealFurnitureDrop":

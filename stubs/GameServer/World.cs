@@ -668,7 +668,8 @@ namespace GameServer
                     }
                     object nick;
                     object gender;
-                    PtCntUserDogInfo bought = NewDog(req.ContainsKey("dogitemid") ? (int)req["dogitemid"] : 10001,
+                    // A dog chest holds the dog (item id) of its Data01.
+                    PtCntUserDogInfo bought = NewDog(name == "C2LS_BuyDog" ? (int)req["dogitemid"] : Number(Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]), "Data01"),
                         req.TryGetValue("nickname", out nick) ? (string)nick : string.Empty,
                         req.TryGetValue("gender", out gender) ? (byte)gender : (byte)1);
                     acc.Role.DogList.Add(bought);
@@ -874,6 +875,10 @@ namespace GameServer
                         Fail(c, acc, "BS2C_SendMailFail", "The account does not exist", req);
                         return true;
                     }
+                    // Only goods the sender has may be attached.
+                    foreach (PtCntMailAttachSendInfo sent in (PtCntMailAttachSendList)req["attachsendlist"])
+                        if (!Owned(c, acc, name, req, sent.UniqueID))
+                            return true;
                     PtCntUserMailInfo mail = (PtCntUserMailInfo)Wire.Fill(typeof(PtCntUserMailInfo), req, acc.Role);
                     mail.MailID = m_nextLongId++;
                     mail.SendUserID = acc.UserID;

@@ -136,7 +136,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J16_TheDogSlotCardOpensOneMoreDogPlace()
+        public void J16_TheDogSlotCardOpensOneMoreDogPlaceAndChestsGiveWhatTheyHold()
         {
             GameServer.Server server = GameSession.StartWithRole("slot@example.com");
             PtCntUserGoodsInfo card = Buy(99002);
@@ -145,6 +145,18 @@ namespace Game.Tests
             GameSession.StepUntil(() => GameData.instance.RoleInfo.OpenedDogShowNum != 1);
             Assert.Equal(2, GameData.instance.RoleInfo.OpenedDogShowNum);
             Assert.Equal(0, Goods(99002).GoodsID);
+
+            // UIHouse.UseChestOK: the chest (Data01 "4001=2,6001=1") and the dog chest (a husky).
+            PtCntUserGoodsInfo chest = Buy(91001);
+            Net.OpenChest(chest.GoodsID, chest.UniqueID);
+            PtCntUserGoodsInfo dogChest = Buy(93001);
+            Net.OpenDogChest(dogChest.GoodsID, dogChest.UniqueID);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
+            Assert.Equal(2, Goods(4001).Num);
+            Assert.Equal(1, Goods(6001).Num);
+            Assert.Equal(0, Goods(91001).GoodsID);
+            Assert.Equal(10002, Dog(1).DogItemID);
+            Assert.Equal(0, Goods(93001).GoodsID);
             GameSession.Stop(server);
         }
 

@@ -178,11 +178,19 @@ namespace Game.Tests
         {
             GameServer.Server server = StartAnna();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            // Bella buys the food she sends; it goes from her bag with the mail.
+            bella.Send(protocol.MallProto.ClientCallback.SendCallback.C2LS_BuyGoods(0, 1001, 2, EnumMoneyType.EMT_Gold));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_ReceiveUserGoods2C));
+            PtCntUserGoodsInfo food;
+            METHODS.PtCntUserGoodsInfo_Read(bella.Last[METHODS.ID_LS2C_ReceiveUserGoods2C], out food);
             PtCntMailAttachSendList attach = new PtCntMailAttachSendList();
-            PtCntMailAttachSendInfo bone = new PtCntMailAttachSendInfo { GoodsID = 1001, UniqueID = "bella-1001", Num = 2 };
-            attach.Add(bone);
-            bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "A bone for Rex", attach));
+            attach.Add(new PtCntMailAttachSendInfo { GoodsID = 1001, UniqueID = food.UniqueID, Num = 2 });
+            bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "Food for Rex", attach));
             bella.StepUntil(() => GameData.instance.Mail_list.Count == 1);
+            // The same food again: Bella no longer has it.
+            bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "Food for Rex", attach));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_SendMailFail));
+            Assert.Contains(METHODS.ID_BS2C_SendMailFail, bella.Got);
             PtCntUserMailInfo mail = new List<PtCntUserMailInfo>(GameData.instance.Mail_list.Values)[0];
             Assert.True(GameData.instance.HasUnReadMail);
             Assert.Equal("Bella", mail.SendRoleName);
