@@ -146,7 +146,7 @@ namespace Game.Tests
             Assert.Equal(2, GameData.instance.RoleInfo.OpenedDogShowNum);
             Assert.Equal(0, Goods(99002).GoodsID);
 
-            // UIHouse.UseChestOK: the chest (Data01 "4001=2,6001=1") and the dog chest (a husky).
+            // What UIHouse.UseChestOK sends for the chest (Data01 "4001=2,6001=1") and the dog chest (a husky).
             PtCntUserGoodsInfo chest = Buy(91001);
             Net.OpenChest(chest.GoodsID, chest.UniqueID);
             PtCntUserGoodsInfo dogChest = Buy(93001);
