@@ -29,9 +29,7 @@ namespace GameServer
                     TakeGoods(acc, (int)req["captureToolID"], 1, false);
                     return true;
                 case "C2LS_GetGameScore":
-                    int best;
-                    m_bestScores.TryGetValue(acc.UserID + ":" + req["gameid"], out best);
-                    req["score"] = best;
+                    req["score"] = BestScore(acc, req["gameid"]);
                     break;
                 case "C2LS_PlayJumpRopeGame":
                 case "C2LS_PlayThrowCookieGame":
@@ -46,6 +44,14 @@ namespace GameServer
                     break;
             }
             return false;
+        }
+
+        // The role's best score in the toy game (0 before its first round).
+        private int BestScore(Account acc, object gameId)
+        {
+            int best;
+            m_bestScores.TryGetValue(acc.UserID + ":" + gameId, out best);
+            return best;
         }
 
         // The park catch: one draw over the gather items' ParkGatherAppearRate (percent, in file

@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: the social, family and world requests (tasks, praise, visitors, logs, ranks, invites, street, discover, contest, pregnancy and nursery), kept as Keep keeps the others.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using System.Xml;
@@ -212,15 +213,21 @@ namespace GameServer
                     break;
                 case "C2RS_GetStreetFightRank":
                 case "C2RS_GetMyStreetFightRankNo":
-                    PtStreetFightRankList ranked = StreetFightRanks((byte)req["ranktype"]);
-                    if (name == "C2RS_GetMyStreetFightRankNo")
+                case "C2RS_GetGameRank":
+                case "C2RS_GetMyGameRankNo":
+                    // The roles ranked by their street fights won or by their best score in the asked
+                    // toy game, ten to a page.
+                    IList ranked = name.Contains("StreetFight")
+                        ? Ranks(new PtStreetFightRankList(), typeof(PtStreetFightRankInfo), req, delegate(Account a) { return StreetFightsWon(a, (byte)req["ranktype"]); })
+                        : Ranks(new PtGameRankList(), typeof(PtGameRankInfo), req, delegate(Account a) { return BestScore(a, req["gameID"]); });
+                    if (name.StartsWith("C2RS_GetMy"))
                     {
                         i = Find(ranked, "UserID", acc.UserID);
                         req["myRankNo"] = i + 1;
                         req["myRank"] = ranked[i];
                         break;
                     }
-                    PtStreetFightRankList page = new PtStreetFightRankList();
+                    IList page = (IList)Activator.CreateInstance(ranked.GetType());
                     for (i = ((int)req["pageno"] - 1) * 10; i >= 0 && i < ranked.Count && i < (int)req["pageno"] * 10; i++)
                         page.Add(ranked[i]);
                     req["ranklist"] = page;
@@ -337,32 +344,31 @@ namespace GameServer
             AddGameLog(acc, EnumGameLogType.EGLT_SelfRec, won ? EnumGameLogContext.EGLC_WinLbsChallenged : EnumGameLogContext.EGLC_LoseLbsChallenged, acc, null, acc.Role.RoleName);
         }
 
-        // Every role ranked by its street fights won today (1), this week (2), this month (3) or
-        // ever (4), the most first; RankIdx counts from 0.
-        private PtStreetFightRankList StreetFightRanks(byte type)
+        // The street fights the role won today (1), this week (2), this month (3) or ever (4).
+        private int StreetFightsWon(Account acc, byte type)
         {
             DateTime since = type == 1 ? DateTime.Today : type == 2 ? DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek)
                 : type == 3 ? DateTime.Today.AddDays(1 - DateTime.Today.Day) : DateTime.MinValue;
-            List<PtStreetFightRankInfo> rows = new List<PtStreetFightRankInfo>();
+            List<DateTime> wins;
+            return m_streetWins.TryGetValue(acc.UserID, out wins) ? wins.FindAll(delegate(DateTime t) { return t >= since; }).Count : 0;
+        }
+
+        // Every role ranked into the list by its score, the most first, as rows of the list's type
+        // (the rank type from the request, the rest from the role); RankIdx counts from 0.
+        private IList Ranks(IList ranked, Type rowType, Dictionary<string, object> req, Func<Account, int> score)
+        {
+            List<KeyValuePair<Account, int>> rows = new List<KeyValuePair<Account, int>>();
             foreach (Account a in m_byId.Values)
+                if (a.HasRole)
+                    rows.Add(new KeyValuePair<Account, int>(a, score(a)));
+            rows.Sort(delegate(KeyValuePair<Account, int> x, KeyValuePair<Account, int> y) { return x.Value != y.Value ? y.Value.CompareTo(x.Value) : x.Key.UserID.CompareTo(y.Key.UserID); });
+            foreach (KeyValuePair<Account, int> row in rows)
             {
-                if (!a.HasRole)
-                    continue;
-                PtStreetFightRankInfo row = (PtStreetFightRankInfo)Wire.Fill(typeof(PtStreetFightRankInfo), a.Role);
-                row.UserID = a.UserID;
-                row.RankType = type;
-                List<DateTime> wins;
-                if (m_streetWins.TryGetValue(a.UserID, out wins))
-                    row.Score = wins.FindAll(delegate(DateTime t) { return t >= since; }).Count;
-                rows.Add(row);
-            }
-            rows.Sort(delegate(PtStreetFightRankInfo x, PtStreetFightRankInfo y) { return x.Score != y.Score ? y.Score.CompareTo(x.Score) : x.UserID.CompareTo(y.UserID); });
-            PtStreetFightRankList ranked = new PtStreetFightRankList();
-            foreach (PtStreetFightRankInfo row in rows)
-            {
-                PtStreetFightRankInfo r = row;
-                r.RankIdx = ranked.Count;
-                ranked.Add(r);
+                Dictionary<string, object> fields = new Dictionary<string, object>();
+                fields["RankIdx"] = ranked.Count;
+                fields["UserID"] = row.Key.UserID;
+                fields["Score"] = row.Value;
+                ranked.Add(Wire.Fill(rowType, fields, req, row.Key.Role));
             }
             return ranked;
         }

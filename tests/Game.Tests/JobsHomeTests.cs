@@ -187,6 +187,23 @@ namespace Game.Tests
             Net.GetGameScore(0, 1, 0);
             GameSession.StepUntil(() => GameData.instance.Game_TopScore == 7);
             Assert.Equal(7, GameData.instance.Game_TopScore);
+
+            // The ranking chart's rope tab (its window's parts): the role's own rank shows the score.
+            GameObject chartList = new GameObject("RankingChartList");
+            chartList.AddComponent<UIScrollList>();
+            chartList.AddComponent<MyScrollList>();
+            new GameObject("RankingsChart Window").AddComponent<UIPanel>();
+            new GameObject("MyRankingChartBoard").AddComponent<UIPanel>();
+            new GameObject("MyIconranking").AddComponent<UIStateToggleBtn>();
+            SpriteText myScore = new GameObject("MyRankFlowerCount").AddComponent<SpriteText>();
+            new GameObject("MyRankOrder").AddComponent<SpriteText>();
+            new GameObject("MyRankBG").AddComponent<UIButton>();
+            new GameObject("MyRankingInfoBtn").AddComponent<UIButton>();
+            UIRankingChart chart = new GameObject("UIRankingChart").AddComponent<UIRankingChart>();
+            chart.current_rank = "Label_Rope";
+            chart.GetRankingList(1);
+            GameSession.StepUntil(() => myScore.Text == "7");
+            Assert.Equal("7", myScore.Text);
             GameSession.Stop(server);
         }
     }
