@@ -722,6 +722,8 @@ namespace protocol
     public const Int16 ID_C2LS_AskPremier      = 2002;
     public const Int16 ID_LS2C_AskPremierFail    = 2003;
     public const Int16 ID_LS2C_AskPremierOK    = 2007;
+    public const Int16 ID_FS2C_PremierStartNextRoundFail    = 2005;
+    public const Int16 ID_FS2C_PremierStartNextRoundOK    = 2006;
     /// <summary>
     /// The request and Fail codes of this group use the FS prefix, while the OK code uses LS. The
     /// prefix of one code cannot be assumed from the others in its group.

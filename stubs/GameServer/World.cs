@@ -478,6 +478,14 @@ namespace GameServer
             return true;
         }
 
+        // The first motion the owner's dog knows (a blank one when it knows none).
+        private static PtCntUserDogMotionInfo FirstMotion(Account owner, object userDogId)
+        {
+            int i = Find(owner.Role.DogList, "UserDogID", userDogId);
+            PtCntUserDogInfo dog = i < 0 ? (PtCntUserDogInfo)Wire.Default(typeof(PtCntUserDogInfo), null) : (PtCntUserDogInfo)owner.Role.DogList[i];
+            return dog.MotionList.Count > 0 ? (PtCntUserDogMotionInfo)dog.MotionList[0] : (PtCntUserDogMotionInfo)Wire.Default(typeof(PtCntUserDogMotionInfo), null);
+        }
+
         // The role as its first part carries it: the lists that come in later parts are empty,
         // the rooms (no part of their own) are in.
         private static PtCntUserRoleInfo RoleHead(Account acc)
@@ -1089,11 +1097,18 @@ namespace GameServer
                         return true;
                     }
                     req["dstUserDog"] = rival.Role.DogList[i];
-                    req["premierID"] = m_nextLongId;
+                    req["premierID"] = m_nextLongId++;
                     if (name == "C2LS_AskStreetFight")
-                        m_streetFights.Add(m_nextLongId);
-                    m_nextLongId++;
-                    break;
+                    {
+                        m_streetFights.Add((long)req["premierID"]);
+                        break;
+                    }
+                    // The premier's first round is ready with each dog's first motion (the client
+                    // runs the rounds itself and asks for no other).
+                    Reply(c, acc, name, req);
+                    PtCntUserDogMotionInfo srcMotion = FirstMotion(acc, req["srcUserDogID"]), dstMotion = FirstMotion(rival, req["dstUserDogID"]);
+                    Push(acc, "FS2C_PremierStartNextRoundOK", req["premierID"], (byte)1, srcMotion.MotionID, srcMotion.Level, 0, dstMotion.MotionID, dstMotion.Level, 0, (byte)0);
+                    return true;
                 case "C2FS_PremierOver":
                     // A fight asked on the street ends with the street fight's reply.
                     if (m_streetFights.Remove((long)req["premierID"]))

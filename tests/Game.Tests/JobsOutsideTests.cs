@@ -20,6 +20,9 @@ namespace Game.Tests
             {
                 s_rivalId = GameData.instance.RoleInfo.UserID;
                 s_rivalDogId = GameSession.FirstDog.UserDogID;
+                // The rival's dog knows a trick (motion 2), the first it shows in a contest.
+                nb.DogMotionLevelUp(s_rivalDogId, 2, 1);
+                GameSession.StepUntil(() => GameSession.FirstDog.MotionList.Count == 1);
                 GameSession.Register(server, nb, account, "secret7");
                 GameSession.LogIn(nb, account, "secret7");
                 GameSession.StepUntil(() => GameData.instance.AccountInfo.LoginName == account);
@@ -56,15 +59,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J40_AskingAPremierGetsTheRivalsDogAndAFightId()
+        public void J40_AskingAPremierGetsTheRivalsDogAFightIdAndTheFirstRound()
         {
             GameServer.Server server = InHouse("racer@example.com", true);
-            NetPremier.instance.mPremierID = -1;
+            // The player's dog knows motion 1 (UIHouse's contest asks only dogs that know motions).
+            NetControl.instance.netbase.DogMotionLevelUp(GameSession.FirstDog.UserDogID, 1, 1);
+            GameSession.StepUntil(() => GameSession.FirstDog.MotionList.Count == 1);
+            // UIHouse's contest click resets the contest and asks it.
+            NetPremier.instance.Init();
             NetControl.instance.netbase.AskPremier(newGameMain.instance.selectDogManager.dog_id, s_rivalId, s_rivalDogId);
-            GameSession.StepUntil(() => NetPremier.instance.mPremierID > 0);
+            GameSession.StepUntil(() => NetPremier.instance.mOneRoundReady);
 
             Assert.True(NetPremier.instance.mPremierID > 0);
             Assert.False(NetPremier.instance.mIsOver);
+            // The first round is ready with each dog's first motion.
+            Assert.True(NetPremier.instance.mOneRoundReady);
+            Assert.Equal(1, NetPremier.instance.mSrcMotionID);
+            Assert.Equal(2, NetPremier.instance.mTargetMotionID);
             GameSession.Stop(server);
         }
 

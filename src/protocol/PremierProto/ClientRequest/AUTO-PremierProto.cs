@@ -7,6 +7,8 @@ namespace protocol.PremierProto.ClientRequest
 		IDE_LS2C_AskPremierOK = METHODS.ID_LS2C_AskPremierOK,
 		IDE_FS2C_PremierOverFail = METHODS.ID_FS2C_PremierOverFail,
 		IDE_LS2C_PremierOverOK = METHODS.ID_LS2C_PremierOverOK,
+		IDE_FS2C_PremierStartNextRoundFail = METHODS.ID_FS2C_PremierStartNextRoundFail,
+		IDE_FS2C_PremierStartNextRoundOK = METHODS.ID_FS2C_PremierStartNextRoundOK,
 	}
 
 	public interface IReceiveRequest
@@ -15,6 +17,8 @@ namespace protocol.PremierProto.ClientRequest
 		void On_LS2C_AskPremierOK(int srcUserDogID, PtCntUserRoleInfo dstUserRole, PtCntUserDogInfo dstUserDog, long premierID, short consumedbones, byte consumedfood, byte consumedwater, byte consumedclean, int sessionID);
 		void On_FS2C_PremierOverFail(PtKeyValueInfo errinfo, long premierID, byte premierResult, int sessionID);
 		void On_LS2C_PremierOverOK(long premierID, byte premierResult, int awardmaturity, int awardgold, int awardexp, PtCntUserGoodsList dropgoodslist, int sessionID);
+		void On_FS2C_PremierStartNextRoundFail(PtKeyValueInfo errinfo, long premierID, int sessionID);
+		void On_FS2C_PremierStartNextRoundOK(long premierID, byte round, short srcMotionID, byte srcMotionLevel, int srcTotalScore, short dstMotionID, byte dstMotionLevel, int dstTotalScore, byte roundResult, int sessionID);
 	}
 }
 
@@ -80,6 +84,32 @@ public static void __parse_LS2C_PremierOverOK(IReceiveRequest receiver, VirtualW
 	
 	receiver.On_LS2C_PremierOverOK(premierID, premierResult, awardmaturity, awardgold, awardexp, dropgoodslist, sessionID);
 }
+// FS2C_PremierStartNextRoundFail
+public static void __parse_FS2C_PremierStartNextRoundFail(IReceiveRequest receiver, VirtualWorld.OutStream os, int sessionID)
+{
+	
+	PtKeyValueInfo errinfo;
+	METHODS.PtKeyValueInfo_Read( os, out errinfo );
+	long premierID = os.ReadLong();
+	
+	receiver.On_FS2C_PremierStartNextRoundFail(errinfo, premierID, sessionID);
+}
+// FS2C_PremierStartNextRoundOK
+public static void __parse_FS2C_PremierStartNextRoundOK(IReceiveRequest receiver, VirtualWorld.OutStream os, int sessionID)
+{
+	
+	long premierID = os.ReadLong();
+	byte round = os.ReadByte();
+	short srcMotionID = os.ReadShort();
+	byte srcMotionLevel = os.ReadByte();
+	int srcTotalScore = os.ReadInt();
+	short dstMotionID = os.ReadShort();
+	byte dstMotionLevel = os.ReadByte();
+	int dstTotalScore = os.ReadInt();
+	byte roundResult = os.ReadByte();
+	
+	receiver.On_FS2C_PremierStartNextRoundOK(premierID, round, srcMotionID, srcMotionLevel, srcTotalScore, dstMotionID, dstMotionLevel, dstTotalScore, roundResult, sessionID);
+}
 		/// <summary>
 		/// Returns false for ids outside this protocol so other parsers can be tried.
 		/// </summary>
@@ -107,6 +137,14 @@ public static void __parse_LS2C_PremierOverOK(IReceiveRequest receiver, VirtualW
 					// LS2C_PremierOverOK
 					case (short)id.IDE_LS2C_PremierOverOK:
 						__parse_LS2C_PremierOverOK(receiver, os, sessionID);
+						return true;
+					// FS2C_PremierStartNextRoundFail
+					case (short)id.IDE_FS2C_PremierStartNextRoundFail:
+						__parse_FS2C_PremierStartNextRoundFail(receiver, os, sessionID);
+						return true;
+					// FS2C_PremierStartNextRoundOK
+					case (short)id.IDE_FS2C_PremierStartNextRoundOK:
+						__parse_FS2C_PremierStartNextRoundOK(receiver, os, sessionID);
 						return true;
 				}
 			}
