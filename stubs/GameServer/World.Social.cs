@@ -220,18 +220,7 @@ namespace GameServer
                     IList ranked = name.Contains("StreetFight")
                         ? Ranks(new PtStreetFightRankList(), typeof(PtStreetFightRankInfo), req, delegate(Account a) { return StreetFightsWon(a, (byte)req["ranktype"]); })
                         : Ranks(new PtGameRankList(), typeof(PtGameRankInfo), req, delegate(Account a) { return BestScore(a, req["gameID"]); });
-                    if (name.StartsWith("C2RS_GetMy"))
-                    {
-                        i = Find(ranked, "UserID", acc.UserID);
-                        req["myRankNo"] = i + 1;
-                        req["myRank"] = ranked[i];
-                        break;
-                    }
-                    IList page = (IList)Activator.CreateInstance(ranked.GetType());
-                    for (i = ((int)req["pageno"] - 1) * 10; i >= 0 && i < ranked.Count && i < (int)req["pageno"] * 10; i++)
-                        page.Add(ranked[i]);
-                    req["ranklist"] = page;
-                    req["pagetotal"] = Math.Max(1, (ranked.Count + 9) / 10);
+                    RankAnswer(acc, name, ranked, req);
                     break;
                 case "C2MS_GetBabyDog":
                     i = Baby(acc.UserID, null);

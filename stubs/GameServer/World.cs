@@ -1154,19 +1154,7 @@ namespace GameServer
                 case "C2RS_GetUserRank":
                 case "C2RS_GetMyUserRankNo":
                     // The roles ranked by the asked value, ten to a page.
-                    PtUserRankList ranked = UserRanks((EnumUserRankType)req["ranktype"]);
-                    if (name == "C2RS_GetMyUserRankNo")
-                    {
-                        i = Find(ranked, "UserID", acc.UserID);
-                        req["myRankNo"] = i + 1;
-                        req["myRank"] = ranked[i];
-                        break;
-                    }
-                    PtUserRankList page = new PtUserRankList();
-                    for (i = ((int)req["pageno"] - 1) * 10; i >= 0 && i < ranked.Count && i < (int)req["pageno"] * 10; i++)
-                        page.Add(ranked[i]);
-                    req["ranklist"] = page;
-                    req["pagetotal"] = Math.Max(1, (ranked.Count + 9) / 10);
+                    RankAnswer(acc, name, UserRanks((EnumUserRankType)req["ranktype"]), req);
                     break;
                 case "C2LS_DogMakeProposal":
                     // The proposal is a game log of the asked dog's owner ("hisdog|mydog"), audited by them.
@@ -1348,6 +1336,24 @@ namespace GameServer
         }
 
         // Every role ranked by the value the rank type counts, the highest first.
+        // A rank request's answer: the role's own place ("GetMy...") or the asked page of ten.
+        private static void RankAnswer(Account acc, string name, IList ranked, Dictionary<string, object> req)
+        {
+            int i;
+            if (name.StartsWith("C2RS_GetMy"))
+            {
+                i = Find(ranked, "UserID", acc.UserID);
+                req["myRankNo"] = i + 1;
+                req["myRank"] = ranked[i];
+                return;
+            }
+            IList page = (IList)Activator.CreateInstance(ranked.GetType());
+            for (i = ((int)req["pageno"] - 1) * 10; i >= 0 && i < ranked.Count && i < (int)req["pageno"] * 10; i++)
+                page.Add(ranked[i]);
+            req["ranklist"] = page;
+            req["pagetotal"] = Math.Max(1, (ranked.Count + 9) / 10);
+        }
+
         private PtUserRankList UserRanks(EnumUserRankType type)
         {
             List<PtUserRankInfo> rows = new List<PtUserRankInfo>();
