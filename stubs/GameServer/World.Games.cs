@@ -59,10 +59,9 @@ namespace GameServer
         private int Catch(Account acc)
         {
             int roll = m_random.Next(100);
-            foreach (XmlNode n in ConfigRoot("PtGatherItemInfo").ChildNodes)
+            foreach (XmlElement e in Entries("PtGatherItemInfo"))
             {
-                XmlElement e = n as XmlElement;
-                if (e == null || (roll -= int.Parse(e.GetAttribute("ParkGatherAppearRate"))) >= 0)
+                if ((roll -= int.Parse(e.GetAttribute("ParkGatherAppearRate"))) >= 0)
                     continue;
                 int id = int.Parse(e.GetAttribute("GatherItemID"));
                 int i = Find(acc.Role.GatherList, "GatherItemID", id);

@@ -167,11 +167,8 @@ namespace GameServer
         private static System.Collections.IList Mall(Type listType, Type infoType, string file)
         {
             System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(listType);
-            foreach (XmlNode n in ConfigRoot(file).ChildNodes)
+            foreach (XmlElement e in Entries(file))
             {
-                XmlElement e = n as XmlElement;
-                if (e == null)
-                    continue;
                 object entry = Wire.Default(infoType, null);
                 foreach (FieldInfo f in infoType.GetFields())
                 {

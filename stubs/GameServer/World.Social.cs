@@ -179,11 +179,8 @@ namespace GameServer
                     break;
                 case "C2MS_GetLbsAddrExploredNumList":
                     PtIntKeyValueList explored = new PtIntKeyValueList();
-                    foreach (XmlNode n in ConfigRoot("PtLbsAddrInfo").ChildNodes)
+                    foreach (XmlElement e in Entries("PtLbsAddrInfo"))
                     {
-                        XmlElement e = n as XmlElement;
-                        if (e == null)
-                            continue;
                         PtIntKeyValueInfo addr = new PtIntKeyValueInfo();
                         addr.Key = int.Parse(e.GetAttribute("LbsAddrID"));
                         m_explored.TryGetValue(addr.Key, out addr.Value);
@@ -250,21 +247,16 @@ namespace GameServer
         // The data file's entries of that id.
         private static List<XmlElement> Configs(string file, string idName, int id)
         {
-            List<XmlElement> found = new List<XmlElement>();
-            foreach (XmlNode n in ConfigRoot(file).ChildNodes)
-                if (n is XmlElement && ((XmlElement)n).GetAttribute(idName) == id.ToString())
-                    found.Add((XmlElement)n);
-            return found;
+            return Entries(file).FindAll(delegate(XmlElement e) { return e.GetAttribute(idName) == id.ToString(); });
         }
 
         // Gives the role the tasks that follow the task done (0: the first tasks) and that its
         // level allows, each told to the client.
         private void HandOutTasks(Account acc, int done)
         {
-            foreach (XmlNode n in ConfigRoot("PtTaskInfo").ChildNodes)
+            foreach (XmlElement e in Entries("PtTaskInfo"))
             {
-                XmlElement e = n as XmlElement;
-                if (e == null || int.Parse("0" + e.GetAttribute("PreTaskID")) != done || int.Parse("0" + e.GetAttribute("NeedRoleLevel")) > acc.Role.Level)
+                if (int.Parse("0" + e.GetAttribute("PreTaskID")) != done || int.Parse("0" + e.GetAttribute("NeedRoleLevel")) > acc.Role.Level)
                     continue;
                 PtCntUserTaskInfo task = (PtCntUserTaskInfo)Wire.Default(typeof(PtCntUserTaskInfo), null);
                 task.TaskID = int.Parse(e.GetAttribute("TaskID"));
@@ -280,10 +272,7 @@ namespace GameServer
             Dictionary<int, PtCntStreetEventInfo> events;
             if (!m_streetEvents.TryGetValue(acc.UserID, out events))
                 m_streetEvents[acc.UserID] = events = new Dictionary<int, PtCntStreetEventInfo>();
-            List<XmlElement> kinds = new List<XmlElement>();
-            foreach (XmlNode n in ConfigRoot("PtStreetEventInfo").ChildNodes)
-                if (n is XmlElement)
-                    kinds.Add((XmlElement)n);
+            List<XmlElement> kinds = Entries("PtStreetEventInfo");
             PtCntStreetEventList list = new PtCntStreetEventList();
             for (int house = start; house <= end; house++)
             {

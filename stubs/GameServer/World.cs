@@ -24,7 +24,7 @@ namespace GameServer
         public string RegTime;
         public string Xcode;
         public bool HasRole;
-        // Diamonds: only a paid store purchase brings them, and none is paid here.
+        // Diamonds: a paid store purchase (none is paid here) or a task award brings them.
         public int Cash;
         public PtCntUserRoleInfo Role;
         public List<int> Friends = new List<int>();
@@ -375,27 +375,32 @@ namespace GameServer
         }
 
         // The data files the client reads too (src/Resources/DogConfigs), each loaded once.
-        private static readonly Dictionary<string, XmlDocument> s_configs = new Dictionary<string, XmlDocument>();
+        private static readonly Dictionary<string, List<XmlElement>> s_configs = new Dictionary<string, List<XmlElement>>();
 
-        private static XmlElement ConfigRoot(string file)
+        // The entries of a data file, in file order.
+        private static List<XmlElement> Entries(string file)
         {
-            XmlDocument doc;
-            if (!s_configs.TryGetValue(file, out doc))
+            List<XmlElement> entries;
+            if (!s_configs.TryGetValue(file, out entries))
             {
-                doc = new XmlDocument();
+                XmlDocument doc = new XmlDocument();
                 doc.Load(Path.Combine(AppContext.BaseDirectory, "Resources/DogConfigs/" + file + ".xml"));
-                s_configs[file] = doc;
+                entries = new List<XmlElement>();
+                foreach (XmlNode n in doc.DocumentElement.ChildNodes)
+                    if (n is XmlElement)
+                        entries.Add((XmlElement)n);
+                s_configs[file] = entries;
             }
-            return doc.DocumentElement;
+            return entries;
         }
 
         // An entry of a data file, by its id.
         private static XmlElement Config(string file, string idName, int id)
         {
             string key = id.ToString();
-            foreach (XmlNode n in ConfigRoot(file).ChildNodes)
-                if (n is XmlElement && ((XmlElement)n).GetAttribute(idName) == key)
-                    return (XmlElement)n;
+            foreach (XmlElement e in Entries(file))
+                if (e.GetAttribute(idName) == key)
+                    return e;
             return null;
         }
 
@@ -1319,10 +1324,9 @@ namespace GameServer
         private static PtLuckyDrawItemList LuckyDrawItems(int groupId)
         {
             PtLuckyDrawItemList items = new PtLuckyDrawItemList();
-            foreach (XmlNode n in ConfigRoot("PtGoodsInfo").ChildNodes)
+            foreach (XmlElement e in Entries("PtGoodsInfo"))
             {
-                XmlElement e = n as XmlElement;
-                if (e == null || e.GetAttribute("CumulateLimit") != "99")
+                if (e.GetAttribute("CumulateLimit") != "99")
                     continue;
                 PtLuckyDrawItemInfo item = new PtLuckyDrawItemInfo();
                 item.GroupID = groupId;
@@ -1335,7 +1339,6 @@ namespace GameServer
             return items;
         }
 
-        // Every role ranked by the value the rank type counts, the highest first.
         // A rank request's answer: the role's own place ("GetMy...") or the asked page of ten.
         private static void RankAnswer(Account acc, string name, IList ranked, Dictionary<string, object> req)
         {
@@ -1354,6 +1357,7 @@ namespace GameServer
             req["pagetotal"] = Math.Max(1, (ranked.Count + 9) / 10);
         }
 
+        // Every role ranked by the value the rank type counts, the highest first.
         private PtUserRankList UserRanks(EnumUserRankType type)
         {
             List<PtUserRankInfo> rows = new List<PtUserRankInfo>();
