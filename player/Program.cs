@@ -80,18 +80,21 @@ namespace Player
             MusicTitle();
         }
 
-        private static GameObject AutoReLogin()
-        {
-            GameObject autoReLogin = new GameObject("AutoReLoginPart");
-            autoReLogin.AddComponent<AutoReLoginPart>();
-            return autoReLogin;
-        }
+        private static readonly Func<GameObject> AutoReLogin = OneComponent<AutoReLoginPart>("AutoReLoginPart");
+        private static readonly Func<GameObject> CameraTarget = OneComponent<DogsCameraContorl>("Camera_Target");
+        private static readonly Func<GameObject> MouseManager = OneComponent<MouseBehaviourManager>("MouseManager");
+        private static readonly Func<GameObject> NetControlObject = OneComponent<NetControl>("Net_Control");
+        private static readonly Func<GameObject> MusicTitle = OneComponent<AudioSource>("MusicTitle");
 
-        private static GameObject CameraTarget()
+        // The builder of an object of that name with the one component T.
+        private static Func<GameObject> OneComponent<T>(string name) where T : Component
         {
-            GameObject cameraTarget = new GameObject("Camera_Target");
-            cameraTarget.AddComponent<DogsCameraContorl>();
-            return cameraTarget;
+            return () =>
+            {
+                GameObject made = new GameObject(name);
+                made.AddComponent<T>();
+                return made;
+            };
         }
 
         private static GameObject GameMainLogic()
@@ -113,27 +116,6 @@ namespace Player
             white.transform.parent = loading.transform;
             loading.AddComponent<LoadingLevelControl>();
             return loading;
-        }
-
-        private static GameObject MouseManager()
-        {
-            GameObject mouse = new GameObject("MouseManager");
-            mouse.AddComponent<MouseBehaviourManager>();
-            return mouse;
-        }
-
-        private static GameObject NetControlObject()
-        {
-            GameObject net = new GameObject("Net_Control");
-            net.AddComponent<NetControl>();
-            return net;
-        }
-
-        private static GameObject MusicTitle()
-        {
-            GameObject music = new GameObject("MusicTitle");
-            music.AddComponent<AudioSource>();
-            return music;
         }
     }
 }

@@ -739,8 +739,8 @@ public partial class UIHouse : UIBase
     }
 
     /// <summary>
-    /// What the opened chest held: a dog (NetBase has put it in the dog list) or goods, kept in
-    /// the bag; either is shown in a note.
+    /// What the opened chest held: a dog (NetBase has put it in the dog list) or goods (the server's
+    /// ReceiveUserGoods push has put them in the bag); either is shown in a note.
     /// </summary>
     public void ServerCommitUseChest(byte isdog, PtCntUserDogInfo userdog, PtCntUserGoodsList recvedusergoodslist)
     {
@@ -750,10 +750,7 @@ public partial class UIHouse : UIBase
             note.note1 = DogsGameDefines.GAME_WORD_YOUGET + userdog.C_DogName;
         }
         foreach (PtCntUserGoodsInfo goods in recvedusergoodslist)
-        {
-            GameData.instance.ReceiveUserGoods(goods);
             note.AddAnItemToNoteList(goods.GoodsID, goods.Num);
-        }
         UINoteWindow.instance.AddOneShowToNoteList(note);
     }
     

@@ -38,7 +38,7 @@ namespace GameServer
                 case "C2LS_PlayPushBallGame":
                     if (!PlayToy(acc, req))
                     {
-                        Fail(c, acc, "LS2C_" + name.Substring(5) + "Fail", "The dog or its bones are not there", req);
+                        Fail(c, acc, FailReply(name), "The dog or its bones are not there", req);
                         return true;
                     }
                     break;

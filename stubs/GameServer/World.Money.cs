@@ -80,21 +80,27 @@ namespace GameServer
                     break;
                 case "C2LS_FurnitureDrop":
                 case "C2LS_StealFurnitureDrop":
+                    if (name == "C2LS_StealFurnitureDrop" && Other((int)req["targetuserid"]) == null)
+                    {
+                        Fail(c, acc, FailReply(name), "The account does not exist", req);
+                        return true;
+                    }
                     // The gold of the piece's drop ("T<seconds>,G<gold>," in Data07), picked up
                     // later as the client counts it.
                     XmlElement piece = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
                     string drop = piece == null ? string.Empty : piece.GetAttribute("Data07");
                     int g = drop.IndexOf('G');
                     req["awardgold"] = g < 0 ? 0 : int.Parse(drop.Substring(g + 1, drop.IndexOf(',', g) - g - 1));
-                    // The role's own piece drops again T seconds later; a drop before then (the
-                    // speed-up) costs the speed-up goods 99007 the client counts for the minutes left.
+                    // The role's own piece drops again T seconds later; a drop the client asks to pay
+                    // for (ignoreCoolTime 1, the speed-up) costs the speed-up goods 99007 it counts for
+                    // the minutes left.
                     int r = name == "C2LS_FurnitureDrop" ? Find(acc.Role.RoomList, "RoomID", req["roomid"]) : -1;
                     PtCntUserRoomInfo dropRoom = r < 0 ? default(PtCntUserRoomInfo) : (PtCntUserRoomInfo)acc.Role.RoomList[r];
                     i = r < 0 ? -1 : Find(dropRoom.RoomSet, "UniqueID", req["uniqueid"]);
                     if (i < 0)
                         break;
                     PtCntUserRoomSetInfo dropping = (PtCntUserRoomSetInfo)dropRoom.RoomSet[i];
-                    if (!TakeGoods(acc, 99007, DataAnalysis.DataAnalysisFurniSpeedUp((DateTime.Parse(dropping.C_NextFurnitureDropTime) - DateTime.Now).TotalMinutes), false))
+                    if (!TakeGoods(acc, 99007, (byte)req["ignorecooltime"] == 0 ? 0 : DataAnalysis.DataAnalysisFurniSpeedUp((DateTime.Parse(dropping.C_NextFurnitureDropTime) - DateTime.Now).TotalMinutes), false))
                     {
                         Fail(c, acc, "LS2C_FurnitureDropFail", "Not enough speed-up goods", req);
                         return true;

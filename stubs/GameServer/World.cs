@@ -424,7 +424,7 @@ namespace GameServer
                 return false;
             acc.Role.Gold -= gold;
             acc.Cash -= cash;
-            Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, acc.Cash);
+            Push(acc, "LS2C_UpdateUserMoney2C", acc.Role.Gold, acc.Role.Gem);
             if (cash != 0)
                 Push(acc, "LS2C_UpdateUserCash2C", acc.Cash);
             return true;
@@ -559,7 +559,7 @@ namespace GameServer
                 case "C2LS_TreatDogIllness":
                     if (!UseOnDog(acc, req, req.ContainsKey("userdogid") ? req["userdogid"] : req["targetuserdogid"]))
                     {
-                        Fail(c, acc, "LS2C_" + name.Substring(5) + "Fail", "The goods or the dog are not there", req);
+                        Fail(c, acc, FailReply(name), "The goods or the dog are not there", req);
                         return true;
                     }
                     break;
@@ -888,10 +888,17 @@ namespace GameServer
                         Fail(c, acc, "BS2C_SendMailFail", "The account does not exist", req);
                         return true;
                     }
-                    // Only goods the sender has may be attached.
+                    // Only goods the sender has, as many as the stack holds, may be attached.
                     foreach (PtCntMailAttachSendInfo sent in (PtCntMailAttachSendList)req["attachsendlist"])
+                    {
                         if (!Owned(c, acc, name, req, sent.UniqueID))
                             return true;
+                        if (((PtCntUserGoodsInfo)acc.Role.GoodsBag[Find(acc.Role.GoodsBag, "UniqueID", sent.UniqueID)]).Num < sent.Num)
+                        {
+                            Fail(c, acc, "BS2C_SendMailFail", "Not that many goods", req);
+                            return true;
+                        }
+                    }
                     PtCntUserMailInfo mail = (PtCntUserMailInfo)Wire.Fill(typeof(PtCntUserMailInfo), req, acc.Role);
                     mail.MailID = m_nextLongId++;
                     mail.SendUserID = acc.UserID;
@@ -1051,6 +1058,11 @@ namespace GameServer
                 case "C2LS_GoPark":
                 case "C2LS_WalkDog":
                 case "C2LS_VisitFriend":
+                    if (name == "C2LS_VisitFriend" && Other((int)req["visiteduserid"]) == null)
+                    {
+                        Fail(c, acc, FailReply(name), "The account does not exist", req);
+                        return true;
+                    }
                     acc.Role.ActState = name == "C2LS_GoHome" ? EnumRoleActState.ERAS_InHome : name == "C2LS_GoPark" ? EnumRoleActState.ERAS_InPark
                         : name == "C2LS_WalkDog" ? EnumRoleActState.ERAS_WalkDog : EnumRoleActState.ERAS_Visit;
                     object followed;
@@ -1103,7 +1115,7 @@ namespace GameServer
                     i = rival == null ? -1 : Find(rival.Role.DogList, "UserDogID", req["dstUserDogID"]);
                     if (i < 0)
                     {
-                        Fail(c, acc, "LS2C_" + name.Substring(5) + "Fail", "The dog does not exist", req);
+                        Fail(c, acc, FailReply(name), "The dog does not exist", req);
                         return true;
                     }
                     req["dstUserDog"] = rival.Role.DogList[i];
@@ -1310,12 +1322,22 @@ namespace GameServer
             return true;
         }
 
-        // New goods into the bag, told to the client.
+        // New goods into the bag, told to the client: goods that stack (CumulateLimit over 1) join
+        // the role's stack of them, under its unique id. Gives back the goods received.
         private PtCntUserGoodsInfo Give(Account acc, int goodsId, int num)
         {
             PtCntUserGoodsInfo goods = NewGoods(goodsId, num);
-            acc.Role.GoodsBag.Add(goods);
-            Push(acc, "LS2C_ReceiveUserGoods2C", goods, goods);
+            int i = Number(Config("PtGoodsInfo", "GoodsID", goodsId), "CumulateLimit") > 1 ? Find(acc.Role.GoodsBag, "GoodsID", goodsId) : -1;
+            PtCntUserGoodsInfo merged = i < 0 ? goods : (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+            if (i < 0)
+                acc.Role.GoodsBag.Add(goods);
+            else
+            {
+                merged.Num += num;
+                acc.Role.GoodsBag[i] = merged;
+                goods.UniqueID = merged.UniqueID;
+            }
+            Push(acc, "LS2C_ReceiveUserGoods2C", goods, merged);
             return goods;
         }
 

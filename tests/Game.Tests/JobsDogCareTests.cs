@@ -138,7 +138,7 @@ namespace Game.Tests
         [Fact]
         public void J16_TheDogSlotCardOpensOneMoreDogPlaceAndChestsGiveWhatTheyHold()
         {
-            GameServer.Server server = GameSession.StartWithRole("slot@example.com");
+            GameServer.Server server = GameSession.StartInHouse("slot@example.com");
             PtCntUserGoodsInfo card = Buy(99002);
             Assert.Equal(1, GameData.instance.RoleInfo.OpenedDogShowNum);
             Net.OpenDogShowNum(card.GoodsID, card.UniqueID);
@@ -146,13 +146,19 @@ namespace Game.Tests
             Assert.Equal(2, GameData.instance.RoleInfo.OpenedDogShowNum);
             Assert.Equal(0, Goods(99002).GoodsID);
 
-            // What UIHouse.UseChestOK sends for the chest (Data01 "4001=2,6001=1") and the dog chest (a husky).
+            // What UIHouse.UseChestOK sends for the chest (Data01 "4001=2,6001=1") and the dog chest (a husky);
+            // the house's note lists the chest's goods, which join the shampoo already in the bag.
+            JobsHomeTests.HouseScreenWithNoteWindow();
+            Buy(4001);
             PtCntUserGoodsInfo chest = Buy(91001);
             Net.OpenChest(chest.GoodsID, chest.UniqueID);
             PtCntUserGoodsInfo dogChest = Buy(93001);
             Net.OpenDogChest(dogChest.GoodsID, dogChest.UniqueID);
             GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
-            Assert.Equal(2, Goods(4001).Num);
+            UIScrollList listed = GameObject.Find("UINoteItemList").GetComponent<UIScrollList>();
+            Assert.Equal(2, listed.Count);
+            Assert.EndsWith(" +2", ((Component)listed.GetItem(0)).GetComponentInChildren<UIButton>().Text);
+            Assert.Equal(3, Goods(4001).Num);
             Assert.Equal(1, Goods(6001).Num);
             Assert.Equal(0, Goods(91001).GoodsID);
             Assert.Equal(10002, Dog(1).DogItemID);

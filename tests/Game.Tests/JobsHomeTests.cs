@@ -158,11 +158,9 @@ namespace Game.Tests
             GameSession.Stop(server);
         }
 
-        [Fact]
-        public void J28_AToyGamesRoundEndBringsItsAwardAndItsScoreIsTheNextBest()
+        // The house screen and its note window's parts (the level's UI is not there).
+        internal static void HouseScreenWithNoteWindow()
         {
-            GameServer.Server server = GameSession.StartInHouse("j28@example.com");
-            // The house screen and its note window's parts (the level's UI is not there).
             new GameObject("UIHouse").AddComponent<UIHouse>();
             foreach (string text in new string[] { "UINoteText1", "UINoteText2", "UINoteTitle" })
                 new GameObject(text).AddComponent<SpriteText>();
@@ -171,6 +169,13 @@ namespace Game.Tests
             new GameObject("UINoteComFirmBtn").AddComponent<UIButton>();
             new GameObject("UINoteCancleBtn").AddComponent<UIButton>();
             new GameObject("UINote Window").AddComponent<UINoteWindow>();
+        }
+
+        [Fact]
+        public void J28_AToyGamesRoundEndBringsItsAwardAndItsScoreIsTheNextBest()
+        {
+            GameServer.Server server = GameSession.StartInHouse("j28@example.com");
+            HouseScreenWithNoteWindow();
             // UIHouse.Play_RopeSkipping: the rope toy (its prefab holds the game) asks the best score.
             RopeSkipManager rope = new GameObject("rope_01").AddComponent<RopeSkipManager>();
             GameData.instance.GameToy_ID = 11001;

@@ -178,16 +178,23 @@ namespace Game.Tests
         {
             GameServer.Server server = StartAnna();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
-            // Bella buys the food she sends; it goes from her bag with the mail.
+            // Bella buys the food she sends (it joins her stack); more than the stack holds is refused,
+            // the whole stack goes from her bag with the mail.
             bella.Send(protocol.MallProto.ClientCallback.SendCallback.C2LS_BuyGoods(0, 1001, 2, EnumMoneyType.EMT_Gold));
             bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_ReceiveUserGoods2C));
             PtCntUserGoodsInfo food;
             METHODS.PtCntUserGoodsInfo_Read(bella.Last[METHODS.ID_LS2C_ReceiveUserGoods2C], out food);
+            METHODS.PtCntUserGoodsInfo_Read(bella.Last[METHODS.ID_LS2C_ReceiveUserGoods2C], out food);
             PtCntMailAttachSendList attach = new PtCntMailAttachSendList();
-            attach.Add(new PtCntMailAttachSendInfo { GoodsID = 1001, UniqueID = food.UniqueID, Num = 2 });
+            attach.Add(new PtCntMailAttachSendInfo { GoodsID = 1001, UniqueID = food.UniqueID, Num = food.Num + 1 });
+            bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "Food for Rex", attach));
+            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_SendMailFail));
+            Assert.Empty(GameData.instance.Mail_list);
+            attach[0] = new PtCntMailAttachSendInfo { GoodsID = 1001, UniqueID = food.UniqueID, Num = food.Num };
             bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "Food for Rex", attach));
             bella.StepUntil(() => GameData.instance.Mail_list.Count == 1);
             // The same food again: Bella no longer has it.
+            bella.Got.Clear();
             bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "Food for Rex", attach));
             bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_SendMailFail));
             Assert.Contains(METHODS.ID_BS2C_SendMailFail, bella.Got);
