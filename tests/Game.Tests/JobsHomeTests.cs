@@ -90,11 +90,19 @@ namespace Game.Tests
         public void J23_FurnitureDropIsCommittedToItsPieceAndPickedCoinsBecomeGold()
         {
             GameServer.Server server = GameSession.StartWithRole("j23@example.com");
+            // The sofa placed in the room (as J22).
+            Net.ShopBuyGoods(0, 31001, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Goods(31001).Num == 1);
+            string placed = Goods(31001).UniqueID;
+            PtRoomSetChangeList layout = new PtRoomSetChangeList();
+            layout.Add(new PtRoomSetChangeInfo { furnitureid = 31001, furnitureuniqueid = placed });
+            Net.RoomSetSaveAll(1, layout);
+            GameSession.StepUntil(() => ((PtCntUserRoomInfo)GameData.instance.RoleInfo.RoomList[0]).RoomSet.Count == 1);
             new GameObject("FurniManager").AddComponent<FurniControlManager>();
             EngineLoop.Step(0.02f);
             FurniControl sofa = new GameObject("sofa").AddComponent<FurniControl>();
-            FurniControlManager.instance.furni_list.Add(new SCENE_FURNI(EnumGoodsClass.EGC_Furniture, "sofa-1", 31001, sofa));
-            Net.FurnitureDrop(FirstDog.UserDogID, 1, 31001, "sofa-1", 0, 0);
+            FurniControlManager.instance.furni_list.Add(new SCENE_FURNI(EnumGoodsClass.EGC_Furniture, placed, 31001, sofa));
+            Net.FurnitureDrop(FirstDog.UserDogID, 1, 31001, placed, 0, 0);
             GameSession.StepUntil(() => sofa.WaiteForServerCommit);
             int gold = GameData.instance.RoleInfo.Gold;
             Net.PickDropedGold(GameData.instance.RoleInfo.UserID, 30, 5, 0);
@@ -102,6 +110,20 @@ namespace Game.Tests
 
             Assert.True(sofa.WaiteForServerCommit);
             Assert.Equal(gold + 35, GameData.instance.RoleInfo.Gold);
+
+            // Before its next drop: a drop the client does not pay for is committed; the speed-up
+            // (ignoreCoolTime 1) costs goods 99007, which the role has none of. Stealing from an
+            // unknown user is refused.
+            sofa.WaiteForServerCommit = false;
+            Net.FurnitureDrop(FirstDog.UserDogID, 1, 31001, placed, 0, 0);
+            GameSession.StepUntil(() => sofa.WaiteForServerCommit);
+            Assert.True(sofa.WaiteForServerCommit);
+            Net.FurnitureDrop(FirstDog.UserDogID, 1, 31001, placed, 0, 1);
+            GameSession.StepUntil(() => ScreenNote() != null);
+            Assert.Equal("Not enough speed-up goods", ScreenNote());
+            Net.StealFurnitureDrop(GameData.instance.RoleInfo.UserID + 100, FirstDog.UserDogID, 1, 31001, placed);
+            GameSession.StepUntil(() => ScreenNote() == "The account does not exist");
+            Assert.Equal("The account does not exist", ScreenNote());
             GameSession.Stop(server);
         }
 
