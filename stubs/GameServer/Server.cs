@@ -47,6 +47,7 @@ namespace GameServer
             m_running = false;
             m_listener.Stop();
             m_web.Stop();
+            m_world.Stop();
             lock (m_connections)
             {
                 foreach (Connection c in m_connections)

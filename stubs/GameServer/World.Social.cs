@@ -12,16 +12,17 @@ namespace GameServer
     {
         // How long a pregnancy lasts (Program's --pregnancy-seconds, GAME_PREGNANCY_SECONDS).
         public TimeSpan Pregnancy = TimeSpan.FromDays(1);
-        // The days a baby dog is held for its owner after its birth.
+        // The days a baby dog is held for its owner after its birth (the stand-in's own figure:
+        // the client's code and data give none).
         private const byte HoldDays = 7;
 
         // The last time each visitor praised each house, by "visitor>owner".
         private readonly Dictionary<string, string> m_praised = new Dictionary<string, string>();
         // The accounts that have redeemed an invite code.
         private readonly List<int> m_invited = new List<int>();
-        // Each account's street events, by house number, and the day each house's event was taken.
+        // Each account's street events, by house number, and the houses whose event was taken, by "account>house".
         private readonly Dictionary<int, Dictionary<int, PtCntStreetEventInfo>> m_streetEvents = new Dictionary<int, Dictionary<int, PtCntStreetEventInfo>>();
-        private readonly Dictionary<string, DateTime> m_streetEventTaken = new Dictionary<string, DateTime>();
+        private readonly HashSet<string> m_streetEventTaken = new HashSet<string>();
         // How often each address was explored, and each account's free tries with the hour they were counted.
         private readonly Dictionary<int, int> m_explored = new Dictionary<int, int>();
         private readonly Dictionary<int, int> m_exploreTries = new Dictionary<int, int>();
@@ -31,6 +32,29 @@ namespace GameServer
         // The baby dogs born and not yet taken in, and the births waiting for their time.
         private readonly List<PtUserBabyDogInfo> m_babies = new List<PtUserBabyDogInfo>();
         private readonly List<Timer> m_births = new List<Timer>();
+        // The kind of task condition (of those the data's tasks use, PtTaskCondInfo) each request does.
+        private static readonly Dictionary<string, EnumTaskCondType> s_taskConds = new Dictionary<string, EnumTaskCondType>
+        {
+            { "C2LS_VisitFriend", EnumTaskCondType.ETCT_VisitFriend },
+            { "C2LS_CaressUpgradeDogProp", EnumTaskCondType.ETCT_DogPropReach },
+            { "C2LS_UseDogRestoreGoods", EnumTaskCondType.ETCT_UseGoods },
+            { "C2LS_UseDogCareGoods", EnumTaskCondType.ETCT_UseGoods },
+            { "C2LS_DogMotionLevelUp", EnumTaskCondType.ETCT_MotionLevel },
+            { "C2LS_CallDog", EnumTaskCondType.ETCT_CallDog },
+            { "C2LS_WalkDog", EnumTaskCondType.ETCT_WalkDog },
+            { "C2LS_DogWearUp", EnumTaskCondType.ETCT_WearDog },
+            { "C2LS_TriggerStreetEvent", EnumTaskCondType.ETCT_TriggerStreetEvent },
+            { "C2LS_CollectSmallAnimalInPark", EnumTaskCondType.ETCT_CollectSmallAnimalNum },
+            { "C2LS_FurnitureDrop", EnumTaskCondType.ETCT_GetGoldFromSelfFurniture },
+        };
+
+        // The server stops: the births waiting for their time are called off.
+        public void Stop()
+        {
+            lock (m_lock)
+                foreach (Timer birth in m_births)
+                    birth.Dispose();
+        }
 
         // As Keep: true when the request is fully answered here.
         private bool KeepSocial(Connection c, Account acc, string name, Dictionary<string, object> req)
@@ -47,10 +71,7 @@ namespace GameServer
                         Fail(c, acc, "LS2C_DirectFinishTaskFail", "The role has no such task, or too few diamonds", req);
                         return true;
                     }
-                    PtCntUserTaskInfo task = (PtCntUserTaskInfo)acc.Tasks[i];
-                    task.State = 1;
-                    acc.Tasks[i] = task;
-                    Push(acc, "LS2C_HasOneTaskFinished", task);
+                    FinishTask(acc, i);
                     break;
                 case "C2LS_TakeTaskAward":
                     i = Find(acc.Tasks, "TaskID", req["taskid"]);
@@ -68,7 +89,10 @@ namespace GameServer
                         if (goodsId == 1 || goodsId == 2)
                             PayGoldAndCash(acc, goodsId == 2 ? -num : 0, goodsId == 1 ? -num : 0);
                         else if (goodsId == 9)
+                        {
                             acc.Role.Exp += num;
+                            Push(acc, "LS2C_UpdateUserRole2C", RoleHead(acc));
+                        }
                         else if (goodsId >= 10)
                             Give(acc, goodsId, num);
                     }
@@ -92,7 +116,7 @@ namespace GameServer
                     {
                         PtCntUserRoleInfo visited = RoleHead(other);
                         if (!m_praised.TryGetValue(acc.UserID + ">" + other.UserID, out visited.C_LastHousePraisedByMeTime))
-                            visited.C_LastHousePraisedByMeTime = DateTime.MinValue.ToString(Wire.TimeFormat);
+                            visited.C_LastHousePraisedByMeTime = Wire.NoTime;
                         req["userrole"] = visited;
                     }
                     break;
@@ -144,25 +168,17 @@ namespace GameServer
                             acc.Role.RoleName + "|" + req["moodadd"] + "|" + req["addmaturity"] + "|" + req["addexp"]);
                     break;
                 case "C2LS_BuyGoods":
-                    XmlElement bought = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
-                    int price;
-                    AddGameLog(acc, EnumGameLogType.EGLT_Expense, EnumGameLogContext.EGLC_BuyGoods, acc, null,
-                        req["goodsid"] + "|" + (bought != null && int.TryParse(bought.GetAttribute("GoldPrice"), out price) ? price * (int)req["num"] : 0));
+                case "C2LS_BuyDog":
+                case "C2LS_RenewGoods":
+                    // What the request's own case charged.
+                    AddGameLog(acc, EnumGameLogType.EGLT_Expense, name == "C2LS_BuyDog" ? EnumGameLogContext.EGLC_BuyDog : name == "C2LS_BuyGoods" ? EnumGameLogContext.EGLC_BuyGoods : EnumGameLogContext.EGLC_RepaireGoods,
+                        acc, null, (name == "C2LS_BuyDog" ? req["dogitemid"] : req["goodsid"]) + "|" + req["charged"]);
                     break;
                 case "C2RS_CommentUserBroad":
                     i = Find(m_broads, "BroadID", req["broadid"]);
                     other = i < 0 ? null : Other(((PtCntUserBroadInfo)m_broads[i]).SendUserID);
                     if (other != null && other != acc)
                         AddGameLog(other, EnumGameLogType.EGLT_CommentMe, EnumGameLogContext.EGLC_SendCommentMe, acc, (string)req["commentContext"], acc.Role.RoleName);
-                    break;
-                case "C2LS_SetInviteCode":
-                    // A role redeems one code only; its inviter is told.
-                    if (m_invited.Contains(acc.UserID))
-                    {
-                        Fail(c, acc, "LS2C_SetInviteCodeFail", "An invite code was redeemed already", req);
-                        return true;
-                    }
-                    m_invited.Add(acc.UserID);
                     break;
                 case "C2LS_RefreshStreetEvent":
                     req["streeteventlist"] = StreetEvents(acc, (int)req["startHouseNo"], (int)req["endHouseNo"]);
@@ -175,7 +191,7 @@ namespace GameServer
                         return true;
                     }
                     events.Remove((int)req["houseno"]);
-                    m_streetEventTaken[acc.UserID + ">" + req["houseno"]] = DateTime.Today;
+                    m_streetEventTaken.Add(acc.UserID + ">" + req["houseno"]);
                     break;
                 case "C2MS_GetLbsAddrExploredNumList":
                     PtIntKeyValueList explored = new PtIntKeyValueList();
@@ -194,7 +210,7 @@ namespace GameServer
                 case "C2MS_LbsAddrExplore":
                     // A free try, or (asked) one of the client's diamond goods 99007.
                     bool free = ExploreTries(acc) > 0;
-                    if (Config("PtLbsAddrInfo", "LbsAddrID", (int)req["lbsAddrID"]) == null || (!free && ((byte)req["canUseCash"] == 0 || !TakeGoods(acc, 99007, 1, false))))
+                    if (Config("PtLbsAddrInfo", "LbsAddrID", (int)req["lbsAddrID"]) == null || (!free && ((byte)req["canUseCash"] == 0 || !TakeGoods(acc, 99007, DogsGameDefines.Discorver_Need_Diamond_Num, false))))
                     {
                         Fail(c, acc, "MS2C_LbsAddrExploreFail", "No explore try left", req);
                         return true;
@@ -230,12 +246,13 @@ namespace GameServer
                     i = name == "C2MS_TakeInBabyDog" ? Baby(acc.UserID, (long)req["babyDogID"]) : Baby(0, req["exchangeCode"]);
                     if (i < 0)
                     {
-                        Fail(c, acc, "MS2C_" + name.Substring(5) + "Fail", "The baby dog does not exist", req);
+                        Fail(c, acc, FailReply(name), "The baby dog does not exist", req);
                         return true;
                     }
                     PtUserBabyDogInfo baby = m_babies[i];
                     m_babies.RemoveAt(i);
                     PtCntUserDogInfo taken = NewDog(baby.DogItemID, baby.NickName, baby.Gender);
+                    // The baby's generation is its mother's (the stand-in's own rule: the client's code and data give none).
                     taken.Generations = baby.Generations;
                     acc.Role.DogList.Add(taken);
                     req["userdog"] = taken;
@@ -256,7 +273,7 @@ namespace GameServer
         {
             foreach (XmlElement e in Entries("PtTaskInfo"))
             {
-                if (int.Parse("0" + e.GetAttribute("PreTaskID")) != done || int.Parse("0" + e.GetAttribute("NeedRoleLevel")) > acc.Role.Level)
+                if (Number(e, "PreTaskID") != done || Number(e, "NeedRoleLevel") > acc.Role.Level)
                     continue;
                 PtCntUserTaskInfo task = (PtCntUserTaskInfo)Wire.Default(typeof(PtCntUserTaskInfo), null);
                 task.TaskID = int.Parse(e.GetAttribute("TaskID"));
@@ -265,8 +282,32 @@ namespace GameServer
             }
         }
 
-        // The events of the street's houses in the range: a house whose event was not taken
-        // today has one of StreetEventConfig's events, drawn once.
+        // The task at i of the role's tasks is finished, told to the client.
+        private void FinishTask(Account acc, int i)
+        {
+            PtCntUserTaskInfo task = (PtCntUserTaskInfo)acc.Tasks[i];
+            task.State = 1;
+            acc.Tasks[i] = task;
+            Push(acc, "LS2C_HasOneTaskFinished", task);
+        }
+
+        // The role's open tasks whose condition the request did (with the goods of Param1 where
+        // the request names goods) are finished.
+        private void FinishTasks(Account acc, string name, Dictionary<string, object> req)
+        {
+            EnumTaskCondType done;
+            object goods;
+            for (int i = 0; i < acc.Tasks.Count && s_taskConds.TryGetValue(name, out done); i++)
+            {
+                XmlElement cond = Config("PtTaskCondInfo", "TaskID", ((PtCntUserTaskInfo)acc.Tasks[i]).TaskID);
+                if (((PtCntUserTaskInfo)acc.Tasks[i]).State == 0 && Number(cond, "CondType") == (int)done
+                    && (!req.TryGetValue("goodsid", out goods) || cond.GetAttribute("Param1") == "" || goods.ToString() == cond.GetAttribute("Param1")))
+                    FinishTask(acc, i);
+            }
+        }
+
+        // The events of the street's houses in the range: a house whose event was not taken has
+        // one of StreetEventConfig's events, drawn once.
         private PtCntStreetEventList StreetEvents(Account acc, int start, int end)
         {
             Dictionary<int, PtCntStreetEventInfo> events;
@@ -276,8 +317,7 @@ namespace GameServer
             PtCntStreetEventList list = new PtCntStreetEventList();
             for (int house = start; house <= end; house++)
             {
-                DateTime taken;
-                if (!events.ContainsKey(house) && !(m_streetEventTaken.TryGetValue(acc.UserID + ">" + house, out taken) && taken == DateTime.Today))
+                if (!events.ContainsKey(house) && !m_streetEventTaken.Contains(acc.UserID + ">" + house))
                 {
                     XmlElement kind = kinds[m_random.Next(kinds.Count)];
                     PtCntStreetEventInfo e = new PtCntStreetEventInfo();
@@ -292,7 +332,8 @@ namespace GameServer
             return list;
         }
 
-        // The role's free explore tries: one a new role, one more each hour (the client's note).
+        // The role's free explore tries: one a new role (the stand-in's own figure: the client's
+        // code and data give none), one more each hour (the client's note).
         private int ExploreTries(Account acc)
         {
             DateTime counted;
@@ -356,17 +397,12 @@ namespace GameServer
         private void Conceive(Account owner, int i)
         {
             PtCntUserDogInfo dam = (PtCntUserDogInfo)owner.Role.DogList[i];
-            Account mateOwner = Other(dam.MateUserID);
             string due = (DateTime.Now + Pregnancy).ToString(Wire.TimeFormat);
-            foreach (Account a in new Account[] { owner, mateOwner })
+            Couple(owner, dam, delegate(Account a, PtCntUserDogInfo dog)
             {
-                int d = a == null ? -1 : Find(a.Role.DogList, "UserDogID", a == owner ? dam.UserDogID : dam.MateUserDogID);
-                if (d < 0)
-                    continue;
-                PtCntUserDogInfo dog = (PtCntUserDogInfo)a.Role.DogList[d];
                 dog.LastParturitionTime = due;
-                a.Role.DogList[d] = dog;
-            }
+                return dog;
+            });
             int userId = owner.UserID, damId = dam.UserDogID;
             m_births.Add(new Timer(delegate { lock (m_lock) Birth(userId, damId); }, null, Pregnancy, Timeout.InfiniteTimeSpan));
         }
@@ -395,20 +431,28 @@ namespace GameServer
             baby.HoldDays = HoldDays;
             baby.ExchangeCode = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
             m_babies.Add(baby);
-            foreach (Account a in new Account[] { owner, mateOwner })
+            Couple(owner, dam, delegate(Account a, PtCntUserDogInfo dog)
             {
-                int d = a == null ? -1 : Find(a.Role.DogList, "UserDogID", a == owner ? dam.UserDogID : dam.MateUserDogID);
-                if (d < 0)
-                    continue;
-                PtCntUserDogInfo dog = (PtCntUserDogInfo)a.Role.DogList[d];
                 dog.MarryState = (byte)MarriageState.Married;
                 dog.LastParturitionTime = baby.BirthTime;
                 dog.ParturitionTimes++;
-                a.Role.DogList[d] = dog;
                 Push(a, "LS2C_UpdateUserDog2C", dog);
                 Push(a, "LS2C_NotifyDogChildBirth", dog.UserDogID, (byte)(a == owner ? 1 : 0));
                 AddGameLog(a, EnumGameLogType.EGLT_RelationShip, a == owner ? EnumGameLogContext.EGLC_BirthChild : EnumGameLogContext.EGLC_MateBirthChild, a == owner ? (mateOwner ?? owner) : owner, null,
                     a == owner ? dog.NickName : owner.Role.RoleName + "|" + dam.NickName);
+                return dog;
+            });
+        }
+
+        // Both dogs of the couple (the mother dam of owner, and her mate) are changed as the
+        // change gives them back, each with its owner.
+        private void Couple(Account owner, PtCntUserDogInfo dam, Func<Account, PtCntUserDogInfo, PtCntUserDogInfo> change)
+        {
+            foreach (Account a in new Account[] { owner, Other(dam.MateUserID) })
+            {
+                int d = a == null ? -1 : Find(a.Role.DogList, "UserDogID", a == owner ? dam.UserDogID : dam.MateUserDogID);
+                if (d >= 0)
+                    a.Role.DogList[d] = change(a, (PtCntUserDogInfo)a.Role.DogList[d]);
             }
         }
 

@@ -188,9 +188,12 @@ namespace GameServer
                         Server.Log(name + " before the role is created");
                         return;
                     }
-                    if (Keep(c, acc, name, req))
-                        return;
-                    break;
+                    if (!Keep(c, acc, name, req))
+                        Reply(c, acc, name, req);
+                    // Done, not refused (Fail): the role's tasks that the request does are finished.
+                    if (!req.ContainsKey("errinfo"))
+                        FinishTasks(acc, name, req);
+                    return;
             }
             Reply(c, acc, name, req);
         }
@@ -687,6 +690,7 @@ namespace GameServer
                         req.TryGetValue("gender", out gender) ? (byte)gender : (byte)1);
                     acc.Role.DogList.Add(bought);
                     req["userdog"] = bought;
+                    req["charged"] = dogGold;
                     break;
                 case "C2LS_BuyGoods":
                     int goodsGold, goodsCash;
@@ -699,6 +703,7 @@ namespace GameServer
                     PtCntUserGoodsList recved = new PtCntUserGoodsList();
                     recved.Add(Give(acc, (int)req["goodsid"], (int)req["num"]));
                     req["recvedgoods"] = recved;
+                    req["charged"] = goodsGold * (int)req["num"];
                     break;
                 case "C2LS_UnlockGoods":
                     if (!PayGoldAndCash(acc, 0, Number(Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]), "UnlockNeedCash")))
@@ -725,6 +730,7 @@ namespace GameServer
                     renewed.C_HasExpired = 0;
                     acc.Role.GoodsBag[i] = renewed;
                     Push(acc, "LS2C_UpdateUserGoods2C", renewed);
+                    req["charged"] = fee;
                     break;
                 case "C2LS_PickDropedGold":
                     // Coins picked up in the house: what the client counted.
@@ -960,15 +966,17 @@ namespace GameServer
                     req["gameloglist"] = logs;
                     break;
                 case "C2LS_SetInviteCode":
-                    // A code is another role's own invite code.
+                    // A code is another role's own invite code, and a role redeems one code only
+                    // (the inviter is not told: the client has no receiver for LS2C_NotifyRecvInviteAward).
                     bool codeKnown = false;
                     foreach (Account inviter in m_byId.Values)
                         codeKnown |= inviter != acc && inviter.HasRole && inviter.Role.C_MyInviteCode == (string)req["code"];
-                    if (!codeKnown)
+                    if (!codeKnown || m_invited.Contains(acc.UserID))
                     {
-                        Fail(c, acc, "LS2C_SetInviteCodeFail", "The invite code is not known", req);
+                        Fail(c, acc, "LS2C_SetInviteCodeFail", "The invite code is not known, or one was redeemed already", req);
                         return true;
                     }
+                    m_invited.Add(acc.UserID);
                     break;
                 case "C2LS_InviteVisit":
                     Account invited = Other((int)req["frienduserid"]);

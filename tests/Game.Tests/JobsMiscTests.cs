@@ -45,10 +45,13 @@ namespace Game.Tests
             Assert.NotNull(GameObject.Find("TutorialWord_1001"));
 
             int gold = GameData.instance.RoleInfo.Gold;
-            // A task the role does not have is refused; its own is finished and the tutorial told.
-            Net.DirectFinishTask(3002);
-            Net.DirectFinishTask(1001);
+            // A task the role does not have (one of no diamonds) is refused: its OK would open the
+            // house's task list. Calling the dog over finishes 1001, and the tutorial is told.
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            Net.DirectFinishTask(1002);
+            Net.CallDog(FirstDog.UserDogID);
             GameSession.StepUntil(() => !UITutorial.instance.CheckCurTaskAndUnFinished(1001));
+            Assert.Equal(UIHouse.UI_TASK_STATE.Empty_State, UIHouse.instance.task_state);
             Assert.Null(GameObject.Find("TutorialWord_1001"));
             Net.TakeTaskAward(1001);
             Net.GetTaskList(0);
@@ -78,13 +81,11 @@ namespace Game.Tests
         {
             GameServer.Server server = GameSession.StartWithRole("tutor@example.com");
             Assert.NotEqual(LoadingLevelControl.LOAD_STATE.Unstart_State, LoadingLevelControl.instance.Load_State);
-            PtCntUserTaskInfo task = new PtCntUserTaskInfo();
-            task.TaskID = 1001;
-            task.State = UITutorial.TASK_STATE_FINISHED;
-            task.CondList = new PtCntUserTaskCondList();
-            // The server's push, as the link hands it to the game.
-            Net.OnReceive(Net.m_asSid, GameServer.Wire.Build("LS2C_HasOneTaskFinished", new object[] { task }));
+            // Calling the dog over finishes the first tutorial task; the server's push comes while loading.
+            Net.CallDog(FirstDog.UserDogID);
+            GameSession.StepUntil(() => GameData.instance.FinishTaskList.Contains(1001));
             Assert.Contains(1001, GameData.instance.FinishTaskList);
+            Assert.NotEqual(LoadingLevelControl.LOAD_STATE.Unstart_State, LoadingLevelControl.instance.Load_State);
             GameSession.Stop(server);
         }
 
