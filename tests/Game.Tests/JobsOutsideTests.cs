@@ -55,6 +55,20 @@ namespace Game.Tests
             // The role's house, as each house shown, has one of StreetEventConfig's events (loaded by streetManager.Start).
             StreetEventConfig.StreetEventInfo_LoadFromXml("DogConfigs/PtStreetEventInfo");
             Assert.True(StreetEventConfig.StreetEventInfoList.ContainsKey(GameData.instance.StreetEvent[houseNo].EventID));
+
+            // The house's event triggered (StreetBehaviourManager.GetEventReward): the award comes to
+            // the street's manager; the event is taken, so a second try is refused on the screen
+            // (the level's street manager and house screen are not there).
+            new GameObject("StreetBehaviourManager").AddComponent<StreetBehaviourManager>();
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            int eventId = GameData.instance.StreetEvent[houseNo].EventID;
+            nb.TriggerStreetEvent(GameSession.FirstDog.UserDogID, houseNo, eventId, 0);
+            System.Reflection.FieldInfo awarded = typeof(StreetBehaviourManager).GetField("ServerCommitAward", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            GameSession.StepUntil(() => (bool)awarded.GetValue(StreetBehaviourManager.instance));
+            Assert.True((bool)awarded.GetValue(StreetBehaviourManager.instance));
+            nb.TriggerStreetEvent(GameSession.FirstDog.UserDogID, houseNo, eventId, 0);
+            GameSession.StepUntil(() => GameSession.ScreenNote() != null);
+            Assert.Equal(ServerLanguageInfoConfig.ParseInfo("The house has no such event"), GameSession.ScreenNote());
             GameSession.Stop(server);
         }
 
