@@ -135,6 +135,65 @@ namespace Game.Tests
             return server;
         }
 
+        // The role visits the other player's house with its dog (UIHouse.EnterVisitFriendFun): the
+        // visited role's dogs are loaded.
+        internal static void Visit(OtherPlayer other, VISIT_BEHAVIOUR behaviour)
+        {
+            GameData.instance.VisitUserRoleInfo = new PtCntUserRoleInfo();
+            GameData.instance.Visit_Behaviour = behaviour;
+            NetControl.instance.VisitFriendUser(FirstDog.UserDogID, other.UserID, 0, 0);
+            other.StepUntil(() => GameData.instance.VisitUserRoleInfo.DogList != null && GameData.instance.VisitUserRoleInfo.DogList.Count > 0);
+        }
+
+        // From the house, the role visits the other player's house (UIHouse's friend-house visit):
+        // the other player's dog is there with the role's, and is given back.
+        internal static AllPetManager VisitHouse(OtherPlayer other)
+        {
+            LoadingLevelControl.instance.StartToLoading();
+            Visit(other, VISIT_BEHAVIOUR.Friend_House);
+            Func<AllPetManager> dog = () =>
+            {
+                foreach (newGameMain.SceneDogs d in newGameMain.instance.dogList)
+                    if (d.user_ID == other.UserID && d.petModel != null)
+                        return d.petModel.GetComponent<AllPetManager>();
+                return null;
+            };
+            other.StepUntil(() => Loaded("friendshouse") && dog() != null);
+            return dog();
+        }
+
+        // The other player's dog (dogId) proposes to the role's dog (a mate-tab game log), and the
+        // role accepts (AgreeProposalRequest).
+        internal static void Marry(OtherPlayer other, int dogId)
+        {
+            other.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(dogId, GameData.instance.RoleInfo.UserID, FirstDog.UserDogID));
+            StepUntil(() => ClientMessageManager.instance.mate_message.message_list.Count == 1);
+            Net.AuditMakeProposal(FirstDog.UserDogID, other.UserID, dogId, 1);
+            other.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Married && other.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried) && Audited());
+        }
+
+        // Whether the role's proposal game log is accepted.
+        internal static bool Audited()
+        {
+            foreach (PtCntUserGameLogInfo log in ClientMessageManager.instance.mate_message.message_list.Values)
+                return log.FriendAudited == 1;
+            return false;
+        }
+
+        // The role's dog mates with its mate, the visited dog (UIHouse.DoInteractMakeDog below its
+        // screen; then the two dogs' shared animation ends), and the couple is pregnant.
+        internal static void Mate(OtherPlayer other, AllPetManager mate)
+        {
+            AllPetManager own = newGameMain.instance.selectDogManager;
+            own.mFriendTargDogManager = mate;
+            mate.mFriendTargDogManager = own;
+            own.mMakeDogTarget = mate.dog_id;
+            mate.ChangeXXOOState();
+            own.ChangeXXOOState();
+            own.mIsLeaveFriendInteract = true;
+            other.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Pregnant && other.Got.Contains(METHODS.ID_LS2C_NotifyDogCopulation));
+        }
+
         public static void Stop(GameServer.Server server)
         {
             NetControl.instance.netbase.Destroy();

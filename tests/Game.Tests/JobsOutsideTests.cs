@@ -145,18 +145,15 @@ namespace Game.Tests
         [Fact]
         public void J45_TheOwnersNewbornBabyIsInTheNurseryAndTakenIn()
         {
-            // Bea and her bitch Bo; Max, the dog of another player, marries her and mates with her.
+            // Bea's bitch Bo visits Max, another player's dog, marries and mates with him, as J44's
+            // dogs do, and gives birth (the stand-in's pregnancy time made short).
             GameServer.Server server = InHouse("nursery@example.com", true);
-            server.World.Pregnancy = TimeSpan.Zero;
+            server.World.Pregnancy = TimeSpan.FromSeconds(1);
             NetBase nb = NetControl.instance.netbase;
-            int bea = GameData.instance.RoleInfo.UserID, bo = GameSession.FirstDog.UserDogID;
             OtherPlayer max = new OtherPlayer(server, "max@example.com", 1);
-            // Max is the third dog made on this server.
-            max.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(3, bea, bo));
-            max.StepUntil(() => max.Got.Contains(METHODS.ID_LS2C_DogMakeProposalOK));
-            nb.AuditMakeProposal(bo, max.UserID, 3, 1);
-            max.StepUntil(() => max.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried));
-            max.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogCopulation(3, bea, bo, 0));
+            AllPetManager maxDog = GameSession.VisitHouse(max);
+            GameSession.Marry(max, maxDog.dog_id);
+            GameSession.Mate(max, maxDog);
             max.StepUntil(() => GameSession.FirstDog.ParturitionTimes == 1);
 
             // UIHouse.Map_Nursery.

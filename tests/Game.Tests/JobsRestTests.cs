@@ -19,39 +19,6 @@ namespace Game.Tests
             return num;
         }
 
-        // Anna visits Bella's house (UIHouse's friend-house visit): Bella's dog is there with Rex.
-        private static AllPetManager VisitBella(OtherPlayer bella)
-        {
-            GameData.instance.Visit_Behaviour = VISIT_BEHAVIOUR.Friend_House;
-            LoadingLevelControl.instance.StartToLoading();
-            NetControl.instance.VisitFriendUser(FirstDog.UserDogID, bella.UserID, 0, 0);
-            Func<AllPetManager> max = () =>
-            {
-                foreach (newGameMain.SceneDogs d in newGameMain.instance.dogList)
-                    if (d.user_ID == bella.UserID && d.petModel != null)
-                        return d.petModel.GetComponent<AllPetManager>();
-                return null;
-            };
-            bella.StepUntil(() => Loaded("friendshouse") && max() != null);
-            return max();
-        }
-
-        // Bella's dog proposes to Rex (a mate-tab game log) and Anna accepts (AgreeProposalRequest).
-        private static void Marry(OtherPlayer bella, int maxId)
-        {
-            bella.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(maxId, GameData.instance.RoleInfo.UserID, FirstDog.UserDogID));
-            GameSession.StepUntil(() => ClientMessageManager.instance.mate_message.message_list.Count == 1);
-            Net.AuditMakeProposal(FirstDog.UserDogID, bella.UserID, maxId, 1);
-            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Married && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried) && Audited());
-        }
-
-        private static bool Audited()
-        {
-            foreach (PtCntUserGameLogInfo log in ClientMessageManager.instance.mate_message.message_list.Values)
-                return log.FriendAudited == 1;
-            return false;
-        }
-
         [Fact]
         public void J27_ExchangingACollectionSetTakesTheCollectedGoodsAndGivesTheTarget()
         {
@@ -173,7 +140,7 @@ namespace Game.Tests
         {
             GameServer.Server server = StartInHouse("j43@example.com");
             OtherPlayer bella = new OtherPlayer(server, "bella43@example.com");
-            int max = VisitBella(bella).dog_id;
+            int max = VisitHouse(bella).dog_id;
             Marry(bella, max);
 
             Assert.True(Audited());
@@ -194,17 +161,9 @@ namespace Game.Tests
             // The stand-in's pregnancy time (README), made short.
             server.World.Pregnancy = TimeSpan.FromSeconds(2);
             OtherPlayer bella = new OtherPlayer(server, "bella44@example.com");
-            AllPetManager max = VisitBella(bella);
+            AllPetManager max = VisitHouse(bella);
             Marry(bella, max.dog_id);
-            // UIHouse.DoInteractMakeDog below its screen; then the two dogs' shared animation ends.
-            AllPetManager rex = newGameMain.instance.selectDogManager;
-            rex.mFriendTargDogManager = max;
-            max.mFriendTargDogManager = rex;
-            rex.mMakeDogTarget = max.dog_id;
-            max.ChangeXXOOState();
-            rex.ChangeXXOOState();
-            rex.mIsLeaveFriendInteract = true;
-            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Pregnant && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogCopulation));
+            Mate(bella, max);
 
             Assert.Equal((byte)MarriageState.Pregnant, FirstDog.MarryState);
             Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);

@@ -54,7 +54,7 @@ namespace Game.Tests
         {
             GameServer.Server server = StartAnna();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
-            VisitBella(bella);
+            GameSession.Visit(bella, VISIT_BEHAVIOUR.NotFriend_House);
             // Bella's friends window, room tab (UIHouse's GetMyRoomieList).
             bella.Send(protocol.FriendProto.ClientCallback.SendCallback.C2LS_GetVisitListInHouse(bella.UserID));
             bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_GetVisitListInHouseOK));
@@ -70,27 +70,18 @@ namespace Game.Tests
             GameSession.Stop(server);
         }
 
-        // Anna visits Bella's house with Rex (UIHouse.EnterVisitFriendFun).
-        private static void VisitBella(OtherPlayer bella)
-        {
-            GameData.instance.VisitUserRoleInfo = new PtCntUserRoleInfo();
-            GameData.instance.Visit_Behaviour = VISIT_BEHAVIOUR.NotFriend_House;
-            NetControl.instance.VisitFriendUser(GameSession.FirstDog.UserDogID, bella.UserID, 0, 0);
-            bella.StepUntil(() => GameData.instance.VisitUserRoleInfo.DogList != null && GameData.instance.VisitUserRoleInfo.DogList.Count > 0);
-        }
-
         [Fact]
         public void J31_APraiseCountsForTheHouseAndTheClientAllowsOneADay()
         {
             GameServer.Server server = StartAnna();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
-            VisitBella(bella);
+            GameSession.Visit(bella, VISIT_BEHAVIOUR.NotFriend_House);
             // UIHouse.GetPraiseCount allows a praise when the last one was before today.
             Assert.True(DateTime.Parse(GameData.instance.VisitUserRoleInfo.C_LastHousePraisedByMeTime) < DateTime.Today);
             NetControl.instance.netbase.PraiseMyFriendHouse(bella.UserID);
             bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_HasAddOneGameLog));
 
-            VisitBella(bella);
+            GameSession.Visit(bella, VISIT_BEHAVIOUR.NotFriend_House);
             Assert.Equal(1, GameData.instance.VisitUserRoleInfo.HousePraisedTimes);
             Assert.Equal(DateTime.Today, DateTime.Parse(GameData.instance.VisitUserRoleInfo.C_LastHousePraisedByMeTime).Date);
             bella.Destroy();
