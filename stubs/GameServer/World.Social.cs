@@ -85,7 +85,7 @@ namespace GameServer
                     {
                         // Below 10 the award is the role's own (UIHouse.GetTaskAwardGoods): 1 diamonds,
                         // 2 gold, 9 exp; above, goods.
-                        int goodsId = int.Parse(award.GetAttribute("GoodsID")), num = int.Parse(award.GetAttribute("Num"));
+                        int goodsId = Number(award, "GoodsID"), num = Number(award, "Num");
                         if (goodsId == 1 || goodsId == 2)
                             PayGoldAndCash(acc, goodsId == 2 ? -num : 0, goodsId == 1 ? -num : 0);
                         else if (goodsId == 9)

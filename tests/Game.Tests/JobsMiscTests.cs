@@ -60,6 +60,15 @@ namespace Game.Tests
             Assert.False(Holds(3002));
             Assert.Equal(2, GameData.instance.PlayerTaskList.Count);
             Assert.Equal(gold + 100, GameData.instance.RoleInfo.Gold);
+
+            // Feeding the dog from the bag finishes the everyday task 3001; its award's exp reaches the role.
+            int exp = GameData.instance.RoleInfo.Exp;
+            Net.ShopBuyGoods(0, 1001, 1, EnumMoneyType.EMT_Gold);
+            GameSession.StepUntil(() => GameSession.Goods(1001).Num == 1);
+            GameData.instance.BagUseDogGoods(0, FirstDog.UserDogID, 1001, 5, 0, 0, 0);
+            Net.TakeTaskAward(3001);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.Exp == exp + 10);
+            Assert.Equal(exp + 10, GameData.instance.RoleInfo.Exp);
             GameSession.Stop(server);
         }
 

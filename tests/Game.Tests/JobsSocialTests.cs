@@ -230,16 +230,25 @@ namespace Game.Tests
             NetControl.instance.netbase.SendMyBroad("Hello street");
             int frames = 0;
             GameSession.StepUntil(() => ++frames == 20);
-            // Bella comments on the broadcast (the first id the server gave) and strokes Rex; Anna buys food.
+            // Bella comments on the broadcast (the first id the server gave) and strokes Rex; Anna buys
+            // food and a hat, and renews the hat (UIHouse's renewal of expired goods).
             bella.Send(protocol.BroadProto.ClientCallback.SendCallback.C2RS_CommentUserBroad(1, "Hi Anna"));
             bella.Send(protocol.ActionProto.ClientCallback.SendCallback.C2LS_CaressUpgradeDogProp(GameData.instance.RoleInfo.UserID, GameSession.FirstDog.UserDogID, 1, 1, 0, 1));
             NetControl.instance.netbase.ShopBuyGoods(0, 1001, 2, EnumMoneyType.EMT_Gold);
+            NetControl.instance.netbase.ShopBuyGoods(0, 21001, 1, EnumMoneyType.EMT_Gold);
+            GameSession.StepUntil(() => GameSession.Goods(21001).Num == 1);
+            NetControl.instance.netbase.RenewGoods(21001, GameSession.Goods(21001).UniqueID);
             ClientMessageManager logs = ClientMessageManager.instance;
-            bella.StepUntil(() => logs.Message_Message.count == 1 && logs.Event_Message.count == 1 && logs.Consume_Message.count == 1);
+            bella.StepUntil(() => logs.Message_Message.count == 1 && logs.Event_Message.count == 1 && logs.Consume_Message.count == 3);
 
             Assert.Equal(EnumGameLogContext.EGLC_SendCommentMe, new List<PtCntUserGameLogInfo>(logs.Message_Message.message_list.Values)[0].LogContext);
             Assert.Equal("Bella", new List<PtCntUserGameLogInfo>(logs.Event_Message.message_list.Values)[0].RelatedRoleName);
-            Assert.Equal("1001|20", new List<PtCntUserGameLogInfo>(logs.Consume_Message.message_list.Values)[0].LogParam);
+            // What each was charged: the price of the goods, then the hat's repair fee.
+            List<string> expenses = new List<string>();
+            foreach (PtCntUserGameLogInfo log in logs.Consume_Message.message_list.Values)
+                expenses.Add(log.LogParam);
+            expenses.Sort();
+            Assert.Equal(new[] { "1001|20", "21001|100", "21001|50" }, expenses);
             bella.Destroy();
             GameSession.Stop(server);
         }
