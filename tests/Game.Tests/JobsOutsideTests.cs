@@ -55,6 +55,20 @@ namespace Game.Tests
             // The role's house, as each house shown, has one of StreetEventConfig's events (loaded by streetManager.Start).
             StreetEventConfig.StreetEventInfo_LoadFromXml("DogConfigs/PtStreetEventInfo");
             Assert.True(StreetEventConfig.StreetEventInfoList.ContainsKey(GameData.instance.StreetEvent[houseNo].EventID));
+
+            // The house's event triggered (StreetBehaviourManager.GetEventReward): the award comes to
+            // the street's manager; the event is taken, so a second try is refused on the screen
+            // (the level's street manager and house screen are not there).
+            new GameObject("StreetBehaviourManager").AddComponent<StreetBehaviourManager>();
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            int eventId = GameData.instance.StreetEvent[houseNo].EventID;
+            nb.TriggerStreetEvent(GameSession.FirstDog.UserDogID, houseNo, eventId, 0);
+            System.Reflection.FieldInfo awarded = typeof(StreetBehaviourManager).GetField("ServerCommitAward", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            GameSession.StepUntil(() => (bool)awarded.GetValue(StreetBehaviourManager.instance));
+            Assert.True((bool)awarded.GetValue(StreetBehaviourManager.instance));
+            nb.TriggerStreetEvent(GameSession.FirstDog.UserDogID, houseNo, eventId, 0);
+            GameSession.StepUntil(() => GameSession.ScreenNote() != null);
+            Assert.Equal(ServerLanguageInfoConfig.ParseInfo("The house has no such event"), GameSession.ScreenNote());
             GameSession.Stop(server);
         }
 
@@ -131,18 +145,15 @@ namespace Game.Tests
         [Fact]
         public void J45_TheOwnersNewbornBabyIsInTheNurseryAndTakenIn()
         {
-            // Bea and her bitch Bo; Max, the dog of another player, marries her and mates with her.
+            // Bea's bitch Bo visits Max, another player's dog, marries and mates with him, as J44's
+            // dogs do, and gives birth (the stand-in's pregnancy time made short).
             GameServer.Server server = InHouse("nursery@example.com", true);
-            server.World.Pregnancy = TimeSpan.Zero;
+            server.World.Pregnancy = TimeSpan.FromSeconds(1);
             NetBase nb = NetControl.instance.netbase;
-            int bea = GameData.instance.RoleInfo.UserID, bo = GameSession.FirstDog.UserDogID;
             OtherPlayer max = new OtherPlayer(server, "max@example.com", 1);
-            // Max is the third dog made on this server.
-            max.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(3, bea, bo));
-            max.StepUntil(() => max.Got.Contains(METHODS.ID_LS2C_DogMakeProposalOK));
-            nb.AuditMakeProposal(bo, max.UserID, 3, 1);
-            max.StepUntil(() => max.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried));
-            max.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogCopulation(3, bea, bo, 0));
+            AllPetManager maxDog = GameSession.VisitHouse(max);
+            GameSession.Marry(max, maxDog.dog_id);
+            GameSession.Mate(max, maxDog);
             max.StepUntil(() => GameSession.FirstDog.ParturitionTimes == 1);
 
             // UIHouse.Map_Nursery.
