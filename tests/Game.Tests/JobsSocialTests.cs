@@ -52,20 +52,38 @@ namespace Game.Tests
         [Fact]
         public void J30_TheRolesVisitingAHouseAreItsRoomList()
         {
-            GameServer.Server server = StartAnna();
+            GameServer.Server server = GameSession.StartInHouse("anna@example.com");
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
-            GameSession.Visit(bella, VISIT_BEHAVIOUR.NotFriend_House);
-            // Bella's friends window, room tab (UIHouse's GetMyRoomieList).
-            bella.Send(protocol.FriendProto.ClientCallback.SendCallback.C2LS_GetVisitListInHouse(bella.UserID));
-            bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_GetVisitListInHouseOK));
-            OutStream reply = bella.Last[METHODS.ID_LS2C_GetVisitListInHouseOK];
-            Assert.Equal(bella.UserID, reply.ReadInt());
-            PtVisitUserList visitors;
-            METHODS.PtVisitUserList_Read(reply, out visitors);
+            GameSession.VisitHouse(bella);
+            // The friends window's parts and its row prefab's (the level's UI and art are not there).
+            // The window's init, its list and its row prefab are private, and UIHouse.Init needs the
+            // whole level's UI.
+            UIHouse house = new GameObject("UIHouse").AddComponent<UIHouse>();
+            UIRadioBtn roomTab = null;
+            foreach (string tab in new string[] { "Label_Friends", "Label_Nearby", "Label_Room" })
+                roomTab = new GameObject(tab).AddComponent<UIRadioBtn>();
+            UIScrollList rows = new GameObject("Good_List").AddComponent<UIScrollList>();
+            GameObject row = new GameObject("CareFriend_BG");
+            row.AddComponent<UIListItemContainer>();
+            new GameObject("FriendItem_Bg").AddComponent<UIButton>().transform.parent = row.transform;
+            new GameObject("CareFriendLevelText").AddComponent<SpriteText>().transform.parent = row.transform;
+            GameObject photo = new GameObject("CareFriendImage");
+            photo.AddComponent<SimpleSprite>();
+            photo.AddComponent<MeshRenderer>().material.mainTexture = new Texture2D(86, 86);
+            photo.transform.parent = row.transform;
+            BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(UIHouse).GetMethod("ShowFriendsWindowInit", hidden).Invoke(house, null);
+            typeof(UIHouse).GetField("good_list", hidden).SetValue(house, rows);
+            typeof(UIHouse).GetField("CareFriend_BG", hidden).SetValue(house, row);
 
-            PtVisitUserInfo anna = (PtVisitUserInfo)Assert.Single(visitors);
-            Assert.Equal(GameData.instance.RoleInfo.UserID, anna.UserID);
-            Assert.Equal(GameSession.FirstDog.UserDogID, anna.UserDogID);
+            // The friends window shown, its Room tab tapped: the house's visitors are its rows.
+            house.cur_showstate = UIHouse.SHOW_STATE.Friends_State;
+            roomTab.SimulateClick();
+            bella.StepUntil(() => rows.Count > 0);
+            Assert.Equal(1, rows.Count);
+            UIListItemContainer anna = (UIListItemContainer)rows.GetItem(0);
+            Assert.Equal("Anna", anna.Text);
+            Assert.Equal(GameSession.FirstDog.UserDogID, (int)anna.Data);
             bella.Destroy();
             GameSession.Stop(server);
         }
