@@ -346,6 +346,9 @@ namespace GameServer
             PtCntUserDogInfo dog = (PtCntUserDogInfo)Wire.Default(typeof(PtCntUserDogInfo), null);
             dog.UserDogID = m_nextDogId++;
             dog.DogItemID = dogItemId;
+            XmlElement breed = Config("PtDogInfo", "DogItemID", dogItemId);
+            if (breed != null)
+                dog.C_DogName = breed.GetAttribute("DogName");
             dog.NickName = nickName;
             dog.Gender = gender;
             dog.GetTime = Wire.Now();
