@@ -70,14 +70,6 @@ namespace GameServer
                         opened.Add(Give(acc, int.Parse(held.Split('=')[0]), int.Parse(held.Split('=')[1])));
                     req["recvedgoods"] = opened;
                     break;
-                case "C2LS_RoomBonusGoods":
-                    // A gift, used up on the visitor's dog (World.Social.cs): it leaves the giver's bag.
-                    if (Other((int)req["targetuserid"]) == null || !Consume(acc, req["roombonusgoodsuniqueid"]))
-                    {
-                        Fail(c, acc, "LS2C_RoomBonusGoodsFail", "The goods or the house are not there", req);
-                        return true;
-                    }
-                    break;
                 case "C2LS_FurnitureDrop":
                 case "C2LS_StealFurnitureDrop":
                     if (name == "C2LS_StealFurnitureDrop" && Other((int)req["targetuserid"]) == null)

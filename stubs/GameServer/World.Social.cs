@@ -141,18 +141,19 @@ namespace GameServer
                     req["visitUserList"] = visitors;
                     break;
                 case "C2LS_RoomBonusGoods":
-                    // The goods have left the giver's bag (KeepMoney); the visitor's dog gains their
-                    // effect, and its owner is told.
+                    // A gift, used up on the visitor's dog: it leaves the giver's bag, the dog gains
+                    // its effect, and the dog's owner is told.
                     other = Other((int)req["targetuserid"]);
+                    if (other == null || !Consume(acc, req["roombonusgoodsuniqueid"]))
+                    {
+                        Fail(c, acc, "LS2C_RoomBonusGoodsFail", "The goods or the house are not there", req);
+                        return true;
+                    }
                     i = Find(other.Role.DogList, "UserDogID", req["targetuserdogid"]);
                     PtDogPropChangeList changes = new PtDogPropChangeList();
-                    XmlElement gift = Config("PtGoodsInfo", "GoodsID", (int)req["roombonusgoodsid"]);
-                    string[] effect = gift == null ? new string[0] : gift.GetAttribute("Data03").Split('=');
-                    if (i >= 0 && effect.Length == 3)
+                    PtDogPropChangeInfo change = new PtDogPropChangeInfo();
+                    if (i >= 0 && Effect(Config("PtGoodsInfo", "GoodsID", (int)req["roombonusgoodsid"]), out change.DogProp, out change.AddedVal))
                     {
-                        PtDogPropChangeInfo change = new PtDogPropChangeInfo();
-                        change.DogProp = (EnumDogProp)int.Parse(effect[0]);
-                        change.AddedVal = int.Parse(effect[2]);
                         changes.Add(change);
                         PtCntUserDogInfo fed = AddToDog((PtCntUserDogInfo)other.Role.DogList[i], change.DogProp.ToString().Substring(4), change.AddedVal);
                         other.Role.DogList[i] = fed;
@@ -297,7 +298,9 @@ namespace GameServer
         {
             EnumTaskCondType done;
             object goods;
-            for (int i = 0; i < acc.Tasks.Count && s_taskConds.TryGetValue(name, out done); i++)
+            if (!s_taskConds.TryGetValue(name, out done))
+                return;
+            for (int i = 0; i < acc.Tasks.Count; i++)
             {
                 XmlElement cond = Config("PtTaskCondInfo", "TaskID", ((PtCntUserTaskInfo)acc.Tasks[i]).TaskID);
                 if (((PtCntUserTaskInfo)acc.Tasks[i]).State == 0 && Number(cond, "CondType") == (int)done

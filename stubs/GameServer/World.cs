@@ -471,12 +471,12 @@ namespace GameServer
                 return false;
             PtCntUserDogInfo dog = (PtCntUserDogInfo)acc.Role.DogList[d];
             XmlElement info = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
-            string[] effect = info == null ? new string[0] : info.GetAttribute("Data03").Split('=');
             object seconds;
-            int full, used = req.TryGetValue("acttimelen", out seconds) ? (int)seconds : 0;
-            if (effect.Length == 3)
-                dog = AddToDog(dog, ((EnumDogProp)int.Parse(effect[0])).ToString().Substring(4),
-                    int.TryParse(info.GetAttribute("Data06"), out full) && full > 0 ? int.Parse(effect[2]) * Math.Min(used, full) / full : int.Parse(effect[2]));
+            int full, used = req.TryGetValue("acttimelen", out seconds) ? (int)seconds : 0, value;
+            EnumDogProp prop;
+            if (Effect(info, out prop, out value))
+                dog = AddToDog(dog, prop.ToString().Substring(4),
+                    int.TryParse(info.GetAttribute("Data06"), out full) && full > 0 ? value * Math.Min(used, full) / full : value);
             object add;
             if (req.TryGetValue("addmaturity", out add))
                 dog = AddToDog(dog, "Maturity", (int)add);
@@ -487,6 +487,15 @@ namespace GameServer
             acc.Role.DogList[d] = dog;
             Push(acc, "LS2C_UpdateUserDog2C", dog);
             return true;
+        }
+
+        // The goods' effect on a dog, "prop=percent=value" (Data03); false when it has none.
+        private static bool Effect(XmlElement goods, out EnumDogProp prop, out int value)
+        {
+            string[] effect = goods == null ? new string[0] : goods.GetAttribute("Data03").Split('=');
+            prop = effect.Length == 3 ? (EnumDogProp)int.Parse(effect[0]) : default(EnumDogProp);
+            value = effect.Length == 3 ? int.Parse(effect[2]) : 0;
+            return effect.Length == 3;
         }
 
         // The first motion the owner's dog knows (a blank one when it knows none).
