@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using protocol;
 using UnityEngine;
 using Xunit;
@@ -124,14 +125,17 @@ namespace Game.Tests
             GameSession.StepUntil(() => TurnplateConfig.TurnplateList.Count > 1 && TurnplateConfig.TurnplateList[1].Count > 0);
             // The won fight opens the turnplate window; UIContest.ApplyTurnplateToServer.
             TurnplateGameManager plate = new GameObject("TurnplateGame Window").AddComponent<TurnplateGameManager>();
+            // The prize may join a stack that the role already holds.
+            Dictionary<int, int> held = new Dictionary<int, int>();
+            foreach (TURNPLATE_INFO item in TurnplateConfig.TurnplateList[1])
+                held[item.DrawItemID] = Held(item.DrawItemID);
             Net.LuckyDraw(GameData.instance.TurnplateGroupID = 1);
-            GameSession.StepUntil(() => plate.TurnplateGameID > 0 && GameData.instance.RoleInfo.GoodsBag.Count == 3);
+            GameSession.StepUntil(() => plate.TurnplateGameID > 0);
 
             TURNPLATE_INFO prize = TurnplateConfig.Turnplate_GetInfo(1, plate.TurnplateGameID);
             Assert.NotNull(prize);
-            PtCntUserGoodsInfo won = (PtCntUserGoodsInfo)GameData.instance.RoleInfo.GoodsBag[2];
-            Assert.Equal(prize.DrawItemID, won.GoodsID);
-            Assert.Equal(prize.GiveNum, won.Num);
+            GameSession.StepUntil(() => Held(prize.DrawItemID) == held[prize.DrawItemID] + prize.GiveNum);
+            Assert.Equal(held[prize.DrawItemID] + prize.GiveNum, Held(prize.DrawItemID));
             GameSession.Stop(server);
         }
 
