@@ -90,7 +90,7 @@ namespace GameServer
                             PayGoldAndCash(acc, goodsId == 2 ? -num : 0, goodsId == 1 ? -num : 0);
                         else if (goodsId == 9)
                         {
-                            acc.Role.Exp += num;
+                            AddRoleExp(acc, num);
                             Push(acc, "LS2C_UpdateUserRole2C", RoleHead(acc));
                         }
                         else if (goodsId >= 10)

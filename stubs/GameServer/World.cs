@@ -24,7 +24,7 @@ namespace GameServer
         public string RegTime;
         public string Xcode;
         public bool HasRole;
-        // Diamonds: a paid store purchase (none is paid here) or a task award brings them.
+        // Diamonds: a paid store purchase (none is paid here but one a test lets through) or a task award brings them.
         public int Cash;
         public PtCntUserRoleInfo Role;
         public List<int> Friends = new List<int>();
@@ -70,6 +70,8 @@ namespace GameServer
         // The ids of the fights asked on the street (the others are premiers between friends).
         private readonly List<long> m_streetFights = new List<long>();
         private readonly Random m_random = new Random();
+        // The one receipt a test let through (AcceptNextPurchaseForTest); null when none.
+        private string m_paidReceipt;
 
         public bool HasAccount(string loginName)
         {
@@ -82,6 +84,14 @@ namespace GameServer
         {
             lock (m_lock)
                 return m_byName[loginName].PushToken;
+        }
+
+        // For tests only (as IAPInterface.AcceptNextPurchaseForTest): the next C2LS_BuyCashOnApple
+        // with this receipt is paid. No start or setting calls it.
+        public void AcceptNextPurchaseForTest(string receipt)
+        {
+            lock (m_lock)
+                m_paidReceipt = receipt;
         }
 
         public void Closed(Connection c)
@@ -277,7 +287,15 @@ namespace GameServer
                 {
                     acc.LoginDays = acc.LastLoginDay == DateTime.Today.AddDays(-1) ? acc.LoginDays + 1 : 1;
                     acc.LastLoginDay = DateTime.Today;
-                    Send(c, "LS2C_HasContinousLoginAward", acc.LoginDays, (acc.LoginDays - 1) / 7 + 1, acc.Role.Gold, 0, 0);
+                    // The day's award (past day 5, day 5's, as UIHouse.DailyRewardWindow shows it) is paid
+                    // here, the client asking for none; the message carries the role's gold and gem and
+                    // the account's diamonds after it.
+                    XmlElement award = Config("PtContinuousLoginAwardInfo", "ContinuousDay", Math.Min(acc.LoginDays, 5));
+                    acc.Role.Gem += Number(award, "AwardGem");
+                    PayGoldAndCash(acc, -Number(award, "AwardGold"), -Number(award, "AwardCash"));
+                    foreach (string goodsId in (award == null ? "" : award.GetAttribute("AwardGoodsID")).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                        Give(acc, int.Parse(goodsId), 1);
+                    Send(c, "LS2C_HasContinousLoginAward", acc.LoginDays, (acc.LoginDays - 1) / 7 + 1, acc.Role.Gold, acc.Role.Gem, acc.Cash);
                 }
                 SendParts(c, acc, "LS2C_UserEnterGameOK", req);
             }
@@ -318,7 +336,7 @@ namespace GameServer
             role.MemberExpireTime = role.CreateTime;
             role.Gold = 1000;
             role.Level = 1;
-            role.C_UpgradeExp = 100;
+            role.C_UpgradeExp = Number(Config("PtRoleLevelNeedExpInfo", "Level", 1), "NeedExp");
             role.HouseID = 35001;
             role.HouseUniqueID = Unique();
             role.UnlockDogs = info.DogItemID.ToString();
@@ -356,11 +374,15 @@ namespace GameServer
             dog.Level = 1;
             dog.C_UpgradeExp = 100;
             dog.C_MaxMaturity = 100;
-            dog.Health = 100;
+            dog.Health = (byte)Number(breed, "InitHealth");
+            dog.C_FoodDuceSpeed = (byte)Number(breed, "FoodDuceSpeed");
+            dog.C_WaterDuceSpeed = (byte)Number(breed, "WaterDuceSpeed");
+            dog.C_CleanDuceSpeed = (byte)Number(breed, "CleanDuceSpeed");
+            dog.C_IntimacyDuceSpeed = (byte)Number(breed, "IntimacyDuceSpeed");
             // A new dog comes hungry, thirsty and unwashed: the care jobs have something to do.
             dog.Food = dog.Water = dog.Clean = 50;
             dog.Intimacy = 50;
-            dog.C_MaxBones = 100;
+            dog.C_MaxBones = (short)Number(breed, "InitMaxBones");
             dog.Bones = 10;
             return dog;
         }
@@ -434,6 +456,27 @@ namespace GameServer
             if (cash != 0)
                 Push(acc, "LS2C_UpdateUserCash2C", acc.Cash);
             return true;
+        }
+
+        // Exp raises the role a level each time it reaches the level's NeedExp (PtRoleLevelNeedExpInfo),
+        // the rest carried over; the client is told (and refills its dogs' bones, which are refilled here too).
+        private void AddRoleExp(Account acc, int exp)
+        {
+            byte old = acc.Role.Level;
+            int need;
+            for (acc.Role.Exp += exp; (need = Number(Config("PtRoleLevelNeedExpInfo", "Level", acc.Role.Level), "NeedExp")) > 0 && acc.Role.Exp >= need; acc.Role.Level++)
+                acc.Role.Exp -= need;
+            acc.Role.C_UpgradeExp = need;
+            if (acc.Role.Level == old)
+                return;
+            for (int i = 0; i < acc.Role.DogList.Count; i++)
+            {
+                PtCntUserDogInfo dog = (PtCntUserDogInfo)acc.Role.DogList[i];
+                if (dog.State == 0)
+                    dog.Bones = dog.C_MaxBones;
+                acc.Role.DogList[i] = dog;
+            }
+            Push(acc, "LS2C_UserRoleLevelUp", old, acc.Role.Level, acc.Role.Exp, 0);
         }
 
         // One of the goods (by unique id) is used up; the client is told what is left.
@@ -749,7 +792,7 @@ namespace GameServer
                     req["gold"] = req["normalcoin"];
                     req["attributegold"] = req["attributecoin"];
                     req["exp"] = req["normalexp"];
-                    acc.Role.Exp += (int)req["normalexp"];
+                    AddRoleExp(acc, (int)req["normalexp"]);
                     PayGoldAndCash(acc, -(int)req["normalcoin"] - (int)req["attributecoin"], 0);
                     break;
                 case "C2LS_CashBuyGold":
@@ -764,9 +807,19 @@ namespace GameServer
                     req["consumedcash"] = packCash;
                     break;
                 case "C2LS_BuyCashOnApple":
-                    // The store's receipt cannot be checked here: no purchase is ever paid.
-                    Fail(c, acc, "LS2C_BuyCashOnAppleFail", "The purchase is not paid", req);
-                    return true;
+                    // The store's receipt cannot be checked here: no purchase is paid but the one a
+                    // test let through, which brings the product's diamonds (DiamondInfo's Num).
+                    if (m_paidReceipt == null || m_paidReceipt != (string)req["receipt"])
+                    {
+                        Fail(c, acc, "LS2C_BuyCashOnAppleFail", "The purchase is not paid", req);
+                        return true;
+                    }
+                    m_paidReceipt = null;
+                    foreach (XmlElement product in Entries("DiamondInfo")[0].GetElementsByTagName("Item"))
+                        if (product.GetAttribute("ProductID") == (string)req["productID"])
+                            PayGoldAndCash(acc, 0, -Number(product, "Num"));
+                    req["cash"] = acc.Cash;
+                    break;
                 case "C2LS_CaptureSmallAnimalInHome":
                     // The animal's award: its gold (dropped, then picked up as the client counts
                     // it) and, HomeTakeAwardGoodsRate times in a hundred, its goods.
@@ -996,6 +1049,8 @@ namespace GameServer
                         return true;
                     }
                     m_invited.Add(acc.UserID);
+                    // The new player's 1000 gold at once (DogsGameDefines.INVITE_NOTE_INPUT, INVITE_SEND_INFO_B).
+                    PayGoldAndCash(acc, -1000, 0);
                     break;
                 case "C2LS_InviteVisit":
                     Account invited = Other((int)req["frienduserid"]);

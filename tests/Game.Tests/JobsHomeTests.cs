@@ -105,11 +105,14 @@ namespace Game.Tests
             Net.FurnitureDrop(FirstDog.UserDogID, 1, 31001, placed, 0, 0);
             GameSession.StepUntil(() => sofa.WaiteForServerCommit);
             int gold = GameData.instance.RoleInfo.Gold;
-            Net.PickDropedGold(GameData.instance.RoleInfo.UserID, 30, 5, 0);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold);
+            // The coins' exp reaches level 1's NeedExp and 5 more: the role is level 2 with those 5.
+            Net.PickDropedGold(GameData.instance.RoleInfo.UserID, 30, 5, RoleLevelNeedExpConfig.LevelNeedExp[0] + 5);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold && GameData.instance.RoleInfo.Level == 2);
 
             Assert.True(sofa.WaiteForServerCommit);
             Assert.Equal(gold + 35, GameData.instance.RoleInfo.Gold);
+            Assert.Equal(2, GameData.instance.RoleInfo.Level);
+            Assert.Equal(5, GameData.instance.RoleInfo.Exp);
 
             // Before its next drop: a drop the client does not pay for is committed; the speed-up
             // (ignoreCoolTime 1) costs goods 99007, which the role has none of. Stealing from an
@@ -166,7 +169,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J26_AnUnpaidStorePurchaseGivesNoDiamondsToBuyGoldWith()
+        public void J26_OnlyATestAllowedStorePurchaseGivesDiamondsToBuyGoldWith()
         {
             GameServer.Server server = GameSession.StartWithRole("j26@example.com");
             int gold = GameData.instance.RoleInfo.Gold;
@@ -177,6 +180,16 @@ namespace Game.Tests
             Assert.Equal("Not enough diamonds", ScreenNote());
             Assert.Equal(gold, GameData.instance.RoleInfo.Gold);
             Assert.Equal(0, GameData.instance.AccountInfo.Cash);
+
+            // The receipt the test's own call lets through brings the product's 60 diamonds (DiamondInfo's
+            // Num); 10 of them buy the gold pack.
+            server.World.AcceptNextPurchaseForTest("paid");
+            Net.BuyCashOnApple("diamond_60", "paid");
+            GameSession.StepUntil(() => GameData.instance.AccountInfo.Cash == 60);
+            Net.CashBuyMyGold(1000);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold && GameData.instance.AccountInfo.Cash != 60);
+            Assert.Equal(gold + 1000, GameData.instance.RoleInfo.Gold);
+            Assert.Equal(50, GameData.instance.AccountInfo.Cash);
             GameSession.Stop(server);
         }
 

@@ -78,10 +78,13 @@ namespace Game.Tests
             GameServer.Server server = GameSession.StartWithRole("daily@example.com");
             // The role was made after this login: the award comes with the next one.
             Assert.Equal(-1, GameData.instance.Continue_Days);
+            int gold = GameData.instance.RoleInfo.Gold;
             GameSession.LogIn(Net, "daily@example.com", "secret7");
             GameSession.StepUntil(() => GameData.instance.Continue_Days != -1);
             Assert.Equal(1, GameData.instance.Continue_Days);
             Assert.True(ContinuousLoginAwardInfoConfig.IsExistDictAwardInfo(GameData.instance.Continue_Days));
+            // The day's gold is paid with it.
+            Assert.Equal(gold + ContinuousLoginAwardInfoConfig.GetDictAwardInfo(1).AwardGold, GameData.instance.RoleInfo.Gold);
             GameSession.Stop(server);
         }
 

@@ -289,6 +289,8 @@ namespace Game.Tests
             bella.Send(protocol.ActionProto.ClientCallback.SendCallback.C2LS_SetInviteCode(code));
             bella.StepUntil(() => bella.Got.Contains(METHODS.ID_LS2C_SetInviteCodeFail));
             Assert.Contains(METHODS.ID_LS2C_SetInviteCodeOK, bella.Got);
+            // The accepted code pays Bella 1000 gold (DogsGameDefines.INVITE_NOTE_INPUT) at once.
+            Assert.Equal(2000, bella.Last[METHODS.ID_LS2C_UpdateUserMoney2C].ReadInt());
             bella.Destroy();
             GameSession.Stop(server);
         }
