@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the console program. It listens on 127.0.0.1, on the game port
 // and the web port the client uses (the same settings: GAME_SERVER_PORT, default 18000, the
 // client's DogsGameDefines.GamePort; GAME_WEB_PORT, default 80), or on the ports given. A dog's
-// pregnancy lasts GAME_PREGNANCY_SECONDS (default a day), or the seconds given.
+// pregnancy lasts GAME_PREGNANCY_SECONDS (default a day), or the seconds given; a goods lives at
+// most GAME_GOODS_LIFE_SECONDS (default: as its data gives), or the seconds given.
 using System;
 using System.Threading;
 
@@ -9,13 +10,14 @@ namespace GameServer
 {
     public static class Program
     {
-        public const string Usage = "GameServer [--port PORT] [--web-port PORT] [--pregnancy-seconds N]   (0 = any free port)";
+        public const string Usage = "GameServer [--port PORT] [--web-port PORT] [--pregnancy-seconds N] [--goods-life-seconds N]   (0 = any free port)";
 
         public static int Main(string[] args)
         {
             int port = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "18000");
             int webPort = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_WEB_PORT") ?? "80");
             int pregnancy = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_PREGNANCY_SECONDS") ?? "86400");
+            int goodsLife = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_GOODS_LIFE_SECONDS") ?? "0");
             for (int i = 0; i < args.Length; i++)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : null;
@@ -30,11 +32,14 @@ namespace GameServer
                     case "--port": port = n; i++; break;
                     case "--web-port": webPort = n; i++; break;
                     case "--pregnancy-seconds": pregnancy = n; i++; break;
+                    case "--goods-life-seconds": goodsLife = n; i++; break;
                     default: Console.Error.WriteLine(Usage); return 2;
                 }
             }
             Server server = new Server(port, webPort);
             server.World.Pregnancy = TimeSpan.FromSeconds(pregnancy);
+            if (goodsLife > 0)
+                server.World.GoodsLife = TimeSpan.FromSeconds(goodsLife);
             try
             {
                 server.Start();

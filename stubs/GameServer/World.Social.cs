@@ -12,6 +12,9 @@ namespace GameServer
     {
         // How long a pregnancy lasts (Program's --pregnancy-seconds, GAME_PREGNANCY_SECONDS).
         public TimeSpan Pregnancy = TimeSpan.FromDays(1);
+        // The longest life of a goods (Program's --goods-life-seconds, GAME_GOODS_LIFE_SECONDS;
+        // unset: the life its data gives).
+        public TimeSpan GoodsLife = TimeSpan.MaxValue;
         // The days a baby dog is held for its owner after its birth (the stand-in's own figure:
         // the client's code and data give none).
         private const byte HoldDays = 7;
@@ -32,6 +35,8 @@ namespace GameServer
         // The baby dogs born and not yet taken in, and the births waiting for their time.
         private readonly List<PtUserBabyDogInfo> m_babies = new List<PtUserBabyDogInfo>();
         private readonly List<Timer> m_births = new List<Timer>();
+        // The goods' lives running out.
+        private readonly List<Timer> m_lives = new List<Timer>();
         // The kind of task condition (of those the data's tasks use, PtTaskCondInfo) each request does.
         private static readonly Dictionary<string, EnumTaskCondType> s_taskConds = new Dictionary<string, EnumTaskCondType>
         {
@@ -48,12 +53,16 @@ namespace GameServer
             { "C2LS_FurnitureDrop", EnumTaskCondType.ETCT_GetGoldFromSelfFurniture },
         };
 
-        // The server stops: the births waiting for their time are called off.
+        // The server stops: the births waiting for their time and the goods' lives are called off.
         public void Stop()
         {
             lock (m_lock)
+            {
                 foreach (Timer birth in m_births)
                     birth.Dispose();
+                foreach (Timer life in m_lives)
+                    life.Dispose();
+            }
         }
 
         // As Keep: true when the request is fully answered here.
@@ -191,6 +200,18 @@ namespace GameServer
                         Fail(c, acc, "LS2C_TriggerStreetEventFail", "The house has no such event", req);
                         return true;
                     }
+                    // The event's ConsumeBones are taken from the dog.
+                    i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
+                    short eventBones = events[(int)req["houseno"]].ConsumeBones;
+                    if (i < 0 || ((PtCntUserDogInfo)acc.Role.DogList[i]).Bones < eventBones)
+                    {
+                        Fail(c, acc, "LS2C_TriggerStreetEventFail", "Not enough bones", req);
+                        return true;
+                    }
+                    PtCntUserDogInfo walked = AddToDog((PtCntUserDogInfo)acc.Role.DogList[i], "Bones", -eventBones);
+                    acc.Role.DogList[i] = walked;
+                    Push(acc, "LS2C_UpdateUserDog2C", walked);
+                    req["consumedbones"] = (int)eventBones;
                     events.Remove((int)req["houseno"]);
                     m_streetEventTaken.Add(acc.UserID + ">" + req["houseno"]);
                     break;
@@ -252,6 +273,16 @@ namespace GameServer
                     }
                     PtUserBabyDogInfo baby = m_babies[i];
                     m_babies.RemoveAt(i);
+                    // Its parents, waiting for it (GiveBirth), are married again.
+                    other = Other(baby.UserID);
+                    int parent = other == null ? -1 : Find(other.Role.DogList, "UserDogID", baby.UserDogID);
+                    if (parent >= 0 && ((PtCntUserDogInfo)other.Role.DogList[parent]).MarryState == (byte)MarriageState.GiveBirth)
+                        Couple(other, (PtCntUserDogInfo)other.Role.DogList[parent], delegate(Account a, PtCntUserDogInfo dog)
+                        {
+                            dog.MarryState = (byte)MarriageState.Married;
+                            Push(a, "LS2C_UpdateUserDog2C", dog);
+                            return dog;
+                        });
                     PtCntUserDogInfo taken = NewDog(baby.DogItemID, baby.NickName, baby.Gender);
                     // The baby's generation is its mother's (the stand-in's own rule: the client's code and data give none).
                     taken.Generations = baby.Generations;
@@ -327,6 +358,7 @@ namespace GameServer
                     e.HouseNo = house;
                     e.EventID = int.Parse(kind.GetAttribute("EventID"));
                     e.EventType = (EnumStreetEventType)int.Parse(kind.GetAttribute("EventType"));
+                    e.ConsumeBones = (short)Number(kind, "ConsumeBones");
                     events[house] = e;
                 }
                 if (events.ContainsKey(house))
@@ -376,7 +408,7 @@ namespace GameServer
         }
 
         // Every role ranked into the list by its score, the most first, as rows of the list's type
-        // (the rank type from the request, the rest from the role); RankIdx counts from 0.
+        // (the rank type from the request, the rest from the role); RankIdx counts from 1, as the other ranks.
         private IList Ranks(IList ranked, Type rowType, Dictionary<string, object> req, Func<Account, int> score)
         {
             List<KeyValuePair<Account, int>> rows = new List<KeyValuePair<Account, int>>();
@@ -387,7 +419,7 @@ namespace GameServer
             foreach (KeyValuePair<Account, int> row in rows)
             {
                 Dictionary<string, object> fields = new Dictionary<string, object>();
-                fields["RankIdx"] = ranked.Count;
+                fields["RankIdx"] = ranked.Count + 1;
                 fields["UserID"] = row.Key.UserID;
                 fields["Score"] = row.Value;
                 ranked.Add(Wire.Fill(rowType, fields, req, row.Key.Role));
@@ -410,8 +442,8 @@ namespace GameServer
             m_births.Add(new Timer(delegate { lock (m_lock) Birth(userId, damId); }, null, Pregnancy, Timeout.InfiniteTimeSpan));
         }
 
-        // The mother gives birth: her owner's baby dog is held for HoldDays, both dogs are married
-        // again, and both owners are told.
+        // The mother gives birth: her owner's baby dog is held for HoldDays, both dogs wait for it
+        // (GiveBirth, married again once it is taken), and both owners are told.
         private void Birth(int userId, int damId)
         {
             Account owner = Other(userId);
@@ -436,7 +468,7 @@ namespace GameServer
             m_babies.Add(baby);
             Couple(owner, dam, delegate(Account a, PtCntUserDogInfo dog)
             {
-                dog.MarryState = (byte)MarriageState.Married;
+                dog.MarryState = (byte)MarriageState.GiveBirth;
                 dog.LastParturitionTime = baby.BirthTime;
                 dog.ParturitionTimes++;
                 Push(a, "LS2C_UpdateUserDog2C", dog);

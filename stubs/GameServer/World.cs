@@ -669,9 +669,19 @@ namespace GameServer
                     break;
                 case "C2LS_DogMotionLevelUp":
                     i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
+                    // The target level's NeedMaturity (PtDogMotionLevelInfo) is taken from the dog.
+                    int needMaturity = Number(Configs("PtDogMotionLevelInfo", "MotionID", (short)req["motionid"]).Find(delegate(XmlElement e) { return Number(e, "Level") == (byte)req["targetlevel"]; }), "NeedMaturity");
+                    if (i >= 0 && ((PtCntUserDogInfo)acc.Role.DogList[i]).Maturity < needMaturity)
+                    {
+                        Fail(c, acc, "LS2C_DogMotionLevelUpFail", "Not enough maturity", req);
+                        return true;
+                    }
+                    req["consumedmaturity"] = needMaturity;
                     if (i >= 0)
                     {
-                        PtCntUserDogInfo trained = (PtCntUserDogInfo)acc.Role.DogList[i];
+                        PtCntUserDogInfo trained = AddToDog((PtCntUserDogInfo)acc.Role.DogList[i], "Maturity", -needMaturity);
+                        acc.Role.DogList[i] = trained;
+                        Push(acc, "LS2C_UpdateUserDog2C", trained);
                         int m = Find(trained.MotionList, "MotionID", req["motionid"]);
                         PtCntUserDogMotionInfo motion = m >= 0 ? (PtCntUserDogMotionInfo)trained.MotionList[m] : (PtCntUserDogMotionInfo)Wire.Default(typeof(PtCntUserDogMotionInfo), null);
                         motion.MotionID = (short)req["motionid"];
@@ -683,6 +693,31 @@ namespace GameServer
                             trained.MotionList.Add(motion);
                         Push(acc, "LS2C_UpdateUserDogMotion2C", trained.UserDogID, motion);
                     }
+                    break;
+                case "C2LS_DogMotionTrain":
+                    // A practice of a trick the dog knows costs the trick's TrainNeedBones
+                    // (PtDogMotionInfo); one done right adds to the trick's skill exp, whose limit
+                    // is the trick's SkillUpLimit.
+                    i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
+                    XmlElement trick = Config("PtDogMotionInfo", "MotionID", (short)req["motionid"]);
+                    PtCntUserDogInfo practised = i < 0 ? default(PtCntUserDogInfo) : (PtCntUserDogInfo)acc.Role.DogList[i];
+                    int practice = i < 0 ? -1 : Find(practised.MotionList, "MotionID", req["motionid"]);
+                    if (practice < 0 || practised.Bones < Number(trick, "TrainNeedBones"))
+                    {
+                        Fail(c, acc, "LS2C_DogMotionTrainFail", "The dog does not know the trick, or has too few bones", req);
+                        return true;
+                    }
+                    practised = AddToDog(practised, "Bones", -Number(trick, "TrainNeedBones"));
+                    PtCntUserDogMotionInfo skill = (PtCntUserDogMotionInfo)practised.MotionList[practice];
+                    // Ten skill exp a practice done right (the stand-in's own figure: the client's
+                    // code and data give none).
+                    req["addedSkillExp"] = (byte)req["success"] == 1 ? 10 : 0;
+                    skill.SkillExp += (int)req["addedSkillExp"];
+                    skill.C_SkillExpLimit = Number(trick, "SkillUpLimit");
+                    practised.MotionList[practice] = skill;
+                    acc.Role.DogList[i] = practised;
+                    Push(acc, "LS2C_UpdateUserDogMotion2C", practised.UserDogID, skill);
+                    Push(acc, "LS2C_UpdateUserDog2C", practised);
                     break;
                 case "C2LS_BuyDog":
                 case "C2LS_OpenDogChest":
@@ -737,11 +772,11 @@ namespace GameServer
                         Fail(c, acc, "LS2C_RenewGoodsFail", "No such goods, or not enough gold or diamonds", req);
                         return true;
                     }
-                    PtCntUserGoodsInfo renewed = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
-                    renewed.ExpireTime = Wire.NeverExpires;
+                    PtCntUserGoodsInfo renewed = NewLife(acc, (PtCntUserGoodsInfo)acc.Role.GoodsBag[i]);
                     renewed.C_HasExpired = 0;
                     acc.Role.GoodsBag[i] = renewed;
                     Push(acc, "LS2C_UpdateUserGoods2C", renewed);
+                    req["newExpireTime"] = renewed.ExpireTime;
                     req["charged"] = fee;
                     break;
                 case "C2LS_PickDropedGold":
@@ -1016,6 +1051,12 @@ namespace GameServer
                     }
                     break;
                 case "C2RS_SendUserBroad":
+                    // A broadcast takes one trumpet (goods 99001, UIChatBroad.Click_Send's check).
+                    if (!TakeGoods(acc, 99001, 1, false))
+                    {
+                        Fail(c, acc, "RS2C_SendUserBroadFail", "No trumpet", req);
+                        return true;
+                    }
                     PtCntUserBroadInfo broad = (PtCntUserBroadInfo)Wire.Fill(typeof(PtCntUserBroadInfo), req, acc.Role);
                     broad.BroadID = m_nextLongId++;
                     broad.SendUserID = acc.UserID;
@@ -1097,6 +1138,7 @@ namespace GameServer
                     Account host = name == "C2LS_VisitFriend" ? Other(acc.Role.VisitedUserID) : null;
                     if (host != null)
                     {
+                        host.Role.VisitedTotal++;
                         PtCntUserVisitedLogInfo visit = (PtCntUserVisitedLogInfo)Wire.Fill(typeof(PtCntUserVisitedLogInfo), acc.Role);
                         visit.VisitUserID = acc.UserID;
                         visit.VisitTime = Wire.Now();
@@ -1346,7 +1388,7 @@ namespace GameServer
         // the role's stack of them, under its unique id. Gives back the goods received.
         private PtCntUserGoodsInfo Give(Account acc, int goodsId, int num)
         {
-            PtCntUserGoodsInfo goods = NewGoods(goodsId, num);
+            PtCntUserGoodsInfo goods = NewLife(acc, NewGoods(goodsId, num));
             int i = Number(Config("PtGoodsInfo", "GoodsID", goodsId), "CumulateLimit") > 1 ? Find(acc.Role.GoodsBag, "GoodsID", goodsId) : -1;
             PtCntUserGoodsInfo merged = i < 0 ? goods : (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
             if (i < 0)
@@ -1358,6 +1400,35 @@ namespace GameServer
                 goods.UniqueID = merged.UniqueID;
             }
             Push(acc, "LS2C_ReceiveUserGoods2C", goods, merged);
+            return goods;
+        }
+
+        // The bag classes whose goods live for the seconds of their Data02 (the client's furniture
+        // and clothes, GoodsManager), as the bag's time-limit bar shows.
+        private static readonly string[] s_livingGoods = { "furniture", "device", "build", "house", "decor", "body", "head", "neck", "eye", "foot" };
+
+        // Goods that live get a new life from now (at most GoodsLife); once it runs out, unless they
+        // are gone or renewed, they are marked and the client told (LS2C_UserGoodsExpired).
+        private PtCntUserGoodsInfo NewLife(Account acc, PtCntUserGoodsInfo goods)
+        {
+            XmlElement info = Config("PtGoodsInfo", "GoodsID", goods.GoodsID);
+            if (info == null || Array.IndexOf(s_livingGoods, info.GetAttribute("BagClass")) < 0)
+                return goods;
+            TimeSpan life = TimeSpan.FromSeconds(Math.Min(Number(info, "Data02"), GoodsLife.TotalSeconds));
+            string unique = goods.UniqueID, end = goods.ExpireTime = (DateTime.Now + life).ToString(Wire.TimeFormat);
+            m_lives.Add(new System.Threading.Timer(delegate
+            {
+                lock (m_lock)
+                {
+                    int i = Find(acc.Role.GoodsBag, "UniqueID", unique);
+                    if (i < 0 || ((PtCntUserGoodsInfo)acc.Role.GoodsBag[i]).ExpireTime != end)
+                        return;
+                    PtCntUserGoodsInfo expired = (PtCntUserGoodsInfo)acc.Role.GoodsBag[i];
+                    expired.C_HasExpired = 1;
+                    acc.Role.GoodsBag[i] = expired;
+                    Push(acc, "LS2C_UserGoodsExpired", expired);
+                }
+            }, null, life, System.Threading.Timeout.InfiniteTimeSpan));
             return goods;
         }
 

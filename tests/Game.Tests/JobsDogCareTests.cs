@@ -116,6 +116,18 @@ namespace Game.Tests
             PtCntUserDogMotionInfo motion = (PtCntUserDogMotionInfo)DogById(id).MotionList[0];
             Assert.Equal(sit, motion.MotionID);
             Assert.Equal(1, motion.Level);
+            // Level 2 needs 100 maturity (PtDogMotionLevelInfo), more than the new dog has.
+            Net.DogMotionLevelUp(id, sit, 2);
+            GameSession.StepUntil(() => ScreenNote() != null);
+            Assert.Equal("Not enough maturity", ScreenNote());
+            // A practice done right (UIHouse.AskDoMotionPractice) costs the trick's bone (TrainNeedBones).
+            short bones = DogById(id).Bones;
+            Net.DogMotionTrain(id, sit, 0, 1);
+            GameSession.StepUntil(() => DogById(id).Bones != bones);
+            motion = (PtCntUserDogMotionInfo)DogById(id).MotionList[0];
+            Assert.Equal(bones - 1, DogById(id).Bones);
+            Assert.True(motion.SkillExp > 0);
+            Assert.Equal(100, motion.C_SkillExpLimit);
             GameSession.Stop(server);
         }
 

@@ -47,13 +47,21 @@ namespace Game.Tests
             Net.RecoveryGoods(food.GoodsID, food.UniqueID, 2);
             GameSession.StepUntil(() => Goods(1001).Num == 3 && GameData.instance.RoleInfo.Gold != gold);
             Assert.Equal(gold + GoodsManager.instance.AllType_GetDictInfo(1001).SellPrice * 2, GameData.instance.RoleInfo.Gold);
-            PtCntUserGoodsInfo water = Goods(1002);
-            Net.RenewGoods(water.GoodsID, water.UniqueID);
-            GameSession.StepUntil(() => Goods(1002).ExpireTime == GameServer.Wire.NeverExpires);
+            // A hat runs out (the stand-in's goods lives made short, README); its repair costs half
+            // its price (RepairPriceRate) and gives it its life (Data02, 30 days) again.
+            server.World.GoodsLife = TimeSpan.FromSeconds(1);
+            Net.ShopBuyGoods(0, 21001, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Goods(21001).C_HasExpired == 1);
+            Assert.Equal(1, Goods(21001).C_HasExpired);
+            server.World.GoodsLife = TimeSpan.MaxValue;
+            gold = GameData.instance.RoleInfo.Gold;
+            Net.RenewGoods(21001, Goods(21001).UniqueID);
+            GameSession.StepUntil(() => Goods(21001).C_HasExpired == 0);
 
             Assert.Equal(3, Goods(1001).Num);
             Assert.Equal(food.UniqueID, Goods(1001).UniqueID);
-            Assert.Equal(GameServer.Wire.NeverExpires, Goods(1002).ExpireTime);
+            Assert.Equal(gold - 50, GameData.instance.RoleInfo.Gold);
+            Assert.True(DateTime.Parse(Goods(21001).ExpireTime) > DateTime.Now.AddDays(29));
             GameSession.Stop(server);
         }
 

@@ -61,11 +61,15 @@ namespace Game.Tests
             // (the level's street manager and house screen are not there).
             new GameObject("StreetBehaviourManager").AddComponent<StreetBehaviourManager>();
             new GameObject("UIHouse").AddComponent<UIHouse>();
-            int eventId = GameData.instance.StreetEvent[houseNo].EventID;
+            PtCntStreetEventInfo houseEvent = GameData.instance.StreetEvent[houseNo];
+            int eventId = houseEvent.EventID, bones = GameSession.FirstDog.Bones;
             nb.TriggerStreetEvent(GameSession.FirstDog.UserDogID, houseNo, eventId, 0);
             System.Reflection.FieldInfo awarded = typeof(StreetBehaviourManager).GetField("ServerCommitAward", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             GameSession.StepUntil(() => (bool)awarded.GetValue(StreetBehaviourManager.instance));
             Assert.True((bool)awarded.GetValue(StreetBehaviourManager.instance));
+            // The event's bones (ConsumeBones) are taken from the dog.
+            Assert.True(houseEvent.ConsumeBones > 0);
+            Assert.Equal(bones - houseEvent.ConsumeBones, GameSession.FirstDog.Bones);
             nb.TriggerStreetEvent(GameSession.FirstDog.UserDogID, houseNo, eventId, 0);
             GameSession.StepUntil(() => GameSession.ScreenNote() != null);
             Assert.Equal(ServerLanguageInfoConfig.ParseInfo("The house has no such event"), GameSession.ScreenNote());
@@ -155,6 +159,8 @@ namespace Game.Tests
             GameSession.Marry(max, maxDog.dog_id);
             GameSession.Mate(max, maxDog);
             max.StepUntil(() => GameSession.FirstDog.ParturitionTimes == 1);
+            // The parents wait for their baby in the nursery (UIHouse.DoInteractMakeDog's state 3).
+            Assert.Equal((byte)MarriageState.GiveBirth, GameSession.FirstDog.MarryState);
 
             // UIHouse.Map_Nursery.
             LoadingLevelControl.instance.StartToLoading();
@@ -164,8 +170,9 @@ namespace Game.Tests
             // The nursery screen's take-in button.
             new GameObject("UINursery").AddComponent<UINursery>();
             nb.TakeInBabyDog(GameData.instance.BabyDogInfo.BabyDogID);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2 && GameSession.FirstDog.MarryState == (byte)MarriageState.Married);
             Assert.Equal(GameSession.FirstDog.DogItemID, ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[1]).DogItemID);
+            Assert.Equal((byte)MarriageState.Married, GameSession.FirstDog.MarryState);
             max.Destroy();
             GameSession.Stop(server);
         }

@@ -109,7 +109,11 @@ namespace Game.Tests
             PtStreetFightRankInfo first = (PtStreetFightRankInfo)ranks[0];
             Assert.Equal(GameData.instance.RoleInfo.UserID, first.UserID);
             Assert.Equal(1, first.Score);
+            Assert.Equal(1, first.RankIdx);
             Assert.Equal(0, ((PtStreetFightRankInfo)ranks[1]).Score);
+            // Anna's visit counts in Bella's visits (the visited rank).
+            Visit(bella, VISIT_BEHAVIOUR.Friend_House);
+            Assert.Equal(1, GameData.instance.VisitUserRoleInfo.VisitedTotal);
             bella.Destroy();
             GameSession.Stop(server);
         }
@@ -168,8 +172,8 @@ namespace Game.Tests
             Assert.Equal((byte)MarriageState.Pregnant, FirstDog.MarryState);
             Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);
 
-            // Max gives birth: Rex is married again, and Bella (the mother's owner) holds the baby.
-            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Married && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogChildBirth));
+            // Max gives birth: Rex waits for the baby (GiveBirth), and Bella (the mother's owner) holds it.
+            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.GiveBirth && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogChildBirth));
             bella.Send(protocol.MarryProto.ClientCallback.SendCallback.C2MS_GetBabyDog());
             bella.StepUntil(() => bella.Got.Contains(METHODS.ID_MS2C_GetBabyDogResult));
             VirtualWorld.OutStream result = bella.Last[METHODS.ID_MS2C_GetBabyDogResult];

@@ -178,6 +178,11 @@ namespace Game.Tests
             List<ChatManager.ChatItem> history = ChatManager.instance.ReviewChat(bella.UserID).GetRange(before, 2);
             Assert.Contains(history, item => item.Content == "Hello Bella" && item.SendorRec == 0);
             Assert.Contains(history, item => item.Content == "Hi Anna" && item.SendorRec == 1);
+            // A broadcast without a trumpet (goods 99001, UIChatBroad.Click_Send's check) is refused.
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            NetControl.instance.netbase.SendMyBroad("Hello all");
+            GameSession.StepUntil(() => GameSession.ScreenNote() != null);
+            Assert.Equal("No trumpet", GameSession.ScreenNote());
             bella.Destroy();
             GameSession.Stop(server);
         }
@@ -252,6 +257,9 @@ namespace Game.Tests
         {
             GameServer.Server server = StartAnna();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            // The broadcast takes the trumpet Anna buys.
+            NetControl.instance.netbase.ShopBuyGoods(0, 99001, 1, EnumMoneyType.EMT_Gold);
+            GameSession.StepUntil(() => GameSession.Goods(99001).Num == 1);
             NetControl.instance.netbase.SendMyBroad("Hello street");
             int frames = 0;
             GameSession.StepUntil(() => ++frames == 20);
@@ -264,7 +272,7 @@ namespace Game.Tests
             GameSession.StepUntil(() => GameSession.Goods(21001).Num == 1);
             NetControl.instance.netbase.RenewGoods(21001, GameSession.Goods(21001).UniqueID);
             ClientMessageManager logs = ClientMessageManager.instance;
-            bella.StepUntil(() => logs.Message_Message.count == 1 && logs.Event_Message.count == 1 && logs.Consume_Message.count == 3);
+            bella.StepUntil(() => logs.Message_Message.count == 1 && logs.Event_Message.count == 1 && logs.Consume_Message.count == 4);
 
             Assert.Equal(EnumGameLogContext.EGLC_SendCommentMe, new List<PtCntUserGameLogInfo>(logs.Message_Message.message_list.Values)[0].LogContext);
             Assert.Equal("Bella", new List<PtCntUserGameLogInfo>(logs.Event_Message.message_list.Values)[0].RelatedRoleName);
@@ -273,7 +281,7 @@ namespace Game.Tests
             foreach (PtCntUserGameLogInfo log in logs.Consume_Message.message_list.Values)
                 expenses.Add(log.LogParam);
             expenses.Sort();
-            Assert.Equal(new[] { "1001|20", "21001|100", "21001|50" }, expenses);
+            Assert.Equal(new[] { "1001|20", "21001|100", "21001|50", "99001|10" }, expenses);
             bella.Destroy();
             GameSession.Stop(server);
         }
