@@ -1573,6 +1573,8 @@ public class NetBase : IBriviNexEvent,
 	public void On_LS2C_ChangeHouseOK(int housegoodsid, string houseuniqueid, int sessionID)
 	{
 		Debug.Log("On_LS2C_ChangeHouseOK");
+		GameData.instance.RoleInfo.HouseID = housegoodsid;
+		GameData.instance.RoleInfo.HouseUniqueID = houseuniqueid;
 	}
 
 	public void On_LS2C_DogMotionLevelUpFail(PtKeyValueInfo errinfo, int userdogid, short motionid, byte targetlevel, int sessionID)

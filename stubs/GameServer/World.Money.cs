@@ -47,13 +47,25 @@ namespace GameServer
                 case "C2LS_UseRoleUpgradeGoods":
                 case "C2LS_ActiveMember":
                 case "C2LS_UseARCard":
-                    // Goods used from the bag; the client counts what they do. (No member card in the
-                    // data says how long it lasts: the membership stays as it is.)
+                    // Goods used from the bag; the client counts what they do. A role buff lasts, and a
+                    // member card adds to the membership, the goods' Data06 seconds (the care goods'
+                    // time field); the buff's type (EnumAddBuffType) is its Data01: the stand-in's own
+                    // fields, as no client code reads them.
                     if (!Consume(acc, req["uniqueid"]))
                     {
                         Fail(c, acc, FailReply(name), "The goods are not there", req);
                         return true;
                     }
+                    XmlElement used = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
+                    DateTime member = DateTime.Parse(acc.Role.MemberExpireTime);
+                    string end = (name == "C2LS_ActiveMember" && member > DateTime.Now ? member : DateTime.Now).AddSeconds(Number(used, "Data06")).ToString(Wire.TimeFormat);
+                    if (name == "C2LS_ActiveMember")
+                        acc.Role.MemberExpireTime = end;
+                    PtCntUserAddBuffInfo buff = new PtCntUserAddBuffInfo();
+                    buff.AddBuffType = Number(used, "Data01");
+                    buff.ExpireTime = end;
+                    if (name == "C2LS_UseRoleBuffGoods")
+                        acc.Role.AddBuffList.Add(req["buff"] = buff);
                     req["memberExpireTime"] = acc.Role.MemberExpireTime;
                     break;
                 case "C2LS_OpenChest":

@@ -566,6 +566,9 @@ namespace GameServer
                     acc.Role = (PtCntUserRoleInfo)role;
                     break;
                 case "C2LS_ChangeHouse":
+                    // Only a house of the role's bag, or none (0).
+                    if ((int)req["housegoodsid"] != 0 && !Owned(c, acc, name, req, req["houseuniqueid"]))
+                        return true;
                     acc.Role.HouseID = (int)req["housegoodsid"];
                     acc.Role.HouseUniqueID = (string)req["houseuniqueid"];
                     break;

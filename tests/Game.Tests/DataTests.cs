@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -129,6 +130,20 @@ namespace Game.Tests
                     Assert.True(GoodsManager.instance.AllType_GetDictInfo(int.Parse(m.Groups[1].Value)) != null, m.Value + " in " + Path.GetFileName(file));
                 }
             Assert.NotEqual(0, found);
+        }
+
+        [Fact]
+        public void EveryItemTypeTheBagActsOnHasAGoodsAndEveryCollectAndARGoodsASource()
+        {
+            StartGame();
+            // The cases of UIHouse.DailyItemClick ("pencil" does nothing).
+            string click = Regex.Match(File.ReadAllText(Path.Combine(SourceFolder(), "UIHouse.5.cs")), @"void DailyItemClick.*?\n    }", RegexOptions.Singleline).Value;
+            foreach (Match m in Regex.Matches(click, "case \"(\\w+)\":"))
+                Assert.True(m.Groups[1].Value == "pencil" || GoodsManager.instance.Good_dictList.Values.Any(g => g.ItemType == m.Groups[1].Value), m.Groups[1].Value);
+            // Sold in the mall, or a gather item's award.
+            GoodsMallManager.LoadFromXml("DogConfigs/PtGoodsMallInfo");
+            foreach (int id in new int[] { 51001, 51002, 51003, 51004, 98002, 98003 })
+                Assert.True(GoodsMallManager.GoodsMall_IsExistDictInfo(id) || PtGatherItemInfoConfig.GatherDict.Values.Any(g => g.HomeTakeAwardGoodsID == id), id.ToString());
         }
 
         [Fact]

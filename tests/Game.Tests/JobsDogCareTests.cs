@@ -163,6 +163,12 @@ namespace Game.Tests
             Assert.Equal(0, Goods(91001).GoodsID);
             Assert.Equal(10002, Dog(1).DogItemID);
             Assert.Equal(0, Goods(93001).GoodsID);
+
+            // UIHouse.UseRoleBuffer for the member card: a year's membership (its Data06 seconds).
+            PtCntUserGoodsInfo member = Buy(60001);
+            Net.ActiveMember(member.GoodsID, member.UniqueID);
+            GameSession.StepUntil(() => DateTime.Parse(GameData.instance.RoleInfo.MemberExpireTime) > DateTime.Now);
+            Assert.True(DateTime.Parse(GameData.instance.RoleInfo.MemberExpireTime) > DateTime.Now.AddDays(364));
             GameSession.Stop(server);
         }
 

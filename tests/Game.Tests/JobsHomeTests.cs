@@ -83,6 +83,17 @@ namespace Game.Tests
             Assert.Equal(32001, wall.FurnitureID);
             Assert.Equal(Goods(31001).UniqueID, placed.UniqueID);
             Assert.Equal(5, placed.PosY);
+
+            // FurniControlManager.HouseSave for a second cottage bought: kept in the role; a house
+            // the role does not own is refused.
+            Net.ShopBuyGoods(0, 35001, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Goods(35001).Num == 1);
+            Net.ChangeHouse(35001, Goods(35001).UniqueID);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.HouseUniqueID == Goods(35001).UniqueID);
+            Assert.Equal(Goods(35001).UniqueID, GameData.instance.RoleInfo.HouseUniqueID);
+            Net.ChangeHouse(35001, "not-owned");
+            GameSession.StepUntil(() => ScreenNote() != null);
+            Assert.Equal("The goods are not there", ScreenNote());
             GameSession.Stop(server);
         }
 
@@ -193,29 +204,42 @@ namespace Game.Tests
             new GameObject("UINote Window").AddComponent<UINoteWindow>();
         }
 
-        [Fact]
-        public void J28_AToyGamesRoundEndBringsItsAwardAndItsScoreIsTheNextBest()
+        [Theory]
+        [InlineData("rope", "RopeSkipManager", 1, "Label_Rope")]
+        [InlineData("toycookie", "ThrowCookiesManager", 2, "Label_Cookies")]
+        [InlineData("ball", "HeadBallManager", 3, "Label_Ball")]
+        [InlineData("pushball", "PushBallManager", 4, null)]
+        [InlineData("bowl", "GuessCupManager", 5, null)]
+        public void J28_AToyGamesRoundEndBringsItsAwardAndItsScoreIsTheNextBest(string itemtype, string game, short gameId, string tab)
         {
             GameServer.Server server = GameSession.StartInHouse("j28@example.com");
             HouseScreenWithNoteWindow();
-            // UIHouse.Play_RopeSkipping: the rope toy (its prefab holds the game) asks the best score.
-            RopeSkipManager rope = new GameObject("rope_01").AddComponent<RopeSkipManager>();
-            GameData.instance.GameToy_ID = 11001;
-            Net.GetGameScore(0, 1, 0);
-            GameSession.StepUntil(() => GameData.instance.Game_ID == 1);
-            Assert.Equal(1, GameData.instance.Game_ID);
+            // UIHouse.Play_*: the toy of the type (its prefab holds its game) asks its game's best score.
+            GoodsManager.GoodItem toy = System.Linq.Enumerable.First(GoodsManager.instance.Good_dictList.Values, g => g.ItemType == itemtype);
+            GameObject toyObject = new GameObject(toy.GoodsName);
+            toyObject.AddComponent(game);
+            GameData.instance.GameToy_ID = toy.GoodsID;
+            Net.GetGameScore(0, short.Parse(toy.Data02), 0);
+            GameSession.StepUntil(() => GameData.instance.Game_ID == gameId);
+            Assert.Equal(gameId, GameData.instance.Game_ID);
             Assert.Equal(0, GameData.instance.Game_TopScore);
 
-            // The rope's input ends the round with 7 skips; the rope costs its one bone.
-            rope.OverTheRound(7);
+            // The toy's input ends the round with 7; the toy costs its bones.
+            int bones = FirstDog.Bones;
+            toyObject.SendMessage("OverTheRound", 7);
             GameSession.StepUntil(() => UINoteWindow.UINoteShowFlag);
             Assert.Equal(DogsGameDefines.GAME_WORD_YOUGETNOTHING, GameObject.Find("UINoteText1").GetComponent<SpriteText>().Text);
-            Assert.Equal(9, FirstDog.Bones);
-            Net.GetGameScore(0, 1, 0);
+            Assert.Equal(bones - int.Parse(toy.Data03), FirstDog.Bones);
+            Net.GetGameScore(0, gameId, 0);
             GameSession.StepUntil(() => GameData.instance.Game_TopScore == 7);
             Assert.Equal(7, GameData.instance.Game_TopScore);
+            if (tab == null)
+            {
+                GameSession.Stop(server);
+                return;
+            }
 
-            // The ranking chart's rope tab (its window's parts): the role's own rank shows the score.
+            // The ranking chart's tab of the game (its window's parts): the role's own rank shows the score.
             GameObject chartList = new GameObject("RankingChartList");
             chartList.AddComponent<UIScrollList>();
             chartList.AddComponent<MyScrollList>();
@@ -227,7 +251,7 @@ namespace Game.Tests
             new GameObject("MyRankBG").AddComponent<UIButton>();
             new GameObject("MyRankingInfoBtn").AddComponent<UIButton>();
             UIRankingChart chart = new GameObject("UIRankingChart").AddComponent<UIRankingChart>();
-            chart.current_rank = "Label_Rope";
+            chart.current_rank = tab;
             chart.GetRankingList(1);
             GameSession.StepUntil(() => myScore.Text == "7");
             Assert.Equal("7", myScore.Text);
