@@ -337,8 +337,10 @@ namespace GameServer
             role.Gold = 1000;
             role.Level = 1;
             role.C_UpgradeExp = Number(Config("PtRoleLevelNeedExpInfo", "Level", 1), "NeedExp");
-            role.HouseID = 35001;
-            role.HouseUniqueID = Unique();
+            // The first house is one of the role's goods, as a house it changes to.
+            PtCntUserGoodsInfo house = NewLife(acc, NewGoods(role.HouseID = 35001, 1));
+            role.HouseUniqueID = house.UniqueID;
+            role.GoodsBag.Add(house);
             role.UnlockDogs = info.DogItemID.ToString();
             role.OpenedDogShowNum = 1;
             role.C_MyInviteCode = acc.UserID.ToString();
@@ -1470,7 +1472,7 @@ namespace GameServer
         private PtCntUserGoodsInfo NewLife(Account acc, PtCntUserGoodsInfo goods)
         {
             XmlElement info = Config("PtGoodsInfo", "GoodsID", goods.GoodsID);
-            if (info == null || Array.IndexOf(s_livingGoods, info.GetAttribute("BagClass")) < 0)
+            if (info == null || Array.IndexOf(s_livingGoods, info.GetAttribute("BagClass")) < 0 || Number(info, "Data02") <= 0)
                 return goods;
             TimeSpan life = TimeSpan.FromSeconds(Math.Min(Number(info, "Data02"), GoodsLife.TotalSeconds));
             string unique = goods.UniqueID, end = goods.ExpireTime = (DateTime.Now + life).ToString(Wire.TimeFormat);

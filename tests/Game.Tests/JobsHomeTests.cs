@@ -92,13 +92,15 @@ namespace Game.Tests
             Assert.Equal(Goods(31001).UniqueID, placed.UniqueID);
             Assert.Equal(5, placed.PosY);
 
-            // FurniControlManager.HouseSave for a second cottage bought: kept in the role; a house
-            // the role does not own is refused.
-            Net.ShopBuyGoods(0, 35001, 1, EnumMoneyType.EMT_Unknown);
-            GameSession.StepUntil(() => Goods(35001).Num == 1);
-            Net.ChangeHouse(35001, Goods(35001).UniqueID);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.HouseUniqueID == Goods(35001).UniqueID);
-            Assert.Equal(Goods(35001).UniqueID, GameData.instance.RoleInfo.HouseUniqueID);
+            // FurniControlManager.HouseSave with the house taken off (0, "null"), then put back: kept in
+            // the role; a house the role does not own is refused.
+            string house = GameData.instance.RoleInfo.HouseUniqueID;
+            Net.ChangeHouse(0, "null");
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.HouseID == 0);
+            Assert.Equal(0, GameData.instance.RoleInfo.HouseID);
+            Net.ChangeHouse(35001, house);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.HouseID == 35001);
+            Assert.Equal(house, GameData.instance.RoleInfo.HouseUniqueID);
             Net.ChangeHouse(35001, "not-owned");
             GameSession.StepUntil(() => ScreenNote() != null);
             Assert.Equal("The goods are not there", ScreenNote());
