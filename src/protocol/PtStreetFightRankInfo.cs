@@ -2,9 +2,9 @@ namespace protocol {
 	public struct PtStreetFightRankInfo {
 		public byte RankType;//排行类型
 		/// <summary>
-		/// RankIdx starts at 0, so the first-ranked player has index 0, not 1.
+		/// RankIdx starts at 1, as the other ranks' do: the first-ranked player has index 1.
 		/// </summary>
-		public int RankIdx;//序号（从0开始）
+		public int RankIdx;//序号（从1开始）
 		public int UserID;//玩家ID
 		public int HouseNo;//玩家账户优乐圈号
 		public string RoleName;//玩家角色名称
