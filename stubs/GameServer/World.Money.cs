@@ -41,7 +41,6 @@ namespace GameServer
                     req["bones"] = boned.Bones;
                     req["consumedcash"] = boneCash;
                     break;
-                case "C2LS_UseDogUpgradeGoods":
                 case "C2LS_UseDogBuffGoods":
                 case "C2LS_UseRoleBuffGoods":
                 case "C2LS_UseRoleUpgradeGoods":
@@ -66,6 +65,14 @@ namespace GameServer
                     buff.ExpireTime = end;
                     if (name == "C2LS_UseRoleBuffGoods")
                         acc.Role.AddBuffList.Add(req["buff"] = buff);
+                    // A role upgrade goods gives the role the value of its Data03 (the care goods' form,
+                    // "prop=percent=value") as exp: the stand-in's own reading, as no client code reads it.
+                    EnumDogProp roleProp;
+                    int roleExp;
+                    if (name == "C2LS_UseRoleUpgradeGoods" && Effect(used, out roleProp, out roleExp))
+                        AddRoleExp(acc, roleExp);
+                    req["level"] = acc.Role.Level;
+                    req["exp"] = acc.Role.Exp;
                     req["memberExpireTime"] = acc.Role.MemberExpireTime;
                     break;
                 case "C2LS_OpenChest":

@@ -200,9 +200,10 @@ namespace GameServer
                         Fail(c, acc, "LS2C_TriggerStreetEventFail", "The house has no such event", req);
                         return true;
                     }
-                    // The event's ConsumeBones are taken from the dog.
+                    // The event's ConsumeBones are taken from the dog, unless the client pays in diamonds
+                    // (canUseCash 1, when the dog is short: no figure names their price).
                     i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
-                    short eventBones = events[(int)req["houseno"]].ConsumeBones;
+                    short eventBones = (byte)req["canUseCash"] == 1 ? (short)0 : events[(int)req["houseno"]].ConsumeBones;
                     if (i < 0 || ((PtCntUserDogInfo)acc.Role.DogList[i]).Bones < eventBones)
                     {
                         Fail(c, acc, "LS2C_TriggerStreetEventFail", "Not enough bones", req);
@@ -272,17 +273,7 @@ namespace GameServer
                         return true;
                     }
                     PtUserBabyDogInfo baby = m_babies[i];
-                    m_babies.RemoveAt(i);
-                    // Its parents, waiting for it (GiveBirth), are married again.
-                    other = Other(baby.UserID);
-                    int parent = other == null ? -1 : Find(other.Role.DogList, "UserDogID", baby.UserDogID);
-                    if (parent >= 0 && ((PtCntUserDogInfo)other.Role.DogList[parent]).MarryState == (byte)MarriageState.GiveBirth)
-                        Couple(other, (PtCntUserDogInfo)other.Role.DogList[parent], delegate(Account a, PtCntUserDogInfo dog)
-                        {
-                            dog.MarryState = (byte)MarriageState.Married;
-                            Push(a, "LS2C_UpdateUserDog2C", dog);
-                            return dog;
-                        });
+                    BabyGone(i);
                     PtCntUserDogInfo taken = NewDog(baby.DogItemID, baby.NickName, baby.Gender);
                     // The baby's generation is its mother's (the stand-in's own rule: the client's code and data give none).
                     taken.Generations = baby.Generations;
@@ -495,7 +486,9 @@ namespace GameServer
         // exchange code (null: the first); babies past BirthTime + HoldDays are gone.
         private int Baby(int userId, object idOrCode)
         {
-            m_babies.RemoveAll(delegate(PtUserBabyDogInfo b) { return DateTime.Parse(b.BirthTime).AddDays(b.HoldDays) < DateTime.Now; });
+            for (int gone = m_babies.Count - 1; gone >= 0; gone--)
+                if (DateTime.Parse(m_babies[gone].BirthTime).AddDays(m_babies[gone].HoldDays) < DateTime.Now)
+                    BabyGone(gone);
             for (int i = 0; i < m_babies.Count; i++)
             {
                 PtUserBabyDogInfo b = m_babies[i];
@@ -503,6 +496,23 @@ namespace GameServer
                     return i;
             }
             return -1;
+        }
+
+        // A baby leaves the nursery (taken in, exchanged or gone): its parents, waiting for it
+        // (GiveBirth), are married again.
+        private void BabyGone(int i)
+        {
+            PtUserBabyDogInfo baby = m_babies[i];
+            m_babies.RemoveAt(i);
+            Account owner = Other(baby.UserID);
+            int parent = owner == null ? -1 : Find(owner.Role.DogList, "UserDogID", baby.UserDogID);
+            if (parent >= 0 && ((PtCntUserDogInfo)owner.Role.DogList[parent]).MarryState == (byte)MarriageState.GiveBirth)
+                Couple(owner, (PtCntUserDogInfo)owner.Role.DogList[parent], delegate(Account a, PtCntUserDogInfo dog)
+                {
+                    dog.MarryState = (byte)MarriageState.Married;
+                    Push(a, "LS2C_UpdateUserDog2C", dog);
+                    return dog;
+                });
         }
     }
 }

@@ -293,7 +293,12 @@ namespace GameServer
                     XmlElement award = Config("PtContinuousLoginAwardInfo", "ContinuousDay", Math.Min(acc.LoginDays, 5));
                     acc.Role.Gem += Number(award, "AwardGem");
                     PayGoldAndCash(acc, -Number(award, "AwardGold"), -Number(award, "AwardCash"));
-                    foreach (string goodsId in (award == null ? "" : award.GetAttribute("AwardGoodsID")).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                    string[] awardGoods = (award == null ? "" : award.GetAttribute("AwardGoodsID")).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                    // Day 5's row is a pool, of which the client's draw lands on slot 0 (GameData.TheRandomAwardID
+                    // is never set, UIHouse.4.cs): its gold, or its first goods when it has no gold.
+                    if (acc.LoginDays >= 5)
+                        awardGoods = Number(award, "AwardGold") > 0 || awardGoods.Length == 0 ? new string[0] : new string[] { awardGoods[0] };
+                    foreach (string goodsId in awardGoods)
                         Give(acc, int.Parse(goodsId), 1);
                     Send(c, "LS2C_HasContinousLoginAward", acc.LoginDays, (acc.LoginDays - 1) / 7 + 1, acc.Role.Gold, acc.Role.Gem, acc.Cash);
                 }
@@ -506,7 +511,7 @@ namespace GameServer
             Push(acc, "LS2C_ConsumeUserGoods2C", used, left);
         }
 
-        // A care, restore or medical goods used on the dog: the bag loses one, the dog gains the
+        // A care, restore, upgrade or medical goods used on the dog: the bag loses one, the dog gains the
         // goods' "prop=percent=value" (Data03) for the part of its Data06 seconds it was used, and
         // the maturity and exp the client counted; medicine ends the illness.
         private bool UseOnDog(Account acc, Dictionary<string, object> req, object dogId)
@@ -619,6 +624,7 @@ namespace GameServer
                     break;
                 case "C2LS_UseDogCareGoods":
                 case "C2LS_UseDogRestoreGoods":
+                case "C2LS_UseDogUpgradeGoods":
                 case "C2LS_TreatDogIllness":
                     if (!UseOnDog(acc, req, req.ContainsKey("userdogid") ? req["userdogid"] : req["targetuserdogid"]))
                     {
@@ -735,6 +741,7 @@ namespace GameServer
                         motion.MotionID = (short)req["motionid"];
                         motion.Level = (byte)req["targetlevel"];
                         motion.UpgradeTime = Wire.Now();
+                        motion.C_SkillExpLimit = Number(Config("PtDogMotionInfo", "MotionID", motion.MotionID), "SkillUpLimit");
                         if (m >= 0)
                             trained.MotionList[m] = motion;
                         else

@@ -181,6 +181,17 @@ namespace Game.Tests
             Net.ActiveMember(member.GoodsID, member.UniqueID);
             GameSession.StepUntil(() => DateTime.Parse(GameData.instance.RoleInfo.MemberExpireTime) > DateTime.Now);
             Assert.True(DateTime.Parse(GameData.instance.RoleInfo.MemberExpireTime) > DateTime.Now.AddDays(364));
+
+            // UIHouse.UseItem for the growth cake (Data03 "5=0=20": maturity) and the exp card (50 exp).
+            int maturity = Dog(0).Maturity;
+            Buy(2002);
+            Buy(8001);
+            GameData.instance.BagUseDogGoods(GameData.instance.RoleInfo.UserID, Dog(0).UserDogID, 2002, 1, 0, 0, 0);
+            GameData.instance.BagUseDogGoods(GameData.instance.RoleInfo.UserID, Dog(0).UserDogID, 8001, 1, 0, 0, 0);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.Exp == 50 && Dog(0).Maturity != maturity);
+            Assert.Equal(maturity + 20, Dog(0).Maturity);
+            Assert.Equal(1, GameData.instance.RoleInfo.Level);
+            Assert.Equal(50, GameData.instance.RoleInfo.Exp);
             GameSession.Stop(server);
         }
 
