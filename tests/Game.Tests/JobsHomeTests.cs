@@ -202,10 +202,13 @@ namespace Game.Tests
             Assert.Equal(gold, GameData.instance.RoleInfo.Gold);
             Assert.Equal(0, GameData.instance.AccountInfo.Cash);
 
-            // The receipt the test's own call lets through brings the product's 60 diamonds (DiamondInfo's
-            // Num); 10 of them buy the gold pack.
+            // The store call of UIHouse.BuyDimondCall, with the purchase that the test's own calls let
+            // through the store and the server: its receipt brings the product's 60 diamonds
+            // (DiamondInfo's Num); 10 of them buy the gold pack.
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            IAPInterface.AcceptNextPurchaseForTest("paid");
             server.World.AcceptNextPurchaseForTest("paid");
-            Net.BuyCashOnApple("diamond_60", "paid");
+            IAPInterface.BuyProCall("diamond_60");
             GameSession.StepUntil(() => GameData.instance.AccountInfo.Cash == 60);
             Net.CashBuyMyGold(1000);
             GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold && GameData.instance.AccountInfo.Cash != 60);
