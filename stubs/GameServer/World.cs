@@ -386,6 +386,13 @@ namespace GameServer
             dog.C_WaterDuceSpeed = (byte)Number(breed, "WaterDuceSpeed");
             dog.C_CleanDuceSpeed = (byte)Number(breed, "CleanDuceSpeed");
             dog.C_IntimacyDuceSpeed = (byte)Number(breed, "IntimacyDuceSpeed");
+            dog.C_Breed = (byte)Number(breed, "Breed");
+            dog.C_Quality = (byte)Number(breed, "Quality");
+            dog.C_Physique = (EnumPhysiqueType)Number(breed, "Physique");
+            dog.C_Speed = (short)Number(breed, "InitSpeed");
+            dog.C_Stamina = (short)Number(breed, "InitStamina");
+            dog.C_Agile = (short)Number(breed, "InitAgile");
+            dog.C_Charm = Number(breed, "InitCharm");
             // A new dog comes hungry, thirsty and unwashed: the care jobs have something to do.
             dog.Food = dog.Water = dog.Clean = 50;
             dog.Intimacy = 50;

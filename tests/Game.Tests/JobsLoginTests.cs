@@ -111,6 +111,9 @@ namespace Game.Tests
             Assert.True(InHouse());
             Assert.Equal(FirstDogId, newGameMain.instance.selectDogManager.dog_id);
             Assert.Equal(10001, newGameMain.instance.selectDogManager.dog_itemid);
+            // The new dog has its breed's figures (PtDogInfo).
+            Assert.Equal(DogsInfoConfig.instance.GetDogInfo(10001).InitMaxBones, GameSession.FirstDog.C_MaxBones);
+            Assert.Equal(DogsInfoConfig.instance.GetDogInfo(10001).InitSpeed, GameSession.FirstDog.C_Speed);
             Assert.True(NetControl.instance.StartCheckNI);
             GameSession.Stop(server);
         }
