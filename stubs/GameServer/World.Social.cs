@@ -200,10 +200,20 @@ namespace GameServer
                         Fail(c, acc, "LS2C_TriggerStreetEventFail", "The house has no such event", req);
                         return true;
                     }
-                    // The event's ConsumeBones are taken from the dog, unless the client pays in diamonds
-                    // (canUseCash 1, when the dog is short: no figure names their price).
+                    // The event's ConsumeBones are taken from the dog, or, when the client pays in diamonds
+                    // (canUseCash 1, the dog being short), one diamond for ten bones (Energy_NOT_Encough_INFO).
                     i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
-                    short eventBones = (byte)req["canUseCash"] == 1 ? (short)0 : events[(int)req["houseno"]].ConsumeBones;
+                    short eventBones = events[(int)req["houseno"]].ConsumeBones;
+                    if ((byte)req["canUseCash"] == 1)
+                    {
+                        req["consumedCash"] = (eventBones + 9) / 10;
+                        if (!PayGoldAndCash(acc, 0, (int)req["consumedCash"]))
+                        {
+                            Fail(c, acc, "LS2C_TriggerStreetEventFail", "Not enough diamonds", req);
+                            return true;
+                        }
+                        eventBones = 0;
+                    }
                     if (i < 0 || ((PtCntUserDogInfo)acc.Role.DogList[i]).Bones < eventBones)
                     {
                         Fail(c, acc, "LS2C_TriggerStreetEventFail", "Not enough bones", req);

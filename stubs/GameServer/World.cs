@@ -294,10 +294,10 @@ namespace GameServer
                     acc.Role.Gem += Number(award, "AwardGem");
                     PayGoldAndCash(acc, -Number(award, "AwardGold"), -Number(award, "AwardCash"));
                     string[] awardGoods = (award == null ? "" : award.GetAttribute("AwardGoodsID")).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                    // Day 5's row is a pool, of which the client's draw lands on slot 0 (GameData.TheRandomAwardID
-                    // is never set, UIHouse.4.cs): its gold, or its first goods when it has no gold.
-                    if (acc.LoginDays >= 5)
-                        awardGoods = Number(award, "AwardGold") > 0 || awardGoods.Length == 0 ? new string[0] : new string[] { awardGoods[0] };
+                    // Day 5's row is a pool, of which the client's draw lands on slot 0, its gold
+                    // (GameData.TheRandomAwardID is never set, UIHouse.4.cs): the pool's goods are not paid.
+                    if (acc.LoginDays >= 5 && Number(award, "AwardGold") > 0)
+                        awardGoods = new string[0];
                     foreach (string goodsId in awardGoods)
                         Give(acc, int.Parse(goodsId), 1);
                     Send(c, "LS2C_HasContinousLoginAward", acc.LoginDays, (acc.LoginDays - 1) / 7 + 1, acc.Role.Gold, acc.Role.Gem, acc.Cash);
@@ -342,10 +342,8 @@ namespace GameServer
             role.Gold = 1000;
             role.Level = 1;
             role.C_UpgradeExp = Number(Config("PtRoleLevelNeedExpInfo", "Level", 1), "NeedExp");
-            // The first house is one of the role's goods, as a house it changes to.
-            PtCntUserGoodsInfo house = NewLife(acc, NewGoods(role.HouseID = 35001, 1));
-            role.HouseUniqueID = house.UniqueID;
-            role.GoodsBag.Add(house);
+            role.HouseID = 35001;
+            role.HouseUniqueID = Unique();
             role.UnlockDogs = info.DogItemID.ToString();
             role.OpenedDogShowNum = 1;
             role.C_MyInviteCode = acc.UserID.ToString();
@@ -518,15 +516,17 @@ namespace GameServer
             Push(acc, "LS2C_ConsumeUserGoods2C", used, left);
         }
 
-        // A care, restore, upgrade or medical goods used on the dog: the bag loses one, the dog gains the
+        // A care, restore, upgrade or medical goods used on the dog (the role's own, or the visited
+        // role's, e.g. UIHouse.DoInteractTakeCare's care kit): the bag loses one, the dog gains the
         // goods' "prop=percent=value" (Data03) for the part of its Data06 seconds it was used, and
         // the maturity and exp the client counted; medicine ends the illness.
         private bool UseOnDog(Account acc, Dictionary<string, object> req, object dogId)
         {
-            int d = Find(acc.Role.DogList, "UserDogID", dogId);
+            Account owner = Target(acc, req);
+            int d = Find(owner.Role.DogList, "UserDogID", dogId);
             if (d < 0 || !Consume(acc, req["uniqueid"]))
                 return false;
-            PtCntUserDogInfo dog = (PtCntUserDogInfo)acc.Role.DogList[d];
+            PtCntUserDogInfo dog = (PtCntUserDogInfo)owner.Role.DogList[d];
             XmlElement info = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
             object seconds;
             int full, used = req.TryGetValue("acttimelen", out seconds) ? (int)seconds : 0, value;
@@ -541,8 +541,8 @@ namespace GameServer
                 dog = AddToDog(dog, "Exp", (int)add);
             if (info != null && info.GetAttribute("GoodsClass") == ((int)EnumGoodsClass.EGC_DogMedic).ToString())
                 dog.Illness = 0;
-            acc.Role.DogList[d] = dog;
-            Push(acc, "LS2C_UpdateUserDog2C", dog);
+            owner.Role.DogList[d] = dog;
+            Push(owner, "LS2C_UpdateUserDog2C", dog);
             return true;
         }
 
@@ -623,9 +623,23 @@ namespace GameServer
                     acc.Role = (PtCntUserRoleInfo)role;
                     break;
                 case "C2LS_ChangeHouse":
-                    // Only a house of the role's bag, or none (0).
+                    // The house in use is the role's, the others are in its bag (UIHouse.FurnitureStartGetDate):
+                    // only a house of the bag, or none (0), is changed to; the old one goes into the bag.
                     if ((int)req["housegoodsid"] != 0 && !Owned(c, acc, name, req, req["houseuniqueid"]))
                         return true;
+                    if (acc.Role.HouseID != 0)
+                    {
+                        PtCntUserGoodsInfo oldHouse = NewGoods(acc.Role.HouseID, 1);
+                        oldHouse.UniqueID = acc.Role.HouseUniqueID;
+                        oldHouse.ExpireTime = acc.Role.HouseExpireTime;
+                        acc.Role.GoodsBag.Add(oldHouse);
+                        Push(acc, "LS2C_ReceiveUserGoods2C", oldHouse, oldHouse);
+                    }
+                    if ((int)req["housegoodsid"] != 0)
+                    {
+                        acc.Role.HouseExpireTime = ((PtCntUserGoodsInfo)acc.Role.GoodsBag[Find(acc.Role.GoodsBag, "UniqueID", req["houseuniqueid"])]).ExpireTime;
+                        Consume(acc, req["houseuniqueid"]);
+                    }
                     acc.Role.HouseID = (int)req["housegoodsid"];
                     acc.Role.HouseUniqueID = (string)req["houseuniqueid"];
                     break;

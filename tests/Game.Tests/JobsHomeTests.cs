@@ -92,15 +92,16 @@ namespace Game.Tests
             Assert.Equal(Goods(31001).UniqueID, placed.UniqueID);
             Assert.Equal(5, placed.PosY);
 
-            // FurniControlManager.HouseSave with the house taken off (0, "null"), then put back: kept in
-            // the role; a house the role does not own is refused.
+            // FurniControlManager.HouseSave with the house taken off (0, "null"), into the bag, then put
+            // back: kept in the role; a house the role does not own is refused.
             string house = GameData.instance.RoleInfo.HouseUniqueID;
             Net.ChangeHouse(0, "null");
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.HouseID == 0);
-            Assert.Equal(0, GameData.instance.RoleInfo.HouseID);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.HouseID == 0 && Goods(35001).Num == 1);
+            Assert.Equal(house, Goods(35001).UniqueID);
             Net.ChangeHouse(35001, house);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.HouseID == 35001);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.HouseID == 35001 && Goods(35001).Num == 0);
             Assert.Equal(house, GameData.instance.RoleInfo.HouseUniqueID);
+            Assert.Equal(0, Goods(35001).Num);
             Net.ChangeHouse(35001, "not-owned");
             GameSession.StepUntil(() => ScreenNote() != null);
             Assert.Equal("The goods are not there", ScreenNote());
@@ -202,9 +203,9 @@ namespace Game.Tests
             Assert.Equal(gold, GameData.instance.RoleInfo.Gold);
             Assert.Equal(0, GameData.instance.AccountInfo.Cash);
 
-            // The store call of UIHouse.BuyDimondCall, with the purchase that the test's own calls let
-            // through the store and the server: its receipt brings the product's 60 diamonds
-            // (DiamondInfo's Num); 10 of them buy the gold pack.
+            // The store call that UIHouse.BuyDimondCall makes on the phone, with the purchase that the
+            // test's own calls let through the store and the server: its receipt brings the product's
+            // 60 diamonds (DiamondInfo's Num); 10 of them buy the gold pack.
             new GameObject("UIHouse").AddComponent<UIHouse>();
             IAPInterface.AcceptNextPurchaseForTest("paid");
             server.World.AcceptNextPurchaseForTest("paid");

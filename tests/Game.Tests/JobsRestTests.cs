@@ -175,6 +175,12 @@ namespace Game.Tests
 
             Assert.Equal((byte)MarriageState.Pregnant, FirstDog.MarryState);
             Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);
+            // UIHouse.DoInteractTakeCare: Anna's care kit is used on Bella's pregnant Max.
+            Net.ShopBuyGoods(0, 2001, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Goods(2001).Num == 1);
+            Net.UseDogUpgradeGoods(bella.UserID, max.dog_id, 2001, Goods(2001).UniqueID);
+            GameSession.StepUntil(() => Goods(2001).Num == 0);
+            Assert.Equal(0, Goods(2001).Num);
 
             // Max gives birth: Rex waits for the baby (GiveBirth), and Bella (the mother's owner) holds it.
             bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.GiveBirth && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogChildBirth));
