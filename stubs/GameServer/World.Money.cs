@@ -26,9 +26,8 @@ namespace GameServer
                     req["list"] = Mall(typeof(PtCntGoodsMallList), typeof(PtCntGoodsMallInfo), "PtGoodsMallInfo");
                     break;
                 case "C2LS_BuyDogBones":
-                    // One diamond for ten bones, as the client offers them (Energy_NOT_Encough_INFO).
                     i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
-                    int boneCash = ((short)req["num"] + 9) / 10;
+                    int boneCash = BonesCash((short)req["num"]);
                     if (!PayGoldAndCash(acc, 0, boneCash))
                     {
                         Fail(c, acc, "LS2C_BuyDogBonesFail", "Not enough diamonds", req);
@@ -56,15 +55,18 @@ namespace GameServer
                         return true;
                     }
                     XmlElement used = Config("PtGoodsInfo", "GoodsID", (int)req["goodsid"]);
-                    DateTime member = DateTime.Parse(acc.Role.MemberExpireTime);
-                    string end = (name == "C2LS_ActiveMember" && member > DateTime.Now ? member : DateTime.Now).AddSeconds(Number(used, "Data06")).ToString(Wire.TimeFormat);
                     if (name == "C2LS_ActiveMember")
-                        acc.Role.MemberExpireTime = end;
-                    PtCntUserAddBuffInfo buff = new PtCntUserAddBuffInfo();
-                    buff.AddBuffType = Number(used, "Data01");
-                    buff.ExpireTime = end;
-                    if (name == "C2LS_UseRoleBuffGoods")
+                    {
+                        DateTime member = DateTime.Parse(acc.Role.MemberExpireTime);
+                        acc.Role.MemberExpireTime = (member > DateTime.Now ? member : DateTime.Now).AddSeconds(Number(used, "Data06")).ToString(Wire.TimeFormat);
+                    }
+                    else if (name == "C2LS_UseRoleBuffGoods")
+                    {
+                        PtCntUserAddBuffInfo buff = new PtCntUserAddBuffInfo();
+                        buff.AddBuffType = Number(used, "Data01");
+                        buff.ExpireTime = DateTime.Now.AddSeconds(Number(used, "Data06")).ToString(Wire.TimeFormat);
                         acc.Role.AddBuffList.Add(req["buff"] = buff);
+                    }
                     // A role upgrade goods gives the role the value of its Data03 (the care goods' form,
                     // "prop=percent=value") as exp: the stand-in's own reading, as no client code reads it.
                     EnumDogProp roleProp;
@@ -157,6 +159,12 @@ namespace GameServer
                 return true;
             }
             return false;
+        }
+
+        // The diamonds that stand for bones: one for ten, as the client offers them (Energy_NOT_Encough_INFO).
+        private static int BonesCash(int bones)
+        {
+            return (bones + 9) / 10;
         }
 
         // A number of a data entry; empty or missing is 0.

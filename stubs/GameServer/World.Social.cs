@@ -201,12 +201,12 @@ namespace GameServer
                         return true;
                     }
                     // The event's ConsumeBones are taken from the dog, or, when the client pays in diamonds
-                    // (canUseCash 1, the dog being short), one diamond for ten bones (Energy_NOT_Encough_INFO).
+                    // (canUseCash 1, the dog being short), their price in diamonds (BonesCash).
                     i = Find(acc.Role.DogList, "UserDogID", req["userdogid"]);
                     short eventBones = events[(int)req["houseno"]].ConsumeBones;
                     if ((byte)req["canUseCash"] == 1)
                     {
-                        req["consumedCash"] = (eventBones + 9) / 10;
+                        req["consumedCash"] = BonesCash(eventBones);
                         if (!PayGoldAndCash(acc, 0, (int)req["consumedCash"]))
                         {
                             Fail(c, acc, "LS2C_TriggerStreetEventFail", "Not enough diamonds", req);
