@@ -184,7 +184,7 @@ public class AllPetManager : MonoBehaviour
                 alteravatar.PatternInit(dog.PatternList);
             }
             alteravatar.SetPetScale(dog.GetTime);
-            if (dog.MarryState == (byte)MarriageState.Pregnant && dog.Gender == 2)
+            if (dog.MarryState == 3 && dog.Gender == 2) // expecting, as UIHouse.21.cs/13.cs read it
             {
                 CreatePregnantState();
             }

@@ -283,7 +283,7 @@ namespace GameServer
                         return true;
                     }
                     PtUserBabyDogInfo baby = m_babies[i];
-                    BabyGone(i);
+                    m_babies.RemoveAt(i);
                     PtCntUserDogInfo taken = NewDog(baby.DogItemID, baby.NickName, baby.Gender);
                     // The baby's generation is its mother's (the stand-in's own rule: the client's code and data give none).
                     taken.Generations = baby.Generations;
@@ -443,8 +443,8 @@ namespace GameServer
             m_births.Add(new Timer(delegate { lock (m_lock) Birth(userId, damId); }, null, Pregnancy, Timeout.InfiniteTimeSpan));
         }
 
-        // The mother gives birth: her owner's baby dog is held for HoldDays, both dogs wait for it
-        // (GiveBirth, married again once it is taken), and both owners are told.
+        // The mother gives birth: her owner's baby dog is held for HoldDays, both dogs are a
+        // couple again (2, no longer expecting), and both owners are told.
         private void Birth(int userId, int damId)
         {
             Account owner = Other(userId);
@@ -469,7 +469,7 @@ namespace GameServer
             m_babies.Add(baby);
             Couple(owner, dam, delegate(Account a, PtCntUserDogInfo dog)
             {
-                dog.MarryState = (byte)MarriageState.GiveBirth;
+                dog.MarryState = 2; // UIHouse.21.cs: the breed button again
                 dog.LastParturitionTime = baby.BirthTime;
                 dog.ParturitionTimes++;
                 Push(a, "LS2C_UpdateUserDog2C", dog);
@@ -498,7 +498,7 @@ namespace GameServer
         {
             for (int gone = m_babies.Count - 1; gone >= 0; gone--)
                 if (DateTime.Parse(m_babies[gone].BirthTime).AddDays(m_babies[gone].HoldDays) < DateTime.Now)
-                    BabyGone(gone);
+                    m_babies.RemoveAt(gone);
             for (int i = 0; i < m_babies.Count; i++)
             {
                 PtUserBabyDogInfo b = m_babies[i];
@@ -506,23 +506,6 @@ namespace GameServer
                     return i;
             }
             return -1;
-        }
-
-        // A baby leaves the nursery (taken in, exchanged or gone): its parents, waiting for it
-        // (GiveBirth), are married again.
-        private void BabyGone(int i)
-        {
-            PtUserBabyDogInfo baby = m_babies[i];
-            m_babies.RemoveAt(i);
-            Account owner = Other(baby.UserID);
-            int parent = owner == null ? -1 : Find(owner.Role.DogList, "UserDogID", baby.UserDogID);
-            if (parent >= 0 && ((PtCntUserDogInfo)owner.Role.DogList[parent]).MarryState == (byte)MarriageState.GiveBirth)
-                Couple(owner, (PtCntUserDogInfo)owner.Role.DogList[parent], delegate(Account a, PtCntUserDogInfo dog)
-                {
-                    dog.MarryState = (byte)MarriageState.Married;
-                    Push(a, "LS2C_UpdateUserDog2C", dog);
-                    return dog;
-                });
         }
     }
 }

@@ -1380,13 +1380,13 @@ namespace GameServer
                     }
                     break;
                 case "C2LS_DogCopulation":
-                    // Mates only; the mother (Gender 2) of the two is pregnant from now on, and so
-                    // is the couple's state.
+                    // Mates not expecting (2) only; the mother (Gender 2) of the two is pregnant from
+                    // now on, and so is the couple's state.
                     i = Find(acc.Role.DogList, "UserDogID", req["myuserdogid"]);
                     Account partner = Other((int)req["targetuserid"]);
                     int p = partner == null ? -1 : Find(partner.Role.DogList, "UserDogID", req["targetuserdogid"]);
                     PtCntUserDogInfo sire = i < 0 ? default(PtCntUserDogInfo) : (PtCntUserDogInfo)acc.Role.DogList[i];
-                    if (p < 0 || sire.MarryState != (byte)MarriageState.Married || sire.MateUserID != partner.UserID || sire.MateUserDogID != (int)req["targetuserdogid"])
+                    if (p < 0 || sire.MarryState != 2 || sire.MateUserID != partner.UserID || sire.MateUserDogID != (int)req["targetuserdogid"])
                     {
                         Fail(c, acc, "LS2C_DogCopulationFail", "The dogs are not mates", req);
                         return true;
@@ -1599,12 +1599,12 @@ namespace GameServer
             PtCntUserDogInfo dog = (PtCntUserDogInfo)owner.Role.DogList[i];
             if (mate == null)
             {
-                dog.MarryState = (byte)MarriageState.Single;
+                dog.MarryState = 0; // UIHouse.13.cs: single
                 dog.MateUserID = dog.MateUserDogID = 0;
             }
-            else if (dog.MarryState == (byte)MarriageState.Married && dog.MateUserDogID == mate.Value.UserDogID)
+            else if (dog.MarryState == 2 && dog.MateUserDogID == mate.Value.UserDogID)
             {
-                dog.MarryState = (byte)MarriageState.Pregnant;
+                dog.MarryState = 3; // UIHouse.21.cs/13.cs: expecting (the care button, the pregnancy, no breeding)
                 if (dog.Gender == 2)
                 {
                     dog.LastFetationTime = Wire.Now();
@@ -1614,7 +1614,7 @@ namespace GameServer
             }
             else
             {
-                dog.MarryState = (byte)MarriageState.Married;
+                dog.MarryState = 2; // UIHouse.21.cs: married, the breed button shows
                 dog.MateUserID = mateOwner.UserID;
                 dog.MateUserDogID = mate.Value.UserDogID;
                 dog.LastMarryTime = Wire.Now();

@@ -169,7 +169,7 @@ namespace Game.Tests
             other.Send(protocol.MarryProto.ClientCallback.SendCallback.C2LS_DogMakeProposal(dogId, GameData.instance.RoleInfo.UserID, FirstDog.UserDogID));
             StepUntil(() => ClientMessageManager.instance.mate_message.message_list.Count == 1);
             Net.AuditMakeProposal(FirstDog.UserDogID, other.UserID, dogId, 1);
-            other.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Married && other.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried) && Audited());
+            other.StepUntil(() => FirstDog.MarryState == 2 && other.Got.Contains(METHODS.ID_LS2C_NotifyDogMarried) && Audited());
         }
 
         // Whether the role's proposal game log is accepted.
@@ -181,7 +181,7 @@ namespace Game.Tests
         }
 
         // The role's dog mates with its mate, the visited dog (UIHouse.DoInteractMakeDog below its
-        // screen; then the two dogs' shared animation ends), and the couple is pregnant.
+        // screen; then the two dogs' shared animation ends), and the couple expects (3).
         internal static void Mate(OtherPlayer other, AllPetManager mate)
         {
             AllPetManager own = newGameMain.instance.selectDogManager;
@@ -191,7 +191,7 @@ namespace Game.Tests
             mate.ChangeXXOOState();
             own.ChangeXXOOState();
             own.mIsLeaveFriendInteract = true;
-            other.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Pregnant && other.Got.Contains(METHODS.ID_LS2C_NotifyDogCopulation));
+            other.StepUntil(() => FirstDog.MarryState == 3 && other.Got.Contains(METHODS.ID_LS2C_NotifyDogCopulation));
         }
 
         public static void Stop(GameServer.Server server)

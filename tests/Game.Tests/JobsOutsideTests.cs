@@ -159,8 +159,6 @@ namespace Game.Tests
             GameSession.Marry(max, maxDog.dog_id);
             GameSession.Mate(max, maxDog);
             max.StepUntil(() => GameSession.FirstDog.ParturitionTimes == 1);
-            // The parents wait for their baby in the nursery (UIHouse.DoInteractMakeDog's state 3).
-            Assert.Equal((byte)MarriageState.GiveBirth, GameSession.FirstDog.MarryState);
 
             // UIHouse.Map_Nursery.
             LoadingLevelControl.instance.StartToLoading();
@@ -170,9 +168,8 @@ namespace Game.Tests
             // The nursery screen's take-in button.
             new GameObject("UINursery").AddComponent<UINursery>();
             nb.TakeInBabyDog(GameData.instance.BabyDogInfo.BabyDogID);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2 && GameSession.FirstDog.MarryState == (byte)MarriageState.Married);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
             Assert.Equal(GameSession.FirstDog.DogItemID, ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[1]).DogItemID);
-            Assert.Equal((byte)MarriageState.Married, GameSession.FirstDog.MarryState);
             max.Destroy();
             GameSession.Stop(server);
         }

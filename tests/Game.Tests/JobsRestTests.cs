@@ -156,7 +156,7 @@ namespace Game.Tests
             Assert.Equal(max, FirstDog.MateUserDogID);
             // UIHouse.DivorceConfirm.
             Net.DogBreakMarriage(FirstDog.UserDogID, bella.UserID, max);
-            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.Single && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogBreakMarriage));
+            bella.StepUntil(() => FirstDog.MarryState == 0 && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogBreakMarriage));
             Assert.Equal(0, FirstDog.MateUserDogID);
             bella.Destroy();
             GameSession.Stop(server);
@@ -171,10 +171,17 @@ namespace Game.Tests
             OtherPlayer bella = new OtherPlayer(server, "bella44@example.com");
             AllPetManager max = VisitHouse(bella);
             Marry(bella, max.dog_id);
+            // Married: 2, the state UIHouse.21.cs offers the breed button for.
+            Assert.Equal(2, FirstDog.MarryState);
             Mate(bella, max);
 
-            Assert.Equal((byte)MarriageState.Pregnant, FirstDog.MarryState);
+            // Expecting: 3, the state of the care button and the pregnancy note; no second mating.
+            Assert.Equal(3, FirstDog.MarryState);
             Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);
+            new GameObject("UIHouse").AddComponent<UIHouse>();
+            Net.DogCopulation(FirstDog.UserDogID, bella.UserID, max.dog_id, 0);
+            GameSession.StepUntil(() => GameSession.ScreenNote() == "The dogs are not mates");
+            Assert.Equal("The dogs are not mates", GameSession.ScreenNote());
             // UIHouse.DoInteractTakeCare: Anna's care kit is used on Bella's pregnant Max.
             Net.ShopBuyGoods(0, 2001, 1, EnumMoneyType.EMT_Unknown);
             GameSession.StepUntil(() => Goods(2001).Num == 1);
@@ -182,8 +189,9 @@ namespace Game.Tests
             GameSession.StepUntil(() => Goods(2001).Num == 0);
             Assert.Equal(0, Goods(2001).Num);
 
-            // Max gives birth: Rex waits for the baby (GiveBirth), and Bella (the mother's owner) holds it.
-            bella.StepUntil(() => FirstDog.MarryState == (byte)MarriageState.GiveBirth && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogChildBirth));
+            // Max gives birth: the couple is married again (2), and Bella (the mother's owner) holds the baby.
+            bella.StepUntil(() => FirstDog.MarryState == 2 && bella.Got.Contains(METHODS.ID_LS2C_NotifyDogChildBirth));
+            Assert.Equal(2, FirstDog.MarryState);
             bella.Send(protocol.MarryProto.ClientCallback.SendCallback.C2MS_GetBabyDog());
             bella.StepUntil(() => bella.Got.Contains(METHODS.ID_MS2C_GetBabyDogResult));
             VirtualWorld.OutStream result = bella.Last[METHODS.ID_MS2C_GetBabyDogResult];
