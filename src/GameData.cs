@@ -521,7 +521,7 @@ using UnityEngine;
 		{
 			for(int i=0;i < RoleInfo.GoodsBag.Count;i++)
 			{
-				if(((PtCntUserGoodsInfo)RoleInfo.GoodsBag[i]).GoodsID == usergoods.GoodsID)
+				if(((PtCntUserGoodsInfo)RoleInfo.GoodsBag[i]).UniqueID == usergoods.UniqueID)
 				{
 					RoleInfo.GoodsBag[i] = usergoods;
 					return;

@@ -40,11 +40,11 @@ public class NetUpdate : protocol.UpdateProto.ClientRequest.IReceiveRequest
         Debug.Log("On_LS2C_UpdateUserDog4RoleLevelUp2C");
         PtCntUserDogInfo dog_att;
         PtCntUserDogList dog_list = GameData.instance.RoleInfo.DogList;
-        // Matched on DogItemID; stops after the first matching dog.
+        // Stops after the first matching dog.
         for(int i=0;i<dog_list.Count;i++)
         {
             dog_att = (PtCntUserDogInfo)dog_list[i];
-            if(dog_att.DogItemID == userdogid)
+            if(dog_att.UserDogID == userdogid)
             {
                 dog_att.Bones = bones;
                 // Written back by index because the list item may be a copied value.

@@ -471,7 +471,8 @@ namespace GameServer
         }
 
         // Exp raises the role a level each time it reaches the level's NeedExp (PtRoleLevelNeedExpInfo),
-        // the rest carried over; the client is told (and refills its dogs' bones, which are refilled here too).
+        // the rest carried over; the client is told (and refills its dogs' bones, which are refilled here too,
+        // each refilled dog's bones pushed).
         private void AddRoleExp(Account acc, int exp)
         {
             byte old = acc.Role.Level;
@@ -485,7 +486,10 @@ namespace GameServer
             {
                 PtCntUserDogInfo dog = (PtCntUserDogInfo)acc.Role.DogList[i];
                 if (dog.State == 0)
+                {
                     dog.Bones = dog.C_MaxBones;
+                    Push(acc, "LS2C_UpdateUserDog4RoleLevelUp2C", dog.UserDogID, dog.Bones);
+                }
                 acc.Role.DogList[i] = dog;
             }
             Push(acc, "LS2C_UserRoleLevelUp", old, acc.Role.Level, acc.Role.Exp, 0);
@@ -895,7 +899,7 @@ namespace GameServer
                     req["awardgold"] = Number(caught, "HomeTakeAwardGold");
                     PtCntUserGoodsList caughtGoods = new PtCntUserGoodsList();
                     if (Number(caught, "HomeTakeAwardGoodsID") != 0 && m_random.Next(100) < Number(caught, "HomeTakeAwardGoodsRate"))
-                        caughtGoods.Add(Give(acc, Number(caught, "HomeTakeAwardGoodsID"), 1));
+                        caughtGoods.Add(NewGoods(Number(caught, "HomeTakeAwardGoodsID"), 1));
                     req["dropgoodslist"] = caughtGoods;
                     i = Find(acc.Role.GatherList, "GatherItemID", req["gatherItemID"]);
                     if (i >= 0)
@@ -906,7 +910,12 @@ namespace GameServer
                         acc.Role.GatherList[i] = gather;
                         Push(acc, "LS2C_UpdateUserGather2C", gather);
                     }
-                    break;
+                    // The reply comes before the goods: the client holds a drop back from its bag only
+                    // once the reply has counted it on the floor (GetDropManager.Get_FurniCollect_AllGoods).
+                    Reply(c, acc, name, req);
+                    foreach (PtCntUserGoodsInfo drop in caughtGoods)
+                        Give(acc, drop.GoodsID, drop.Num);
+                    return true;
                 case "C2LS_RoomChangeWallpaper":
                 case "C2LS_RoomChangeFloor":
                 case "C2LS_RoomChangeCarpet":
@@ -1291,19 +1300,25 @@ namespace GameServer
                     }
                     break;
                 case "C2LS_GoodsExchange":
-                    // The collected goods of the set go from the bag and the target goods come in.
-                    // A shortfall would be paid in diamonds, which no role has here (no purchase is
-                    // ever paid): the bag must hold the whole set.
+                    // The collected goods of the set that the bag holds go from it, each one short is
+                    // paid at its CashPrice in diamonds (as the exchange row reckons it, UIHouse.16.cs),
+                    // and the target goods come in.
                     XmlElement exchange = Config("PtGoodsExchangeInfo", "TargetGoodsID", (int)req["exchangeid"]);
-                    bool held = exchange != null;
-                    for (int pass = 0; pass < 2 && held; pass++)
-                        for (int j = 1; j <= 4 && held; j++)
-                            held = TakeGoods(acc, int.Parse(exchange.GetAttribute("UseGoodsID" + j)), int.Parse(exchange.GetAttribute("UseGoodsNum" + j)), pass == 0);
-                    if (!held)
+                    int[] setHeld = new int[5];
+                    int shortCash = 0;
+                    for (int j = 1; exchange != null && j <= 4; j++)
                     {
-                        Fail(c, acc, "LS2C_GoodsExchangeFail", "Not enough goods for the exchange", req);
+                        int part = Number(exchange, "UseGoodsID" + j), need = Number(exchange, "UseGoodsNum" + j);
+                        for (setHeld[j] = need; !TakeGoods(acc, part, setHeld[j], true); setHeld[j]--) ;
+                        shortCash += Number(Config("PtGoodsInfo", "GoodsID", part), "CashPrice") * (need - setHeld[j]);
+                    }
+                    if (exchange == null || !PayGoldAndCash(acc, 0, shortCash))
+                    {
+                        Fail(c, acc, "LS2C_GoodsExchangeFail", "Not enough goods or diamonds for the exchange", req);
                         return true;
                     }
+                    for (int j = 1; j <= 4; j++)
+                        TakeGoods(acc, Number(exchange, "UseGoodsID" + j), setHeld[j], false);
                     Give(acc, (int)req["exchangeid"], 1);
                     break;
                 case "C2LS_GetLuckyDrawItemList":

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using protocol;
 using UnityEngine;
 using Xunit;
@@ -47,21 +48,29 @@ namespace Game.Tests
             Net.RecoveryGoods(food.GoodsID, food.UniqueID, 2);
             GameSession.StepUntil(() => Goods(1001).Num == 3 && GameData.instance.RoleInfo.Gold != gold);
             Assert.Equal(gold + GoodsManager.instance.AllType_GetDictInfo(1001).SellPrice * 2, GameData.instance.RoleInfo.Gold);
-            // A hat runs out (the stand-in's goods lives made short, README); its repair costs half
-            // its price (RepairPriceRate) and gives it its life (Data02, 30 days) again.
+            // A hat runs out (the stand-in's goods lives made short, README) beside another that does
+            // not; its repair costs half its price (RepairPriceRate) and gives it its life (Data02,
+            // 30 days) again; the other hat is kept as it was.
+            Net.ShopBuyGoods(0, 21001, 1, EnumMoneyType.EMT_Unknown);
+            GameSession.StepUntil(() => Goods(21001).Num == 1);
+            string kept = Goods(21001).UniqueID;
+            Func<bool, PtCntUserGoodsInfo> hat = other => System.Linq.Enumerable.LastOrDefault(System.Linq.Enumerable.Cast<PtCntUserGoodsInfo>(GameData.instance.RoleInfo.GoodsBag),
+                g => g.GoodsID == 21001 && (g.UniqueID == kept) != other);
             server.World.GoodsLife = TimeSpan.FromSeconds(1);
             Net.ShopBuyGoods(0, 21001, 1, EnumMoneyType.EMT_Unknown);
-            GameSession.StepUntil(() => Goods(21001).C_HasExpired == 1);
-            Assert.Equal(1, Goods(21001).C_HasExpired);
+            GameSession.StepUntil(() => hat(true).C_HasExpired == 1);
+            Assert.Equal(1, hat(true).C_HasExpired);
+            Assert.Equal(0, hat(false).C_HasExpired);
             server.World.GoodsLife = TimeSpan.MaxValue;
             gold = GameData.instance.RoleInfo.Gold;
-            Net.RenewGoods(21001, Goods(21001).UniqueID);
-            GameSession.StepUntil(() => Goods(21001).C_HasExpired == 0);
+            Net.RenewGoods(21001, hat(true).UniqueID);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold && hat(true).C_HasExpired == 0);
 
             Assert.Equal(3, Goods(1001).Num);
             Assert.Equal(food.UniqueID, Goods(1001).UniqueID);
             Assert.Equal(gold - 50, GameData.instance.RoleInfo.Gold);
-            Assert.True(DateTime.Parse(Goods(21001).ExpireTime) > DateTime.Now.AddDays(29));
+            Assert.True(DateTime.Parse(hat(true).ExpireTime) > DateTime.Now.AddDays(29));
+            Assert.Equal(21001, hat(false).GoodsID);
             GameSession.Stop(server);
         }
 
@@ -111,7 +120,7 @@ namespace Game.Tests
         [Fact]
         public void J23_FurnitureDropIsCommittedToItsPieceAndPickedCoinsBecomeGold()
         {
-            GameServer.Server server = GameSession.StartWithRole("j23@example.com");
+            GameServer.Server server = GameSession.StartInHouse("j23@example.com");
             // The sofa placed in the room (as J22).
             Net.ShopBuyGoods(0, 31001, 1, EnumMoneyType.EMT_Unknown);
             GameSession.StepUntil(() => Goods(31001).Num == 1);
@@ -127,14 +136,20 @@ namespace Game.Tests
             Net.FurnitureDrop(FirstDog.UserDogID, 1, 31001, placed, 0, 0);
             GameSession.StepUntil(() => sofa.WaiteForServerCommit);
             int gold = GameData.instance.RoleInfo.Gold;
-            // The coins' exp reaches level 1's NeedExp and 5 more: the role is level 2 with those 5.
+            // The coins' exp reaches level 1's NeedExp and 5 more: the role is level 2 with those 5, and
+            // the selected dog's bone bar (found by the house screen's init in the scene) shows it refilled.
+            SpriteText bones = new GameObject("DogsEnergyBar").AddComponent<SpriteText>();
+            UIHouse house = new GameObject("UIHouse").AddComponent<UIHouse>();
+            foreach (string bar in new string[] { "DogsEnergyBar", "CallDogDogsEnergyBar" })
+                typeof(UIHouse).GetField(bar, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(house, bones);
             Net.PickDropedGold(GameData.instance.RoleInfo.UserID, 30, 5, RoleLevelNeedExpConfig.LevelNeedExp[0] + 5);
-            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold && GameData.instance.RoleInfo.Level == 2);
+            GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold && GameData.instance.RoleInfo.Level == 2 && bones.Text != "");
 
             Assert.True(sofa.WaiteForServerCommit);
             Assert.Equal(gold + 35, GameData.instance.RoleInfo.Gold);
             Assert.Equal(2, GameData.instance.RoleInfo.Level);
             Assert.Equal(5, GameData.instance.RoleInfo.Exp);
+            Assert.Equal(FirstDog.C_MaxBones.ToString(), bones.Text);
 
             // Before its next drop: a drop the client does not pay for is committed; the speed-up
             // (ignoreCoolTime 1) costs goods 99007, which the role has none of. Stealing from an
@@ -155,7 +170,7 @@ namespace Game.Tests
         [Fact]
         public void J24_CapturedSmallAnimalLeavesTheHouse()
         {
-            GameServer.Server server = GameSession.StartWithRole("j24@example.com");
+            GameServer.Server server = GameSession.StartInHouse("j24@example.com");
             new GameObject("GetDropManager").AddComponent<GetDropManager>();
             SmallAnimCreate animals = new GameObject("SmallAnimCreate").AddComponent<SmallAnimCreate>();
             EngineLoop.Step(0.02f);
@@ -163,8 +178,21 @@ namespace Game.Tests
             Assert.Equal("butterfly", animals.currentSmallAnimal.name);
             Net.CaptureSmallAnimalInHome(FirstDog.UserDogID, PtGatherItemInfoConfig.GetGatherItemID("butterfly"));
             GameSession.StepUntil(() => animals.currentSmallAnimal == null);
-
             Assert.Null(animals.currentSmallAnimal);
+
+            // Half the catches drop the butterfly's goods (HomeTakeAwardGoodsRate): it lies on the floor,
+            // held back from the bag, and counts once when picked up (GetDropManager.AddDrop's part for it).
+            Func<Dictionary<int, int>> floor = () => GetDropManager.instance.Get_FurniCollect_AllGoods;
+            for (int tries = 0; tries < 30 && !floor().ContainsKey(51001); tries++)
+            {
+                animals.InstanceSmallAnim(1);
+                Net.CaptureSmallAnimalInHome(FirstDog.UserDogID, PtGatherItemInfoConfig.GetGatherItemID("butterfly"));
+                GameSession.StepUntil(() => animals.currentSmallAnimal == null);
+            }
+            GameSession.StepUntil(() => Goods(51001).GoodsID == 51001);
+            Assert.Equal(0, Goods(51001).Num);
+            GetDropManager.instance.RefreshPlayerGoodsData(51001, floor()[51001]);
+            Assert.Equal(1, Goods(51001).Num);
             GameSession.Stop(server);
         }
 

@@ -21,20 +21,32 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J27_ExchangingACollectionSetTakesTheCollectedGoodsAndGivesTheTarget()
+        public void J27_ExchangingACollectionSetTakesTheCollectedGoodsAndPaysTheShortfallInDiamonds()
         {
             GameServer.Server server = GameSession.StartWithRole("j27@example.com");
-            // The four collected goods of the dog house's set (caught small animals in the game).
-            for (int id = 51001; id <= 51004; id++)
+            // UIHouse.ExchangeTOServer on the dog house's row with none of the set: each of the four
+            // goods short at its CashPrice (UIHouse.16.cs), which a role without diamonds cannot pay.
+            Func<int, int> shortfall = missing => missing * GoodsManager.instance.AllType_GetDictInfo(51004).CashPrice;
+            Net.GoodsExchange(31002, GoodsExchangeConfig.ExchangeGoodsList[31002].ExchangeWay, shortfall(4));
+            GameSession.StepUntil(() => ScreenNote() != null);
+            Assert.Equal("Not enough goods or diamonds for the exchange", ScreenNote());
+
+            // With diamonds (the test's own purchase, as in J26), three goods of the set (caught small
+            // animals in the game), and the fourth paid in diamonds.
+            server.World.AcceptNextPurchaseForTest("paid");
+            Net.BuyCashOnApple("diamond_60", "paid");
+            GameSession.StepUntil(() => GameData.instance.AccountInfo.Cash == 60);
+            for (int id = 51001; id <= 51003; id++)
                 Net.ShopBuyGoods(0, id, 1, EnumMoneyType.EMT_Unknown);
-            GameSession.StepUntil(() => Held(51004) == 1);
-            // UIHouse.ExchangeTOServer on the set's row, nothing to pay in diamonds.
-            Net.GoodsExchange(31002, GoodsExchangeConfig.ExchangeGoodsList[31002].ExchangeWay, 0);
-            GameSession.StepUntil(() => Held(31002) == 1 && Held(51004) == 0);
+            GameSession.StepUntil(() => Held(51003) == 1);
+            int cash = GameData.instance.AccountInfo.Cash;
+            Net.GoodsExchange(31002, GoodsExchangeConfig.ExchangeGoodsList[31002].ExchangeWay, shortfall(1));
+            GameSession.StepUntil(() => Held(31002) == 1 && Held(51003) == 0 && GameData.instance.AccountInfo.Cash != cash);
 
             Assert.Equal(1, Held(31002));
             for (int id = 51001; id <= 51004; id++)
                 Assert.Equal(0, Held(id));
+            Assert.Equal(cash - shortfall(1), GameData.instance.AccountInfo.Cash);
             GameSession.Stop(server);
         }
 
