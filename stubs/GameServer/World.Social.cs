@@ -469,7 +469,10 @@ namespace GameServer
             m_babies.Add(baby);
             Couple(owner, dam, delegate(Account a, PtCntUserDogInfo dog)
             {
-                dog.MarryState = 2; // UIHouse.21.cs: the breed button again
+                // Expecting (3), married again (2: UIHouse.21.cs's breed button); a dog divorced
+                // while expecting stays single.
+                if (dog.MarryState == 3)
+                    dog.MarryState = 2;
                 dog.LastParturitionTime = baby.BirthTime;
                 dog.ParturitionTimes++;
                 Push(a, "LS2C_UpdateUserDog2C", dog);

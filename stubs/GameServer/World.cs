@@ -1403,7 +1403,7 @@ namespace GameServer
                     PtCntUserDogInfo sire = i < 0 ? default(PtCntUserDogInfo) : (PtCntUserDogInfo)acc.Role.DogList[i];
                     if (p < 0 || sire.MarryState != 2 || sire.MateUserID != partner.UserID || sire.MateUserDogID != (int)req["targetuserdogid"])
                     {
-                        Fail(c, acc, "LS2C_DogCopulationFail", "The dogs are not mates", req);
+                        Fail(c, acc, "LS2C_DogCopulationFail", sire.MarryState == 3 ? "The dogs are expecting" : "The dogs are not mates", req);
                         return true;
                     }
                     PtCntUserDogInfo dam = (PtCntUserDogInfo)partner.Role.DogList[p];

@@ -159,6 +159,8 @@ namespace Game.Tests
             GameSession.Marry(max, maxDog.dog_id);
             GameSession.Mate(max, maxDog);
             max.StepUntil(() => GameSession.FirstDog.ParturitionTimes == 1);
+            // Married again at the birth (2), and so they stay when the baby leaves the nursery.
+            Assert.Equal(2, GameSession.FirstDog.MarryState);
 
             // UIHouse.Map_Nursery.
             LoadingLevelControl.instance.StartToLoading();
@@ -170,6 +172,7 @@ namespace Game.Tests
             nb.TakeInBabyDog(GameData.instance.BabyDogInfo.BabyDogID);
             GameSession.StepUntil(() => GameData.instance.RoleInfo.DogList.Count == 2);
             Assert.Equal(GameSession.FirstDog.DogItemID, ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[1]).DogItemID);
+            Assert.Equal(2, GameSession.FirstDog.MarryState);
             max.Destroy();
             GameSession.Stop(server);
         }

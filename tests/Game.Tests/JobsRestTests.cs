@@ -192,8 +192,8 @@ namespace Game.Tests
             Assert.Contains(METHODS.ID_LS2C_NotifyDogCopulation, bella.Got);
             new GameObject("UIHouse").AddComponent<UIHouse>();
             Net.DogCopulation(FirstDog.UserDogID, bella.UserID, max.dog_id, 0);
-            GameSession.StepUntil(() => GameSession.ScreenNote() == "The dogs are not mates");
-            Assert.Equal("The dogs are not mates", GameSession.ScreenNote());
+            GameSession.StepUntil(() => GameSession.ScreenNote() == "The dogs are expecting");
+            Assert.Equal("The dogs are expecting", GameSession.ScreenNote());
             // UIHouse.DoInteractTakeCare: Anna's care kit is used on Bella's pregnant Max.
             Net.ShopBuyGoods(0, 2001, 1, EnumMoneyType.EMT_Unknown);
             GameSession.StepUntil(() => Goods(2001).Num == 1);
