@@ -1309,7 +1309,7 @@ namespace GameServer
                     for (int j = 1; exchange != null && j <= 4; j++)
                     {
                         int part = Number(exchange, "UseGoodsID" + j), need = Number(exchange, "UseGoodsNum" + j);
-                        for (setHeld[j] = need; !TakeGoods(acc, part, setHeld[j], true); setHeld[j]--) ;
+                        setHeld[j] = Math.Min(need, Held(acc, part));
                         shortCash += Number(Config("PtGoodsInfo", "GoodsID", part), "CashPrice") * (need - setHeld[j]);
                     }
                     if (exchange == null || !PayGoldAndCash(acc, 0, shortCash))
@@ -1469,10 +1469,7 @@ namespace GameServer
         // (dryRun) only says whether the bag holds them.
         private bool TakeGoods(Account acc, int goodsId, int num, bool dryRun)
         {
-            int held = 0;
-            foreach (PtCntUserGoodsInfo g in acc.Role.GoodsBag)
-                if (g.GoodsID == goodsId)
-                    held += g.Num;
+            int held = Held(acc, goodsId);
             if (held < num || dryRun)
                 return held >= num;
             for (int i = acc.Role.GoodsBag.Count - 1; i >= 0 && num > 0; i--)
@@ -1485,6 +1482,16 @@ namespace GameServer
                 num -= take;
             }
             return true;
+        }
+
+        // How many of the goods (by goods id) the bag holds, all stacks together.
+        private static int Held(Account acc, int goodsId)
+        {
+            int held = 0;
+            foreach (PtCntUserGoodsInfo g in acc.Role.GoodsBag)
+                if (g.GoodsID == goodsId)
+                    held += g.Num;
+            return held;
         }
 
         // New goods into the bag, told to the client: goods that stack (CumulateLimit over 1) join
