@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 
@@ -138,7 +139,7 @@ public static class AnimationSoundConfig
 
             EventInfo info = new EventInfo();
             info.clipName = e.GetAttribute("name");
-            info.startTime = float.Parse(e.GetAttribute("starttime"));
+            info.startTime = float.Parse(e.GetAttribute("starttime"), CultureInfo.InvariantCulture);
             info.audioName = e.GetAttribute("audioname");
             info.playTime = int.Parse(e.GetAttribute("playtime"));
             // The sound is taken from a prefab's AudioSource. Only the clip reference is kept; the
@@ -164,7 +165,7 @@ public static class AnimationSoundConfig
             DifferentInfo info = new DifferentInfo();
             info.dogEventList = new ArrayList();
             info.clipName = e.GetAttribute("name");
-            info.startTime = float.Parse(e.GetAttribute("starttime"));
+            info.startTime = float.Parse(e.GetAttribute("starttime"), CultureInfo.InvariantCulture);
             info.playTime = int.Parse(e.GetAttribute("playtime"));
             XmlNodeList dogNodeList = e.ChildNodes;
             for (int j = 0; j < dogNodeList.Count; j++)
