@@ -80,9 +80,13 @@ public static class AvatarAdjustConfig
         XmlNodeList xmlClipNodeList = node.ChildNodes;
         for (int i = 0; i < xmlClipNodeList.Count; i++)
         {
+            if (xmlClipNodeList[i].NodeType == XmlNodeType.Comment)
+            {
+                continue;
+            }
             XmlElement ele = (XmlElement)xmlClipNodeList[i];
             // The element-name match is case-insensitive here, so "Avatar" and "avatar" both
-            // count. Non-element children still fail the cast above.
+            // count. Other non-element children still fail the cast above.
             string name = ele.Name.ToLower();
             if (name == "avatar")
             {
