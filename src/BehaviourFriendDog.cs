@@ -481,6 +481,7 @@ public class BehaviourFriendDog : BehaviourInterface
                         }
                         // When within 4 units and facing the target, interaction starts directly,
                         // without the STATE_READY_INT wait.
+                        this.petManager.mCanFriendInter = true;
                         this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_INTERATER, owner);
                         break;
                     }
