@@ -15,8 +15,8 @@ public class BehaviourPlaySound : BehaviourInterface
         XmlNodeList nodes = element.ChildNodes;
         for (int i = 0; i < nodes.Count; i++)
         {
-            XmlElement itemNode = (XmlElement)nodes[i];
-            if (itemNode.Name == "sound")
+            XmlElement itemNode = nodes[i] as XmlElement;
+            if (itemNode != null && itemNode.Name == "sound")
             {
                 mSoundName = itemNode.GetAttribute("name");
             }
