@@ -351,10 +351,9 @@ public class BehaviourTouch : BehaviourInterface {
                 // Runs once per press, after the first movement over a collider.
                 if (mFlag)
                 {
-                    mFlag = false;
-
                     if (mCurrentShortestRay.distance != -1 && mCurrentShortestRay.collider != null)
                     {
+                        mFlag = false;
                         mCurrentDragBone = mCurrentShortestRay.collider.gameObject.name;
                         mCurrentDragAnim = GetHorizontalAnim(mCurrentDragBone);
                             if (mOwnerAnim[mCurrentDragAnim] != null)
@@ -372,10 +371,13 @@ public class BehaviourTouch : BehaviourInterface {
                                 
                                 else
                                 {
-                                    mOwnerAnim[mHeadAnim].layer = 1;
-                                    mOwnerAnim[mHeadAnim].wrapMode = WrapMode.Loop;
-                                    mOwnerAnim[mHeadAnim].speed = 1f;
-                                    mOwnerAnim.CrossFade(mHeadAnim, 0.3f);
+                                    if (mOwnerAnim[mHeadAnim] != null)
+                                    {
+                                        mOwnerAnim[mHeadAnim].layer = 1;
+                                        mOwnerAnim[mHeadAnim].wrapMode = WrapMode.Loop;
+                                        mOwnerAnim[mHeadAnim].speed = 1f;
+                                        mOwnerAnim.CrossFade(mHeadAnim, 0.3f);
+                                    }
 
                                     mOwnerAnim[mCurrentDragAnim].layer = 0;
                                     mOwnerAnim[mCurrentDragAnim].wrapMode = WrapMode.Loop;
