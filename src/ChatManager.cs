@@ -299,7 +299,7 @@ public class ChatManager : MonoBehaviour {
 		int NotReadCount = 1;
 		// A message with SendorRec 0, or one arriving while its conversation is open, counts as
 		// read.
-		if(SendorRec == 0 || CheckReadNow())
+		if(SendorRec == 0 || (CheckReadNow() && ChatPlayerNow == PlayerID))
 		{
 			NotReadCount = 0;
 		}
