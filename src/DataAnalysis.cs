@@ -157,11 +157,10 @@ Sample Sound Studio
     public static bool CheckIsChinese(string s,int i)     
     {     
 	int code = 0;
-	// An empty string is never Chinese, so ConvertToUtf32 is not reached with an index into an
-	// empty string.
+	// An empty string is never Chinese, so s[i] is not read with an index into an empty string.
 	if(s!=string.Empty)
 	{
-	    code = Char.ConvertToUtf32(s, i);;
+	    code = s[i];
 	    //是否存在中文字符
 	    if ((code>=chfrom) && (code<=chend)) return true;     
 	    return false; 
@@ -453,7 +452,7 @@ Sample Sound Studio
 	timelimit.hour = times / 3600;
 	times = times % 3600;
 	
-	timelimit.month = times / 60;
+	timelimit.minute = times / 60;
 	times = times % 60;
 	
 	timelimit.second = times;
