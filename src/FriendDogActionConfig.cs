@@ -84,6 +84,8 @@ public static class FriendDogActionConfig {
 		}
 		
 		//查询出随机动作
+		if(supportActionList.Count == 0)
+			return null;
 		int randomval = UnityEngine.Random.Range(0,supportActionList.Count);
 		int actionIndex = (int)supportActionList[randomval];
 		

@@ -545,6 +545,8 @@ public partial class UIHouse : UIBase
 				// The friend dog plays the action paired with the random one picked for the own
 				// dog.
 				string ranActionName = FriendDogActionConfig.GetRandomAction(10);
+				if (ranActionName == null)
+					return;
 				newGameMain.instance.selectDogManager.mFriendInteractName = ranActionName;
 				targManager.mFriendInteractName = FriendDogActionConfig.GetRelativeAction(ranActionName);
 				targManager.ChangeXXOOState();
@@ -632,6 +634,8 @@ public partial class UIHouse : UIBase
 			newGameMain.instance.selectDogManager.mFriendTargDogManager = targManager;
 			
 			string ranActionName = FriendDogActionConfig.GetRandomAction(10);
+			if (ranActionName == null)
+				return;
 			newGameMain.instance.selectDogManager.mFriendInteractName = ranActionName;
 			targManager.mFriendInteractName = FriendDogActionConfig.GetRelativeAction(ranActionName);
 			targManager.ChangeNomalInteract();
@@ -681,6 +685,8 @@ public partial class UIHouse : UIBase
 			newGameMain.instance.selectDogManager.mFriendTargDogManager = targManager;
 		
 			string ranActionName = FriendDogActionConfig.GetRandomAction(40);
+			if (ranActionName == null)
+				return;
 			newGameMain.instance.selectDogManager.mFriendInteractName = ranActionName;
 			targManager.mFriendInteractName = FriendDogActionConfig.GetRelativeAction(ranActionName);
 			targManager.ChangeNomalInteract();
@@ -734,6 +740,8 @@ public partial class UIHouse : UIBase
 			newGameMain.instance.selectDogManager.mFriendTargDogManager = targManager;
 		
 			string ranActionName = FriendDogActionConfig.GetRandomAction(80);
+			if (ranActionName == null)
+				return;
 			newGameMain.instance.selectDogManager.mFriendInteractName = ranActionName;
 			targManager.mFriendInteractName = FriendDogActionConfig.GetRelativeAction(ranActionName);
 			targManager.ChangeNomalInteract();

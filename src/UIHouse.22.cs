@@ -36,6 +36,8 @@ public partial class UIHouse : UIBase
             // The friend dog's action is derived from the selected dog's random action, so the two
             // animations match.
             string fmyaction = FriendDogActionConfig.GetRandomAction(100);
+            if (fmyaction == null)
+                return;
             newGameMain.instance.selectDogManager.mFriendInteractName = fmyaction;
             petmanager.mFriendInteractName = FriendDogActionConfig.GetRelativeAction(fmyaction);
 
