@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// Growth stages, each mapping a range from "from" to "to" onto a size.
@@ -34,9 +35,9 @@ public static class GrowInfoConfig
 			GrowCell cell = new GrowCell();
 			cell.from = int.Parse(element.GetAttribute("from"));
 			cell.to = int.Parse(element.GetAttribute("to"));
-			// float.Parse uses the current culture, so the decimal separator in "size" must match
-			// it.
-			cell.size = float.Parse(element.GetAttribute("size"));
+			// float.Parse uses the invariant culture, so "size" is read with a dot as the decimal
+			// separator.
+			cell.size = float.Parse(element.GetAttribute("size"), CultureInfo.InvariantCulture);
 			mInfoList.Add(cell);
 		}
 
