@@ -355,6 +355,8 @@ public static class HelperTool
 			else
 				str =  "/" + tpp.name + str;
 			tp = tpp;
+			if (tp.transform.parent == null)
+				return false;
 			tpp = tp.transform.parent.gameObject;
 		}
 		return true;
