@@ -205,8 +205,8 @@ public class InfoExChange
 	 SetDogsHealth(mDogInfo.Health);
 	 SetDogLuck(mDogInfo.C_Luck);
 	 SetDogCharm(mDogInfo.C_Charm);
-	 // The same GetTime string feeds age, birthday and size. SetDogsAge parses it with
-	 // DateTime.Parse, so a string that cannot be parsed throws there.
+	 // The same GetTime string feeds age, birthday and size. SetDogsAge shows 0 days when the
+	 // string cannot be parsed.
 	 SetDogsAge(mDogInfo.GetTime);
 	 SetDogsBirth(mDogInfo.GetTime);
 	 SetDogBones(mDogInfo.Bones, mDogInfo.C_MaxBones);
@@ -1018,7 +1018,13 @@ public class InfoExChange
 	 // by the days suffix text. For example, a dog obtained 10 days and 5 hours ago shows 10 plus
 	 // the suffix, because .Days drops the partial day. A GetTime later than the local clock gives
 	 // a negative count.
-	 get_time = (GameTimeManager.instance.Local_Time - DateTime.Parse(get_time)).Days + DogsGameDefines.Attribute_Days_SHOW_Text;
+	 int days = 0;
+	 DateTime obtained;
+	 if (DateTime.TryParse(get_time, out obtained))
+	 {
+		 days = (GameTimeManager.instance.Local_Time - obtained).Days;
+	 }
+	 get_time = days + DogsGameDefines.Attribute_Days_SHOW_Text;
 
  	string currentLevel = Application.loadedLevelName;
  	switch(currentLevel)

@@ -100,7 +100,9 @@ public partial class UIHouse:UIBase
 	public void SetDogSize(string get_time)
 	{
 		DateTime tNow = GameTimeManager.instance.Local_Time;
-		DateTime tValue = DateTime.Parse(get_time);
+		DateTime tValue;
+		if (!DateTime.TryParse(get_time, out tValue))
+			tValue = tNow;
  
 		DogsDetailSize.Text = DataAnalysis.GetDogSize((tNow-tValue).Days);
 	}
