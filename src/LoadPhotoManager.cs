@@ -116,6 +116,9 @@ public class LoadPhotoManager : MonoBehaviour
 				case 7:
 					StartCoroutine("WaiteForGetPhoto7", pd);
 					break;
+				case 8:
+					StartCoroutine("WaiteForGetPhoto8", pd);
+					break;
 			}
 			// The counter is raised after StartCoroutine, so a server coroutine that finishes
 			// within the same frame could decrement first; the count is balanced again only once
@@ -274,7 +277,7 @@ public class LoadPhotoManager : MonoBehaviour
 					if(m.mainTexture.name == image_need_clear){
 						Destroy(m.mainTexture);
 					}
-					pd.ss[i].SetTexture(tt);
+					pd.ss[i].SetTexture(processed_number == 1 ? tt : (Texture2D)Instantiate(tt));
 					pd.ss[i].Setup(pd.size_w, pd.size_h, new Vector2(92, 92), new Vector2(92, 92));
 					// The name goes on the sprite's current main texture after SetTexture, which
 					// marks it for destruction on the next replacement.
