@@ -168,7 +168,7 @@ public class MiniGameToy : MonoBehaviour {
 					
 					// A throw that is too weak is cancelled but the toy keeps its current
 					// position.
-					if (v < minV) {
+					if (float.IsNaN(v) || v < minV) {
 						reset(false);
 						return;
 					}
