@@ -131,9 +131,9 @@ public class MyOutputFont : MonoBehaviour {
 			int len = tc.Length;
 			int tyadd = Y_Zero;
 			int txadd = X_Zero;
-			// FileMode.OpenOrCreate does not truncate, so a shorter run leaves the tail of an
+			// FileMode.Create truncates, so a shorter run leaves nothing of an
 			// older, longer file behind.
-			FileStream fs = new FileStream("C:\\Users\\Administrator\\Desktop\\asdasdas.txt", FileMode.OpenOrCreate);
+			FileStream fs = new FileStream("C:\\Users\\Administrator\\Desktop\\asdasdas.txt", FileMode.Create);
 			StreamWriter sw = new StreamWriter(fs);
 			// With AutoFlush off, output reaches the file only at Close; an exception in the loop
 			// skips Close and the buffered lines are lost.
