@@ -27,14 +27,17 @@ public class MyTestGameObject : MonoBehaviour
     {
         for (int i = 0; i < num; i++)
         {
-            GameObject obj =(GameObject) Instantiate(GameObject.Find("Good_BG1Test"));
+            GameObject src = GameObject.Find("Good_BG1Test");
+            GameObject obj = src == null ? null : (GameObject) Instantiate(src);
             if (obj == null)
             {
                 Debug.Log("~~~~~~~~~~~~obj ~~~~~~~~~~~~~~");
+                continue;
             }
             if (UILogin.instance == null)
             {
                 Debug.Log("------------obj------------------");
+                continue;
             }
             obj.transform.parent = UILogin.instance.transform.parent;
             obj.transform.localPosition = pos;
