@@ -133,9 +133,9 @@ using UnityEngine;
             if (InputMode == 1)
             {
                 
-                // Checks only the characters after last_input_length and cuts the string at the
-                // first one that is not a digit.
-                for (int i = last_input_length;i< s.Length;i++)
+                // Checks every character and cuts the string at the first one that is not a
+                // digit.
+                for (int i = 0;i< s.Length;i++)
                 {
                   if (!DataAnalysis.CheckIsNum(s, i))
                   {
@@ -160,25 +160,30 @@ using UnityEngine;
                {
                    // Once over the limit the text is cut back to last_input_length, which drops
                    // the newest input.
-                   checkstring = s.Remove(last_input_length);
+                   checkstring = checkstring.Remove(Math.Min(last_input_length, checkstring.Length));
+                   while (checkstring.Length > 0 && DataAnalysis.CounWordCount(checkstring) > Max_Word_Count)
+                   {
+                       checkstring = checkstring.Remove(checkstring.Length - 1);
+                   }
                    
                }
             }
             if (CheckCharDele != null)
             {
-                // The custom check runs on the raw string s, so its result replaces the digit and
-                // length trimming above.
-                checkstring = CheckCharDele(s);
-                if (checkstring == string.Empty&&s.Length>0)
+                // The custom check runs on the string left after the digit and length trimming
+                // above.
+                string trimmed = checkstring;
+                checkstring = CheckCharDele(trimmed);
+                if (checkstring == string.Empty&&trimmed.Length>0)
                 {
-                    checkstring = s.Remove(last_input_length);
+                    checkstring = last_input_length < trimmed.Length ? trimmed.Remove(last_input_length) : string.Empty;
                 }
             }
             if (checkstring.Length > 0)
             {
-                // Stores the length minus one, so a later cut keeps one character fewer than the
-                // last accepted string. For example, after "abc" is accepted, a cut keeps "ab".
-                last_input_length = checkstring.Length - 1;
+                // Stores the length of the last accepted string, so a later cut keeps that
+                // string.
+                last_input_length = checkstring.Length;
             }
             return checkstring;                        
         }
