@@ -52,8 +52,10 @@ public class NetChat : protocol.ChatProto.ClientRequest.IReceiveRequest
 		Debug.Log("On_RS2C_PrivateChatOK");
 		ChatManager.instance.ReceiveChat(0, targetuserid, chatmsg);
 		if (UIChatBroad.instance != null)
+		{
 			UIChatBroad.instance.AddOneChat(targetuserid, true, chatmsg,targetrolename);
-		UIChatBroad.instance.WorldMesg_OpCloseConectingWaiting(false);
+			UIChatBroad.instance.WorldMesg_OpCloseConectingWaiting(false);
+		}
 	}
 	
 	///<summary>
