@@ -111,6 +111,7 @@ public class NetTask : protocol.TaskProto.ClientRequest.IReceiveRequest
     public void On_LS2C_DirectFinishTaskFail(PtKeyValueInfo errinfo, int taskid, int sessionID)
     {
         Debug.Log("On_LS2C_DirectFinishTaskFail");
+        UIHouse.instance.OPCloseConectingWaiting(false);
     }
     
     // 一键完成任务
