@@ -2,6 +2,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 /// <summary>
 /// 动物摆放设置读取脚本。
 /// </summary>
@@ -42,14 +43,14 @@ public static class PetInfoConfig
             ItemData data = new ItemData();
             data.name = info.GetAttribute("name");
             // Every coordinate, rotation and lock attribute must be present and parseable, or
-            // loading throws. float.Parse follows the current culture's decimal separator.
-            data.position.x = float.Parse(info.GetAttribute("x"));
-            data.position.y = float.Parse(info.GetAttribute("y"));
-            data.position.z = float.Parse(info.GetAttribute("z"));
+            // loading throws. float.Parse uses the invariant culture's decimal separator.
+            data.position.x = float.Parse(info.GetAttribute("x"), CultureInfo.InvariantCulture);
+            data.position.y = float.Parse(info.GetAttribute("y"), CultureInfo.InvariantCulture);
+            data.position.z = float.Parse(info.GetAttribute("z"), CultureInfo.InvariantCulture);
             Vector3 angle;
-            angle.x = float.Parse(info.GetAttribute("rotatex"));
-            angle.y = float.Parse(info.GetAttribute("rotatey"));
-            angle.z = float.Parse(info.GetAttribute("rotatez"));
+            angle.x = float.Parse(info.GetAttribute("rotatex"), CultureInfo.InvariantCulture);
+            angle.y = float.Parse(info.GetAttribute("rotatey"), CultureInfo.InvariantCulture);
+            angle.z = float.Parse(info.GetAttribute("rotatez"), CultureInfo.InvariantCulture);
             // The rotate values are Euler angles in degrees.
             data.rotation = Quaternion.Euler(angle);
             data.lockBone = bool.Parse(info.GetAttribute("lock"));
