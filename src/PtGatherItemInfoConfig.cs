@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 //多处使用该表，多处使用，这里一次读取静态保存，供各位取就行
@@ -93,7 +94,7 @@ public static class PtGatherItemInfoConfig
             // bool.Parse accepts only "True" or "False" in any letter case, so an empty fly
             // attribute throws.
             gatherInfo.fly = bool.Parse( element.GetAttribute("fly") );
-            gatherInfo.speed = float.Parse( element.GetAttribute("speed") );
+            gatherInfo.speed = float.Parse( element.GetAttribute("speed"), CultureInfo.InvariantCulture );
 
 
             GatherDict.Add(gatherInfo.GatherItemID, gatherInfo);
