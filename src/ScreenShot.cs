@@ -60,12 +60,18 @@ public class ScreenShot : MonoBehaviour
 		{
 			// The prefab's spawn position is reused as its offset inside the photo window.
 			Vector3 pos=WBShare.transform.position;
-			WBShare.transform.parent=UIHouse.instance.PhotoWindow.transform;
-			WBShare.transform.localPosition=pos;
-
 			UIButton btn = WBShare.GetComponent<UIButton>();
-
-			btn.scriptWithMethodToInvoke = UIHouse.instance;
+			if( newGameMain.instance.curScene == newGameMain.GameScene._GAMENURSERY )
+			{
+				WBShare.transform.parent=UINursery.instance.PhotoWindow.transform;
+				btn.scriptWithMethodToInvoke = UINursery.instance;
+			}
+			else
+			{
+				WBShare.transform.parent=UIHouse.instance.PhotoWindow.transform;
+				btn.scriptWithMethodToInvoke = UIHouse.instance;
+			}
+			WBShare.transform.localPosition=pos;
 
 			btn.methodToInvoke = "SharePicture";
 
@@ -104,7 +110,7 @@ public class ScreenShot : MonoBehaviour
 		int width=Screen.width;
 		int height=Screen.height;
 		screenTex = new Texture2D(width-2, height, TextureFormat.RGB24, false);
-		screenTex.ReadPixels(new Rect(1, 0, width-1, height), 0, 0);
+		screenTex.ReadPixels(new Rect(1, 0, width-2, height), 0, 0);
 		screenTex.Apply();
 		GameObject.Find("EZGUI_Camera").camera.farClipPlane = 1000;
 		

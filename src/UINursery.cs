@@ -111,6 +111,22 @@ public class UINursery : UIBase
 	{
 		CameraBtn.ToggleState();
 	}
+
+	/// <summary>
+	/// The share button that ScreenShot adds to the nursery's photo window calls this, as
+	/// UIHouse.SharePicture does in the house.
+	/// </summary>
+	public void SharePicture(UIButton bt)
+	{
+		string picturename = string.Concat(DogsGameDefines.WB_SHARE_PIC_NOTE,GameData.instance.RoleInfo.UserID);
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		{
+			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+			{
+				jo.Call("SharePicture",picturename);
+			}
+		}
+	}
 	
 	/// <summary>
 	/// State 1 opens the photo view and hides the home button; state 0 closes it and restores home.
