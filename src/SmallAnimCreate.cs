@@ -141,8 +141,10 @@ public class SmallAnimCreate : MonoBehaviour
         // Destroyed only after the coin drop has used its position.
         Destroy(currentSmallAnimal);
         currentSmallAnimal = null;
-        if (newGameMain.instance.selectDogManager.curState == AllPetManager._PET_STATE.PET_AI
-            && newGameMain.instance.selectDogManager.curState == AllPetManager._PET_STATE.PET_GATHER_ANIMAL)
+        // A dog still walking to the animal (PET_CATCH_MOVE) or waiting by it (PET_GATHER_ANIMAL)
+        // goes back to its AI; any other state is left alone.
+        if (newGameMain.instance.selectDogManager.curState == AllPetManager._PET_STATE.PET_CATCH_MOVE
+            || newGameMain.instance.selectDogManager.curState == AllPetManager._PET_STATE.PET_GATHER_ANIMAL)
         {
             newGameMain.instance.selectDogManager.ChangePetState(AllPetManager._PET_STATE.PET_AI);
         }
