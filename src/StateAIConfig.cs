@@ -155,9 +155,8 @@ public static class StateAIConfig
         foreach (StateData temp in TempList)
         {
             sum += temp.value;
-            // With weights 3 and 1, a random number of 0 to 3 picks the first and 4 never occurs,
-            // so the second is picked only when the number is 3 or the first weight is 0.
-            if (sum >= randomnumber)
+            // With weights 3 and 1, a random number of 0 to 2 picks the first and 3 picks the second.
+            if (sum > randomnumber || totalValue == 0)
             {
                 // The float Range includes both ends.
                 time = UnityEngine.Random.Range(temp.mintime, temp.maxtime);
@@ -212,7 +211,7 @@ public static class StateAIConfig
         foreach (StateData temp in TempList)
         {
             sum += temp.value;
-            if (sum >= randomnumber)
+            if (sum > randomnumber || totalValue == 0)
             {
                 time = UnityEngine.Random.Range(temp.mintime, temp.maxtime);
                 return temp.name;
@@ -247,7 +246,7 @@ public static class StateAIConfig
 
     /// <summary>
     /// True when the state exists in the current scene's list and is not a movement state. Unmapped
-    /// scenes, including _FRIENDSBACKYARD here, leave templist null and throw.
+    /// scenes leave templist null and throw.
     /// </summary>
     public static bool IsFree(string name)
     {
@@ -261,6 +260,12 @@ public static class StateAIConfig
                 templist = FriendList;
                 break;
             case newGameMain.GameScene._GAMEBACKYARD:
+                templist = BackYardList;
+                break;
+            case newGameMain.GameScene._FRIENDSBACKYARD:
+                templist = BackYardList;
+                break;
+            case newGameMain.GameScene._GAMEVIRTUALREALITY:
                 templist = BackYardList;
                 break;
             case newGameMain.GameScene._GAMEKENNEL:
