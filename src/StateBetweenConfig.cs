@@ -62,8 +62,9 @@ public static class StateBetweenConfig
         XmlNodeList data = objectElement.ChildNodes;
         for (int i = 0; i < data.Count; i++)
         {
-            XmlElement element = (XmlElement)data[i];
-            LoadAnim(element);
+            XmlElement element = data[i] as XmlElement;
+            if (element != null)
+                LoadAnim(element);
         }
     }
 
