@@ -411,7 +411,7 @@ public class StreetBehaviourManager : MonoBehaviour {
         // Iterates a copy because the matching entry is removed from the list inside the loop;
         // freeing its lane lets GetStreetLine reuse it.
         foreach (STREET_DOG streetDog in StreetDogList.ToArray()) {
-            if (streetDog.scene_dog.user_ID != user_id || streetDog.scene_dog.dog_ID != dog_id) {
+            if (!streetDog.hasCreate || streetDog.scene_dog.user_ID != user_id || streetDog.scene_dog.dog_ID != dog_id) {
                 continue;
             }
             street_line_flag[streetDog.street_line_id] = false;
