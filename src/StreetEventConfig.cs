@@ -49,7 +49,7 @@ public class StreetEventConfig
                 // Convert.ToByte limits the type code to 0 to 255 before the cast to the enum.
                 // Values with no named member are still stored.
                 info.EventType = (protocol.EnumStreetEventType)System.Convert.ToByte(item0.Attributes.GetNamedItem("EventType").Value);
-                info.EventDesc = item0.Attributes.GetNamedItem("EventID").Value;    
+                info.EventDesc = item0.Attributes.GetNamedItem("EventDesc").Value;    
                 info.statename = item0.Attributes.GetNamedItem("statename").Value;
                 info.positionz1 = System.Convert.ToInt32(item0.Attributes.GetNamedItem("positionz1").Value);
                 info.positionz2 = System.Convert.ToInt32(item0.Attributes.GetNamedItem("positionz2").Value);
