@@ -88,6 +88,9 @@ public static class StrokePetConfig
         XmlNodeList xnl = subElement.ChildNodes;
         for (int i = 0; i < xnl.Count; i++)
         {
+            // 过滤注释
+            if (xnl[i].NodeType == XmlNodeType.Comment)
+                continue;
             XmlElement xe2 = (XmlElement)xnl[i];
             string name = xe2.Name.ToLower();
             if (name == "collider")
