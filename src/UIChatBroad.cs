@@ -242,9 +242,9 @@ public class UIChatBroad : MonoBehaviour, IDataBackUp<BackUpChatBroadExchangePag
 		backup.min_index_curpage	= min_index_curpage;
 		backup._processflag			= _processflag;
 		backup.isdata_over			= isdata_over;
-		// The list is shared by reference with the backup, so anything later added to or removed
-		// from ChatBroadAList also changes the saved copy until Clear_ApplyInfo clears it.
-		backup.ExtraInfoList		= ChatBroadAList;
+		// The backup keeps its own copy of the list, so later changes to ChatBroadAList do not
+		// affect the saved posts.
+		backup.ExtraInfoList		= new ArrayList(ChatBroadAList);
 		backup.isneedprevpage		= isneedprevpage;
 		Debug.Log ("min_index_curshow......" + min_index_curshow);
 		return backup;
@@ -780,6 +780,8 @@ public class UIChatBroad : MonoBehaviour, IDataBackUp<BackUpChatBroadExchangePag
 		}
 		// Each page keeps the smallest cursor seen, which Apply_PrevPage later uses to request the
 		// page before it.
+		if(cur_show_page >= min_index_curpage.Length)
+			Array.Resize(ref min_index_curpage, cur_show_page + 1);
 		if(min_index_curpage[cur_show_page] == 0 || min_index_curpage[cur_show_page] > min_index_curshow){	//如果存储当前页为空则采集当前页留言index
 			min_index_curpage[cur_show_page]	=	min_index_curshow;
 		}
