@@ -554,11 +554,11 @@ public class UIContest : UIBase
                 }
                 break; 	
             case CONTEST_ROUND.FINISH:
-                // The result animations get one second before the reward note appears.
+                // The result animations get one second before the reward or fail note appears.
                 // mbetweenTime is reset by every ChangeState.
                 if(mbetweenTime > 1.0f)
                 {
-                    ChangeState(CONTEST_ROUND.BONUS);
+                    ChangeState(mWintheContest ? CONTEST_ROUND.BONUS : CONTEST_ROUND.FAIL);
                 }
                 break;
             case CONTEST_ROUND.SEND:
