@@ -426,7 +426,10 @@ public partial class UIHouse : UIBase
 				CreateOnlineUserList(onlineuserlist);		
 
 				// The UserID of the last entry is the cursor for the next page request.
-				Last_Online_ID = ((protocol.PtOnlineUserInfo)onlineuserlist[onlineuserlist.Count -1]).UserID;
+				if(onlineuserlist.Count > 0)
+				{
+					Last_Online_ID = ((protocol.PtOnlineUserInfo)onlineuserlist[onlineuserlist.Count -1]).UserID;
+				}
 				OPCloseConectingWaiting(false,true);
 			}
 		}
@@ -436,7 +439,10 @@ public partial class UIHouse : UIBase
 			{
 				Addfriend_Over = cangetdown == (byte)1 ? false : true;
 				GetNewOnlineList(onlineuserlist);		
-				Addfriend_Last_Online_ID = ((protocol.PtOnlineUserInfo)onlineuserlist[onlineuserlist.Count -1]).UserID;
+				if(onlineuserlist.Count > 0)
+				{
+					Addfriend_Last_Online_ID = ((protocol.PtOnlineUserInfo)onlineuserlist[onlineuserlist.Count -1]).UserID;
+				}
 				OPCloseConectingWaiting(false,true);
 				AddFriendMoverList.ReleaseUpdateOk();
 			}
