@@ -119,15 +119,15 @@ public partial class UIHouse : UIBase
 			MessageFlag [(int)message_state] = true;
 		} else {
 			int limit_index = DogsGameDefines.MESSAGE_UI_MAX_COUNT;
-			// This branch walks Message_Message ids and MessageList, not Record_Message and
-			// RecordList. It adds at most MESSAGE_UI_MAX_COUNT existing entries and skips ids that
+			// This branch walks Record_Message ids and RecordList. It adds at most
+			// MESSAGE_UI_MAX_COUNT existing entries and skips ids that
 			// have no stored info.
-			for (int cur_index = 0, ui_index = ClientMessageManager.instance.Message_Message.start_id;
-			ui_index <= ClientMessageManager.instance.Message_Message.max_id && cur_index < limit_index; ui_index++) {
-				if (!ClientMessageManager.instance.Message_IsExistDictInfo (ui_index)) {
+			for (int cur_index = 0, ui_index = ClientMessageManager.instance.Record_Message.start_id;
+			ui_index <= ClientMessageManager.instance.Record_Message.max_id && cur_index < limit_index; ui_index++) {
+				if (!ClientMessageManager.instance.Record_IsExistDictInfo (ui_index) || !RecordList.ContainsKey (ui_index)) {
 					continue;
 				}
-				UIListItemContainer event_item = MessageList [ui_index];
+				UIListItemContainer event_item = RecordList [ui_index];
 				
 				MessageScrollList.AddItem (event_item);
 				cur_index += 1;
