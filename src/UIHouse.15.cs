@@ -113,6 +113,7 @@ public partial class UIHouse : UIBase
         {
             WBShareInterface.SendSMS(temp);
         }
+        else
         using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
@@ -133,6 +134,7 @@ public partial class UIHouse : UIBase
         {
             WBShareInterface.WBInvite(temp);
         }
+        else
         using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
