@@ -679,8 +679,10 @@ public partial class  UIHouse : UIBase
 	{		
 		
 		protocol.PtCntUserMailInfo mailinfo = GameData.instance.Mail_list[mailid];
-		// Only the first attachment is claimed; AttachList must be non-empty, and the mail id must
-		// be in Mail_list.
+		// Only the first attachment is claimed; a mail without attachment is ignored, and the mail
+		// id must be in Mail_list.
+		if(mailinfo.AttachList.Count == 0)
+		    return;
 		protocol.PtCntUserMailAttachInfo attachinfo =  (protocol.PtCntUserMailAttachInfo)mailinfo.AttachList[0];
 		if(attachinfo.IsTaked == 1)
 		    return;
@@ -825,8 +827,9 @@ public partial class  UIHouse : UIBase
 		MailBoxViewTitle_tx.Text = mailinfo.Title;		 
 		MailBoxViewContext_tx.Text = mailinfo.Context;	
 		
-		// HasAttach 0 means no attachment; any other value reads AttachList[0].
-		if(mailinfo.HasAttach == 0) 
+		// An empty AttachList means no attachment (HasAttach is 1 for yes, 2 for no); otherwise
+		// AttachList[0] is shown.
+		if(mailinfo.AttachList.Count == 0) 
 		{
 			MailBoxViewAttacthName_tx.Text = DogsGameDefines.MailBox_NonAttacth_NOTE;
 		}
