@@ -179,16 +179,24 @@ public partial class UIHouse : UIBase
 			StartCoroutine(StartInsertNewMail());
 			yield break;
 		}
-		// The scan starts below the oldest id by the new-mail count and runs up to the newest id.
+		// The scan starts just above the top item's id when the list already shows mail, otherwise
+		// below the oldest id by the new-mail count, and runs up to the newest id.
 		// Every id found is inserted at the top, so ids are added in ascending order and the
 		// newest ends up first.
 		long MailTemp = GameData.instance.Olderest_Mail_ID - GameData.instance.NewMailCout;
+		if (MailBoxDetail_List.Count > 0)
+		{
+			MailTemp = (long)((IEZDragDrop)MailBoxDetail_List.GetItem(0)).Data + 1;
+		}
 		while (MailTemp <= GameData.instance.Newest_Mail_ID)
 		{
 			if (GameData.instance.Mail_list.ContainsKey(MailTemp))
 			{
 				InsertAMailItem(MailTemp);
-				CurrentShowEndID = MailTemp;
+				if (MailBoxDetail_List.Count == 1)
+				{
+					CurrentShowEndID = MailTemp;
+				}
 			}
 			MailTemp++;
 		}
