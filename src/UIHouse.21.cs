@@ -591,14 +591,14 @@ public partial class UIHouse : UIBase
 		// Concern apply the marriage item in GoodsBag.
 		foreach (PtCntUserGoodsInfo goods in GameData.instance.RoleInfo.GoodsBag)
 		{
-			// Each goods 2001 in the bag sends its own use request, so holding several sends
-			// several.
+			// Only the first goods 2001 in the bag sends a use request, so holding several sends
+			// one.
 			if(goods.GoodsID == 2001)
 			{
 				hasStick = true;
 				
 				NetControl.instance.netbase.UseDogUpgradeGoods(GameData.instance.VisitUserRoleInfo.UserID, curSelectDogInfo.UserDogID, goods.GoodsID, goods.UniqueID);
-				
+				break;
 			}
 		}
 		
