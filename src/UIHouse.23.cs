@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 using UnityEngine;
@@ -591,9 +592,9 @@ public partial class UIHouse : UIBase
         {
             if(MyExceptionManager.instance.CheckPatternAcc(mCurrentPatternID))
             {
-                // The numbers use ToString with the current culture, so the decimal separator
-                // depends on the device locale.
-                string param = (PatternSlider_X.Value - 0.5f).ToString() + "," + (0.5f - PatternSlider_Y.Value).ToString() + "," + PatternSlider_R.Value.ToString() + "," + PatternSlider_G.Value.ToString() + "," + PatternSlider_B.Value.ToString();
+                // The numbers use ToString with the invariant culture, so the decimal separator
+                // does not depend on the device locale.
+                string param = (PatternSlider_X.Value - 0.5f).ToString(CultureInfo.InvariantCulture) + "," + (0.5f - PatternSlider_Y.Value).ToString(CultureInfo.InvariantCulture) + "," + PatternSlider_R.Value.ToString(CultureInfo.InvariantCulture) + "," + PatternSlider_G.Value.ToString(CultureInfo.InvariantCulture) + "," + PatternSlider_B.Value.ToString(CultureInfo.InvariantCulture);
                 NetControl.instance.netbase.DogDrawPattern(newGameMain.instance.selectDogManager.dog_id, 99004, " ", 1, mCurrentPatternID, param);
             }
             else
