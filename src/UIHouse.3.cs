@@ -746,10 +746,8 @@ public partial class UIHouse : UIBase {
 		noticetemp.otherstate = OTHERSTATE.VISITSTATE;
 		notice_queue.Enqueue(noticetemp);
 		
-		// This first call always runs, even while another notice is on screen. ShowNoticeWindow
-		// then sets isshowdone to false, so the guarded call below only runs when SetShowProcess
-		// rejected the notice.
-		ShowNoticeWindow();
+		// Shows the notice straight away only when no other notice is on screen; otherwise it
+		// waits in the queue.
 		if(isshowdone)
 		{
 			ShowNoticeWindow();
