@@ -810,10 +810,10 @@ public partial class UIHouse : UIBase
 	{
 
         // Toy.Scene lists the scenes where the toy may be used. The current scene number must
-        // appear in it.
+        // appear in it; otherwise the message names the first allowed scene.
         if (!HelperTool.SplitterContainString(toy.Scene, ((int)newGameMain.instance.curScene).ToString()))
         {
-            ExcptionWindowShow(DogsGameDefines.CANNOT_USE_THE_PROP_IN_SCENE.Replace("XX", DogsGameDefines.SCENE_NAME[int.Parse(toy.Scene)]), true);
+            ExcptionWindowShow(DogsGameDefines.CANNOT_USE_THE_PROP_IN_SCENE.Replace("XX", DogsGameDefines.SCENE_NAME[int.Parse(toy.Scene.Split(',')[0])]), true);
             return;
         }
 		
