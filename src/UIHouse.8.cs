@@ -725,7 +725,7 @@ public partial class UIHouse : UIBase
     private void CreateDiamondItem()
     {
         // Only 2 page containers are allocated, so more than 16 diamond packs would index past the
-        // array. A trailing partial page is never added to the list.
+        // array. A trailing partial page is added after the loop.
         int show_num = 2;
         int pageindex = 0;
         Vector3 pos = new Vector3(0, 0, 0);
@@ -782,6 +782,11 @@ public partial class UIHouse : UIBase
                 shopdiamond_list[(int)shopdiamond_state].Add(uilistitem[(pageindex - 1) / 8]);
             }
 
+        }
+        if (pageindex % 8 != 0)
+        {
+            shopitem_list.AddItem(uilistitem[(pageindex - 1) / 8]);
+            shopdiamond_list[(int)shopdiamond_state].Add(uilistitem[(pageindex - 1) / 8]);
         }
         SetPointPageSlider(ShopPointerBtnS);
 
