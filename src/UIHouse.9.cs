@@ -85,12 +85,17 @@ public partial class UIHouse : UIBase
 
             npushnum = npushnum + 1;
             // A page is added to the list only once its eighth item is placed. A last page with
-            // fewer than eight items is never added to shopitem_list or shopdiamond_list.
+            // fewer than eight items is added after the loop.
             if (npushnum % 8 == 0)
             {
                 shopitem_list.AddItem(ui_shop_list[(npushnum - 1) / 8]);
                 shopdiamond_list[(int)shopdiamond_state].Add(ui_shop_list[(npushnum - 1) / 8]);
             }
+        }
+        if (npushnum % 8 != 0)
+        {
+            shopitem_list.AddItem(ui_shop_list[npushnum / 8]);
+            shopdiamond_list[(int)shopdiamond_state].Add(ui_shop_list[npushnum / 8]);
         }
         SetPointPageSlider(ShopPointerBtnS);
     }
@@ -698,9 +703,8 @@ public partial class UIHouse : UIBase
                     SimpleSprite CareFriendImage =
                                        HelperTool.FindChildGameObject(uiitemcontroler.gameObject, "CareFriendImage")
                                        .GetComponent<SimpleSprite>();
-                    // The colors look swapped relative to the flag: a logout sets full white, and
-                    // a login sets the dimmed color.
-                    if (!islogin)
+                    // A login sets full white, and a logout sets the dimmed color.
+                    if (islogin)
                     {
                         CareFriendImage.SetColor(Color.white);
                     }
