@@ -21,6 +21,7 @@ public class UIL2TypeWindow : MonoBehaviour
     /// the moved last tab.
     /// </summary>
     private int actucial_rb_num;
+    private bool plusOneRbMoved;
 
 
 	public UIL2TypeWindow()
@@ -210,13 +211,13 @@ public class UIL2TypeWindow : MonoBehaviour
 		ChangeRBStateFunctionDele = null;
 
 
-        // A count of 1 is skipped, so a single Plus_One tab is never restored. Tab 1 is never
-        // moved here.
-        if (actucial_rb_num > 1)
+        // Only a tab that a Plus_One setup actually moved is restored.
+        if (plusOneRbMoved)
         {
             // Example: with "a|b|c" in Plus_One style, tab 3 is moved back to where it stood
             // before the move.
             L2Type_rb[actucial_rb_num - 1].transform.localPosition = Orignal_PlusOneRbPos;
+            plusOneRbMoved = false;
         }
 
 
@@ -373,6 +374,7 @@ public class UIL2TypeWindow : MonoBehaviour
 				{
 					this.Orignal_PlusOneRbPos = this.L2Type_rb[i].transform.localPosition;
 					this.L2Type_rb[i].transform.localPosition = this.Default_PlusOneRbPos;
+					this.plusOneRbMoved = true;
 				}
 			}
 			else
@@ -402,6 +404,7 @@ public class UIL2TypeWindow : MonoBehaviour
 				{
 					this.Orignal_PlusOneRbPos = this.L2Type_rb[i].transform.localPosition;
 					this.L2Type_rb[i].transform.localPosition = this.Default_PlusOneRbPos;
+					this.plusOneRbMoved = true;
 				}
 			}
 			else
