@@ -277,6 +277,18 @@ public class UINoteWindow : MonoBehaviour {
 			CurNoteTitle.Text = note.cur_note_title;
 		}
 		
+		if(note.IsChangeComfirmBtnName)
+		{
+			IsChangeComfirmBtnName = true;
+			ComFirmButton.Text = note.comfirm_btn_name;
+		}
+		
+		if(note.IsChangeCancelBtnName)
+		{
+			IsChangeCancelBtnName = true;
+			CancelButton.Text = note.cancel_btn_name;
+		}
+		
 		UINoteText1.Text = note.note1;
 		UINoteText2.Text = note.note2;
 		
@@ -486,7 +498,14 @@ public class UINoteWindow : MonoBehaviour {
 	{
 		GameObject newItem = new GameObject();
 		newItem.AddComponent("UIListItemContainer");
-		UIButton NoteItemToAdd = GetItemIcon(goodid).GetComponent<UIButton>();
+		GameObject iconObj = GetItemIcon(goodid);
+		UIButton NoteItemToAdd = iconObj.GetComponent<UIButton>();
+		if(NoteItemToAdd == null)
+		{
+			Destroy(iconObj);
+			Destroy(newItem);
+			return;
+		}
 		
 		NoteItemToAdd.Text = DogsGameDefines.WorldMesg_COLOR + " +" + num;
 		
@@ -599,7 +618,7 @@ public class UINoteWindow : MonoBehaviour {
 	
 	/// <summary>
 	/// Polls once a second until Start has run and the queue has an entry, then shows the head
-	/// note.
+	/// note unless a note is already showing.
 	/// </summary>
 	private IEnumerator ShowNoteLately()
 	{
@@ -608,7 +627,10 @@ public class UINoteWindow : MonoBehaviour {
 		
 		if(UINoteShowList.Count != 0 && isstart)
 		{
-			UINoteShowING((UINoteWindow)UINoteShowList[0]);
+			if(!IsUINoteWindowShow)
+			{
+				UINoteShowING((UINoteWindow)UINoteShowList[0]);
+			}
 		}
 		else
 		{
