@@ -91,12 +91,11 @@ namespace VirtualWorld
 
         public char ReadChar()
         {
-            checkUnderflow(1);
+            checkUnderflow(2);
 
-            // BitConverter.ToChar reads two bytes, yet only one is checked and consumed; the next
-            // read starts one byte later.
+            // BitConverter.ToChar reads two bytes, so two are checked and consumed.
             char ret = BitConverter.ToChar(_stream, _pointer);
-            _pointer = _pointer + 1;
+            _pointer = _pointer + 2;
 
             return ret;
         }
