@@ -347,6 +347,8 @@ public class BehaviourInteractDog : BehaviourInterface
 					if (mCurrentAnimList == null)
 					{
 						Debug.Log("--- RandomAction error-----" + petManager.mCurrentInteractAction);
+						petManager.mShouldEndInteract = true;
+						petManager.mIsInteractState = false;
 					}
 
 					// 开始播放次数
