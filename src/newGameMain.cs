@@ -812,13 +812,15 @@ public class newGameMain : MonoBehaviour
         patternMat.SetTexture("_DecalTex", tex);
         for (int i = 0; i < meshList.Length; i++)
         {
-            // For body meshes, the shared decal material takes over, and each mesh's original main
-            // texture is copied onto it. Because every mesh writes to the same patternMat, the
-            // last mesh's texture wins.
+            // For body meshes, a copy of the decal material takes over, and each mesh's original
+            // main texture is copied onto its own copy. The shared patternMat, used by the head,
+            // keeps the last mesh's texture.
             if (meshList[i].gameObject.name != "dog_head" && meshList[i].gameObject.name != "dog_eye")
             {
                 Texture td = meshList[i].sharedMaterial.mainTexture;
-                meshList[i].sharedMaterial = patternMat;
+                patternMat.SetTexture("_MainTex", td);
+                patternMat.SetTextureOffset("_DecalTex", pos);
+                meshList[i].sharedMaterial = new Material(patternMat);
                 meshList[i].sharedMaterial.SetTexture("_MainTex", td);
                 meshList[i].sharedMaterial.SetTexture("_DecalTex", tex);
                 meshList[i].sharedMaterial.SetTextureOffset("_DecalTex", pos);
