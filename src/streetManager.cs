@@ -954,12 +954,13 @@ public partial class StreetManager : MonoBehaviour
             {
                 StreetCheckFlag = true;
 
-                if (event_hit_timer < DogsGameDefines.CLICK_INTERVAL)
+                if (event_hit_timer < DogsGameDefines.CLICK_INTERVAL &&
+                    StreetBehaviourManager.instance.Street_Event_Now.ContainsKey(Cur_House_NO))
                 {
 
                     HelperTool.NewGameObject("01_Sound/Scene/UI/prefab/select_furni").audio.Play();
 
-                    // Throws KeyNotFoundException if the current house has no event entry.
+                    // Reached only when the current house has an event entry.
                     var HouseEvent = StreetBehaviourManager.instance.Street_Event_Now[Cur_House_NO];
 
                     var StreetInfo = StreetEventConfig.StreetEventInfoList[HouseEvent.EventID];
