@@ -1102,12 +1102,16 @@ public class UIKennel : UIBase
 			// Items in a row are 176 apart: x = -264, -88, 88, 264.
 			itempos.x += 176;
 			itemcount ++;
-			// A page is added to the list only once it holds all 8 items. With 10 items, items 8
-			// and 9 sit in a container that is never added.
+			// A full page is added here; a last page with fewer than 8 items is added after the
+			// loop.
 			if (itemcount % (rowitemnum * 4) == 0)
 			{
 				shopitem_list.AddItem(ShopContainer [(itemcount - 1) /(rowitemnum*4)]);
 			}
+		}
+		if (itemcount % (rowitemnum * 4) != 0)
+		{
+			shopitem_list.AddItem(ShopContainer [itemcount /(rowitemnum*4)]);
 		}
 		
 	}
@@ -1177,6 +1181,10 @@ public class UIKennel : UIBase
 			{
 				shopitem_list.AddItem(ShopContainer [(itemcount - 1) /(rowitemnum*4)]);
 			}
+		}
+		if (itemcount % (rowitemnum * 4) != 0)
+		{
+			shopitem_list.AddItem(ShopContainer [itemcount /(rowitemnum*4)]);
 		}
 		
 	}
