@@ -493,7 +493,7 @@ public partial class UIHouse : UIBase
         {
             for (int i = 0, j = ClientMessageManager.instance.Message_Message.start_id; j <= ClientMessageManager.instance.Message_Message.max_id && i < DogsGameDefines.MESSAGE_UI_MAX_COUNT; j++)
             {
-                if (ClientMessageManager.instance.Message_IsExistDictInfo(j))
+                if (ClientMessageManager.instance.Message_IsExistDictInfo(j) && MessageList.ContainsKey(j))
                 {
                     MessageScrollList.AddItem(MessageList[j]);
                     i++;
