@@ -123,6 +123,8 @@ public class TakePhoto : MonoBehaviour {
         startLoad = false;
         Photo.ShowImagePicker("album");
         Resources.UnloadUnusedAssets();
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
+            return;
         // Calls TakePhoto on the current Android activity. This needs the Android player;
         // elsewhere AndroidJavaClass fails.
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -143,6 +145,8 @@ public class TakePhoto : MonoBehaviour {
         startLoad = false;
         Photo.ShowImagePicker("takePhoto");
         Resources.UnloadUnusedAssets();
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
+            return;
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))

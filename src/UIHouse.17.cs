@@ -1017,8 +1017,10 @@ public partial class UIHouse : UIBase
 				}
 				break;
 			case "SettingDetailAboutBtn":
-				VersionInterface.SendEmail("support@game-studio.example");
-				HelperTool.ShowFeedBack(GameData.instance.AccountInfo.LoginName);
+				if (Application.platform == RuntimePlatform.IPhonePlayer)
+					VersionInterface.SendEmail("support@game-studio.example");
+				else
+					HelperTool.ShowFeedBack(GameData.instance.AccountInfo.LoginName);
 				break;
 			case "SettingDetailMarkBtn":
 				if (Application.platform == RuntimePlatform.IPhonePlayer)
