@@ -110,7 +110,7 @@ public partial class FurniControlManager : MonoBehaviour
         if (Furni_Inter_State != FURNI_INTERACT_STATE.Stop)
         {
             // The timer stops counting at 3, so after any idle period it holds a value of at least
-            // 3. FurniInterInit also starts it at 3, which means the first tap always counts.
+            // 3. FurniInterInit also starts it at 3, so a first tap never counts as a double tap.
             if (furni_inter_click_time < 3)
             {
                 furni_inter_click_time += Time.deltaTime;
@@ -121,8 +121,8 @@ public partial class FurniControlManager : MonoBehaviour
                  !UIManager.instance.DidAnyPointerHitUI())
             {
                 // The timer resets to 0 on every qualifying tap (see below), so this branch runs
-                // only when the previous tap was at least CLICK_INTERVAL ago. A quick repeat tap
-                // only resets the timer and may show the time left.
+                // only on a double tap, the second within CLICK_INTERVAL of the first. A single
+                // tap only resets the timer and may show the time left.
                 if (furni_inter_click_time <= DogsGameDefines.CLICK_INTERVAL) //点击家具
                 {
                     Select_Furni_AS.Play();  //播放该交互家具点击声音
