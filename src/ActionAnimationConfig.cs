@@ -30,8 +30,8 @@ public static class ActionAnimationConfig
 	private static bool isload = false;
 
 	/// <summary>
-	/// Every child of the root and of an action must be an element, and looptime must parse as an
-	/// int.
+	/// Comments are skipped. Every other child of the root and of an action must be an element, and
+	/// looptime must parse as an int.
 	/// </summary>
 	public static void LoadConfig(string configFile)
 	{
@@ -46,6 +46,8 @@ public static class ActionAnimationConfig
 		XmlNodeList nodes = root.ChildNodes;
 		for (int i = 0; i < nodes.Count; i++)
 		{
+			if (nodes[i].NodeType == XmlNodeType.Comment)
+				continue;
 			XmlElement target = (XmlElement)nodes[i];
 
 			Action action = new Action();
@@ -57,6 +59,8 @@ public static class ActionAnimationConfig
 			XmlNodeList anims = target.ChildNodes;
 			for (int j = 0; j < anims.Count; j++)
 			{
+				if (anims[j].NodeType == XmlNodeType.Comment)
+					continue;
 				XmlElement anim = (XmlElement)anims[j];
 				if (anim.Name.ToLower() == "animation")
 				{

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 //===========================================================================================
 //寵物換裝類
@@ -102,11 +103,11 @@ public class AlterAvatar{
             // PatternPos is "x,y" for the decal offset, optionally followed by three colour
             // values, e.g. "0.2,0.5,1,0.8,0.8" gives offset (0.2,0.5) and colour (1,0.8,0.8,0).
             string[] temp = info.PatternPos.Split(',');
-            Vector2 vec = new Vector2(float.Parse(temp[0]), float.Parse(temp[1]));
+            Vector2 vec = new Vector2(float.Parse(temp[0], CultureInfo.InvariantCulture), float.Parse(temp[1], CultureInfo.InvariantCulture));
 
             if (temp.Length > 2)
             {
-                Vector4 pColor = new Vector4(float.Parse(temp[2]), float.Parse(temp[3]), float.Parse(temp[4]), 0f);
+                Vector4 pColor = new Vector4(float.Parse(temp[2], CultureInfo.InvariantCulture), float.Parse(temp[3], CultureInfo.InvariantCulture), float.Parse(temp[4], CultureInfo.InvariantCulture), 0f);
                 texMat.SetVector("_Color", pColor);
             }
 
@@ -116,11 +117,13 @@ public class AlterAvatar{
             {
                 if (pet[j].gameObject.name != "dog_head" && pet[j].gameObject.name != "dog_eye")
                 {
-                    // The body texture is read before the shared material is replaced, then copied
-                    // into the decal material as _MainTex.
+                    // The body texture is read before the material is replaced, then copied into
+                    // this mesh's own copy of the decal material as _MainTex.
                     Texture t2d = pet[j].sharedMaterial.mainTexture;
 
-                    pet[j].sharedMaterial = texMat;                    
+                    texMat.SetTexture("_MainTex", t2d);
+                    texMat.SetTextureOffset("_DecalTex", vec);
+                    pet[j].sharedMaterial = new Material(texMat);
 
                     pet[j].sharedMaterial.SetTexture("_MainTex", t2d);
                     pet[j].sharedMaterial.SetTexture("_DecalTex", decalTex);

@@ -107,8 +107,8 @@ public static class AnimationSoundConfig
 
         for (int i = 0; i < xmlNodeList.Count; i++)
         {
-            // Every child is cast to XmlElement, so a comment or text node directly under the root
-            // throws here.
+            if (xmlNodeList[i].NodeType == XmlNodeType.Comment)
+                continue;
             XmlElement e = (XmlElement) xmlNodeList[i];
             if (e.Name == "Same")
             {
@@ -133,6 +133,8 @@ public static class AnimationSoundConfig
 
         for (int i = 0; i < xmlClipNodeList.Count; i++)
         {
+            if (xmlClipNodeList[i].NodeType == XmlNodeType.Comment)
+                continue;
             XmlElement e = (XmlElement) xmlClipNodeList[i];
             if (e.Name != "clip")
                 continue;
@@ -157,6 +159,8 @@ public static class AnimationSoundConfig
 
         for (int i = 0; i < xmlClipNodeList.Count; i++)
         {
+            if (xmlClipNodeList[i].NodeType == XmlNodeType.Comment)
+                continue;
             XmlElement e = (XmlElement)xmlClipNodeList[i];
             // Unlike the "Same" section, this one only accepts a capitalised "Clip".
             if (e.Name != "Clip")
@@ -170,6 +174,8 @@ public static class AnimationSoundConfig
             XmlNodeList dogNodeList = e.ChildNodes;
             for (int j = 0; j < dogNodeList.Count; j++)
             {
+                if (dogNodeList[j].NodeType == XmlNodeType.Comment)
+                    continue;
                 XmlElement dog = (XmlElement)dogNodeList[j];
                 if (dog.Name == "Dog")
                 {

@@ -33,8 +33,8 @@ public class BehaviourPlayAnimation : BehaviourInterface
         XmlNodeList nodes = element.ChildNodes;
         for (int i = 0; i < nodes.Count; i++)
         {
-            XmlElement itemNode = (XmlElement)nodes[i];
-            if (itemNode.Name == "animation")
+            XmlElement itemNode = nodes[i] as XmlElement;
+            if (itemNode != null && itemNode.Name == "animation")
             {
                 mAnimName = itemNode.GetAttribute("name");
                 mLoopTime = int.Parse(itemNode.GetAttribute("looptime"));

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;
 /// <summary>
 /// One touch rule per collider name, read from an "Action" element; empty attributes come back as
@@ -80,17 +81,19 @@ public class BehaviourTouch : BehaviourInterface {
     private bool mMouseButtonDown = false;
 
 	/// <summary>
-	/// Only "Pose" and "Action" children are read. Every child is cast to XmlElement, so a comment
-	/// or text node in the XML throws an InvalidCastException.
+	/// Only "Pose" and "Action" children are read. Comments are skipped; every other child is cast
+	/// to XmlElement, so a text node in the XML throws an InvalidCastException.
 	/// </summary>
 	public void LoadXML(XmlElement element){
 		XmlNodeList nodes = element.ChildNodes;
 		for (int i = 0; i < nodes.Count; i++) {
+			if (nodes[i].NodeType == XmlNodeType.Comment)
+				continue;
 			XmlElement itemNode = (XmlElement)nodes[i];
 			if (itemNode.Name == "Pose") {
                 mPoseName = itemNode.GetAttribute("name");
                 // float.Parse throws if "passtime" is missing or not a number.
-                mPassTime = float.Parse(itemNode.GetAttribute("passtime"));
+                mPassTime = float.Parse(itemNode.GetAttribute("passtime"), CultureInfo.InvariantCulture);
 
                 mHeadAnim = itemNode.GetAttribute("anim");
                 if (itemNode.ChildNodes.Count > 0)
@@ -101,10 +104,12 @@ public class BehaviourTouch : BehaviourInterface {
                     mIdleexpressionAnims = new List<ExpressionAnimInfo>();
 
                     XmlNodeList aniNodes = itemNode.ChildNodes;
-                    foreach (XmlElement aniNode in aniNodes)
+                    foreach (XmlNode aniNode in aniNodes)
                     {
+                        if (aniNode.NodeType == XmlNodeType.Comment)
+                            continue;
                         ExpressionAnimInfo info = new ExpressionAnimInfo();
-                        info.LoadXml(aniNode);
+                        info.LoadXml((XmlElement)aniNode);
                         mIdleexpressionAnims.Add(info);
                     }
                 }

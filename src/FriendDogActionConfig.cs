@@ -20,8 +20,9 @@ public static class FriendDogActionConfig {
 
 	
 	/// <summary>
-	/// There is no load-once guard, so a second call appends every action again. Every child must
-	/// be an element, or the cast throws, and friendvalue must parse as an int.
+	/// There is no load-once guard, so a second call appends every action again. Comments are
+	/// skipped; every other child must be an element, or the cast throws, and friendvalue must
+	/// parse as an int.
 	/// </summary>
 	public static void LoadConfig(string configFile){
 		string configxml = HelperTool.LoadTextAsset(configFile);
@@ -31,6 +32,8 @@ public static class FriendDogActionConfig {
 		XmlElement root = (XmlElement)actions;
 		XmlNodeList nodes = root.ChildNodes;
 		for(int i = 0;i<nodes.Count;i++){
+			if(nodes[i].NodeType == XmlNodeType.Comment)
+				continue;
 			XmlElement target=(XmlElement)nodes[i];
 			
 			Action action = new Action();
@@ -54,6 +57,8 @@ public static class FriendDogActionConfig {
 	private static void LoadAnimationList(ArrayList animList,XmlElement subElement){
 		XmlNodeList nodes = subElement.ChildNodes;
 		for(int i =0 ;i<nodes.Count;i++){
+			if(nodes[i].NodeType == XmlNodeType.Comment)
+				continue;
 			XmlElement target=(XmlElement)nodes[i];
 			// The name check ignores case, so "Animation" also counts. Other elements are skipped,
 			// and looptime must parse as an int.

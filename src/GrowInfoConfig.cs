@@ -27,10 +27,12 @@ public static class GrowInfoConfig
 		XmlNode jsonNode = root.SelectSingleNode("Items");
 		XmlElement item = (XmlElement)jsonNode;
 		XmlNodeList nodelist = item.ChildNodes;
-		// Every child of Items must be an element, since the cast throws on comments or whitespace
-		// nodes.
+		// Comments are skipped. Every other child of Items must be an element, since the cast
+		// throws on whitespace nodes.
 		for(int i=0;i<nodelist.Count;i++)
 		{
+			if(nodelist[i].NodeType == XmlNodeType.Comment)
+				continue;
 			XmlElement element = (XmlElement)(nodelist[i]);
 			GrowCell cell = new GrowCell();
 			cell.from = int.Parse(element.GetAttribute("from"));

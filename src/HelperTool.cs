@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 public static class HelperTool
 {
@@ -255,14 +256,14 @@ public static class HelperTool
 		string[] tmp = SplitterString(str);   
 		if (tmp.Length < 3)
 			return Quaternion.identity;
-		return new Quaternion(float.Parse(tmp[0]), float.Parse(tmp[1]), float.Parse(tmp[2]), 0);
+		return new Quaternion(float.Parse(tmp[0], CultureInfo.InvariantCulture), float.Parse(tmp[1], CultureInfo.InvariantCulture), float.Parse(tmp[2], CultureInfo.InvariantCulture), 0);
 	}
 	public static Vector3 ParseVector3(string str)
 	{
 		string[] tmp = SplitterString(str);   
 		if (tmp.Length < 3)
 			return Vector3.zero;
-		return new Vector3(float.Parse(tmp[0]), float.Parse(tmp[1]), float.Parse(tmp[2]));
+		return new Vector3(float.Parse(tmp[0], CultureInfo.InvariantCulture), float.Parse(tmp[1], CultureInfo.InvariantCulture), float.Parse(tmp[2], CultureInfo.InvariantCulture));
 	}
 	/// <summary>
 	/// Any parse failure, including a null string, returns defValue. ParseFloat and ParseBool
@@ -280,7 +281,7 @@ public static class HelperTool
 	public static float ParseFloat(string str, float defValue)
 	{
 		try {
-			return float.Parse(str);
+			return float.Parse(str, CultureInfo.InvariantCulture);
 		}
 		catch {
 			return defValue;
@@ -759,8 +760,9 @@ public static class PetListCofig
 			XmlNodeList nchild = e.ChildNodes;
 			for (int j = 0; j < nchild.Count; j++)//循环所有子结点
 			{
-				// Every child node of a pet is cast to XmlElement, so comments inside a pet entry
-				// are not allowed here. Only the Tail and Eye children are read.
+				// Only the Tail and Eye children are read.
+				if(nchild[j].NodeType == XmlNodeType.Comment)
+					continue;
 				XmlElement ec = (XmlElement)nchild[j];
 				string cName = ec.Name;
 				switch(cName)

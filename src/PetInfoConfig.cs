@@ -22,10 +22,14 @@ public static class PetInfoConfig
         XmlNode root = doc.SelectSingleNode("Config");
         XmlElement re = (XmlElement)root;
         XmlNodeList list = re.ChildNodes;
-        // Every child of Config, and every child of each entry, must be an element, because each
-        // is cast to XmlElement.
+        // Comments are skipped. Every other child of Config, and of each entry, must be an
+        // element, because each is cast to XmlElement.
         for (int i = 0; i < list.Count; i++)
         {
+            if (list[i].NodeType == XmlNodeType.Comment)
+            {
+                continue;
+            }
             XmlElement element = (XmlElement)list[i];
             LoadInfo(element);
         }
@@ -39,6 +43,10 @@ public static class PetInfoConfig
         XmlNodeList list = element.ChildNodes;
         for (int i = 0; i < list.Count; i++)
         {
+            if (list[i].NodeType == XmlNodeType.Comment)
+            {
+                continue;
+            }
             XmlElement info = (XmlElement)list[i];
             ItemData data = new ItemData();
             data.name = info.GetAttribute("name");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 
@@ -62,10 +63,12 @@ public static class StateAIConfig
         XmlNodeList data = objectElement.ChildNodes;
 
         ArrayList templist = null;
-        // Comment nodes are not skipped here, so any XML comment under StateClass fails the
-        // XmlElement cast.
         for (int i = 0; i < data.Count; i++)
         {
+            if (data[i].NodeType == XmlNodeType.Comment)
+            {
+                continue;
+            }
             XmlElement element = (XmlElement)data[i];
             switch (element.Name)
             {
@@ -96,11 +99,15 @@ public static class StateAIConfig
             XmlNodeList datason = elementson.ChildNodes;
             for (int j = 0; j < datason.Count; j++)
             {
+                if (datason[j].NodeType == XmlNodeType.Comment)
+                {
+                    continue;
+                }
                 StateData stateData = new StateData();
                 XmlElement elementsonson = (XmlElement)datason[j];
                 stateData.name = elementsonson.GetAttribute("name");
-                stateData.maxtime = float.Parse(elementsonson.GetAttribute("max"));
-                stateData.mintime = float.Parse(elementsonson.GetAttribute("min"));
+                stateData.maxtime = float.Parse(elementsonson.GetAttribute("max"), CultureInfo.InvariantCulture);
+                stateData.mintime = float.Parse(elementsonson.GetAttribute("min"), CultureInfo.InvariantCulture);
                 stateData.value = int.Parse(elementsonson.GetAttribute("value"));
                 templist.Add(stateData);
             }

@@ -33,8 +33,8 @@ public static class StateBetweenConfig
         XmlNodeList animation = element.ChildNodes;
         for (int j = 0; j < animation.Count; j++)
         {
-            XmlElement animelement = (XmlElement)animation[j];
-            if (animelement.Name == "animation")
+            XmlElement animelement = animation[j] as XmlElement;
+            if (animelement != null && animelement.Name == "animation")
             {
                 Anim.Name = animelement.GetAttribute("name");
                 Anim.Trail = bool.Parse(animelement.GetAttribute("trail"));

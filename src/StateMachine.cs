@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 public class StateMachine 
 {
@@ -50,6 +51,8 @@ public class StateMachine
 		XmlNodeList ListConfigElement = Config.ChildNodes;
 		for (int i = 0; i < ListConfigElement.Count;i++)
 		{
+			if (ListConfigElement[i].NodeType == XmlNodeType.Comment)
+				continue;
 			XmlElement configElement = (XmlElement)ListConfigElement[i];
 			if (configElement.Name == "GlobalAnim")
 			{
@@ -62,6 +65,8 @@ public class StateMachine
 		XmlNodeList temp = ListStates.ChildNodes;
 		for (int i = 0; i < temp.Count;++i)
 		{
+			if (temp[i].NodeType == XmlNodeType.Comment)
+				continue;
 			XmlElement statesElement = (XmlElement)temp[i];
 			State tempState = new State();
 			tempState.LoadXML(statesElement);
@@ -116,20 +121,23 @@ public class StateMachine
 			{
 				mEyeAnim = new AnimRandom();
 				mEyeAnim.Name = animElement.GetAttribute("name");
-				mEyeAnim.Max = float.Parse(animElement.GetAttribute("maxtime"));
-				mEyeAnim.Min = float.Parse(animElement.GetAttribute("mintime"));
+				mEyeAnim.Max = float.Parse(animElement.GetAttribute("maxtime"), CultureInfo.InvariantCulture);
+				mEyeAnim.Min = float.Parse(animElement.GetAttribute("mintime"), CultureInfo.InvariantCulture);
 			}
 			if (animElement.Name == "closeeye")
 			{
 				mCloseEyeAnims = new List<CloseEyeInfo>();
 				mCloseAnim = animElement.GetAttribute("name");
 
-				foreach (XmlElement element1 in animElement.ChildNodes)
+				foreach (XmlNode node1 in animElement.ChildNodes)
 				{
+					if (node1.NodeType == XmlNodeType.Comment)
+						continue;
+					XmlElement element1 = (XmlElement)node1;
 					CloseEyeInfo data = new CloseEyeInfo();
 					data.name = element1.GetAttribute("name");
-					data.mStartTime = float.Parse(element1.GetAttribute("start"));
-					data.mTime = float.Parse(element1.GetAttribute("time"));
+					data.mStartTime = float.Parse(element1.GetAttribute("start"), CultureInfo.InvariantCulture);
+					data.mTime = float.Parse(element1.GetAttribute("time"), CultureInfo.InvariantCulture);
 					mCloseEyeAnims.Add(data);
 				}
 			}
@@ -693,6 +701,8 @@ public class State
 
 		for (int i =0 ; i < ListState.Count; i++)
 		{
+			if (ListState[i].NodeType == XmlNodeType.Comment)
+				continue;
 			XmlElement stateElement = (XmlElement)ListState[i];
 			if (stateElement.Name == "Behaviours")
 			{
@@ -710,6 +720,8 @@ public class State
 			
 			for (int i = 0; i < ListBehaviours.Count; i++)
 			{
+				if (ListBehaviours[i].NodeType == XmlNodeType.Comment)
+					continue;
 				XmlElement BehaviourXML = (XmlElement)ListBehaviours[i];
 				string behaviourName = BehaviourXML.GetAttribute("name");	
 
@@ -727,6 +739,8 @@ public class State
 
 			for (int i = 0; i < ListLinks.Count; i++)
 			{
+				if (ListLinks[i].NodeType == XmlNodeType.Comment)
+					continue;
 				XmlElement LinkElement = (XmlElement)ListLinks[i];
 				Link link = new Link();
 				link.LoadXML(LinkElement);

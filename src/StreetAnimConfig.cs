@@ -27,6 +27,10 @@ public static class StreetAnimConfig  // 配置场景动画
         for (int i = 0; i < data.Count; i++)
         {
             //解析需要播放的动作 
+            if (data[i].NodeType == XmlNodeType.Comment)
+            {
+                continue;
+            }
             XmlElement element = (XmlElement)data[i];
             string actionname = element.GetAttribute("name");
             ActionList.Add(actionname);

@@ -22,8 +22,8 @@ public class TrailInfo
         XmlNodeList nodes = element.ChildNodes;
         for (int i = 0; i < nodes.Count; i++)
         {
-            XmlElement itemNode = (XmlElement)nodes[i];
-            if (itemNode.Name == "conditon")
+            XmlElement itemNode = nodes[i] as XmlElement;
+            if (itemNode != null && itemNode.Name == "conditon")
             {
                 ConditionInfo info = new ConditionInfo();
                 // Each attribute is one operator letter followed by an integer. For example, "a50"

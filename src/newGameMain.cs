@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using proto = protocol;
 
@@ -803,10 +804,10 @@ public class newGameMain : MonoBehaviour
         Texture tex = HelperTool.NewTexture2DRes("01_Arts/pattern/" + patternName);
         SkinnedMeshRenderer[] meshList = petModel.GetComponentsInChildren<SkinnedMeshRenderer>();
         string[] posList = patternPos.Split(',');
-        Vector2 pos = new Vector2(float.Parse(posList[0]), float.Parse(posList[1]));
+        Vector2 pos = new Vector2(float.Parse(posList[0], CultureInfo.InvariantCulture), float.Parse(posList[1], CultureInfo.InvariantCulture));
         if (posList.Length > 2)
         {
-            Vector4 patternColor4 = new Vector4(float.Parse(posList[2]),float.Parse(posList[3]),float.Parse(posList[4]),0); 
+            Vector4 patternColor4 = new Vector4(float.Parse(posList[2], CultureInfo.InvariantCulture),float.Parse(posList[3], CultureInfo.InvariantCulture),float.Parse(posList[4], CultureInfo.InvariantCulture),0); 
             patternMat.SetVector("_Color", patternColor4);
         }
         patternMat.SetTexture("_DecalTex", tex);
