@@ -176,9 +176,17 @@ namespace Game.Tests
             EngineLoop.Step(0.02f);
             animals.InstanceSmallAnim(1);
             Assert.Equal("butterfly", animals.currentSmallAnimal.name);
+            // The dog in its AI (after its first idle) walks to the animal (its SmallAnimalMove, which
+            // the prefab's art holds), and is back in its AI once the animal is caught.
+            AllPetManager dog = newGameMain.instance.selectDogManager;
+            GameSession.StepUntil(() => dog.curState == AllPetManager._PET_STATE.PET_AI);
+            animals.currentSmallAnimal.AddComponent<SmallAnimalMove>();
+            EngineLoop.Step(0.02f);
+            Assert.Equal(AllPetManager._PET_STATE.PET_CATCH_MOVE, dog.curState);
             Net.CaptureSmallAnimalInHome(FirstDog.UserDogID, PtGatherItemInfoConfig.GetGatherItemID("butterfly"));
             GameSession.StepUntil(() => animals.currentSmallAnimal == null);
             Assert.Null(animals.currentSmallAnimal);
+            Assert.Equal(AllPetManager._PET_STATE.PET_AI, dog.curState);
 
             // Half the catches drop the butterfly's goods (HomeTakeAwardGoodsRate): it lies on the floor,
             // held back from the bag, and counts once when picked up (GetDropManager.AddDrop's part for it).
@@ -234,7 +242,7 @@ namespace Game.Tests
             // The store call that UIHouse.BuyDimondCall makes on the phone, with the purchase that the
             // test's own calls let through the store and the server: its receipt brings the product's
             // 60 diamonds (DiamondInfo's Num); 10 of them buy the gold pack.
-            new GameObject("UIHouse").AddComponent<UIHouse>();
+            UIHouse house = new GameObject("UIHouse").AddComponent<UIHouse>();
             IAPInterface.AcceptNextPurchaseForTest("paid");
             server.World.AcceptNextPurchaseForTest("paid");
             IAPInterface.BuyProCall("diamond_60");
@@ -243,6 +251,30 @@ namespace Game.Tests
             GameSession.StepUntil(() => GameData.instance.RoleInfo.Gold != gold && GameData.instance.AccountInfo.Cash != 60);
             Assert.Equal(gold + 1000, GameData.instance.RoleInfo.Gold);
             Assert.Equal(50, GameData.instance.AccountInfo.Cash);
+
+            // The shop's Diamond and Gold tabs tapped (the L2 tabs UIHouse.Map_Diamond sets up), with the
+            // shop's parts and item prefab (as LoadingShopWindowInit finds them): the shipped data's one
+            // diamond pack, then its one gold pack, is a first page, partly filled.
+            System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            GameObject item = new GameObject("Diamond_Item");
+            foreach (string text in new string[] { "Diamod_Num", "Diamond_Cost" })
+                new GameObject(text).AddComponent<SpriteText>().transform.parent = item.transform;
+            new GameObject("Price_Icon").AddComponent<UIStateToggleBtn>().transform.parent = item.transform;
+            new GameObject("ShopItemBuyBtn").AddComponent<UIButton>().transform.parent = item.transform;
+            UIScrollList pages = new GameObject("ShopItem_List").AddComponent<UIScrollList>();
+            typeof(UIHouse).GetField("shopitem_list", hidden).SetValue(house, pages);
+            typeof(UIHouse).GetField("shop_mover", hidden).SetValue(house, new GameObject("ShopList_Mover").AddComponent<UIListItemContainer>());
+            typeof(UIHouse).GetField("Diamond_Item", hidden).SetValue(house, item);
+            typeof(UIHouse).GetField("Gold_Item", hidden).SetValue(house, item);
+            typeof(UIHouse).GetField("ShopPointerBtnS", hidden).SetValue(house, new UIStateToggleBtn[5]);
+            typeof(UIHouse).GetField("shopdiamond_list", hidden).SetValue(house, new List<List<UIListItemContainer>> { null, new List<UIListItemContainer>() });
+            foreach (string tab in new string[] { "ShopLabel_Diamond", "ShopLabel_Gold" })
+            {
+                UIRadioBtn shopTab = new GameObject(tab).AddComponent<UIRadioBtn>();
+                shopTab.SetValueChangedDelegate((EZValueChangedDelegate)Delegate.CreateDelegate(typeof(EZValueChangedDelegate), house, "DiamondShopRadioBtnFunction"));
+                shopTab.SimulateClick();
+                Assert.Equal(1, pages.Count);
+            }
             GameSession.Stop(server);
         }
 

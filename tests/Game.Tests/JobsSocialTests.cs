@@ -223,6 +223,25 @@ namespace Game.Tests
             NetControl.instance.netbase.DelMyMail(mail.MailID);
             GameSession.StepUntil(() => GameData.instance.Mail_list.Count == 0);
             Assert.Empty(GameData.instance.Mail_list);
+
+            // A mail without attachment (HasAttach 2, an empty AttachList) opened in the mail view (its
+            // parts, as UIHouse.LoadMaidBoxDetail finds them): it tells there is none, and its
+            // attachment button claims nothing.
+            bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "No food today", new PtCntMailAttachSendList()));
+            bella.StepUntil(() => GameData.instance.Mail_list.Count == 1);
+            long plain = new List<long>(GameData.instance.Mail_list.Keys)[0];
+            UIHouse house = new GameObject("UIHouse").AddComponent<UIHouse>();
+            BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            foreach (string window in new string[] { "MailBoxDetailReceive_Window", "MailBoxDetailView_Window" })
+                typeof(UIHouse).GetField(window, hidden).SetValue(house, new UIBase.Panel { uiPanelBase = new GameObject(window).AddComponent<UIPanel>() });
+            foreach (string text in new string[] { "MailBoxViewTitle_tx", "MailBoxViewContext_tx", "MailBoxViewAttacthName_tx" })
+                typeof(UIHouse).GetField(text, hidden).SetValue(house, new GameObject(text).AddComponent<SpriteText>());
+            typeof(UIHouse).GetField("My_Mail_View_List", hidden).SetValue(house, new GameObject("MailBoxDetail List").AddComponent<MyScrollList>());
+            typeof(UIHouse).GetField("attachsendlist", hidden).SetValue(house, new PtCntMailAttachSendList());
+            typeof(UIHouse).GetField("CurrentSelectMailId", hidden).SetValue(house, plain);
+            typeof(UIHouse).GetMethod("OpenViewMailFuction", hidden).Invoke(house, new object[] { plain });
+            Assert.Equal(DogsGameDefines.MailBox_NonAttacth_NOTE, GameObject.Find("MailBoxViewAttacthName_tx").GetComponent<SpriteText>().Text);
+            Assert.Null(Record.Exception(() => house.MailBoxDetailBtnClick(new GameObject("MailBoxViewAttacth").AddComponent<UIButton>())));
             bella.Destroy();
             GameSession.Stop(server);
         }
