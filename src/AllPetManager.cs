@@ -71,7 +71,7 @@ public class AllPetManager : MonoBehaviour
     public _PET_STATE curState = _PET_STATE.PET_IDLE;
     public _PET_STATE mLastState = _PET_STATE.PET_IDLE;
 
-    // Touch (BehaviourTouch) and practice (UIHouse.4)
+    // Touch (BehaviourTouch) and practice (UIHouse.Practice)
     public bool canTouch;
     public bool mIsChoosen;
     public string mCurrentTouchBone;
@@ -93,7 +93,7 @@ public class AllPetManager : MonoBehaviour
     public bool mStopMove;
     public bool mCanLookAt;
 
-    // Friend-dog interaction (UIHouse.21/22, BehaviourFriendDog)
+    // Friend-dog interaction (UIHouse.FriendDogInteract/RoleInfoDetail, BehaviourFriendDog)
     public GameObject mFriendTargDog;
     public AllPetManager mFriendTargDogManager;
     public string mFriendInteractName;
@@ -184,7 +184,7 @@ public class AllPetManager : MonoBehaviour
                 alteravatar.PatternInit(dog.PatternList);
             }
             alteravatar.SetPetScale(dog.GetTime);
-            if (dog.MarryState == 3 && dog.Gender == 2) // expecting, as UIHouse.21.cs/13.cs read it
+            if (dog.MarryState == 3 && dog.Gender == 2) // expecting, as UIHouse.FriendDogInteract.cs/MessageWindow.cs read it
             {
                 CreatePregnantState();
             }

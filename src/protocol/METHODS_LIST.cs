@@ -5,7 +5,7 @@ namespace protocol
 {
     public partial class METHODS
     {
-        // Same list layout as METHODS.7.cs: a short count, then the elements back to back.
+        // Same list layout as METHODS.Server.cs: a short count, then the elements back to back.
         public static void PtCntDogMallList_Write(InStream ins, PtCntDogMallList v)
         {
             ins.WriteShort((short)v.Count);

@@ -469,7 +469,7 @@ namespace GameServer
             m_babies.Add(baby);
             Couple(owner, dam, delegate(Account a, PtCntUserDogInfo dog)
             {
-                // Expecting (3), married again (2: UIHouse.21.cs's breed button); a dog divorced
+                // Expecting (3), married again (2: UIHouse.FriendDogInteract.cs's breed button); a dog divorced
                 // while expecting stays single.
                 if (dog.MarryState == 3)
                     dog.MarryState = 2;

@@ -295,7 +295,7 @@ namespace GameServer
                     PayGoldAndCash(acc, -Number(award, "AwardGold"), -Number(award, "AwardCash"));
                     string[] awardGoods = (award == null ? "" : award.GetAttribute("AwardGoodsID")).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                     // Day 5's row is a pool, of which the client's draw lands on slot 0, its gold
-                    // (GameData.TheRandomAwardID is never set, UIHouse.4.cs): the pool's goods are not paid.
+                    // (GameData.TheRandomAwardID is never set, UIHouse.Practice.cs): the pool's goods are not paid.
                     if (acc.LoginDays >= 5 && Number(award, "AwardGold") > 0)
                         awardGoods = new string[0];
                     foreach (string goodsId in awardGoods)
@@ -1301,7 +1301,7 @@ namespace GameServer
                     break;
                 case "C2LS_GoodsExchange":
                     // The collected goods of the set that the bag holds go from it, each one short is
-                    // paid at its CashPrice in diamonds (as the exchange row reckons it, UIHouse.16.cs),
+                    // paid at its CashPrice in diamonds (as the exchange row reckons it, UIHouse.ExchangeAndDiscover.cs),
                     // and the target goods come in.
                     XmlElement exchange = Config("PtGoodsExchangeInfo", "TargetGoodsID", (int)req["exchangeid"]);
                     int[] setHeld = new int[5];
@@ -1621,12 +1621,12 @@ namespace GameServer
             PtCntUserDogInfo dog = (PtCntUserDogInfo)owner.Role.DogList[i];
             if (mate == null)
             {
-                dog.MarryState = 0; // UIHouse.13.cs: single
+                dog.MarryState = 0; // UIHouse.MessageWindow.cs: single
                 dog.MateUserID = dog.MateUserDogID = 0;
             }
             else if (dog.MarryState == 2 && dog.MateUserDogID == mate.Value.UserDogID)
             {
-                dog.MarryState = 3; // UIHouse.21.cs/13.cs: expecting (the care button, the pregnancy, no breeding)
+                dog.MarryState = 3; // UIHouse.FriendDogInteract.cs/MessageWindow.cs: expecting (the care button, the pregnancy, no breeding)
                 if (dog.Gender == 2)
                 {
                     dog.LastFetationTime = Wire.Now();
@@ -1636,7 +1636,7 @@ namespace GameServer
             }
             else
             {
-                dog.MarryState = 2; // UIHouse.21.cs: married, the breed button shows
+                dog.MarryState = 2; // UIHouse.FriendDogInteract.cs: married, the breed button shows
                 dog.MateUserID = mateOwner.UserID;
                 dog.MateUserDogID = mate.Value.UserDogID;
                 dog.LastMarryTime = Wire.Now();

@@ -137,10 +137,10 @@ namespace Game.Tests
         {
             StartGame();
             // The cases of UIHouse.DailyItemClick ("pencil" does nothing).
-            string click = Regex.Match(File.ReadAllText(Path.Combine(SourceFolder(), "UIHouse.5.cs")), @"void DailyItemClick.*?\n    }", RegexOptions.Singleline).Value;
+            string click = Regex.Match(File.ReadAllText(Path.Combine(SourceFolder(), "UIHouse.DailyCare.cs")), @"void DailyItemClick.*?\n    }", RegexOptions.Singleline).Value;
             foreach (Match m in Regex.Matches(click, "case \"(\\w+)\":"))
                 Assert.True(m.Groups[1].Value == "pencil" || GoodsManager.instance.Good_dictList.Values.Any(g => g.ItemType == m.Groups[1].Value), m.Groups[1].Value);
-            // Sold in the mall at a price (its confirm counts at least 1 gold, UIHouse.9.cs), or a gather item's award.
+            // Sold in the mall at a price (its confirm counts at least 1 gold, UIHouse.ShopBuy.cs), or a gather item's award.
             GoodsMallManager.LoadFromXml("DogConfigs/PtGoodsMallInfo");
             protocol.PtGoodsMallInfo sold;
             foreach (int id in new int[] { 51001, 51002, 51003, 51004, 98002, 98003 })

@@ -25,7 +25,7 @@ namespace Game.Tests
         {
             GameServer.Server server = GameSession.StartWithRole("j27@example.com");
             // UIHouse.ExchangeTOServer on the dog house's row with none of the set: each of the four
-            // goods short at its CashPrice (UIHouse.16.cs), which a role without diamonds cannot pay.
+            // goods short at its CashPrice (UIHouse.ExchangeAndDiscover.cs), which a role without diamonds cannot pay.
             Func<int, int> shortfall = missing => missing * GoodsManager.instance.AllType_GetDictInfo(51004).CashPrice;
             Net.GoodsExchange(31002, GoodsExchangeConfig.ExchangeGoodsList[31002].ExchangeWay, shortfall(4));
             GameSession.StepUntil(() => ScreenNote() != null);
@@ -183,7 +183,7 @@ namespace Game.Tests
             OtherPlayer bella = new OtherPlayer(server, "bella44@example.com");
             AllPetManager max = VisitHouse(bella);
             Marry(bella, max.dog_id);
-            // Married: 2, the state UIHouse.21.cs offers the breed button for.
+            // Married: 2, the state UIHouse.FriendDogInteract.cs offers the breed button for.
             Assert.Equal(2, FirstDog.MarryState);
             Mate(bella, max);
 

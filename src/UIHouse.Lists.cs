@@ -307,7 +307,7 @@ public partial class UIHouse : UIBase
 	#endregion
 
 	#region practice window style buttons
-	// The "Practice Window" buttons bound in UIHouse.3: each starts the training of its trick
+	// The "Practice Window" buttons bound in UIHouse.PlayerControl: each starts the training of its trick
 	// through PIListClick, as a row of the trick list does.
 	public void Action_HandStand(UIButton btn)
 	{
