@@ -542,13 +542,13 @@ public class StreetBehaviourManager : MonoBehaviour {
         if (DogCommitAward && ServerCommitAward) {
             UINoteWindow noteWindow = new UINoteWindow();
             if (street_awardgold > 0) {
-                noteWindow.AddAnItemToNoteList(2, street_awardgold);
+                noteWindow.AddAnItemToNoteList((int)UINoteWindow.NOTEITEM_ID.AddDogCoin, street_awardgold);
             }
             if (street_awardmaturity > 0) {
-                noteWindow.AddAnItemToNoteList(8, street_awardmaturity);
+                noteWindow.AddAnItemToNoteList((int)UINoteWindow.NOTEITEM_ID.AddMaturity, street_awardmaturity);
             }
             if (street_awardexp > 0) {
-                noteWindow.AddAnItemToNoteList(9, street_awardexp);
+                noteWindow.AddAnItemToNoteList((int)UINoteWindow.NOTEITEM_ID.AddUserExp, street_awardexp);
             }
             if (street_awardgoodslist.Count > 0) {
                 PtCntUserGoodsInfo goods = (PtCntUserGoodsInfo)street_awardgoodslist[0];

@@ -337,23 +337,22 @@ public class UIContest : UIBase
             targetDogManager.ChangeTrain("train_idle");
             UINoteWindow noteBonusW = new UINoteWindow();
 			
-            // Only street contests show the score item. The numbers 16, 2, 9 and 8 are note item
-            // kinds used by UINoteWindow.
+            // Only street contests show the score item.
             if(mReturnSceneType == (byte)newGameMain.GameScene._GAMESTREET)
             {
-                noteBonusW.AddAnItemToNoteList(16, mReceiveScore);
+                noteBonusW.AddAnItemToNoteList((int)DogsGameDefines.ROLE_PROPERTY_ID.SCORE, mReceiveScore);
             }
             
             if(mReceiveGoldNum != 0) {
-                noteBonusW.AddAnItemToNoteList(2, mReceiveGoldNum);
+                noteBonusW.AddAnItemToNoteList((int)DogsGameDefines.ROLE_PROPERTY_ID.GOLD, mReceiveGoldNum);
             }
             
             if(mReceiveHeartExp != 0) {
-                noteBonusW.AddAnItemToNoteList(9, mReceiveHeartExp);
+                noteBonusW.AddAnItemToNoteList((int)DogsGameDefines.ROLE_PROPERTY_ID.EXP, mReceiveHeartExp);
             }
             
             if(mReceiveMaturityNum != 0) {
-                noteBonusW.AddAnItemToNoteList(8, mReceiveMaturityNum);
+                noteBonusW.AddAnItemToNoteList((int)DogsGameDefines.ROLE_PROPERTY_ID.MATURITY, mReceiveMaturityNum);
             }
             
             noteBonusW.UINoteWindowShowingDele+=UINoteWindow.instance.StarEffectInCostDiamontWindowShow;

@@ -473,13 +473,13 @@ public partial class UIHouse : UIBase {
 		if (goodid < 10) {
 			switch (goodid) {
 				// money
-				case 1 :
+				case (int)DogsGameDefines.ROLE_PROPERTY_ID.DIAMOND :
 					return HelperTool.NewGameObject ("New Prefab/property Task/diamond");
 				// starbell
-				case 2 :
+				case (int)DogsGameDefines.ROLE_PROPERTY_ID.GOLD :
 					return HelperTool.NewGameObject ("New Prefab/property Task/gold");
 				// love
-				case 9 :
+				case (int)DogsGameDefines.ROLE_PROPERTY_ID.EXP :
 					return HelperTool.NewGameObject ("New Prefab/property Task/heartexp");
 			}
 			Debug.Log (goodid + "物品不属于任何类型！");

@@ -92,12 +92,11 @@ namespace GameServer
                     acc.Tasks.RemoveAt(i);
                     foreach (XmlElement award in Configs("PtTaskAwardInfo", "TaskID", (int)req["taskid"]))
                     {
-                        // Below 10 the award is the role's own (UIHouse.GetTaskAwardGoods): 1 diamonds,
-                        // 2 gold, 9 exp; above, goods.
+                        // Below 10 the award is the role's own (UIHouse.GetTaskAwardGoods); above, goods.
                         int goodsId = Number(award, "GoodsID"), num = Number(award, "Num");
-                        if (goodsId == 1 || goodsId == 2)
-                            PayGoldAndCash(acc, goodsId == 2 ? -num : 0, goodsId == 1 ? -num : 0);
-                        else if (goodsId == 9)
+                        if (goodsId == (int)DogsGameDefines.ROLE_PROPERTY_ID.DIAMOND || goodsId == (int)DogsGameDefines.ROLE_PROPERTY_ID.GOLD)
+                            PayGoldAndCash(acc, goodsId == (int)DogsGameDefines.ROLE_PROPERTY_ID.GOLD ? -num : 0, goodsId == (int)DogsGameDefines.ROLE_PROPERTY_ID.DIAMOND ? -num : 0);
+                        else if (goodsId == (int)DogsGameDefines.ROLE_PROPERTY_ID.EXP)
                         {
                             AddRoleExp(acc, num);
                             Push(acc, "LS2C_UpdateUserRole2C", RoleHead(acc));
