@@ -74,7 +74,7 @@ public class UIChatBroad : MonoBehaviour, IDataBackUp<BackUpChatBroadExchangePag
 		mVIPIconSign							= GameObject.Find("VIPIconSign").GetComponent<UIButton>();
 		STATE_curlabel							= 0;
 		_processflag							= 0;
-		mChat_txtf.Max_Word_Count				= 140;
+		mChat_txtf.Max_Word_Count				= DogsGameDefines.MaxChatAllowInput;
 	}
 	
 	// Update is called once per frame
@@ -563,7 +563,7 @@ public class UIChatBroad : MonoBehaviour, IDataBackUp<BackUpChatBroadExchangePag
 	private UIListItemContainer CreatSendMyMesg(){
 		UIListItemContainer	messageinputobj = ((GameObject)Instantiate(mMesgInput)).GetComponent<UIListItemContainer>();
 		MyTextField	WMesgText = HelperTool.FindChildGameObject(messageinputobj.gameObject,"WorldMesgText").GetComponent<MyTextField>();
-		WMesgText.Max_Word_Count = 60;
+		WMesgText.Max_Word_Count = DogsGameDefines.WorldMesgMaxLength;
 		WMesgText.NeedCountLetter = true;
 		WMesgText.Defount_txt	= DogsGameDefines.WorldMesgInputDefaultText;
 		SpriteText WMesgMesgCount = HelperTool.FindChildGameObject(messageinputobj.gameObject,"num_text").GetComponent<SpriteText>();

@@ -663,11 +663,11 @@ public partial class UIHouse : UIBase {
 		ChangePlayerSignature = GameObject.Find ("PlayerDetailChange Signature").GetComponent<MyTextField> ();
 		// The signature is capped at 20 characters through the inner field, and the city at 14
 		// through the wrapper's own word count.
-		ChangePlayerSignature.txt_fl.maxLength = 20;
+		ChangePlayerSignature.txt_fl.maxLength = DogsGameDefines.Max_Signture_Length;
 		ChangeNickname = GameObject.Find ("PlayerDetailChange Name").GetComponent<MyTextField> ();
 		
 		ChangeCity = GameObject.Find ("PlayerDetailChange City").GetComponent<MyTextField> ();
-		ChangeCity.Max_Word_Count = 14;
+		ChangeCity.Max_Word_Count = DogsGameDefines.MaxChangeCityAllowInput;
 		
 		ChangeBirthday_Year = GameObject.Find ("PlayerDetailChange Year").GetComponent<MyTextField> ();
 		ChangeBirthday_Month = GameObject.Find ("PlayerDetailChange Month").GetComponent<MyTextField> ();
