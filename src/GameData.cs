@@ -1110,7 +1110,7 @@ using UnityEngine;
 		private void CheckExtraAccount()
 		{
 			string keystr = string.Empty;
-			if(AccounDict.Count > 5)
+			if(AccounDict.Count > DogsGameDefines.MaxSaveAccountData)
 			{
 				foreach(CtAccounINFO count in AccounDict.Values)
 				{

@@ -212,7 +212,7 @@ public partial class UIHouse:UIBase
 	{
 		DogsMoodBar.Value = mood/100f;
 		petmood_value = mood/100f;
-		IsMoodFull = mood >= 100?true:false;
+		IsMoodFull = mood >= DogsGameDefines.DOG_MOOD_UP_LIMITED?true:false;
 	}
 	
  
