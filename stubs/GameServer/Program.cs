@@ -14,7 +14,7 @@ namespace GameServer
 
         public static int Main(string[] args)
         {
-            int port = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "18000");
+            int port = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? DogsGameDefines.GamePort.ToString());
             int webPort = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_WEB_PORT") ?? "80");
             int pregnancy = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_PREGNANCY_SECONDS") ?? "86400");
             int goodsLife = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_GOODS_LIFE_SECONDS") ?? "0");
