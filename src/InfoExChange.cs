@@ -62,10 +62,7 @@ public class InfoExChange
          Player_Coins = GameData.instance.AccountInfo.Cash;
      }
 
-	 // Despite its name, this holds the level number, not an experience amount. In the kennel it
-	 // serves as the index into RoleLevelNeedExpConfig.LevelNeedExp, which gives the experience
-	 // needed for that level.
-	 int nLevelNeedExp = RoleInfo.Level;
+	 int nLevel = RoleInfo.Level;
 	 int nFlowers = RoleInfo.HousePraisedTimes;//玩家获得的被称赞(点花)数量
 	 int nCoins = RoleInfo.Gold;//玩家金币数量
 	 // The heart value shown to the player is the role's Exp field.
@@ -83,9 +80,7 @@ public class InfoExChange
 	 SetPlayerFlowerNum(nFlowers);//玩家得到的花朵（被称赞的次数？）
 	 SetPlayerCity(RoleInfo.City);//玩家所在地
 	 SetPlayerPolaris(RoleInfo.Birthday);//玩家生日（北极星）
-	 // The second argument is the level, not the required experience. See the note on
-	 // nLevelNeedExp.
-	 SetPlayerHeart(recv_heart, nLevelNeedExp);//玩家心值
+	 SetPlayerHeart(recv_heart, nLevel);//玩家心值
 	 SetPlayerHeartLevel(RoleInfo.Level);//玩家心值等级
 	 SetPlayerHouse(RoleInfo.HouseID);//屋子ID
 	 SetPlayerVIPs(RoleInfo.C_IsVip);//玩家会员
@@ -141,7 +136,7 @@ public class InfoExChange
          Player_Coins = GameData.instance.AccountInfo.Cash;
      }
 
-	 int nLevelNeedExp = RoleInfo.Level;
+	 int nLevel = RoleInfo.Level;
 	 int nFlowers = RoleInfo.HousePraisedTimes;//玩家获得的被称赞(点花)数量
 	 int nCoins = RoleInfo.Gold;//玩家金币数量
 	 int recv_heart = RoleInfo.Exp;//玩家收到的心值
@@ -149,7 +144,7 @@ public class InfoExChange
 	 SetPlayerGoldNum(nCoins);//玩家金币数量
      SetPlayerDiamondNum(Player_Coins);//玩家钻石数
 	 SetPlayerFlowerNum(nFlowers);//玩家得到的花朵（被称赞的次数？）
-     SetPlayerHeart(recv_heart, nLevelNeedExp);//玩家心值
+     SetPlayerHeart(recv_heart, nLevel);//玩家心值
 	 SetPlayerHeartLevel(RoleInfo.Level);//玩家心值等级
 	 SetPlayerVIPs(RoleInfo.C_IsVip);//玩家会员
 	 SetPlayerMemberSign();
