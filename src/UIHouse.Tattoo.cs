@@ -59,9 +59,9 @@ public partial class UIHouse : UIBase
             string AnimIcon = PtGatherItemInfoConfig.GetGatherItemIconName(gatherItemID);
             string AnimDescribe = PtGatherItemInfoConfig.GetGatherItemDescribe(gatherItemID);
 
-            string nnn = DogsGameDefines.PARK_CATCH_ANIMALS_PROP.Replace("(0)", region);
-            nnn = nnn.Replace("(1)", AnimDescribe);
-            note.AddAnItemToNoteList("New Prefab/AnimNpc/" + AnimIcon, nnn);
+            string noteText = DogsGameDefines.PARK_CATCH_ANIMALS_PROP.Replace("(0)", region);
+            noteText = noteText.Replace("(1)", AnimDescribe);
+            note.AddAnItemToNoteList("New Prefab/AnimNpc/" + AnimIcon, noteText);
         }
 
 		UINoteWindow.instance.AddOneShowToNoteList(note);
@@ -376,19 +376,19 @@ public partial class UIHouse : UIBase
                 // PatternItemClick and ColseTattTooFun use the same rule.
                 if (dogbodyRenderers[i].sharedMaterials.Length == 2)
                 {
-                    Material[] tttttt = new Material[2];
+                    Material[] materials = new Material[2];
                     if (dogbodyRenderers[i].sharedMaterial.name == "dog_shih_tzu_a")
                     {
-                        tttttt[1] = mPatternOldMaterial;
-                        tttttt[0] = dogbodyRenderers[i].sharedMaterials[0];
+                        materials[1] = mPatternOldMaterial;
+                        materials[0] = dogbodyRenderers[i].sharedMaterials[0];
                     }
                     else
                     {
-                        tttttt[0] = mPatternOldMaterial;
-                        tttttt[1] = dogbodyRenderers[i].sharedMaterials[1];
+                        materials[0] = mPatternOldMaterial;
+                        materials[1] = dogbodyRenderers[i].sharedMaterials[1];
                     }
 
-                    dogbodyRenderers[i].sharedMaterials = tttttt;
+                    dogbodyRenderers[i].sharedMaterials = materials;
                 }
                 if (dogbodyRenderers[i].sharedMaterials.Length == 1)
                 {
@@ -435,18 +435,18 @@ public partial class UIHouse : UIBase
                 {
                     if (dogbodyRenderers[i].sharedMaterials.Length == 2)
                     {
-                        Material[] tttttt = new Material[2];
+                        Material[] materials = new Material[2];
                         if (dogbodyRenderers[i].sharedMaterial.name != "dog_shih_tzu_a")
                         {
-                            tttttt[0] = patternMaterial;
-                            tttttt[1] = dogbodyRenderers[i].sharedMaterials[1];
+                            materials[0] = patternMaterial;
+                            materials[1] = dogbodyRenderers[i].sharedMaterials[1];
                         }
                         else
                         {
-                            tttttt[0] = dogbodyRenderers[i].sharedMaterials[0];
-                            tttttt[1] = patternMaterial;
+                            materials[0] = dogbodyRenderers[i].sharedMaterials[0];
+                            materials[1] = patternMaterial;
                         }
-                        dogbodyRenderers[i].sharedMaterials = tttttt;
+                        dogbodyRenderers[i].sharedMaterials = materials;
                     }
 
                     if (dogbodyRenderers[i].sharedMaterials.Length == 1)
@@ -483,19 +483,19 @@ public partial class UIHouse : UIBase
                 {
                     if (dogbodyRenderers[i].sharedMaterials.Length == 2)
                     {
-                        Material[] tttttt = new Material[2];
+                        Material[] materials = new Material[2];
                         if (dogbodyRenderers[i].sharedMaterial.name == "dog_shih_tzu_a")
                         {
-                            tttttt[1] = patternMaterial;
-                            tttttt[0] = dogbodyRenderers[i].sharedMaterials[0];
+                            materials[1] = patternMaterial;
+                            materials[0] = dogbodyRenderers[i].sharedMaterials[0];
                         }
                         else
                         {
-                            tttttt[0] = patternMaterial;
-                            tttttt[1] = dogbodyRenderers[i].sharedMaterials[1];
+                            materials[0] = patternMaterial;
+                            materials[1] = dogbodyRenderers[i].sharedMaterials[1];
                         }
 
-                        dogbodyRenderers[i].sharedMaterials = tttttt;
+                        dogbodyRenderers[i].sharedMaterials = materials;
                     }
                     if (dogbodyRenderers[i].sharedMaterials.Length == 1)
                     {
@@ -550,19 +550,19 @@ public partial class UIHouse : UIBase
             {
                 if (dogbodyRenderers[i].sharedMaterials.Length == 2)
                 {
-                    Material[] tttttt = new Material[2];
+                    Material[] materials = new Material[2];
                     if (dogbodyRenderers[i].sharedMaterial.name == "dog_shih_tzu_a")
                     {
-                        tttttt[1] = mPatternOldMaterial;
-                        tttttt[0] = dogbodyRenderers[i].sharedMaterials[0];
+                        materials[1] = mPatternOldMaterial;
+                        materials[0] = dogbodyRenderers[i].sharedMaterials[0];
                     }
                     else
                     {
-                        tttttt[0] = mPatternOldMaterial;
-                        tttttt[1] = dogbodyRenderers[i].sharedMaterials[1];
+                        materials[0] = mPatternOldMaterial;
+                        materials[1] = dogbodyRenderers[i].sharedMaterials[1];
                     }
 
-                    dogbodyRenderers[i].sharedMaterials = tttttt;
+                    dogbodyRenderers[i].sharedMaterials = materials;
                 }
                 if (dogbodyRenderers[i].sharedMaterials.Length == 1)
                 {
