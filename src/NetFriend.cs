@@ -138,12 +138,12 @@ public class NetFriend : P.FriendProto.ClientRequest.IReceiveRequest
 		
 		// The friend must already be in FriendList; the cast assumes the stored value is a
 		// PtCntUserFriendInfo.
-		P.PtCntUserFriendInfo tmessagr= (P.PtCntUserFriendInfo)GameData.instance.FriendList[frienduserid];
-		tmessagr.C_IsOnline = 1;
+		P.PtCntUserFriendInfo friendInfo= (P.PtCntUserFriendInfo)GameData.instance.FriendList[frienduserid];
+		friendInfo.C_IsOnline = 1;
 		// Remove then Add puts the changed entry back under the same key, so later reads see the
 		// new online flag.
 		GameData.instance.FriendList.Remove(frienduserid);
-		GameData.instance.FriendList.Add(frienduserid, tmessagr); 
+		GameData.instance.FriendList.Add(frienduserid, friendInfo); 
 	}
 	public void On_BS2C_HaveFriendLogout(int frienduserid, int sessionID)
 	{
@@ -154,10 +154,10 @@ public class NetFriend : P.FriendProto.ClientRequest.IReceiveRequest
 			UIHouse.instance.FrendsLogInOut(frienduserid, false);
 		}
 		
-		P.PtCntUserFriendInfo tmessagr= (P.PtCntUserFriendInfo)GameData.instance.FriendList[frienduserid];
-		tmessagr.C_IsOnline = 0;
+		P.PtCntUserFriendInfo friendInfo= (P.PtCntUserFriendInfo)GameData.instance.FriendList[frienduserid];
+		friendInfo.C_IsOnline = 0;
 		GameData.instance.FriendList.Remove(frienduserid);
-		GameData.instance.FriendList.Add(frienduserid, tmessagr);
+		GameData.instance.FriendList.Add(frienduserid, friendInfo);
 	}
 
 	public void On_BS2C_FriendRelationShipChanged(int frienduserid, int relationship, int sessionID)
