@@ -220,16 +220,16 @@ public class NetControl : MonoBehaviour
 		WWWForm form = new WWWForm();
 		form.AddField ("CntType", GAME_APPLY_NEW_LAP_TYPE);
 		form.AddField ("CntVersion", "1.1.2");
-		string testURL;
+		string url;
 		if(GAME_APPLY_NEW_LAP_TYPE == "AndDogCn" || GAME_APPLY_NEW_LAP_TYPE == "IosDogCn")
 		{
-			testURL = "http://" + WebHost + "/DogUtilityWeb/GetLoginAddrPort.aspx";
+			url = "http://" + WebHost + "/DogUtilityWeb/GetLoginAddrPort.aspx";
 		}
 		else
 		{
-			testURL = "http://" + WebHost + "/DogUtilityWeb/GetLoginAddrPort.aspx";
+			url = "http://" + WebHost + "/DogUtilityWeb/GetLoginAddrPort.aspx";
 		}
-		WWW www = new WWW(testURL, form);
+		WWW www = new WWW(url, form);
 		Check_NetworkIP = false;
 		yield return www;
 		if ((www.error == null))
@@ -306,8 +306,8 @@ public class NetControl : MonoBehaviour
 	{
 		WWWForm form = new WWWForm();
 		form.AddField ("Account", acc);
-		string testURL = "http://" + WebHost + "/GameUserAbout/DogPassFetch.aspx";
-		WWW www = new WWW(testURL, form);
+		string url = "http://" + WebHost + "/GameUserAbout/DogPassFetch.aspx";
+		WWW www = new WWW(url, form);
 		FindPassWord = false;
 		yield return www;
 		if ((www.error == null) && (www.text != null))
