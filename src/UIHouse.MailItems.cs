@@ -183,22 +183,22 @@ public partial class UIHouse : UIBase
 		// below the oldest id by the new-mail count, and runs up to the newest id.
 		// Every id found is inserted at the top, so ids are added in ascending order and the
 		// newest ends up first.
-		long MailTemp = GameData.instance.Olderest_Mail_ID - GameData.instance.NewMailCout;
+		long mailId = GameData.instance.Olderest_Mail_ID - GameData.instance.NewMailCout;
 		if (MailBoxDetail_List.Count > 0)
 		{
-			MailTemp = (long)((IEZDragDrop)MailBoxDetail_List.GetItem(0)).Data + 1;
+			mailId = (long)((IEZDragDrop)MailBoxDetail_List.GetItem(0)).Data + 1;
 		}
-		while (MailTemp <= GameData.instance.Newest_Mail_ID)
+		while (mailId <= GameData.instance.Newest_Mail_ID)
 		{
-			if (GameData.instance.Mail_list.ContainsKey(MailTemp))
+			if (GameData.instance.Mail_list.ContainsKey(mailId))
 			{
-				InsertAMailItem(MailTemp);
+				InsertAMailItem(mailId);
 				if (MailBoxDetail_List.Count == 1)
 				{
-					CurrentShowEndID = MailTemp;
+					CurrentShowEndID = mailId;
 				}
 			}
-			MailTemp++;
+			mailId++;
 		}
 	}
 
