@@ -504,9 +504,9 @@ public partial class UIHouse : UIBase
 		// Same parsing as AgreeProposalRequest. The only difference in the call below is the final
 		// argument: 2 means refuse, where accept passes 1.
 		int i = int.Parse (s [0]);
-		int ouruid=int.Parse (s [2]);
+		int applyUserId=int.Parse (s [2]);
 		int mateid= int.Parse(s[1]);
-		NetControl.instance.netbase.AuditMakeProposal (i, ouruid, mateid, 2);
+		NetControl.instance.netbase.AuditMakeProposal (i, applyUserId, mateid, 2);
 	}
 	
 	
