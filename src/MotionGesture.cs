@@ -10,7 +10,7 @@ public class MotionGesture : MonoBehaviour {
 
     public int depth;
     public Transform[] points;
-    private ArrayList templePoints;
+    private ArrayList templatePoints;
     private ArrayList inputPoints;
     private Vector2 mCurrentPoint;
     private GameObject drawPen;
@@ -32,7 +32,7 @@ public class MotionGesture : MonoBehaviour {
         mEZGUICamera = GameObject.Find("EZGUI_Camera");
         drawPen = GameObject.Find("GestureTrail");
         inputPoints = new ArrayList();
-        templePoints = new ArrayList();
+        templatePoints = new ArrayList();
     }
 
     // Update is called once per frame
@@ -42,7 +42,7 @@ public class MotionGesture : MonoBehaviour {
         {
             inputStart = new Vector2(GameInput.mousePosition.x, GameInput.mousePosition.y);
             inputPoints.Clear();
-            templePoints.Clear();
+            templatePoints.Clear();
             // Template points are rebuilt in screen pixels on each press, so the comparison
             // follows the current EZGUI camera. Children named "Start" and "End" set the required
             // endpoints.
@@ -56,15 +56,15 @@ public class MotionGesture : MonoBehaviour {
                 {
                     continue;
                 }
-                Vector2 temple = mEZGUICamera.camera.WorldToScreenPoint(points[i].position);
-                templePoints.Add(temple);
+                Vector2 templatePoint = mEZGUICamera.camera.WorldToScreenPoint(points[i].position);
+                templatePoints.Add(templatePoint);
                 if (points[i].name == "Start")
                 {
-                    mStartPoint = temple;
+                    mStartPoint = templatePoint;
                 }
                 if (points[i].name == "End")
                 {
-                    mEndPoint = temple;
+                    mEndPoint = templatePoint;
                 }
             }
         }
@@ -108,7 +108,7 @@ public class MotionGesture : MonoBehaviour {
                     float score = 100;
                     float fscore = 0;
                     float maxScore;
-                    foreach (Vector2 p in templePoints)
+                    foreach (Vector2 p in templatePoints)
                     {
                         score = 100;
                         foreach (Vector2 point in inputPoints)
@@ -130,7 +130,7 @@ public class MotionGesture : MonoBehaviour {
                     foreach (Vector2 point2 in inputPoints)
                     {
                         score2 = 100;
-                        foreach (Vector2 p2 in templePoints)
+                        foreach (Vector2 p2 in templatePoints)
                         {
                             if (Vector2.Distance(p2, point2) < score2)
                             {
@@ -222,8 +222,8 @@ public class MotionGesture : MonoBehaviour {
         // after the lists are cleared. A destroyed pen compares equal to null from the next frame.
         if (GameInput.GetMouseButton(0) && drawPen != null)
         {
-            Vector3 temple = new Vector3(GameInput.mousePosition.x, GameInput.mousePosition.y, 300);
-            drawPen.transform.position = mEZGUICamera.camera.ScreenToWorldPoint(temple);
+            Vector3 screenPoint = new Vector3(GameInput.mousePosition.x, GameInput.mousePosition.y, 300);
+            drawPen.transform.position = mEZGUICamera.camera.ScreenToWorldPoint(screenPoint);
             Vector2 v2 = new Vector2(GameInput.mousePosition.x, GameInput.mousePosition.y);
             // The stroke is capped at 200 samples. Later movement still moves the trail but is not
             // scored.
