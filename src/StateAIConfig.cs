@@ -94,21 +94,21 @@ public static class StateAIConfig
                     templist = BabyHouseList;
                     break;
             }
-            XmlElement elementson = element;
+            XmlElement sceneElement = element;
             //解析状态
-            XmlNodeList datason = elementson.ChildNodes;
-            for (int j = 0; j < datason.Count; j++)
+            XmlNodeList stateNodes = sceneElement.ChildNodes;
+            for (int j = 0; j < stateNodes.Count; j++)
             {
-                if (datason[j].NodeType == XmlNodeType.Comment)
+                if (stateNodes[j].NodeType == XmlNodeType.Comment)
                 {
                     continue;
                 }
                 StateData stateData = new StateData();
-                XmlElement elementsonson = (XmlElement)datason[j];
-                stateData.name = elementsonson.GetAttribute("name");
-                stateData.maxtime = float.Parse(elementsonson.GetAttribute("max"), CultureInfo.InvariantCulture);
-                stateData.mintime = float.Parse(elementsonson.GetAttribute("min"), CultureInfo.InvariantCulture);
-                stateData.value = int.Parse(elementsonson.GetAttribute("value"));
+                XmlElement stateElement = (XmlElement)stateNodes[j];
+                stateData.name = stateElement.GetAttribute("name");
+                stateData.maxtime = float.Parse(stateElement.GetAttribute("max"), CultureInfo.InvariantCulture);
+                stateData.mintime = float.Parse(stateElement.GetAttribute("min"), CultureInfo.InvariantCulture);
+                stateData.value = int.Parse(stateElement.GetAttribute("value"));
                 templist.Add(stateData);
             }
         }
