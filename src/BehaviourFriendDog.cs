@@ -353,8 +353,8 @@ public class BehaviourFriendDog : BehaviourInterface
             {
                 case BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_PRO:
                     {
-                        Vector3 a = (this.mParentTransform.rotation * Vector3.forward).normalized;
-                        Vector3 b = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
+                        Vector3 facing = (this.mParentTransform.rotation * Vector3.forward).normalized;
+                        Vector3 toTarget = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
                         this.mParentTransform.Rotate(0f, 180f * Time.deltaTime * this.mTurnFlag, 0f);
                         this.mTotalTurn += 180f * Time.deltaTime;
                         // The heading is read before this frame's Rotate, and the code only turns
@@ -363,7 +363,7 @@ public class BehaviourFriendDog : BehaviourInterface
                         // example, a target 100 degrees off picks the 70 bucket, so code turns
                         // about 25 degrees at 180 per second and the 70-degree clip does the
                         // remainder.
-                        if (Vector3.Angle(a, b) < this.mCurrentProTurn + 5f)
+                        if (Vector3.Angle(facing, toTarget) < this.mCurrentProTurn + 5f)
                         {
                             this.ChangeState(this.mNeedTurnState, owner);
                         }
@@ -396,13 +396,13 @@ public class BehaviourFriendDog : BehaviourInterface
                         // This is cleared so LateUpdate stops sampling the root bone until a new
                         // turn clip is chosen.
                         this.mCurrentTurnState = null;
-                        Vector3 a2 = (this.mParentTransform.rotation * Vector3.forward).normalized;
-                        Vector3 a3 = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
-                        float num = Vector3.Angle(a2, a3);
+                        Vector3 facing = (this.mParentTransform.rotation * Vector3.forward).normalized;
+                        Vector3 toTarget = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
+                        float angleToTarget = Vector3.Angle(facing, toTarget);
                         // With Unity's y-up axes, a positive cross-product y means the target lies
                         // to the right. +1 makes Rotate turn clockwise seen from above and selects
                         // the right-hand clips.
-                        if (Vector3.Cross(a2, a3).y > 0f)
+                        if (Vector3.Cross(facing, toTarget).y > 0f)
                         {
                             this.mTurnFlag = 1f;
                         }
@@ -413,21 +413,21 @@ public class BehaviourFriendDog : BehaviourInterface
                         // Buckets: over 135 degrees uses the back-turn clip, over 70 the 70-degree
                         // clip, over 30 the 30-degree clip. At 30 or less no clip is used, and
                         // STATE_TURN_PRO turns until within 5 degrees, then walks.
-                        if (num > 135f)
+                        if (angleToTarget > 135f)
                         {
                             this.mCurrentProTurn = 135f;
                             this.mLastState = BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_BACK;
                             this.mNeedTurnState = BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_BACK;
                             this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_PRO, owner);
                         }
-                        else if (num > 70f)
+                        else if (angleToTarget > 70f)
                         {
                             this.mCurrentProTurn = 70f;
                             this.mNeedTurnState = BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_SIXTY;
                             this.mLastState = BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_SIXTY;
                             this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_PRO, owner);
                         }
-                        else if (num > 30f)
+                        else if (angleToTarget > 30f)
                         {
                             this.mCurrentProTurn = 30f;
                             this.mNeedTurnState = BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_THIRTY;
@@ -445,9 +445,9 @@ public class BehaviourFriendDog : BehaviourInterface
                     }
                 case BehaviourFriendDog.INTERACT_STATE_DOG.STATE_TURN_WALK:
                     {
-                        Vector3 a4 = (this.mParentTransform.rotation * Vector3.forward).normalized;
-                        Vector3 a5 = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
-                        if (Vector3.Cross(a4, a5).y > 0f)
+                        Vector3 facing = (this.mParentTransform.rotation * Vector3.forward).normalized;
+                        Vector3 toTarget = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
+                        if (Vector3.Cross(facing, toTarget).y > 0f)
                         {
                             this.mTurnFlag = 1f;
                         }
@@ -458,7 +458,7 @@ public class BehaviourFriendDog : BehaviourInterface
                         // This is a fine correction at 90 degrees per second. The 0.2 s cap limits
                         // it to about 18 degrees before the dog moves.
                         this.mParentTransform.Rotate(0f, 90f * Time.deltaTime * this.mTurnFlag, 0f);
-                        if (Vector3.Angle(a4, a5) < 5f || this.mStateTime > 0.2f)
+                        if (Vector3.Angle(facing, toTarget) < 5f || this.mStateTime > 0.2f)
                         {
                             this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_MOVE, owner);
                         }
@@ -466,15 +466,15 @@ public class BehaviourFriendDog : BehaviourInterface
                     }
                 case BehaviourFriendDog.INTERACT_STATE_DOG.STATE_IDLE:
                     {
-                        float num2 = Vector3.Distance(owner.transform.parent.position, this.mTargetDog.transform.parent.position);
-                        Vector3 a6 = (this.mParentTransform.rotation * Vector3.forward).normalized;
-                        Vector3 a7 = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
-                        if (Vector3.Angle(a6, a7) > 5f)
+                        float distanceToTarget = Vector3.Distance(owner.transform.parent.position, this.mTargetDog.transform.parent.position);
+                        Vector3 facing = (this.mParentTransform.rotation * Vector3.forward).normalized;
+                        Vector3 toTarget = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
+                        if (Vector3.Angle(facing, toTarget) > 5f)
                         {
                             this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_DIRECTION, owner);
                             return true;
                         }
-                        if (num2 > 4f)
+                        if (distanceToTarget > 4f)
                         {
                             this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_MOVE, owner);
                             return true;
@@ -487,23 +487,23 @@ public class BehaviourFriendDog : BehaviourInterface
                     }
                 case BehaviourFriendDog.INTERACT_STATE_DOG.STATE_MOVE:
                     {
-                        Vector3 a8 = (this.mParentTransform.rotation * Vector3.forward).normalized;
-                        Vector3 a9 = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
+                        Vector3 facing = (this.mParentTransform.rotation * Vector3.forward).normalized;
+                        Vector3 toTarget = (this.mTargetDog.transform.parent.position - this.mParentTransform.position).normalized;
                         // There is no return after this switch, so the rest of this case still
                         // runs this frame. A step, or a switch to STATE_READY_INT, can follow and
                         // replace STATE_IDLE.
-                        if (Vector3.Angle(a8, a9) > 10f)
+                        if (Vector3.Angle(facing, toTarget) > 10f)
                         {
                             this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_IDLE, owner);
                         }
-                        float num3 = Vector3.Distance(owner.transform.parent.position, this.mTargetDog.transform.parent.position);
-                        if (num3 >= 4f)
+                        float distanceToTarget = Vector3.Distance(owner.transform.parent.position, this.mTargetDog.transform.parent.position);
+                        if (distanceToTarget >= 4f)
                         {
                             // Bands by distance d, with 4 units as the stop line: walk while d <
                             // distanceToWalk + 4, keep stepping at walk speed below walkDistance +
                             // 4, run beyond that. Each step is added once per frame with no
                             // Time.deltaTime factor.
-                            if (num3 < GameDefines.distanceToWalk + 4f)
+                            if (distanceToTarget < GameDefines.distanceToWalk + 4f)
                             {
                                 // The frame that starts the walk crossfade does not move the dog.
                                 if (!this.mOwnerAnim.IsPlaying("golden_move_walk"))
@@ -517,7 +517,7 @@ public class BehaviourFriendDog : BehaviourInterface
                                     this.mParentTransform.position = owner.transform.parent.position + owner.transform.parent.rotation * Vector3.forward * GameDefines.walkSpeed;
                                 }
                             }
-                            else if (num3 < GameDefines.walkDistance + 4f)
+                            else if (distanceToTarget < GameDefines.walkDistance + 4f)
                             {
                                 this.mParentTransform.position = owner.transform.parent.position + owner.transform.parent.rotation * Vector3.forward * GameDefines.walkSpeed;
                             }
@@ -576,9 +576,9 @@ public class BehaviourFriendDog : BehaviourInterface
                     {
                         this.mParentTransform.LookAt(this.mTargetDog.transform);
                         this.mParentTransform.position = owner.transform.parent.position + GameDefines.InteractTurnSpeed * (owner.transform.parent.rotation * Vector3.left);
-                        Vector3 a10 = this.mTargetDog.transform.rotation * Vector3.forward;
-                        Vector3 a11 = owner.transform.rotation * Vector3.forward;
-                        if (Vector3.Dot(a10.normalized, a11.normalized) < 0f)
+                        Vector3 targetFacing = this.mTargetDog.transform.rotation * Vector3.forward;
+                        Vector3 facing = owner.transform.rotation * Vector3.forward;
+                        if (Vector3.Dot(targetFacing.normalized, facing.normalized) < 0f)
                         {
                             this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_IDLE, owner);
                         }
@@ -593,9 +593,9 @@ public class BehaviourFriendDog : BehaviourInterface
                     {
                         this.mParentTransform.LookAt(this.mTargetDog.transform);
                         this.mParentTransform.position = this.mParentTransform.position + GameDefines.InteractTurnSpeed * (this.mParentTransform.rotation * Vector3.right);
-                        Vector3 a12 = this.mTargetDog.transform.parent.rotation * Vector3.forward;
-                        Vector3 a13 = this.mParentTransform.rotation * Vector3.forward;
-                        if (Vector3.Dot(a12.normalized, a13.normalized) < 0f)
+                        Vector3 targetFacing = this.mTargetDog.transform.parent.rotation * Vector3.forward;
+                        Vector3 facing = this.mParentTransform.rotation * Vector3.forward;
+                        if (Vector3.Dot(targetFacing.normalized, facing.normalized) < 0f)
                         {
                             this.ChangeState(BehaviourFriendDog.INTERACT_STATE_DOG.STATE_IDLE, owner);
                         }
@@ -605,12 +605,12 @@ public class BehaviourFriendDog : BehaviourInterface
                     {
                         if (this.mMakeDogBlack != null)
                         {
-                            float a14 = ((SpriteRoot)this.mMakeDogBlackBt).Color.a;
+                            float alpha = ((SpriteRoot)this.mMakeDogBlackBt).Color.a;
                             // Each frame closes 4 percent of the gap to full opacity, so the fade
                             // rate follows the frame rate. For example, alpha 0.50 becomes 0.52.
-                            a14 = Mathf.Lerp(a14, 1f, 0.04f);
+                            alpha = Mathf.Lerp(alpha, 1f, 0.04f);
                             Color color = DogsGameDefines.XXOO_COLOR;
-                            color.a = a14;
+                            color.a = alpha;
                             ((SpriteRoot)this.mMakeDogBlackBt).SetColor(color);
                         }
                         this.mFriendInteractBonusTime += Time.deltaTime;
