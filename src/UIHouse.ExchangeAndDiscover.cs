@@ -17,7 +17,7 @@ public partial class UIHouse : UIBase
             {
                 // The array is indexed 1..4 to match UseGoodsID and UseGoodsNum; slot 0 is never
                 // used.
-                int[] numArray = new int[5];
+                int[] heldCounts = new int[5];
                 foreach (protocol.PtCntUserGoodsInfo ptCntUserGoodsInfo in GameData.instance.RoleInfo.GoodsBag)
                 {
                     // A bag entry whose ID fills several requirement slots is added to each of
@@ -25,10 +25,10 @@ public partial class UIHouse : UIBase
                     for (int key = 1; key <= 4; ++key)
                     {
                         if (keyValuePair.Value.UseGoodsID[key] == ptCntUserGoodsInfo.GoodsID)
-                            numArray[key] += (int)ptCntUserGoodsInfo.Num;
+                            heldCounts[key] += (int)ptCntUserGoodsInfo.Num;
                     }
                 }
-                int num = 0;
+                int diamondCost = 0;
                 GameObject child = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)ExchangeContainerSource);
                 child.name = keyValuePair.Value.TargetGoodsID.ToString();
                 for (int Key = 1; Key <= 4; ++Key)
@@ -40,9 +40,9 @@ public partial class UIHouse : UIBase
                     go.name = "CollectGoodPosi" + Key;
                     // Dims the ingredient icon when the player holds fewer than one exchange
                     // needs.
-                    if (numArray[Key] < keyValuePair.Value.UseGoodsNum[Key])
+                    if (heldCounts[Key] < keyValuePair.Value.UseGoodsNum[Key])
                         go.GetComponent<UIButton>().Color = new Color(1f, 1f, 1f, (float)DogsGameDefines.ICON_COLOR_WHEN_NONE / (float)byte.MaxValue);
-                    child.transform.Find("CollectGoodsNum" + (object)Key).gameObject.GetComponent<SpriteText>().Text = numArray[Key].ToString() + "/" + (object)keyValuePair.Value.UseGoodsNum[Key];
+                    child.transform.Find("CollectGoodsNum" + (object)Key).gameObject.GetComponent<SpriteText>().Text = heldCounts[Key].ToString() + "/" + (object)keyValuePair.Value.UseGoodsNum[Key];
                     child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().scriptWithMethodToInvoke = (MonoBehaviour)this;
                     child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().Data = (object)keyValuePair.Value.UseGoodsID[Key];
                     child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().methodToInvoke = "ShowExchangeItemResourceInfo";
@@ -61,11 +61,11 @@ public partial class UIHouse : UIBase
                     component3.methodToInvoke = "ShowExchangeItemResourceInfo";
                     component3.Data = (object)keyValuePair.Value.UseGoodsID[Key];
                     // The shortfall is priced in diamonds. Example: needing 5, holding 2,
-                    // CashPrice 3 gives 3 * (5 - 2) = 9 added to num.
-                    if (numArray[Key] < keyValuePair.Value.UseGoodsNum[Key])
-                        num += goodsDictInfo.CashPrice * (keyValuePair.Value.UseGoodsNum[Key] - numArray[Key]);
+                    // CashPrice 3 gives 3 * (5 - 2) = 9 added to diamondCost.
+                    if (heldCounts[Key] < keyValuePair.Value.UseGoodsNum[Key])
+                        diamondCost += goodsDictInfo.CashPrice * (keyValuePair.Value.UseGoodsNum[Key] - heldCounts[Key]);
                 }
-                child.transform.Find("ExchangeNeedDiamondText").gameObject.GetComponent<SpriteText>().Text = " " + num.ToString();
+                child.transform.Find("ExchangeNeedDiamondText").gameObject.GetComponent<SpriteText>().Text = " " + diamondCost.ToString();
                 GoodsManager.DataItem allTypeDictInfo = GoodsManager.instance.AllType_GetDictInfo(keyValuePair.Value.TargetGoodsID);
                 GameObject go1;
                 switch (allTypeDictInfo.GoodsClass)
@@ -118,11 +118,11 @@ public partial class UIHouse : UIBase
                 // The button name carries the target ID and Data carries the diamond cost;
                 // ExchangeTOServer reads both back.
                 component.name = keyValuePair.Value.TargetGoodsID.ToString();
-                component.Data = (object)num;
+                component.Data = (object)diamondCost;
                 component.methodToInvoke = "ExchangeTOServer";
                 // A cost of zero or less means the player holds enough of every ingredient, so the
                 // label reads as free.
-                if (num <= 0)
+                if (diamondCost <= 0)
                     component.Text = DogsGameDefines.Exchange_Free_SHOW_Text;
                 else
                     component.Text = DogsGameDefines.Exchange_Now_SHOW_Text;
@@ -206,12 +206,12 @@ public partial class UIHouse : UIBase
                     // Deducts one exchange's worth from the displayed count, clamped at zero.
                     // Example: label "7/3" becomes "4/3"; label "2/3" becomes "0/3", since
                     // diamonds covered the shortfall.
-                    int num = Math.Max(0, result - exchangeGoodsList.UseGoodsNum[index]);
-                    component1.Text = num.ToString() + "/" + exchangeGoodsList.UseGoodsNum[index];
+                    int heldCount = Math.Max(0, result - exchangeGoodsList.UseGoodsNum[index]);
+                    component1.Text = heldCount.ToString() + "/" + exchangeGoodsList.UseGoodsNum[index];
                     // Recomputes the diamond cost from the new counts, using the same rule as the
                     // list build, so the button's Data matches the new shortfall.
-                    if (num < exchangeGoodsList.UseGoodsNum[index])
-                        amount += GoodsManager.instance.Collect_GetDictInfo(exchangeGoodsList.UseGoodsID[index]).CashPrice * (exchangeGoodsList.UseGoodsNum[index] - num);
+                    if (heldCount < exchangeGoodsList.UseGoodsNum[index])
+                        amount += GoodsManager.instance.Collect_GetDictInfo(exchangeGoodsList.UseGoodsID[index]).CashPrice * (exchangeGoodsList.UseGoodsNum[index] - heldCount);
                 }
                 ((IUIObject)itemData).transform.Find("ExchangeNeedDiamondText").GetComponent<SpriteText>().Text = " " + amount.ToString();
                 // Only a positive cost rewrites the button Data. When the new cost is zero, the
