@@ -14,18 +14,18 @@ public class SmallAnimalMove : MonoBehaviour
         // mSpeed is overwritten from the gather item config found by this object's name.
         CanFly = PtGatherItemInfoConfig.GetGatherItemFlyFlag(gameObject.name, ref mSpeed);
         //生前X轴向左偏移
-        float temp = Random.Range(-12.1f, 0);
+        float startX = Random.Range(-12.1f, 0);
         // Starts at x -12.1 to 0 and z -23 to -1, since integer Range excludes the maximum. It
         // heads for x 0 to 13.1 and z 0 to 22 at the same height, so LookAt stays level.
-        float tempZpos = Random.Range(-23, 0);
+        float startZ = Random.Range(-23, 0);
         if (CanFly)
         {
-            transform.position = new Vector3(temp, 2f, tempZpos);
+            transform.position = new Vector3(startX, 2f, startZ);
             mTargetPos.y = 2f;
         }
         else
         {
-            transform.position = new Vector3(temp, 0.03f, tempZpos);
+            transform.position = new Vector3(startX, 0.03f, startZ);
             mTargetPos.y = 0.03f;
         }
 
