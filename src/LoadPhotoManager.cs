@@ -262,7 +262,7 @@ public class LoadPhotoManager : MonoBehaviour
 	
 	private void ProcessTexture(
 		Photo_Data pd,
-		Texture2D tt,
+		Texture2D texture,
 		byte[] bytes, bool needload)
 	{
 		int processed_number = 0;
@@ -277,7 +277,7 @@ public class LoadPhotoManager : MonoBehaviour
 					if(m.mainTexture.name == image_need_clear){
 						Destroy(m.mainTexture);
 					}
-					pd.ss[i].SetTexture(processed_number == 1 ? tt : (Texture2D)Instantiate(tt));
+					pd.ss[i].SetTexture(processed_number == 1 ? texture : (Texture2D)Instantiate(texture));
 					pd.ss[i].Setup(pd.size_w, pd.size_h, new Vector2(92, 92), new Vector2(92, 92));
 					// The name goes on the sprite's current main texture after SetTexture, which
 					// marks it for destruction on the next replacement.
@@ -296,7 +296,7 @@ public class LoadPhotoManager : MonoBehaviour
 		mp.MakePicture(Application.persistentDataPath + "/" + pd.path, bytes);
 		// If no sprite took the texture, nothing else holds it, so it is destroyed here.
 		if(processed_number == 0){
-			Destroy(tt);
+			Destroy(texture);
 		}
 	}
 	

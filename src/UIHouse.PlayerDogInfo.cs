@@ -6,14 +6,14 @@ using UnityEngine;
 public partial class UIHouse:UIBase
 {
 	#region playerinfo
-	public void SetPlayerImageByTakePhoto(Texture2D tt)
+	public void SetPlayerImageByTakePhoto(Texture2D texture)
 	{
-		PlayerImage.SetTexture(tt);
+		PlayerImage.SetTexture(texture);
 		// Sets the sprite to the photo's own pixel size, unlike dog images, which are fixed to 77
 		// by 78.
-		PlayerImage.Setup(tt.width,tt.height,new Vector2(tt.width,tt.height),new Vector2(tt.width,tt.height));
-		PlayerDetail_Image.SetTexture(tt);
-		PlayerDetail_Image.Setup(tt.width,tt.height,new Vector2(tt.width,tt.height),new Vector2(tt.width,tt.height));
+		PlayerImage.Setup(texture.width,texture.height,new Vector2(texture.width,texture.height),new Vector2(texture.width,texture.height));
+		PlayerDetail_Image.SetTexture(texture);
+		PlayerDetail_Image.Setup(texture.width,texture.height,new Vector2(texture.width,texture.height),new Vector2(texture.width,texture.height));
 	}
 	
 	public void ResetPlayerImage()
@@ -56,20 +56,20 @@ public partial class UIHouse:UIBase
 	public void SetPlayerHouse(int houseid)
 	{
         Debug.Log(houseid);
-		GameObject tt;
+		GameObject house;
 		// House id 0 uses the default house model; any other id is looked up as a furniture item
 		// whose name is the prefab name.
 		if(houseid == 0)
 		{
-			tt = HelperTool.NewGameObject("01_GameObject/Scene/house/scene_backyard_house00");
+			house = HelperTool.NewGameObject("01_GameObject/Scene/house/scene_backyard_house00");
 		}
 		else{
 			GoodsManager.FurniItem gi=GoodsManager.instance.Furni_GetDictInfo(houseid);
-			tt = HelperTool.NewGameObject("01_GameObject/Scene/house/"+gi.GoodsName);
+			house = HelperTool.NewGameObject("01_GameObject/Scene/house/"+gi.GoodsName);
 		}
 		GameObject obj = GameObject.Find("scene_backyard");
-		tt.transform.parent =obj.transform;
-		tt.transform.localPosition = DogsGameDefines.BACKYARD_HOUSE_POSI;
+		house.transform.parent =obj.transform;
+		house.transform.localPosition = DogsGameDefines.BACKYARD_HOUSE_POSI;
 	}
 	
 	#endregion
@@ -185,13 +185,13 @@ public partial class UIHouse:UIBase
 	
 	public void SetDogImage(int dogitemid)
 	{
-		Texture2D tt = (Texture2D)Resources.Load("Image/Dogs/"+DogsInfoConfig.instance.GetDogInfo(dogitemid).Icon);
-		DogImage.SetTexture(tt);
-		DogImage.Setup(77f,78f,new Vector2(tt.width,tt.height),new Vector2(tt.width,tt.height));
-		DogsDetail_Image.SetTexture(tt);
-		DogsDetail_Image.Setup(77f,78f,new Vector2(tt.width,tt.height),new Vector2(tt.width,tt.height));
-		dogschangephoto.SetTexture(tt);
-		dogschangephoto.Setup(77f,78f,new Vector2(tt.width,tt.height),new Vector2(tt.width,tt.height));
+		Texture2D texture = (Texture2D)Resources.Load("Image/Dogs/"+DogsInfoConfig.instance.GetDogInfo(dogitemid).Icon);
+		DogImage.SetTexture(texture);
+		DogImage.Setup(77f,78f,new Vector2(texture.width,texture.height),new Vector2(texture.width,texture.height));
+		DogsDetail_Image.SetTexture(texture);
+		DogsDetail_Image.Setup(77f,78f,new Vector2(texture.width,texture.height),new Vector2(texture.width,texture.height));
+		dogschangephoto.SetTexture(texture);
+		dogschangephoto.Setup(77f,78f,new Vector2(texture.width,texture.height),new Vector2(texture.width,texture.height));
 	}
 	
 	public void SetDogCharm(int charm)
@@ -426,84 +426,84 @@ public partial class UIHouse:UIBase
 	
 	public void MyLevelUpNote()
 	{
-		UINoteWindow tt = new UINoteWindow();
-		tt.note1 = DogsGameDefines.PLAYER_UP_LEVEL_NOTE;
-		tt.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = DogsGameDefines.PLAYER_UP_LEVEL_NOTE;
+		note.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	
 	private void PraiseFriendHouseNote(string rolename,int awardgold)
 	{
-		UINoteWindow tt = new UINoteWindow();
-		tt.note1 = rolename+DogsGameDefines.PRAISE_FRIENDHOUSE_NOTE+awardgold+DogsGameDefines.EDP_Money+"!";
-		tt.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = rolename+DogsGameDefines.PRAISE_FRIENDHOUSE_NOTE+awardgold+DogsGameDefines.EDP_Money+"!";
+		note.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	private void MaturityFullNote()
 	{
-		UINoteWindow tt = new UINoteWindow();
-		tt.note1 = DogsGameDefines.MATURILTY_FULL_NOTE;
-		tt.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = DogsGameDefines.MATURILTY_FULL_NOTE;
+		note.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	
 	public void MoodAddAfterUseGoodNote()
 	{
-		UINoteWindow tt = new UINoteWindow();
-		tt.note1 = DogsGameDefines.DogsMoodAdd;
-		tt.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = DogsGameDefines.DogsMoodAdd;
+		note.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	
 	
 	public void EnergyAddAfterUseGoodNote()
 	{
-		UINoteWindow tt = new UINoteWindow();
-		tt.note1 = DogsGameDefines.DogsEnergyAdd;
-		tt.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = DogsGameDefines.DogsEnergyAdd;
+		note.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	
 	public void DogLearnNewActionNote()
 	{
-		UINoteWindow tt = new UINoteWindow();
-		tt.note1 = DogsGameDefines.DogsHasNewAction;
-		tt.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = DogsGameDefines.DogsHasNewAction;
+		note.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	
 	
 	
 	private void SelectDogCannotUseNote(bool fullorless)
 	{
-		UINoteWindow tt = new UINoteWindow();
+		UINoteWindow note = new UINoteWindow();
 		if(fullorless)
 		{
-			tt.note1 = DogsGameDefines.Select_Dog_Limited_Note;
+			note.note1 = DogsGameDefines.Select_Dog_Limited_Note;
 		}
 		else{
-			tt.note1 = DogsGameDefines.Select_Dog_Limited_Less_Note;
+			note.note1 = DogsGameDefines.Select_Dog_Limited_Less_Note;
 		}
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	
 	
 	public void ExchangeSucessShowNote(int id)
 	{
 		GoodsManager.DataItem di = GoodsManager.instance.AllType_GetDictInfo(id);
-		UINoteWindow tt = new UINoteWindow();
-		tt.note1 = DogsGameDefines.ExchangeSucess_Info1+di.Describe+DogsGameDefines.ExchangeSucess_Info2;
-		tt.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = DogsGameDefines.ExchangeSucess_Info1+di.Describe+DogsGameDefines.ExchangeSucess_Info2;
+		note.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	
 	
 	public void UnLockNewGoodOKNote()
 	{
-		UINoteWindow tt = new UINoteWindow();
-		tt.note1 = DogsGameDefines.UNLockSucessNote;
-		tt.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
-		UINoteWindow.instance.AddOneShowToNoteList(tt);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = DogsGameDefines.UNLockSucessNote;
+		note.UINoteWindowShowingDele = new UINoteWindow.UINoteDelegate(UINoteWindow.instance.StarEffectInCostDiamontWindowShow);
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 	}
 	#endregion
 	#region frendhouse
