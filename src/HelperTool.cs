@@ -347,18 +347,18 @@ public static class HelperTool
 	//由部件一层层嵌套向外获得整个部件的骨架的关系
 	private static bool ReturnPaths(ref string str, GameObject pettarget)
 	{
-		GameObject tp = pettarget;
-		GameObject tpp = tp;
-		while (tpp.name.Equals("Null") != true)
+		GameObject child = pettarget;
+		GameObject node = child;
+		while (node.name.Equals("Null") != true)
 		{
 			if (str == string.Empty)
-				str = "/" + tpp.name;
+				str = "/" + node.name;
 			else
-				str =  "/" + tpp.name + str;
-			tp = tpp;
-			if (tp.transform.parent == null)
+				str =  "/" + node.name + str;
+			child = node;
+			if (child.transform.parent == null)
 				return false;
-			tpp = tp.transform.parent.gameObject;
+			node = child.transform.parent.gameObject;
 		}
 		return true;
 	}
