@@ -118,8 +118,8 @@ public static class FriendDogActionConfig {
 			Action action = (Action)ActionList[i];
 			if(action.actionName == name)
 			{
-				int temp = UnityEngine.Random.Range(0,action.reply.Length);
-				reply = action.reply[temp];
+				int replyIndex = UnityEngine.Random.Range(0,action.reply.Length);
+				reply = action.reply[replyIndex];
 			}
 		}
 		

@@ -451,11 +451,11 @@ public class StateMachine
 					// offset is dropped so only ground movement is undone.
 					if (mDisplaceEnd && mFrameCount > 1)
 					{
-						Vector3 temp = mRootBone.position - mRootBonePos;
-						temp.y = 0;
+						Vector3 rootOffset = mRootBone.position - mRootBonePos;
+						rootOffset.y = 0;
 						// Moving the parent by the negative offset keeps the model where the
 						// animation left it while the root bone returns to its rest spot.
-						mParentTrans.position = mParentTrans.position - temp;
+						mParentTrans.position = mParentTrans.position - rootOffset;
 						mDisplaceEnd = false;
 						mFrameCount = 0;
 					}
@@ -466,9 +466,9 @@ public class StateMachine
 					mFrameCount ++;
 					if (mDisplaceEnd && mFrameCount > 1)
 					{
-						Vector3 temp = mRootBone.position - mRootBonePos;
-						temp.y = 0;
-						mParentTrans.position = mParentTrans.position - temp;
+						Vector3 rootOffset = mRootBone.position - mRootBonePos;
+						rootOffset.y = 0;
+						mParentTrans.position = mParentTrans.position - rootOffset;
 						mDisplaceEnd = false;
 						mFrameCount = 0;
 					}

@@ -204,9 +204,9 @@ public class UIKennel : UIBase
 	
 	public void BuyDogFail(string ErrorMsg)
     {
-       UINoteWindow temp = new UINoteWindow();
-		temp.note1 = ErrorMsg;
-		UINoteWindow.instance.AddOneShowToNoteList(temp);
+       UINoteWindow note = new UINoteWindow();
+		note.note1 = ErrorMsg;
+		UINoteWindow.instance.AddOneShowToNoteList(note);
     }	
 	
 	void LoadingChooseDogsWindow()
@@ -431,16 +431,16 @@ public class UIKennel : UIBase
 			UnlockdogFunction();
 			return;
 		}
-		UINoteWindow temp = new UINoteWindow();
-		temp.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
-		temp.UINoteWindowComFirmDele = BuyDogConfirm;
-		temp.UINoteWindowCancelDele = BuyDogCancel ;
-	    temp.Cur_Show_Name = DogsGameDefines.AdoptDogShowText;
-		temp.Add_Panel_Name = BuyDogWindow.gameObject.name;   	
+		UINoteWindow note = new UINoteWindow();
+		note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+		note.UINoteWindowComFirmDele = BuyDogConfirm;
+		note.UINoteWindowCancelDele = BuyDogCancel ;
+	    note.Cur_Show_Name = DogsGameDefines.AdoptDogShowText;
+		note.Add_Panel_Name = BuyDogWindow.gameObject.name;   	
 		
-		temp.Cancle_Btn_Name = DogsGameDefines.UINoteDefaultConcelTitile;        
-		temp.Comfirm_Btn_Name = DogsGameDefines.UINoteDefaultComfirmTitile;
-	    UINoteWindow.instance.AddOneShowToNoteList(temp);					
+		note.Cancle_Btn_Name = DogsGameDefines.UINoteDefaultConcelTitile;        
+		note.Comfirm_Btn_Name = DogsGameDefines.UINoteDefaultComfirmTitile;
+	    UINoteWindow.instance.AddOneShowToNoteList(note);					
 				
 		InputPetsName.Data = -1;
 		InputPetsName.Text = string.Empty;	
@@ -726,14 +726,14 @@ public class UIKennel : UIBase
 	
 	void UnlockdogFunction()
 	{	
-		UINoteWindow temp = new UINoteWindow();
+		UINoteWindow note = new UINoteWindow();
 		DogsInfoConfig.DogInfo info = DogsInfoConfig.instance.GetDogInfo(cur_dog);
-		temp.note1 = DogsGameDefines.UNLockDogShowText + info.UnlockNeedCash;
-		temp.IsDiamondIconShow = true;
-		temp.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
-		temp.UINoteWindowComFirmDele = RequestUnLockBuyDog;
-		temp.UINoteWindowCancelDele = ShowChooseDog;
-		UINoteWindow.instance.AddOneShowToNoteList(temp);
+		note.note1 = DogsGameDefines.UNLockDogShowText + info.UnlockNeedCash;
+		note.IsDiamondIconShow = true;
+		note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+		note.UINoteWindowComFirmDele = RequestUnLockBuyDog;
+		note.UINoteWindowCancelDele = ShowChooseDog;
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 		
 		ShowHideChooseDogsWindow(false);
 	}
@@ -1261,11 +1261,11 @@ public class UIKennel : UIBase
 		{
 			return;
 		}
-		UINoteWindow temp = new UINoteWindow();
-		temp.note1 = DogsGameDefines.ComFirmMallBuyGoldNum.Replace("X", gold_num.ToString());
-		temp.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
-		temp.UINoteWindowComFirmDele = MallBuyGoldComFirm;
-		UINoteWindow.instance.AddOneShowToNoteList(temp);
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = DogsGameDefines.ComFirmMallBuyGoldNum.Replace("X", gold_num.ToString());
+		note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+		note.UINoteWindowComFirmDele = MallBuyGoldComFirm;
+		UINoteWindow.instance.AddOneShowToNoteList(note);
 		
 	}
 	public void SendBuyProductID(string product)
