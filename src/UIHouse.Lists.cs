@@ -63,7 +63,7 @@ public partial class UIHouse : UIBase
 		info.Level = level;
 		info.Icon = icon;
 		info.Gender = gender;
-		info.C_IsOnline = (byte)DogsGameDefines.ONE;
+		info.C_IsOnline = DogsGameDefines.ONE;
 		return info;
 	}
 
@@ -150,7 +150,7 @@ public partial class UIHouse : UIBase
 		UIButton btn = HelperTool.FindChildGameObject(item.gameObject, "FriendAdderLevel").GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "ViewRoleInfoClick";
-		btn.Data = (int)onlineUser.UserID;
+		btn.Data = onlineUser.UserID;
 		btn.name = "AddFriendsDetail Window";
 
 		SimpleSprite spr = HelperTool.FindChildGameObject(item.gameObject, "FriendDetailMover_PlayerImage").GetComponent<SimpleSprite>();

@@ -186,7 +186,7 @@ public partial class UIHouse : UIBase
 		long mailId = GameData.instance.Olderest_Mail_ID - GameData.instance.NewMailCout;
 		if (MailBoxDetail_List.Count > 0)
 		{
-			mailId = (long)((IEZDragDrop)MailBoxDetail_List.GetItem(0)).Data + 1;
+			mailId = (long)MailBoxDetail_List.GetItem(0).Data + 1;
 		}
 		while (mailId <= GameData.instance.Newest_Mail_ID)
 		{

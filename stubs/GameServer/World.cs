@@ -1661,7 +1661,7 @@ namespace GameServer
         private IList Users(Account acc, string name, Dictionary<string, object> req)
         {
             bool search = name == "C2RS_SearchPlayer";
-            IList list = search ? (IList)new PtSearchedUserList() : new PtOnlineUserList();
+            IList list = search ? new PtSearchedUserList() : new PtOnlineUserList();
             Type t = search ? typeof(PtSearchedUserInfo) : typeof(PtOnlineUserInfo);
             foreach (Account a in m_byId.Values)
             {

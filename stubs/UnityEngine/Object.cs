@@ -199,7 +199,7 @@ namespace UnityEngine
                 clone.transform.rotation = rotation;
             }
             clone.MakeLive();
-            return comp == null ? (Object)clone : map[comp];
+            return comp == null ? clone : map[comp];
         }
 
         private static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)

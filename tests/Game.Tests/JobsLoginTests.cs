@@ -34,7 +34,7 @@ namespace Game.Tests
             GameSession.StepUntil(() => DogsGameDefines.LAST_GAME_PORT != 0);
 
             Assert.Equal("127.0.0.1", DogsGameDefines.LAST_GAME_NETWORK_IP);
-            Assert.Equal(server.Port, (int)DogsGameDefines.LAST_GAME_PORT);
+            Assert.Equal(server.Port, DogsGameDefines.LAST_GAME_PORT);
             GameSession.Register(server, Net, "j1@example.com", "secret7");
             Assert.True(server.World.HasAccount("j1@example.com"));
             GameSession.Stop(server);
