@@ -18,7 +18,7 @@ public class DropControl : MonoBehaviour
 	{
 		get
 		{
-			int value = 0;
+			int value;
 			int.TryParse(gameObject.name.Substring(gameObject.name.LastIndexOf('_') + 1), out value);
 			return value;
 		}
