@@ -46,20 +46,6 @@ public partial class UIHouse : UIBase
                     child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().scriptWithMethodToInvoke = (MonoBehaviour)this;
                     child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().Data = (object)keyValuePair.Value.UseGoodsID[Key];
                     child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().methodToInvoke = "ShowExchangeItemResourceInfo";
-                    // Every wiring block targets the same CollectBG button, so each only repeats
-                    // the assignment before it.
-                    UIButton component1 = child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>();
-                    component1.scriptWithMethodToInvoke = (MonoBehaviour)this;
-                    component1.methodToInvoke = "ShowExchangeItemResourceInfo";
-                    component1.Data = (object)keyValuePair.Value.UseGoodsID[Key];
-                    UIButton component2 = child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>();
-                    component2.scriptWithMethodToInvoke = (MonoBehaviour)this;
-                    component2.methodToInvoke = "ShowExchangeItemResourceInfo";
-                    component2.Data = (object)keyValuePair.Value.UseGoodsID[Key];
-                    UIButton component3 = child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>();
-                    component3.scriptWithMethodToInvoke = (MonoBehaviour)this;
-                    component3.methodToInvoke = "ShowExchangeItemResourceInfo";
-                    component3.Data = (object)keyValuePair.Value.UseGoodsID[Key];
                     // The shortfall is priced in diamonds. Example: needing 5, holding 2,
                     // CashPrice 3 gives 3 * (5 - 2) = 9 added to diamondCost.
                     if (heldCounts[Key] < keyValuePair.Value.UseGoodsNum[Key])
