@@ -25,11 +25,11 @@ public partial class UIHouse : UIBase
                     for (int key = 1; key <= 4; ++key)
                     {
                         if (keyValuePair.Value.UseGoodsID[key] == ptCntUserGoodsInfo.GoodsID)
-                            heldCounts[key] += (int)ptCntUserGoodsInfo.Num;
+                            heldCounts[key] += ptCntUserGoodsInfo.Num;
                     }
                 }
                 int diamondCost = 0;
-                GameObject child = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)ExchangeContainerSource);
+                GameObject child = (GameObject)UnityEngine.Object.Instantiate(ExchangeContainerSource);
                 child.name = keyValuePair.Value.TargetGoodsID.ToString();
                 for (int Key = 1; Key <= 4; ++Key)
                 {
@@ -41,11 +41,11 @@ public partial class UIHouse : UIBase
                     // Dims the ingredient icon when the player holds fewer than one exchange
                     // needs.
                     if (heldCounts[Key] < keyValuePair.Value.UseGoodsNum[Key])
-                        go.GetComponent<UIButton>().Color = new Color(1f, 1f, 1f, (float)DogsGameDefines.ICON_COLOR_WHEN_NONE / (float)byte.MaxValue);
-                    child.transform.Find("CollectGoodsNum" + (object)Key).gameObject.GetComponent<SpriteText>().Text = heldCounts[Key].ToString() + "/" + (object)keyValuePair.Value.UseGoodsNum[Key];
-                    child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().scriptWithMethodToInvoke = (MonoBehaviour)this;
-                    child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().Data = (object)keyValuePair.Value.UseGoodsID[Key];
-                    child.transform.Find("CollectBG" + (object)Key).GetComponent<UIButton>().methodToInvoke = "ShowExchangeItemResourceInfo";
+                        go.GetComponent<UIButton>().Color = new Color(1f, 1f, 1f, (float)DogsGameDefines.ICON_COLOR_WHEN_NONE / byte.MaxValue);
+                    child.transform.Find("CollectGoodsNum" + Key).gameObject.GetComponent<SpriteText>().Text = heldCounts[Key].ToString() + "/" + keyValuePair.Value.UseGoodsNum[Key];
+                    child.transform.Find("CollectBG" + Key).GetComponent<UIButton>().scriptWithMethodToInvoke = this;
+                    child.transform.Find("CollectBG" + Key).GetComponent<UIButton>().Data = keyValuePair.Value.UseGoodsID[Key];
+                    child.transform.Find("CollectBG" + Key).GetComponent<UIButton>().methodToInvoke = "ShowExchangeItemResourceInfo";
                     // The shortfall is priced in diamonds. Example: needing 5, holding 2,
                     // CashPrice 3 gives 3 * (5 - 2) = 9 added to diamondCost.
                     if (heldCounts[Key] < keyValuePair.Value.UseGoodsNum[Key])
@@ -95,16 +95,16 @@ public partial class UIHouse : UIBase
                     GameObject go2 = HelperTool.NewGameObject("New Prefab/property/" + addDogsProp.dog_prop.ToString().Substring(4));
                     go2.transform.parent = child.transform;
                     go2.transform.localPosition = this.ExchangeGoodsEffectLogoPosi;
-                    child.transform.Find("ExchangeGoodEffectText").gameObject.GetComponent<SpriteText>().Text = "+" + (object)addDogsProp.value;
+                    child.transform.Find("ExchangeGoodEffectText").gameObject.GetComponent<SpriteText>().Text = "+" + addDogsProp.value;
                 }
                 else
                     child.transform.Find("ExchangeGoodEffectText").gameObject.GetComponent<SpriteText>().Text = string.Empty;
                 UIButton component = child.transform.Find("ExchangeToBtn").GetComponent<UIButton>();
-                component.scriptWithMethodToInvoke = (MonoBehaviour)this;
+                component.scriptWithMethodToInvoke = this;
                 // The button name carries the target ID and Data carries the diamond cost;
                 // ExchangeTOServer reads both back.
                 component.name = keyValuePair.Value.TargetGoodsID.ToString();
-                component.Data = (object)diamondCost;
+                component.Data = diamondCost;
                 component.methodToInvoke = "ExchangeTOServer";
                 // A cost of zero or less means the player holds enough of every ingredient, so the
                 // label reads as free.
@@ -112,7 +112,7 @@ public partial class UIHouse : UIBase
                     component.Text = DogsGameDefines.Exchange_Free_SHOW_Text;
                 else
                     component.Text = DogsGameDefines.Exchange_Now_SHOW_Text;
-                this.ExchangeScrollList.AddItem((IUIListObject)child.GetComponent<UIListItemContainer>());
+                this.ExchangeScrollList.AddItem(child.GetComponent<UIListItemContainer>());
             }
         }
     }
@@ -121,7 +121,7 @@ public partial class UIHouse : UIBase
     {
         // Only one info popup is kept: the previous one is found by its saved name and destroyed.
         if (this.IsExchangeInfoShow)
-            UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(this.Exchange_Item_Text));
+            UnityEngine.Object.Destroy(GameObject.Find(this.Exchange_Item_Text));
         this.IsExchangeInfoShow = true;
         int data = (int)btn.Data;
         GoodsManager.CollectItem collectDictInfo = GoodsManager.instance.Collect_GetDictInfo(data);
@@ -135,12 +135,12 @@ public partial class UIHouse : UIBase
         this.Exchange_Item_Text = gameObject.name;
         // The popup also destroys itself after four seconds, whether or not another one replaces
         // it first.
-        UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(this.Exchange_Item_Text), 4f);
+        UnityEngine.Object.Destroy(GameObject.Find(this.Exchange_Item_Text), 4f);
     }
 
     private IEnumerator ClearExchangItemInfo()
     {
-        yield return (object)new WaitForSeconds(1f);
+        yield return new WaitForSeconds(1f);
         this.IsExchangeInfoShow = false;
     }
 
@@ -170,12 +170,12 @@ public partial class UIHouse : UIBase
             IUIListObject itemData = this.ExchangeScrollList.GetItem(Key);
             // Rows are matched by name; each container was named with its TargetGoodsID when
             // built.
-            if (((IUIObject)itemData).name == target_id.ToString())
+            if (itemData.name == target_id.ToString())
             {
                 int amount = 0;
                 for (int index = 1; index <= 4; ++index)
                 {
-                    SpriteText component1 = ((IUIObject)itemData).transform.Find("CollectGoodsNum" + (object)index).GetComponent<SpriteText>();
+                    SpriteText component1 = itemData.transform.Find("CollectGoodsNum" + index).GetComponent<SpriteText>();
                     string text = component1.Text;
                     // Keeps the text before '/', the held count written by CreateExchangeList. A
                     // label without '/' makes IndexOf return -1, and Remove then throws.
@@ -183,12 +183,12 @@ public partial class UIHouse : UIBase
                     int result = 0;
                     // On a failed parse, result stays 0, so the item is treated as fully consumed.
                     if (!int.TryParse(str, out result))
-                        Debug.Log((object)("ParseFail!Ask Alex!!!!!" + str));
+                        Debug.Log("ParseFail!Ask Alex!!!!!" + str);
                     // The threshold is twice the requirement because the label still holds the
                     // pre-exchange count; an item dims when what remains after deducting one
                     // exchange's worth would fall short of another.
                     if (result < 2 * exchangeGoodsList.UseGoodsNum[index])
-                        ((IUIObject)itemData).transform.Find("CollectGoodPosi" + (object)index).GetComponent<UIButton>().Color = new Color(1f, 1f, 1f, (float)DogsGameDefines.ICON_COLOR_WHEN_NONE / (float)byte.MaxValue);
+                        itemData.transform.Find("CollectGoodPosi" + index).GetComponent<UIButton>().Color = new Color(1f, 1f, 1f, (float)DogsGameDefines.ICON_COLOR_WHEN_NONE / byte.MaxValue);
                     // Deducts one exchange's worth from the displayed count, clamped at zero.
                     // Example: label "7/3" becomes "4/3"; label "2/3" becomes "0/3", since
                     // diamonds covered the shortfall.
@@ -199,13 +199,13 @@ public partial class UIHouse : UIBase
                     if (heldCount < exchangeGoodsList.UseGoodsNum[index])
                         amount += GoodsManager.instance.Collect_GetDictInfo(exchangeGoodsList.UseGoodsID[index]).CashPrice * (exchangeGoodsList.UseGoodsNum[index] - heldCount);
                 }
-                ((IUIObject)itemData).transform.Find("ExchangeNeedDiamondText").GetComponent<SpriteText>().Text = " " + amount.ToString();
+                itemData.transform.Find("ExchangeNeedDiamondText").GetComponent<SpriteText>().Text = " " + amount.ToString();
                 // Only a positive cost rewrites the button Data. When the new cost is zero, the
                 // old value is left in place.
                 if (amount > 0)
                 {
-                    ((IUIObject)itemData).transform.Find("ExchangeGoodLogo").GetComponent<UIButton>().Color = new Color(1f, 1f, 1f, (float)DogsGameDefines.ICON_COLOR_WHEN_NONE / (float)byte.MaxValue);
-                    ((IUIObject)itemData).transform.Find(target_id.ToString()).GetComponent<UIButton>().Data = (object)amount;
+                    itemData.transform.Find("ExchangeGoodLogo").GetComponent<UIButton>().Color = new Color(1f, 1f, 1f, (float)DogsGameDefines.ICON_COLOR_WHEN_NONE / byte.MaxValue);
+                    itemData.transform.Find(target_id.ToString()).GetComponent<UIButton>().Data = amount;
                 }
                 this.ExchangeScrollList.UpdateCamera();
                 // Only the first row with a matching name is updated.
@@ -253,7 +253,7 @@ public partial class UIHouse : UIBase
     public void SetExploreTimes(byte time)
     {
         ((SpriteText) GameObject.Find("DiscoverTime").GetComponent("SpriteText")).Text = time.ToString();
-        this.mExploreTimes = (int) time;
+        this.mExploreTimes = time;
     }
 
     private void RequestDiscoverList()
@@ -276,7 +276,7 @@ public partial class UIHouse : UIBase
             foreach (protocol.PtIntKeyValueInfo exploreList in GameData.instance.LBSAddrExploreList)
             {
                 Transform key;
-                this.Discoverlist.AddItem((IUIListObject)this.CreateDiscoverItem(flag, exploreList.Key, out key));
+                this.Discoverlist.AddItem(this.CreateDiscoverItem(flag, exploreList.Key, out key));
                 // Add throws on a duplicate key, so each address may appear only once per build.
                 // The dictionary is cleared above.
                 this.ExploreTimesList.Add(exploreList.Key, key);
@@ -289,7 +289,7 @@ public partial class UIHouse : UIBase
             foreach (int addrId in PtLbsAddrInfoConfig.AddrIDList)
             {
                 Transform key;
-                this.Discoverlist.AddItem((IUIListObject)this.CreateDiscoverItem(flag, addrId, out key));
+                this.Discoverlist.AddItem(this.CreateDiscoverItem(flag, addrId, out key));
                 this.ExploreTimesList.Add(addrId, key);
                 flag = !flag;
             }
@@ -302,16 +302,16 @@ public partial class UIHouse : UIBase
         Transform[] componentsInChildren = component.gameObject.GetComponentsInChildren<Transform>();
         SimpleSprite componentsInChild1 = this.FindDiscoverPart(componentsInChildren, "DiscoverDetai_PlayerImage").GetComponent<SimpleSprite>();
         ((SpriteRoot)componentsInChild1).SetTexture(this.Default_Girl_Iamge);
-        componentsInChild1.Setup(86f, 86f, new Vector2((float)this.Default_Girl_Iamge.width, (float)this.Default_Girl_Iamge.height), new Vector2((float)this.Default_Girl_Iamge.width, (float)this.Default_Girl_Iamge.height));
+        componentsInChild1.Setup(86f, 86f, new Vector2(this.Default_Girl_Iamge.width, this.Default_Girl_Iamge.height), new Vector2(this.Default_Girl_Iamge.width, this.Default_Girl_Iamge.height));
         UIButton componentsInChild2 = this.FindDiscoverPart(componentsInChildren, "DiscoverDetaiDiscoveBtn").GetComponent<UIButton>();
-        componentsInChild2.scriptWithMethodToInvoke = (MonoBehaviour)this;
+        componentsInChild2.scriptWithMethodToInvoke = this;
         componentsInChild2.methodToInvoke = "ClickDiscover";
         componentsInChild2.Text = DogsGameDefines.DiscoverTitile;
         SpriteText componentsInChild3 = this.FindDiscoverPart(componentsInChildren, "DiscoverPlaceName").GetComponent<SpriteText>();
         componentsInChild3.Text = PtLbsAddrInfoConfig.GetLBSCityName(id);
         // Hands the caller the row's "DiscoverDetail" transform, which is stored per address ID.
         explore_times = this.FindDiscoverPart(componentsInChildren, "DiscoverDetail");
-        componentsInChild2.data = (object)id;
+        componentsInChild2.data = id;
         SpriteText componentsInChild4 = this.FindDiscoverPart(componentsInChildren, "DiscoverLordLevel").GetComponent<SpriteText>();
         componentsInChild4.text = "0";
         return component;
@@ -325,7 +325,7 @@ public partial class UIHouse : UIBase
                 return componentlist1;
         }
         // Returns null when no child has the name, and the GetComponent calls above then throw.
-        return (Transform)null;
+        return null;
     }
 
     public void ClickDiscover(IUIObject obj)
@@ -338,7 +338,7 @@ public partial class UIHouse : UIBase
         if (!this.mIsIntheDiscover)
             return;
         this.mIsIntheDiscover = false;
-        this.mCurrentDiscoverID = (int)((IEZDragDrop)obj).Data;
+        this.mCurrentDiscoverID = (int)obj.Data;
         // With no free explorations left, the diamond-cost path is taken instead of granting the
         // chest directly.
         if (this.mExploreTimes <= 0)
@@ -356,7 +356,7 @@ public partial class UIHouse : UIBase
         UIManager.instance.blockInput = false;
         this.goldenbox = HelperTool.NewGameObject("01_GameObject/Object/Tool/scene_common_chest");
         UIButton component = HelperTool.FindChildGameObject(this.goldenbox, "ChestButton").GetComponent<UIButton>();
-        component.scriptWithMethodToInvoke = (MonoBehaviour)this;
+        component.scriptWithMethodToInvoke = this;
         component.methodToInvoke = "OpenGoldenBox";
         this.ChangeShowState(UIHouse.SHOW_STATE.Discorver_State);
         this.ChangeDiscoverState(UIHouse.DISCOVER_STATE.GetChest_State);
@@ -370,9 +370,9 @@ public partial class UIHouse : UIBase
             return;
         this.IsPlayAnimForBox = true;
         if (!this.useMoneyDiscover)
-            NetControl.instance.netbase.LbsAddrExplore(this.mCurrentDiscoverID, newGameMain.instance.selectDogManager.dog_id, (byte)0);
+            NetControl.instance.netbase.LbsAddrExplore(this.mCurrentDiscoverID, newGameMain.instance.selectDogManager.dog_id, 0);
         else
-            NetControl.instance.netbase.LbsAddrExplore(this.mCurrentDiscoverID, newGameMain.instance.selectDogManager.dog_id, (byte)1);
+            NetControl.instance.netbase.LbsAddrExplore(this.mCurrentDiscoverID, newGameMain.instance.selectDogManager.dog_id, 1);
         this.ChangeDiscoverState(UIHouse.DISCOVER_STATE.Empty_State);
         this.ChangeShowState(UIHouse.SHOW_STATE.Empty_State);
     }
@@ -381,7 +381,7 @@ public partial class UIHouse : UIBase
     {
         this.IsPlayAnimForBox = false;
         this.ProtectWindowShow(false);
-        UnityEngine.Object.Destroy((UnityEngine.Object)this.goldenbox);
+        UnityEngine.Object.Destroy(this.goldenbox);
     }
 
     public void ExchangeDetailCloseClick(IUIObject btn)
@@ -405,7 +405,7 @@ public partial class UIHouse : UIBase
         {
             case "ExChangeBtn":
                 this.OpenExchangeDetailFucntion();
-                if ((UnityEngine.Object)TextureManager.instance != (UnityEngine.Object)null)
+                if (TextureManager.instance != null)
                 {
                     TextureManager.instance.LoadTexture("Icon_CollectGoods Material");
                     TextureManager.instance.LoadTexture("Icon_Goods Material");
@@ -433,7 +433,7 @@ public partial class UIHouse : UIBase
     /// </summary>
     private IEnumerator WaiteDiscoverOpen()
     {
-        yield return (object)new WaitForSeconds(0.6f);
+        yield return new WaitForSeconds(0.6f);
         this.RequestDiscoverList();
     }
 
@@ -446,7 +446,7 @@ public partial class UIHouse : UIBase
         this.CURENT_READ_PAGE = -1;
         this.CURENT_REQUEST_PAGE = -1;
         GameObject gameObject = GameObject.Find("MainControlBtn");
-        if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null)
+        if (gameObject != null)
         {
             this.UIControlBtn = gameObject.GetComponent<UIStateToggleBtn>();
             this.UIControlBtn.AddValueChangedDelegate(new EZValueChangedDelegate(this.ControlBtnFunction));
@@ -454,7 +454,7 @@ public partial class UIHouse : UIBase
         this.LeftMeum = this.FindPanel("PlayerLeftCtlWindow");
         this.BottomMeum = this.FindPanel("Operation Window");
         this.MainCrlMeum = this.FindPanel("MainBtnWindow");
-        this.ClosePlayerControlDel = (UIHouse.MainUIControlDel)null;
+        this.ClosePlayerControlDel = null;
         this.SetButtonMedthod("ColthBehaviour Window", "ClothFastBtn", "PlayerCrlMeunCloseFunction");
         this.SetButtonMedthod("DailyBehaviour Window", "CareFastBtn", "PlayerCrlMeunCloseFunction");
         this.SetButtonMedthod("FurnitureBehaviour Window", "FurniFastBtn", "PlayerCrlMeunCloseFunction");
@@ -524,7 +524,7 @@ public partial class UIHouse : UIBase
     private void EnalbeButtonToGreyStyle(string name, string type)
     {
         this.ButtonToGreyStyle_go_Temp = GameObject.Find(name);
-        if ((UnityEngine.Object)this.ButtonToGreyStyle_go_Temp == (UnityEngine.Object)null)
+        if (this.ButtonToGreyStyle_go_Temp == null)
             return;
         // Only one of the three casts below can match, and each disables input as well as greying
         // the control.
@@ -532,19 +532,19 @@ public partial class UIHouse : UIBase
         if (iuiObject == null)
             return;
         this.ButtonToGreyStyle_btn_Temp = iuiObject as UIButton;
-        if ((UnityEngine.Object)this.ButtonToGreyStyle_btn_Temp != (UnityEngine.Object)null)
+        if (this.ButtonToGreyStyle_btn_Temp != null)
         {
             this.ButtonToGreyStyle_btn_Temp.Color = DogsGameDefines.UnableBtn_GreyStyleColor;
             this.ButtonToGreyStyle_btn_Temp.controlIsEnabled = false;
         }
         this.ButtonToGreyStyle_tb_Temp = iuiObject as UIStateToggleBtn;
-        if ((UnityEngine.Object)this.ButtonToGreyStyle_tb_Temp != (UnityEngine.Object)null)
+        if (this.ButtonToGreyStyle_tb_Temp != null)
         {
             this.ButtonToGreyStyle_tb_Temp.Color = DogsGameDefines.UnableBtn_GreyStyleColor;
             this.ButtonToGreyStyle_tb_Temp.controlIsEnabled = false;
         }
         this.ButtonToGreyStyle_rb_Temp = iuiObject as UIRadioBtn;
-        if (!((UnityEngine.Object)this.ButtonToGreyStyle_rb_Temp != (UnityEngine.Object)null))
+        if (!(this.ButtonToGreyStyle_rb_Temp != null))
             return;
         this.ButtonToGreyStyle_rb_Temp.Color = DogsGameDefines.UnableBtn_GreyStyleColor;
         this.ButtonToGreyStyle_rb_Temp.controlIsEnabled = false;
@@ -553,17 +553,17 @@ public partial class UIHouse : UIBase
     private void SetButtonText(string btn, string tx)
     {
         GameObject gameObject = GameObject.Find(btn);
-        if (!((UnityEngine.Object)gameObject != (UnityEngine.Object)null))
+        if (!(gameObject != null))
             return;
         UIButton component1 = gameObject.GetComponent<UIButton>();
-        if ((UnityEngine.Object)component1 != (UnityEngine.Object)null)
+        if (component1 != null)
         {
             component1.Text = tx;
         }
         else
         {
             UIStateToggleBtn component2 = gameObject.GetComponent<UIStateToggleBtn>();
-            if (!((UnityEngine.Object)component2 != (UnityEngine.Object)null))
+            if (!(component2 != null))
                 return;
             component2.Text = tx;
         }
@@ -606,8 +606,8 @@ public partial class UIHouse : UIBase
 
     public void SetRequestPageDate(byte cur_page, byte total_page)
     {
-        this.TOTAL_REFRESH_PAGE = (int)total_page;
-        this.CURENT_READ_PAGE = (int)cur_page;
+        this.TOTAL_REFRESH_PAGE = total_page;
+        this.CURENT_READ_PAGE = cur_page;
     }
 
     public void SetRequestPageDate(int cur_page, int total_page)
@@ -623,6 +623,6 @@ public partial class UIHouse : UIBase
 
     public bool CheckIsTheRequestPage(byte curpage)
     {
-        return this.CURENT_REQUEST_PAGE == (int)curpage;
+        return this.CURENT_REQUEST_PAGE == curpage;
     }
 }
