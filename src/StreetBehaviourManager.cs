@@ -131,7 +131,7 @@ public class StreetBehaviourManager : MonoBehaviour {
             // Throws if the current house has no entry in Street_Event_Now; it is filled only by
             // StreetMeetEvent.
             PtCntStreetEventInfo cnt_event_info = Street_Event_Now[StreetManager.instance.Cur_House_NO];
-            StreetEventConfig.StreetEventInfo event_info = StreetEventConfig.StreetEventInfoList[(int)cnt_event_info.EventID];
+            StreetEventConfig.StreetEventInfo event_info = StreetEventConfig.StreetEventInfoList[cnt_event_info.EventID];
             Vector3 event_posi = obj.transform.position;
             event_posi.z = event_info.positionz2;
             event_posi = StreetManager.instance.GetEventPosiForPickMoney(event_posi, DogTF.transform.position, event_info.distance);
@@ -440,7 +440,7 @@ public class StreetBehaviourManager : MonoBehaviour {
             return null;
         }
         PtCntStreetEventInfo eventInfo = GameData.instance.StreetEvent[house_no];
-        StreetEventConfig.StreetEventInfo cfgInfo = StreetEventConfig.StreetEventInfoList[(int)eventInfo.EventID];
+        StreetEventConfig.StreetEventInfo cfgInfo = StreetEventConfig.StreetEventInfoList[eventInfo.EventID];
         GameObject chestObj = CreateSetStreetChest(house_no, (int)house_x, cfgInfo);
         // Moving the event from GameData into Street_Event_Now keeps it from spawning twice; Add
         // throws if the house number is already present.
@@ -567,7 +567,7 @@ public class StreetBehaviourManager : MonoBehaviour {
     }
 
     private void StreetEventPlayState() {
-        StreetEventConfig.StreetEventInfo eventCfg = StreetEventConfig.StreetEventInfoList[(int)street_event_now.EventID];
+        StreetEventConfig.StreetEventInfo eventCfg = StreetEventConfig.StreetEventInfoList[street_event_now.EventID];
         dog_event_instructname = eventCfg.statename;
         // Event 1002 uses the "shit" state for dogs whose Gender is 2.
         if (eventCfg.EventID == 1002) {

@@ -26,7 +26,7 @@ public class TakePhoto : MonoBehaviour {
 
        UIButton obj= GameObject.Find("ChangeRoleImage").GetComponent<UIButton>();
        obj.delay =2;
-       obj.scriptWithMethodToInvoke = (MonoBehaviour)this;
+       obj.scriptWithMethodToInvoke = this;
        obj.methodToInvoke = "ShowChooseUI";
     }
 
@@ -86,7 +86,7 @@ public class TakePhoto : MonoBehaviour {
         {
 
         } while (!www.isDone);
-        yield return (WWW)www;
+        yield return www;
         if (www != null)
         {
             roleImageInfo = www;
@@ -101,7 +101,7 @@ public class TakePhoto : MonoBehaviour {
         // The iPhone path always loads the fixed file test.jpg.
         string url = "file://"+Application.persistentDataPath + "/test.jpg";
         WWW www = new WWW(url);
-        yield return (WWW)www;
+        yield return www;
         if (www != null)
         {
             roleImageInfo = www;
@@ -167,12 +167,12 @@ public class TakePhoto : MonoBehaviour {
 
         UIButton albumButton = mAlbum.GetComponent<UIButton>();
         albumButton.delay = 2;
-        albumButton.scriptWithMethodToInvoke = (MonoBehaviour)this;
+        albumButton.scriptWithMethodToInvoke = this;
         albumButton.methodToInvoke = "ShowAlbum";
 
         UIButton cameraButton = mCamera.GetComponent<UIButton>();
         cameraButton.delay = 2;
-        cameraButton.scriptWithMethodToInvoke = (MonoBehaviour)this;
+        cameraButton.scriptWithMethodToInvoke = this;
         cameraButton.methodToInvoke = "ShowCamera";
         // The buttons are placed relative to "UI Container"; the z value of -200 puts them in
         // front of the other UI.

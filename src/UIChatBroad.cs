@@ -459,7 +459,7 @@ public class UIChatBroad : MonoBehaviour, IDataBackUp<BackUpChatBroadExchangePag
 				//移开查看留言
 				HelperTool.FindChildGameObject(mCurSingleBroad.gameObject,"WMessageComment").transform.localPosition = new Vector3(250f,-25f,-10f);
 				//初始化发送留言按键
-				UIButton	mSendComment = (UIButton)HelperTool.FindChildGameObject(mCurSingleBroad.gameObject,"WMesgCommentBtn").GetComponent<UIButton>();
+				UIButton	mSendComment = HelperTool.FindChildGameObject(mCurSingleBroad.gameObject,"WMesgCommentBtn").GetComponent<UIButton>();
 				mSendComment.scriptWithMethodToInvoke = this;
 				mSendComment.methodToInvoke = "Click_SendCommet";
 				mSendComment.Text = DogsGameDefines.Comment_Btn_Show_Text;

@@ -427,7 +427,7 @@ public partial class UIHouse : UIBase
         Addfriend_color = !Addfriend_color;
 
         item.name = onlineUser.RelatedRoleName;
-        HelperTool.FindChildGameObject(item.gameObject, "FriendAdderMoverAgeText").GetComponent<SpriteText>().Text = ((int)22).ToString() + DogsGameDefines.Years_Old_Show_Text;
+        HelperTool.FindChildGameObject(item.gameObject, "FriendAdderMoverAgeText").GetComponent<SpriteText>().Text = 22.ToString() + DogsGameDefines.Years_Old_Show_Text;
         HelperTool.FindChildGameObject(item.gameObject, "FriendAdderMoverNameText").GetComponent<SpriteText>().Text = onlineUser.RelatedRoleName;
         HelperTool.FindChildGameObject(item.gameObject, "FriendAdderLevelText").GetComponent<SpriteText>().Text = onlineUser.RelatedLevel.ToString();
 

@@ -578,8 +578,8 @@ public partial class UIHouse : UIBase
         if (addevent_page_count == 0 && addevent_page.Count > 1)
         {
             item = HelperTool.NewGameObject("New Prefab/Goods/HouseValue PrevPage").GetComponent<UIListItemContainer>();
-            ((SpriteText)HelperTool.FindChildTransform(item.gameObject, "ChartText_1").GetComponent<SpriteText>()).Text = DogsGameDefines.PRE_PAGE_TEXT;
-            UIButton btn = ((UIButton)HelperTool.FindChildTransform(item.gameObject, "ChartMoverBG").GetComponent<UIButton>());
+            HelperTool.FindChildTransform(item.gameObject, "ChartText_1").GetComponent<SpriteText>().Text = DogsGameDefines.PRE_PAGE_TEXT;
+            UIButton btn = HelperTool.FindChildTransform(item.gameObject, "ChartMoverBG").GetComponent<UIButton>();
             btn.scriptWithMethodToInvoke = this;
             btn.methodToInvoke = "AddEventPrevNextPage";
             btn.Data = -1;
@@ -610,14 +610,14 @@ public partial class UIHouse : UIBase
             if (addevent_color)
             {
                 item = HelperTool.NewGameObject("New Prefab/Goods/HouseValue PrevPage").GetComponent<UIListItemContainer>();
-                ((SpriteText)HelperTool.FindChildTransform(item.gameObject, "ChartText_1").GetComponent<SpriteText>()).Text = DogsGameDefines.NEXT_PAGE_TEXT;
+                HelperTool.FindChildTransform(item.gameObject, "ChartText_1").GetComponent<SpriteText>().Text = DogsGameDefines.NEXT_PAGE_TEXT;
             }
             else
             {
                 item = HelperTool.NewGameObject("New Prefab/Goods/HouseValue NextPage").GetComponent<UIListItemContainer>();
-                ((SpriteText)HelperTool.FindChildTransform(item.gameObject, "ChartText_1").GetComponent<SpriteText>()).Text = DogsGameDefines.NEXT_PAGE_TEXT;
+                HelperTool.FindChildTransform(item.gameObject, "ChartText_1").GetComponent<SpriteText>().Text = DogsGameDefines.NEXT_PAGE_TEXT;
             }
-            UIButton btn = ((UIButton)HelperTool.FindChildTransform(item.gameObject, "ChartMoverBG").GetComponent<UIButton>());
+            UIButton btn = HelperTool.FindChildTransform(item.gameObject, "ChartMoverBG").GetComponent<UIButton>();
             btn.scriptWithMethodToInvoke = this;
             btn.methodToInvoke = "AddEventPrevNextPage";
             btn.Data = -2;

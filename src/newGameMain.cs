@@ -409,7 +409,7 @@ public class newGameMain : MonoBehaviour
                 DogsCameraContorl.instance.CameraInfoReset();
                 if (GameData.instance.MallInfoList.Count == 0)
                 {
-                    NetControl.instance.netbase.OpenGoodsMall((int)0,string.Empty);
+                    NetControl.instance.netbase.OpenGoodsMall(0,string.Empty);
                 }
                 if(GameData.instance.PatternMallList.Count == 0)
                 {
