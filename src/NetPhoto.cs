@@ -43,8 +43,7 @@ public class NetPhoto :protocol.PhotoProto.ClientRequest.IReceiveRequest
 		string tmpPhotoPath = Application.persistentDataPath+"/"+photourl;
 		if(IsInsideFolder(Application.persistentDataPath, tmpPhotoPath))
 		{
-			MakePic tmpmacke = new MakePic();
-			tmpmacke.MakePicture(tmpPhotoPath,GameData.instance.set_image.bytes);
+			new MakePic().MakePicture(tmpPhotoPath,GameData.instance.set_image.bytes);
 		}
 		else
 		{

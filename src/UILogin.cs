@@ -190,10 +190,9 @@ public class UILogin : UIBase
 		gameObject.layer = 8;
 		list.Add(gameObject.AddComponent<UIListItemContainer>());
 		// Scroll speed grows with text length. For example, 40 characters gives (40 + 60) / 10 =
-		// 10, so itemWrapMaxCount is 0.1. The integer division runs before the float cast.
+		// 10, so itemWrapMaxCount is 0.1. The integer division runs before the float division.
 		int num = (txt.Length + 60) / 10;
-		float num2 = (float)num;
-		float itemWrapMaxCount = 1f / num2;
+		float itemWrapMaxCount = 1f / num;
 		this.Note.SetupScroller(list, itemWrapMaxCount);
 	}
 

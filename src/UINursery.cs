@@ -50,8 +50,7 @@ public class UINursery : UIBase
 		UIButton UIBtn = takeInObj.GetComponent<UIButton>();
 		UIBtn.scriptWithMethodToInvoke = this;
 		UIBtn.methodToInvoke = "TakeInBabyDog";
-		SpriteText stemp = GameObject.Find("TakeInButtonTxt").GetComponent<SpriteText>();
-		stemp.Text=DogsGameDefines.AdoptDogShowText;
+		GameObject.Find("TakeInButtonTxt").GetComponent<SpriteText>().Text=DogsGameDefines.AdoptDogShowText;
 		
 		GameObject exChangeDog=GameObject.Find ("ExchangeDogBt");
 		exChangeDog.GetComponentInChildren<SpriteText>().Text=DogsGameDefines.EXCHANGEDOG;
