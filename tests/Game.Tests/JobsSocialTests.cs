@@ -242,6 +242,33 @@ namespace Game.Tests
             typeof(UIHouse).GetMethod("OpenViewMailFuction", hidden).Invoke(house, new object[] { plain });
             Assert.Equal(DogsGameDefines.MailBox_NonAttacth_NOTE, GameObject.Find("MailBoxViewAttacthName_tx").GetComponent<SpriteText>().Text);
             Assert.Null(Record.Exception(() => house.MailBoxDetailBtnClick(new GameObject("MailBoxViewAttacth").AddComponent<UIButton>())));
+
+            // Once the house is loaded, the receive list showing that mail (its list and row prefabs'
+            // parts, as LoadMaidBoxDetail and CreatMailItem find them; the insert waits for ConectFlag):
+            // a second mail pushed adds its one row, above the first.
+            GameSession.StepUntil(() => GameSession.Loaded("house"));
+            house = new GameObject("UIHouse").AddComponent<UIHouse>();
+            GameObject mover = new GameObject("MailBoxDetail Mover");
+            mover.AddComponent<UIListItemContainer>();
+            foreach (string button in new string[] { "RankerLevel", "HasAttachmentIcon", "MailBoxMover_Item" })
+                new GameObject(button).AddComponent<UIButton>().transform.parent = mover.transform;
+            foreach (string text in new string[] { "MailSenderName", "MailTitle", "MailTime" })
+                new GameObject(text).AddComponent<SpriteText>().transform.parent = mover.transform;
+            new GameObject("IsReadIcon").AddComponent<UIStateToggleBtn>().transform.parent = mover.transform;
+            GameObject sender = new GameObject("Ranking_PlayerImage");
+            sender.AddComponent<SimpleSprite>();
+            sender.AddComponent<MeshRenderer>().material.mainTexture = new Texture2D(86, 86);
+            sender.transform.parent = mover.transform;
+            foreach (string prefab in new string[] { "receive_mail_mover1", "receive_mail_mover2" })
+                typeof(UIHouse).GetField(prefab, hidden).SetValue(house, mover);
+            UIScrollList received = new GameObject("MailBoxDetailReceive List").AddComponent<UIScrollList>();
+            typeof(UIHouse).GetField("MailBoxDetail_List", hidden).SetValue(house, received);
+            house.ConectFlag = true;
+            house.AddAMailItem(plain);
+            bella.Send(protocol.MailProto.ClientCallback.SendCallback.C2BS_SendMail(GameData.instance.RoleInfo.UserID, "Hi", "Food tomorrow", new PtCntMailAttachSendList()));
+            bella.StepUntil(() => received.Count > 1);
+            Assert.Equal(2, received.Count);
+            Assert.Equal(plain, (long)received.GetItem(1).Data);
             bella.Destroy();
             GameSession.Stop(server);
         }
