@@ -42,6 +42,35 @@ namespace Game.Tests
             Assert.Equal(1, friend.C_IsOnline);
             Assert.Contains(METHODS.ID_BS2C_NotifyAddFriend, bella.Got);
 
+            // The friends window's Friends tab (its parts and row prefab, as in J30's Room tab below):
+            // Bella's row is in full colour once the push that she logged in comes, dimmed once she
+            // logged out (pushes the stand-in does not send; their handlers are called).
+            UIHouse house = new GameObject("UIHouse").AddComponent<UIHouse>();
+            UIRadioBtn friendsTab = new GameObject("Label_Friends").AddComponent<UIRadioBtn>();
+            new GameObject("Label_Nearby").AddComponent<UIRadioBtn>();
+            new GameObject("Label_Room").AddComponent<UIRadioBtn>();
+            UIScrollList rows = new GameObject("Good_List").AddComponent<UIScrollList>();
+            GameObject row = new GameObject("CareFriend_BG");
+            row.AddComponent<UIListItemContainer>();
+            new GameObject("FriendItem_Bg").AddComponent<UIButton>().transform.parent = row.transform;
+            new GameObject("Good_Bg_Inner").AddComponent<UIRadioBtn>().transform.parent = row.transform;
+            new GameObject("CareFriendLevelText").AddComponent<SpriteText>().transform.parent = row.transform;
+            GameObject photo = new GameObject("CareFriendImage");
+            photo.AddComponent<SimpleSprite>();
+            photo.AddComponent<MeshRenderer>().material.mainTexture = new Texture2D(86, 86);
+            photo.transform.parent = row.transform;
+            BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(UIHouse).GetMethod("ShowFriendsWindowInit", hidden).Invoke(house, null);
+            typeof(UIHouse).GetField("good_list", hidden).SetValue(house, rows);
+            typeof(UIHouse).GetField("CareFriend_BG", hidden).SetValue(house, row);
+            house.cur_showstate = UIHouse.SHOW_STATE.Friends_State;
+            friendsTab.SimulateClick();
+            SimpleSprite bellasPhoto = HelperTool.FindChildGameObject(rows.GetItem(0).gameObject, "CareFriendImage").GetComponent<SimpleSprite>();
+            NetFriend.instance.On_BS2C_HaveFriendLogin(bella.UserID, 0);
+            Assert.Equal(Color.white, bellasPhoto.Color);
+            NetFriend.instance.On_BS2C_HaveFriendLogout(bella.UserID, 0);
+            Assert.True(bellasPhoto.Color.r < 1);
+
             NetControl.instance.netbase.DelFriend(bella.UserID);
             bella.StepUntil(() => bella.Got.Contains(METHODS.ID_BS2C_NotifyPassiveDelFriend) && GameData.instance.FriendList.Count == 0);
             Assert.Empty(GameData.instance.FriendList);
