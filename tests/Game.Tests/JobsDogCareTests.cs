@@ -221,6 +221,35 @@ namespace Game.Tests
             PtCntUserDogPatternInfo pattern = (PtCntUserDogPatternInfo)DogById(id).PatternList[0];
             Assert.Equal(PtPatternInfoConfig.GetPatternInfoByID(1).PatternName, pattern.C_PatternName);
             Assert.Equal("0.1,-0.2,1,0.5,0.5", pattern.PatternPos);
+
+            // The tattoo screen's pattern 1 confirmed (UIHouse.ComfirmTattooFun, its sliders at X 0.75,
+            // Y 0.25 and colour 1, 0.5, 0.25) on a device whose culture writes decimal commas: the
+            // pattern kept has decimal points. (The screen's teardown after the request throws here,
+            // without its panels.)
+            SelectFirstDog();
+            UIHouse house = new GameObject("UIHouse").AddComponent<UIHouse>();
+            System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            float[] values = { 0.75f, 0.25f, 1f, 0.5f, 0.25f };
+            string[] sliders = { "PatternSlider_X", "PatternSlider_Y", "PatternSlider_R", "PatternSlider_G", "PatternSlider_B" };
+            for (int i = 0; i < sliders.Length; i++)
+            {
+                UISlider slider = new GameObject(sliders[i]).AddComponent<UISlider>();
+                slider.Value = values[i];
+                typeof(UIHouse).GetField(sliders[i], hidden).SetValue(house, slider);
+            }
+            typeof(UIHouse).GetField("mCurrentPatternID", hidden).SetValue(house, 1);
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Record.Exception(() => typeof(UIHouse).GetMethod("ComfirmTattooFun", hidden).Invoke(house, null));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+            GameSession.StepUntil(() => ((PtCntUserDogPatternInfo)DogById(id).PatternList[0]).PatternPos != pattern.PatternPos);
+            Assert.Equal("0.25,0.25,1,0.5,0.25", ((PtCntUserDogPatternInfo)DogById(id).PatternList[0]).PatternPos);
             GameSession.Stop(server);
         }
 
