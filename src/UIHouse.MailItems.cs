@@ -260,7 +260,7 @@ public partial class UIHouse : UIBase
 		SpriteText sendername = HelperTool.FindChildGameObject(result.gameObject, "MailSenderName").GetComponent<SpriteText>();
 		SpriteText mailtitle = HelperTool.FindChildGameObject(result.gameObject, "MailTitle").GetComponent<SpriteText>();
 		SpriteText mailtime = HelperTool.FindChildGameObject(result.gameObject, "MailTime").GetComponent<SpriteText>();
-		if (item.HasAttach == 0)
+		if (item.AttachList.Count == 0)
 		{
 			// Scaling to zero hides the attachment icon without disabling the object.
 			attacthicon.transform.localScale = new Vector3(0, 0, 0);
