@@ -176,7 +176,7 @@ using UnityEngine;
                 checkstring = CheckCharDele(trimmed);
                 if (checkstring == string.Empty&&trimmed.Length>0)
                 {
-                    checkstring = last_input_length < trimmed.Length ? trimmed.Remove(last_input_length) : string.Empty;
+                    checkstring = trimmed.Remove(Math.Min(last_input_length, trimmed.Length - 1));
                 }
             }
             if (checkstring.Length > 0)
