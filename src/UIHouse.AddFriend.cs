@@ -112,8 +112,8 @@ public partial class UIHouse : UIBase
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             WBShareInterface.SendSMS(temp);
+            return;
         }
-        else
         using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
@@ -133,8 +133,8 @@ public partial class UIHouse : UIBase
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             WBShareInterface.WBInvite(temp);
+            return;
         }
-        else
         using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))

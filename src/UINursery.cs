@@ -261,13 +261,13 @@ public class UINursery : UIBase
 		if(hasBabyDog)
 		{
 			string shareString=DogsGameDefines.SENDDOGCODE_F+exchangeCode+DogsGameDefines.SENDDOGCODE_B;
-			// On iOS this sends once; the block below runs only on Android.
+			// On iOS this sends once and returns; the block below is Android's.
 			if(Application.platform==RuntimePlatform.IPhonePlayer)
 			{	
 				shareString+="http://itunes.apple.com/app/dogs-sweetie/idYOUR_APP_ID?mt=8";
 				WBShareInterface.SendSMS(shareString);
+				return;
 			}
-			else if(Application.platform==RuntimePlatform.Android)
 			using(AndroidJavaClass activityClass=new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
 					using(AndroidJavaObject activity=activityClass.GetStatic<AndroidJavaObject>("currentActivity"))
@@ -293,8 +293,8 @@ public class UINursery : UIBase
 						{	
 							shareString+="http://itunes.apple.com/app/dogs-sweetie/idYOUR_APP_ID?mt=8";
 							WBShareInterface.WBInvite(shareString);
+							return;
 						}
-						else if(Application.platform==RuntimePlatform.Android)
 						using(AndroidJavaClass activityClass=new AndroidJavaClass("com.unity3d.player.UnityPlayer")){
 							using(AndroidJavaObject activity=activityClass.GetStatic<AndroidJavaObject>("currentActivity")){
 								shareString+="http://downloads.example/pet_android/dogssweetie_android.apk";
