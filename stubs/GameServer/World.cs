@@ -1656,8 +1656,7 @@ namespace GameServer
             return info;
         }
 
-        // Online players (never an empty list: the client reads its last entry), the same without
-        // friends, or the roles whose name holds the searched text.
+        // Online players, the same without friends, or the roles whose name holds the searched text.
         private IList Users(Account acc, string name, Dictionary<string, object> req)
         {
             bool search = name == "C2RS_SearchPlayer";
@@ -1671,8 +1670,6 @@ namespace GameServer
                     : a.Link != null && (name == "C2RS_GetOnlinePlayerList" || !acc.Friends.Contains(a.UserID)))
                     list.Add(Wire.Fill(t, a.Role));
             }
-            if (list.Count == 0 && !search)
-                list.Add(Wire.Fill(t, acc.Role));
             return list;
         }
 
