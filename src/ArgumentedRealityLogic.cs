@@ -49,7 +49,7 @@ public class ArgumentedRealityLogic : MonoBehaviour {
             if (Love_Particle == null)
             {
                 // Loaded once and cached for later spawns.
-                Love_Particle = (Object)Resources.Load("01_Particles/Standard Assets/normal/love");
+                Love_Particle = Resources.Load("01_Particles/Standard Assets/normal/love");
             }
             ParticleSystem Love_PSys = ((GameObject)Instantiate(Love_Particle)).GetComponent<ParticleSystem>();
 

@@ -138,7 +138,7 @@ public class NetFriend : P.FriendProto.ClientRequest.IReceiveRequest
 		
 		// The friend must already be in FriendList; the cast assumes the stored value is a
 		// PtCntUserFriendInfo.
-		P.PtCntUserFriendInfo friendInfo= (P.PtCntUserFriendInfo)GameData.instance.FriendList[frienduserid];
+		P.PtCntUserFriendInfo friendInfo= GameData.instance.FriendList[frienduserid];
 		friendInfo.C_IsOnline = 1;
 		// Remove then Add puts the changed entry back under the same key, so later reads see the
 		// new online flag.
@@ -154,7 +154,7 @@ public class NetFriend : P.FriendProto.ClientRequest.IReceiveRequest
 			UIHouse.instance.FrendsLogInOut(frienduserid, false);
 		}
 		
-		P.PtCntUserFriendInfo friendInfo= (P.PtCntUserFriendInfo)GameData.instance.FriendList[frienduserid];
+		P.PtCntUserFriendInfo friendInfo= GameData.instance.FriendList[frienduserid];
 		friendInfo.C_IsOnline = 0;
 		GameData.instance.FriendList.Remove(frienduserid);
 		GameData.instance.FriendList.Add(frienduserid, friendInfo);
@@ -163,7 +163,7 @@ public class NetFriend : P.FriendProto.ClientRequest.IReceiveRequest
 	public void On_BS2C_FriendRelationShipChanged(int frienduserid, int relationship, int sessionID)
 	{
 		// Same lookup rule as the login handler: the friend ID must already be in FriendList.
-		P.PtCntUserFriendInfo friendInfo = (P.PtCntUserFriendInfo)GameData.instance.FriendList[frienduserid];
+		P.PtCntUserFriendInfo friendInfo = GameData.instance.FriendList[frienduserid];
 		friendInfo.RelationShip = relationship;
 		// Writing back by key keeps the entry current with the new relationship value.
 		GameData.instance.FriendList[frienduserid] = friendInfo;
@@ -179,7 +179,7 @@ public class NetFriend : P.FriendProto.ClientRequest.IReceiveRequest
 	
 	public void On_BS2C_FriendRelationShipToMeChanged(int fromuserid, int relationship, int sessionID)
 	{
-		P.PtCntUserFriendInfo friendInfo = (P.PtCntUserFriendInfo)GameData.instance.FriendList[fromuserid];
+		P.PtCntUserFriendInfo friendInfo = GameData.instance.FriendList[fromuserid];
 		friendInfo.RelationShipToMe = relationship;
 		GameData.instance.FriendList[fromuserid] = friendInfo;
 	}

@@ -64,7 +64,7 @@ public class NetGameLog : P.GameLogProto.ClientRequest.IReceiveRequest
 			else
 			{
 				UIHouse.instance.OPCloseConectingWaiting(false, true);
-				UIHouse.instance.SetRequestPageDate((byte)pageno,(byte) totalpage);
+				UIHouse.instance.SetRequestPageDate(pageno, totalpage);
          		UIHouse.instance.GetMyFriendApplyList(gameloglist, isDataOver);
 			}
 			

@@ -47,7 +47,7 @@ public class StateMachine
 		doc.LoadXml(fileName);
 		XmlNode rootNode = doc.SelectSingleNode("StateMachine");
 		
-		XmlElement Config = (XmlElement)rootNode["Config"];
+		XmlElement Config = rootNode["Config"];
 		XmlNodeList ListConfigElement = Config.ChildNodes;
 		for (int i = 0; i < ListConfigElement.Count;i++)
 		{
@@ -61,7 +61,7 @@ public class StateMachine
 		}
 
 
-		XmlElement ListStates = (XmlElement)rootNode["States"];
+		XmlElement ListStates = rootNode["States"];
 		XmlNodeList temp = ListStates.ChildNodes;
 		for (int i = 0; i < temp.Count;++i)
 		{

@@ -440,21 +440,21 @@ public partial class UIHouse : UIBase
             YesApplyBtn.transform.localPosition = new Vector3(200, 0, -10);
             YesApplyBtn.scriptWithMethodToInvoke = this;
             YesApplyBtn.methodToInvoke = "FriendDetailDealYesApply";
-            YesApplyBtn.Data = (int)onlineUser.RelatedUserID;
+            YesApplyBtn.Data = onlineUser.RelatedUserID;
             YesApplyBtn.Text = DogsGameDefines.Agree_Btn_Show_Text;
 
             UIButton NoApplyBtn = HelperTool.FindChildGameObject(item.gameObject, "FriendDetailMoverNoBtn").GetComponent<UIButton>();
             NoApplyBtn.transform.localPosition = new Vector3(280, 0, -10);
             NoApplyBtn.scriptWithMethodToInvoke = this;
             NoApplyBtn.methodToInvoke = "FriendDetailDealNoApply";
-            NoApplyBtn.Data = (int)onlineUser.RelatedUserID;
+            NoApplyBtn.Data = onlineUser.RelatedUserID;
             NoApplyBtn.Text = DogsGameDefines.RefuseBtn_Show_Text;
         }
 
         UIButton btn = HelperTool.FindChildGameObject(item.gameObject, "FriendAdderLevel").GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "ViewRoleInfoClick";
-        btn.Data = (int)onlineUser.RelatedUserID;
+        btn.Data = onlineUser.RelatedUserID;
         // The button is renamed to the window name, which ViewRoleInfoClick may use to know where
         // the click came from.
         btn.name = "AddFriendsDetail Window";
@@ -488,7 +488,7 @@ public partial class UIHouse : UIBase
         UIButton btn = HelperTool.FindChildGameObject(item.gameObject, "FriendAdderLevel").GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "ViewRoleInfoClick";
-        btn.Data = (int)onlineUser.UserID;
+        btn.Data = onlineUser.UserID;
         btn.name = "AddFriendsDetail Window";
 
         SimpleSprite spr = HelperTool.FindChildGameObject(item.gameObject, "FriendDetailMover_PlayerImage").GetComponent<SimpleSprite>();

@@ -244,7 +244,7 @@ public partial class UIHouse : UIBase
         }//动作当前等级
             short id=(short)actionid;
         if(lvl!=0)
-            NetControl.instance.netbase.DogMotionLevelUp(newGameMain.instance.selectDogManager.dog_id, id, (byte)lvl);
+            NetControl.instance.netbase.DogMotionLevelUp(newGameMain.instance.selectDogManager.dog_id, id, lvl);
 
     }
     /// <summary>

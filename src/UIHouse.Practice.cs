@@ -153,16 +153,16 @@ public partial class UIHouse : UIBase
             Debug.Log(k + "!!!!!!!!!!!!!" + randomid[k]);
             ContinuousLoginAwardInfoConfig.ContinuousLoginAwardInfo award_info =
                 new ContinuousLoginAwardInfoConfig.ContinuousLoginAwardInfo();
-            if (((string) randomid[k]).Contains("gold"))
+            if (randomid[k].Contains("gold"))
             {
                 // Drops the four-character "gold" suffix, so "500gold" parses to 500. If parsing
                 // fails, AwardGold stays 0.
-                int.TryParse(((string) randomid[k]).Substring(0, ((string) randomid[k]).Length - 4),
+                int.TryParse(randomid[k].Substring(0, randomid[k].Length - 4),
                     out award_info.AwardGold);
             }
             else
             {
-                award_info.AwardGoodsID = (string) randomid[k];
+                award_info.AwardGoodsID = randomid[k];
             }
             UIListItemContainer go = (UIListItemContainer) Instantiate(login_reward_listcontainer);
             go.Data = k;

@@ -148,7 +148,7 @@ namespace VirtualWorld
         {
             // The check is strictly greater than, so a read that ends exactly at the array length
             // still succeeds.
-            if (_pointer + (int) size > _size)
+            if (_pointer + size > _size)
             {
                 throw new OutOfBoundException();
             }
