@@ -307,13 +307,13 @@ public class BehaviourFriendDog : BehaviourInterface
                         GameObject gameObject = HelperTool.NewGameObject("01_Particles/UI/makelove");
                         gameObject.name = "MakeDogParticle";
                         Transform transform = gameObject.transform;
-                        Vector3 position = GameObject.Find("EZGUI_Camera").camera.ScreenToWorldPoint(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), 10f));
+                        Vector3 position = GameObject.Find("EZGUI_Camera").camera.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 10f));
                         this.mMakeDogBlack.transform.position = position;
                         transform.position = position;
                     }
                     // Every entry places the overlay 100 units from the camera, farther away than
                     // the particle at 10.
-                    this.mMakeDogBlack.transform.position = GameObject.Find("EZGUI_Camera").camera.ScreenToWorldPoint(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), 100f));
+                    this.mMakeDogBlack.transform.position = GameObject.Find("EZGUI_Camera").camera.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 100f));
                 }
                 // Resetting these on every entry lets the bonus fire at most once per interaction.
                 this.mGetFriendInteractBonus = false;
@@ -629,7 +629,7 @@ public class BehaviourFriendDog : BehaviourInterface
                         // Each cell holds its slot for clip length × loopTime seconds; for
                         // example, a 2 s clip with loopTime 3 holds it for 6 s. A loopTime of 0
                         // ends the slot on the next update.
-                        if (this.mCurrentTime > this.mOwnerAnim[this.mCurrenAnim].length * (float)this.mCurrenAnimTime)
+                        if (this.mCurrentTime > this.mOwnerAnim[this.mCurrenAnim].length * this.mCurrenAnimTime)
                         {
                             this.mCurrentTime = 0f;
                             this.mCurentIndex++;

@@ -74,7 +74,7 @@ public static class DynamicColliderConfig {
     /// </summary>
     public static Vector3 GetShourtRayPos(string name)
     {
-		RaycastHit[] raylist = Physics.RaycastAll(Camera.main.ScreenPointToRay(GameInput.mousePosition), (float)newGameMain.instance.ClickRayDis);
+		RaycastHit[] raylist = Physics.RaycastAll(Camera.main.ScreenPointToRay(GameInput.mousePosition), newGameMain.instance.ClickRayDis);
 		// -1 marks "nothing found yet", since real hit distances are never negative. RaycastAll
 		// gives hits in no set order, so the nearest hit is found by comparing distances here.
 		currentShortestRay.distance = -1;

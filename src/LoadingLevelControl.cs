@@ -135,7 +135,7 @@ public class LoadingLevelControl : MonoBehaviour {
 			ChangeLoadState(LOAD_STATE.Secend_State);
 		}
 		
-		White_BG.Color = new Color(1,1,1,(float)bg_color/255.0f);
+		White_BG.Color = new Color(1,1,1,bg_color/255.0f);
 		
 	}
 	
@@ -180,7 +180,7 @@ public class LoadingLevelControl : MonoBehaviour {
 			ChangeLoadState(LOAD_STATE.Unstart_State);
 		}
 		
-		White_BG.Color = new Color(1,1,1,(float)bg_color/255.0f);
+		White_BG.Color = new Color(1,1,1,bg_color/255.0f);
 		
 	}
 	
@@ -253,10 +253,10 @@ public class LoadingLevelControl : MonoBehaviour {
 			// Cycles through the 13 frames loaded in Start, one every 0.06 s or more.
 			play_index %= 13;
 		}
-		GUI.DrawTexture(new Rect(Screen.width / 2 - (float)Screen.height * x_per / 2f, 
-		 						 Screen.height / 2 - (float)Screen.height * y_per / 2f, 
-								 (float)Screen.height * x_per, 
-								 (float)Screen.height * y_per), texture_list[play_index]);
+		GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.height * x_per / 2f, 
+		 						 Screen.height / 2 - Screen.height * y_per / 2f, 
+								 Screen.height * x_per, 
+								 Screen.height * y_per), texture_list[play_index]);
 	}
 	
 	public void DestorySelfForRestart(){

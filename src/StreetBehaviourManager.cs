@@ -162,7 +162,7 @@ public class StreetBehaviourManager : MonoBehaviour {
         StreetDogList = new List<STREET_DOG>();
         // The int overload of Random.Range excludes the maximum, so the delay is a whole number in
         // [MIN, MAX - 1].
-        Time_Interval = Random.Range((int)DogsGameDefines.STREET_DOG_RANDOM_MIN, (int)DogsGameDefines.STREET_DOG_RANDOM_MAX);
+        Time_Interval = Random.Range(DogsGameDefines.STREET_DOG_RANDOM_MIN, DogsGameDefines.STREET_DOG_RANDOM_MAX);
         createdog_timer = 4f;
         cleardog_timer = 0f;
         applydog_timer = 0f;
@@ -302,7 +302,7 @@ public class StreetBehaviourManager : MonoBehaviour {
             return;
         }
         createdog_timer = 0f;
-        Time_Interval = Random.Range((int)DogsGameDefines.STREET_DOG_RANDOM_MIN, (int)DogsGameDefines.STREET_DOG_RANDOM_MAX);
+        Time_Interval = Random.Range(DogsGameDefines.STREET_DOG_RANDOM_MIN, DogsGameDefines.STREET_DOG_RANDOM_MAX);
         // Asks for more dogs ahead of time while fewer than 4 are queued, so the queue rarely runs
         // dry.
         if (streetdoginfoqueue.Count < 4) {

@@ -765,9 +765,9 @@ public partial class UIHouse : UIBase {
 			GameObject sliderbg = (GameObject)Instantiate (point_btn);
 			sliderbg.transform.parent = point_btn.transform.parent;
 			if (num % 2 == 0) {
-				sliderbg.transform.localPosition = point_btn.transform.localPosition + (float)(num / 2) * deviate;
+				sliderbg.transform.localPosition = point_btn.transform.localPosition + (num / 2) * deviate;
 			} else {
-				sliderbg.transform.localPosition = point_btn.transform.localPosition - (float)(num / 2) * deviate;
+				sliderbg.transform.localPosition = point_btn.transform.localPosition - (num / 2) * deviate;
 			}
 			SetSliderBG (num - 1, point_btn);
 		} else {
