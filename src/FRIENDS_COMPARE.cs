@@ -9,7 +9,7 @@ public class FRIENDS_COMPARE : IComparer<PtCntUserFriendInfo>
 		if (f_a.C_IsOnline != f_b.C_IsOnline)
 		{
 			// Reversed subtraction gives descending order on the online flag.
-			return (int)(f_b.C_IsOnline - f_a.C_IsOnline);
+			return f_b.C_IsOnline - f_a.C_IsOnline;
 		}
 		return f_b.Level - f_a.Level;
 	}

@@ -230,10 +230,10 @@ public class NetBroad : IClientNetDataManager, IDataBackUp<ClientNetApplyDataInf
 					if(ptinfo.SetTop==1) continue;
 				//判断请求的popupid之前是否存在
 
-				if(request_mood<ptinfo.BroadID-((int)Max_Surface_Item_Count-1)+ik)
+				if(request_mood<ptinfo.BroadID-(Max_Surface_Item_Count-1)+ik)
 				{
 					//如果之前未存在	
-					ContinueGetData((int)(cur_read_page+((ptinfo.BroadID-((int)Max_Surface_Item_Count-1)+ik-request_mood) / 10 +1)));
+					ContinueGetData((int)(cur_read_page+((ptinfo.BroadID-(Max_Surface_Item_Count-1)+ik-request_mood) / 10 +1)));
 					break;
 				}
 

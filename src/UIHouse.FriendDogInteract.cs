@@ -261,7 +261,7 @@ public partial class UIHouse : UIBase
 		{
 			mFriendDogLvl5Interact.transform.localScale = new Vector3(0f, 0f, 0f);
 			// State 2 always shows breed; state 3 shows it only when the main dog's gender is 2.
-			if((int)curMainDogInfo.MarryState == 2 || ((int)curMainDogInfo.MarryState == 3 && (int)curMainDogInfo.Gender == 2))
+			if(curMainDogInfo.MarryState == 2 || (curMainDogInfo.MarryState == 3 && curMainDogInfo.Gender == 2))
 			{
             	mMarryInteractBtn = HelperTool.NewGameObject("UI/Button/BreedInteractBt");
 				mMarryInteractBtn.name = "BreedInteractBtName";
@@ -277,7 +277,7 @@ public partial class UIHouse : UIBase
 			
 			// In state 3 with gender 1 the breed button built above is replaced by the care
 			// button, so this check must run after it.
-			if(curMainDogInfo.MarryState == 3 && (int)curMainDogInfo.Gender == 1 && curMainDogInfo.MateUserDogID == curSelectDogInfo.UserDogID)
+			if(curMainDogInfo.MarryState == 3 && curMainDogInfo.Gender == 1 && curMainDogInfo.MateUserDogID == curSelectDogInfo.UserDogID)
 			{
 				mFetationInteractBt = HelperTool.NewGameObject("UI/FetationInteractBt");
 				mFetationInteractBt.name = "FetationInteract";
@@ -307,7 +307,7 @@ public partial class UIHouse : UIBase
 			Destroy(GameObject.Find ("CareInteractBtName"));
 			Destroy(GameObject.Find("FetationInteract"));
 			
-			if ((int)curMainDogInfo.MarryState == 0)
+			if (curMainDogInfo.MarryState == 0)
 			{
 				mFriendDogLvl5Interact.transform.localScale = new Vector3(1f, 1f, 1f);
 			
@@ -374,7 +374,7 @@ public partial class UIHouse : UIBase
 			mRealtionLvl4.Hide(true);
 			// Below 10 each point is 0.1, so 5 gives 0.5; a negative relationship gives a negative
 			// value.
-			mRelationProgress.Value = (float)reship * 0.1f;
+			mRelationProgress.Value = reship * 0.1f;
 			mFriendLvl2Dark.Hide(false);
 			mFriendLvl3Dark.Hide(false);
 			mFriendLvl4Dark.Hide(false);
@@ -525,14 +525,14 @@ public partial class UIHouse : UIBase
 		foreach ( PtCntUserDogInfo dog in GameData.instance.RoleInfo.DogList)
 		{
 			
-			if ((int)dog.MarryState == 3)
+			if (dog.MarryState == 3)
 			{
 				hasOtherDogInBabyHouse = false;
 				break;
 			}
 		}
 		
-		if ((int)curMainDogInfo.MarryState != 3 && hasOtherDogInBabyHouse)
+		if (curMainDogInfo.MarryState != 3 && hasOtherDogInBabyHouse)
 		{
 				AllPetManager targManager = ((AllPetManager)mSelectedFriendDog.GetComponentInChildren(typeof(AllPetManager)));
 				// Both dogs point at each other so either side can drive the shared animation.
@@ -574,7 +574,7 @@ public partial class UIHouse : UIBase
 			{
 				ExcptionWindowShow(DogsGameDefines.HAS_OTHER_DOG_BABYHOUSE, true);
 			}
-			if((int)curMainDogInfo.MarryState == 3)
+			if(curMainDogInfo.MarryState == 3)
 			{
 				ExcptionWindowShow(DogsGameDefines.NOT_IN_MAKE_DOG_STATE, true);
 			}

@@ -121,7 +121,7 @@ public partial class UIHouse : UIBase
         GameObject.Find("DogsDetailMate_Name").GetComponent<SpriteText>().Text = info.NickName;
         GameObject.Find("DogsDetailMateAgeText").GetComponent<SpriteText>().Text = (GameTimeManager.instance.Local_Time - DateTime.Parse(info.GetTime)).Days + DogsGameDefines.Attribute_Days_SHOW_Text;
         UIStateToggleBtn gener = GameObject.Find("DogsDetailMateBoyOrGirl").GetComponent<UIStateToggleBtn>();
-        int num = (int)info.Gender == 1 ? 0 : 1;
+        int num = info.Gender == 1 ? 0 : 1;
         gener.SetState(num);
         DogsInfoConfig.DogInfo dog = DogsInfoConfig.instance.GetDogInfo(info.DogItemID);
         GameObject.Find("DogsDetailMate_Status").GetComponent<SpriteText>().Text = (info.MarryState == 0) ? DogsGameDefines.Attribute_Single_SHOW_Text : DogsGameDefines.Attribute_Married_SHOW_Text;

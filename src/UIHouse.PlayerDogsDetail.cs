@@ -107,7 +107,7 @@ public partial class UIHouse : UIBase
             {
                 // Throws KeyNotFoundException if the level config has no entry for a motion listed
                 // in the motion config.
-                foreach(MotionLevelDetailInfo motionLevelInfo in PtDogMotionLevelInfoConfig.motionLevelInfoDict[(int)updateinfo.ID].MotionLevelList)
+                foreach(MotionLevelDetailInfo motionLevelInfo in PtDogMotionLevelInfoConfig.motionLevelInfoDict[updateinfo.ID].MotionLevelList)
                 {
                     if(updateinfo.ID==motionLevelInfo.ID)
                     {
@@ -287,7 +287,7 @@ public partial class UIHouse : UIBase
             // motion at level 3 keeps its button hidden after a refresh.
             if (updateinfo.lvl<3)
             {
-                foreach (MotionLevelDetailInfo motionLevelInfo in PtDogMotionLevelInfoConfig.motionLevelInfoDict[(int)updateinfo.ID].MotionLevelList)
+                foreach (MotionLevelDetailInfo motionLevelInfo in PtDogMotionLevelInfoConfig.motionLevelInfoDict[updateinfo.ID].MotionLevelList)
                 {
                     if (updateinfo.ID == motionLevelInfo.ID)
                     {
