@@ -629,7 +629,7 @@ public class UIContest : UIBase
     {
         // Quitting sends a loss (0) once, without arming the resend check, and then shows the fail
         // note.
-        NetControl.instance.netbase.PremierOver(NetPremier.instance.mPremierID, (byte)0);
+        NetControl.instance.netbase.PremierOver(NetPremier.instance.mPremierID, 0);
         ChangeState(CONTEST_ROUND.FAIL);
     }
 	

@@ -422,7 +422,7 @@ public partial class UIHouse : UIBase
 			{
 				// cangetdown == 1 means more pages exist below, so "over" is set only when it is
 				// any other value.
-				Frinend_Online_Over = cangetdown == (byte)1 ? false : true;
+				Frinend_Online_Over = cangetdown == 1 ? false : true;
 				CreateOnlineUserList(onlineuserlist);		
 
 				// The UserID of the last entry is the cursor for the next page request.
@@ -437,7 +437,7 @@ public partial class UIHouse : UIBase
 		{
 			if(addfriend_state == AddFriend_State.FriendDetail_Active)
 			{
-				Addfriend_Over = cangetdown == (byte)1 ? false : true;
+				Addfriend_Over = cangetdown == 1 ? false : true;
 				GetNewOnlineList(onlineuserlist);		
 				if(onlineuserlist.Count > 0)
 				{

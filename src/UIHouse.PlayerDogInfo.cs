@@ -109,7 +109,7 @@ public partial class UIHouse:UIBase
 	
 	public void SetDogBlood(byte blood)
 	{
-		if(blood ==(byte)1)
+		if(blood ==1)
 		{
 			DogsDetailBlood.Text = DogsGameDefines.DogsBloodTypeText;
 		}

@@ -66,7 +66,7 @@ public class newGameMain : MonoBehaviour
             {
                 ReStartGame();
             }
-            else if (ReStartType == (byte)2)
+            else if (ReStartType == 2)
             {
                 ReStartGameQuick();          
             }
@@ -1339,7 +1339,7 @@ public class newGameMain : MonoBehaviour
 
     public void GameReStartForNI(UIButton btn)
     {
-        BeginToReStartGame((byte)2);
+        BeginToReStartGame(2);
     }
     private byte ReStartType = 1;
     bool BeginToReStart = false;
