@@ -30,26 +30,16 @@ namespace Game.Tests
             bella.StepUntil(() => GameData.instance.FriendList.ContainsKey(bella.UserID) && bella.Got.Contains(METHODS.ID_BS2C_NotifyAddFriend));
         }
 
-        [Fact]
-        public void J30_AnAcceptedApplicationMakesAFriendAndDeletingEndsIt()
+        // The friends window's parts and its row prefab's (the level's UI and art are not there),
+        // with its three tabs: the window's init, its list and its row prefab are private, and
+        // UIHouse.Init needs the whole level's UI.
+        private static UIHouse FriendsWindow(out UIScrollList rows, out UIRadioBtn friendsTab, out UIRadioBtn roomTab)
         {
-            GameServer.Server server = StartAnna();
-            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
-            BecomeFriends(bella);
-
-            PtCntUserFriendInfo friend = GameData.instance.FriendList[bella.UserID];
-            Assert.Equal("Bella", friend.RoleName);
-            Assert.Equal(1, friend.C_IsOnline);
-            Assert.Contains(METHODS.ID_BS2C_NotifyAddFriend, bella.Got);
-
-            // The friends window's Friends tab (its parts and row prefab, as in J30's Room tab below):
-            // Bella's row is in full colour once the push that she logged in comes, dimmed once she
-            // logged out (pushes the stand-in does not send; their handlers are called).
             UIHouse house = new GameObject("UIHouse").AddComponent<UIHouse>();
-            UIRadioBtn friendsTab = new GameObject("Label_Friends").AddComponent<UIRadioBtn>();
+            friendsTab = new GameObject("Label_Friends").AddComponent<UIRadioBtn>();
             new GameObject("Label_Nearby").AddComponent<UIRadioBtn>();
-            new GameObject("Label_Room").AddComponent<UIRadioBtn>();
-            UIScrollList rows = new GameObject("Good_List").AddComponent<UIScrollList>();
+            roomTab = new GameObject("Label_Room").AddComponent<UIRadioBtn>();
+            rows = new GameObject("Good_List").AddComponent<UIScrollList>();
             GameObject row = new GameObject("CareFriend_BG");
             row.AddComponent<UIListItemContainer>();
             new GameObject("FriendItem_Bg").AddComponent<UIButton>().transform.parent = row.transform;
@@ -64,6 +54,27 @@ namespace Game.Tests
             typeof(UIHouse).GetField("good_list", hidden).SetValue(house, rows);
             typeof(UIHouse).GetField("CareFriend_BG", hidden).SetValue(house, row);
             house.cur_showstate = UIHouse.SHOW_STATE.Friends_State;
+            return house;
+        }
+
+        [Fact]
+        public void J30_AnAcceptedApplicationMakesAFriendAndDeletingEndsIt()
+        {
+            GameServer.Server server = StartAnna();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            BecomeFriends(bella);
+
+            PtCntUserFriendInfo friend = GameData.instance.FriendList[bella.UserID];
+            Assert.Equal("Bella", friend.RoleName);
+            Assert.Equal(1, friend.C_IsOnline);
+            Assert.Contains(METHODS.ID_BS2C_NotifyAddFriend, bella.Got);
+
+            // The friends window's Friends tab: Bella's row is in full colour once the push that she
+            // logged in comes, dimmed once she logged out (pushes the stand-in does not send; their
+            // handlers are called).
+            UIScrollList rows;
+            UIRadioBtn friendsTab, roomTab;
+            FriendsWindow(out rows, out friendsTab, out roomTab);
             friendsTab.SimulateClick();
             SimpleSprite bellasPhoto = HelperTool.FindChildGameObject(rows.GetItem(0).gameObject, "CareFriendImage").GetComponent<SimpleSprite>();
             NetFriend.instance.On_BS2C_HaveFriendLogin(bella.UserID, 0);
@@ -84,29 +95,11 @@ namespace Game.Tests
             GameServer.Server server = GameSession.StartInHouse("anna@example.com");
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
             GameSession.VisitHouse(bella);
-            // The friends window's parts and its row prefab's (the level's UI and art are not there).
-            // The window's init, its list and its row prefab are private, and UIHouse.Init needs the
-            // whole level's UI.
-            UIHouse house = new GameObject("UIHouse").AddComponent<UIHouse>();
-            UIRadioBtn roomTab = null;
-            foreach (string tab in new string[] { "Label_Friends", "Label_Nearby", "Label_Room" })
-                roomTab = new GameObject(tab).AddComponent<UIRadioBtn>();
-            UIScrollList rows = new GameObject("Good_List").AddComponent<UIScrollList>();
-            GameObject row = new GameObject("CareFriend_BG");
-            row.AddComponent<UIListItemContainer>();
-            new GameObject("FriendItem_Bg").AddComponent<UIButton>().transform.parent = row.transform;
-            new GameObject("CareFriendLevelText").AddComponent<SpriteText>().transform.parent = row.transform;
-            GameObject photo = new GameObject("CareFriendImage");
-            photo.AddComponent<SimpleSprite>();
-            photo.AddComponent<MeshRenderer>().material.mainTexture = new Texture2D(86, 86);
-            photo.transform.parent = row.transform;
-            BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-            typeof(UIHouse).GetMethod("ShowFriendsWindowInit", hidden).Invoke(house, null);
-            typeof(UIHouse).GetField("good_list", hidden).SetValue(house, rows);
-            typeof(UIHouse).GetField("CareFriend_BG", hidden).SetValue(house, row);
+            UIScrollList rows;
+            UIRadioBtn friendsTab, roomTab;
+            FriendsWindow(out rows, out friendsTab, out roomTab);
 
             // The friends window shown, its Room tab tapped: the house's visitors are its rows.
-            house.cur_showstate = UIHouse.SHOW_STATE.Friends_State;
             roomTab.SimulateClick();
             bella.StepUntil(() => rows.Count > 0);
             Assert.Equal(1, rows.Count);
