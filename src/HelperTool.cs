@@ -539,6 +539,23 @@ public static class HelperTool
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		jo.Call("FeedBack",account);
 	}
+	
+	/// <summary>
+	/// Calls SharePicture on the current Android activity with the share note and this player's
+	/// user id: the photo window's share button in the house and in the nursery.
+	/// </summary>
+	public static void SharePicture()
+	{
+		string picturename = string.Concat(DogsGameDefines.WB_SHARE_PIC_NOTE,GameData.instance.RoleInfo.UserID);
+		
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		{
+			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+			{
+				jo.Call("SharePicture",picturename);
+			}
+		}
+	}
 }
 /// <summary>
 /// Orders raycast hits by ascending distance, so the nearest hit comes first after sorting.

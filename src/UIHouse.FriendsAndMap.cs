@@ -1015,15 +1015,7 @@ public partial class UIHouse : UIBase
 	/// </summary>
 	public void SharePicture(UIButton bt)
 	{
-		string picturename = string.Concat(DogsGameDefines.WB_SHARE_PIC_NOTE,GameData.instance.RoleInfo.UserID);
-		
-		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-		{
-			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
-			{
-				jo.Call("SharePicture",picturename);
-			}
-		}
+		HelperTool.SharePicture();
 	}
 	
 	public void SharePicSuccess(string info)

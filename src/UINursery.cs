@@ -117,14 +117,7 @@ public class UINursery : UIBase
 	/// </summary>
 	public void SharePicture(UIButton bt)
 	{
-		string picturename = string.Concat(DogsGameDefines.WB_SHARE_PIC_NOTE,GameData.instance.RoleInfo.UserID);
-		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-		{
-			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
-			{
-				jo.Call("SharePicture",picturename);
-			}
-		}
+		HelperTool.SharePicture();
 	}
 	
 	/// <summary>
