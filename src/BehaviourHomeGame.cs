@@ -242,7 +242,7 @@ public class BehaviourHomeGame : BehaviourInterface
                 checkCatched(state, owner);//更换狗的状态
 
                 // Once the mouth rises above the toy the pet starts descending, even if
-                // checkCatched found no catch this frame.
+                // checkCatched found no catch this frame; a miss is told apart after landing.
                 if (mouthLinkPoint.position.y > toy.transform.position.y)
                 {
                     state = _STATE.GET_TOY_BY_WAY_JUMP;
@@ -261,6 +261,8 @@ public class BehaviourHomeGame : BehaviourInterface
                 checkCatched(state, owner);//更换狗的状态
                 break;
             case _STATE.CATCHING_MISS:
+                // A missed jump goes back to the chase after the toy.
+                state = _STATE.CHECK_START_RUNNING;
                 break;
             case _STATE.GET_TOY_BY_WAY_JUMP:
                 //小狗下落
@@ -284,7 +286,15 @@ public class BehaviourHomeGame : BehaviourInterface
             case _STATE.JUMP_TO_GROUND01:
                 if (!owner.animation.IsPlaying("golden_play_discjumptake03"))
                 {
-                    showingToy(_STATE.JUMP_TO_GROUND, owner);
+                    // The toy is shown only when it was caught after this throw.
+                    if (dogGetToyTime > toyStartFlyingTime)
+                    {
+                        showingToy(_STATE.JUMP_TO_GROUND, owner);
+                    }
+                    else
+                    {
+                        state = _STATE.CATCHING_MISS;
+                    }
                 }
                 break;
 
