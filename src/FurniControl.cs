@@ -46,7 +46,7 @@ public class FurniControl : MonoBehaviour {
 	
 	private short addordrop = -1;					// 控制着点击放置类家具时颜色的加深加浅
 	
-	public byte hasbeenstolen = 1; //1:有偷盗次数  0:被偷光
+	public byte hasbeenstolen = 1; //1:被偷光  0:有偷盗次数
 	
 	// 点击产出机制
 	public bool WaiteForFurniDrop;
@@ -552,10 +552,10 @@ public class FurniControl : MonoBehaviour {
 		else {
 			// 转换失败的情况下 旋转方向相反
 			if (isCW) {
-				RotateState++;
+				RotateState--;
 			}
 			else {
-				RotateState--;
+				RotateState++;
 			}
 			RotateState = (RotateState + 4) % 4;
 			ChangeToRoate(RotateState);
@@ -829,11 +829,12 @@ public class FurniControl : MonoBehaviour {
 			
 		if(HadShowLeftTime) {
 			// 更新倒计时
-			HadShowPointMoney = false;
+			Furni_Drop_Time = dt;
+			HidePointMoney();
 			// The coroutine is started by name so it can be stopped by name, which Unity only
 			// allows for string-started coroutines.
 			StopCoroutine("HidePointOut");
-			StartCoroutine("HidePointOut", 0);
+			StartCoroutine("HidePointOut");
 		}
 		else {
 			Furni_Drop_Time = dt;
@@ -875,7 +876,7 @@ public class FurniControl : MonoBehaviour {
 		else {
 			if(!HadShowPointMoney) {
 				// The owner always sees the marker. In another house it is shown only when
-				// hasbeenstolen is 0.
+				// hasbeenstolen is 0, while coins are still there to steal.
 				if(newGameMain.instance.curScene == newGameMain.GameScene._GAMEHOUSE || hasbeenstolen == 0) {
 					ShowPointMoney();
 				}

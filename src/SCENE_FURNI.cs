@@ -19,7 +19,7 @@ public class SCENE_FURNI
 	public FurniControl furni_control;			// 家具控制
 	public GameObject furni_boom;				// 金币冒出点
 	public DateTime furni_drop_time;			// 下一次掉落时间
-	public byte HasBeenStolen;					// 1:有偷盗次数  0:被偷光
+	public byte HasBeenStolen;					// 1:被偷光  0:有偷盗次数
 	public List<INTERACT_TYPE_1> furni_interact_list = new List<INTERACT_TYPE_1>();	// 家具交互列表
 
 	public SCENE_FURNI(EnumGoodsClass furni_class, string unique, int itemid, FurniControl control)
