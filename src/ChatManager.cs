@@ -110,8 +110,9 @@ public class ChatManager : MonoBehaviour {
 
 		StringBuilder builder = new StringBuilder();
 		// Fields are joined with '@' and Content is written last, so an '@' inside the message
-		// survives the 4-way split when read back.
-		builder.Append(System.DateTime.Now);
+		// survives the 4-way split when read back. The time is in the round-trip form, which
+		// reads back under any culture.
+		builder.Append(System.DateTime.Now.ToString("o"));
 		builder.Append(SpotChar);
 		builder.Append(SendorRec);
 		builder.Append(SpotChar);
@@ -204,7 +205,8 @@ public class ChatManager : MonoBehaviour {
 		}
 		
 		ci = new ChatItem();
-		// Time is parsed with the current culture, the same one DateTime.Now was written with.
+		// Time is written in the round-trip form, which parses under any culture; older lines
+		// in the current culture's form parse as before.
 		ci.Time = DateTime.Parse(args[0]);
 		ci.SendorRec = Convert.ToByte(args[1]);
 		ci.PlayerID = Convert.ToInt32(args[2]);
@@ -324,7 +326,7 @@ public class ChatManager : MonoBehaviour {
 		build.Append(SpotChar);
 		build.Append(NotReadCount);
 		build.Append(SpotChar);
-		build.Append(System.DateTime.Now);
+		build.Append(System.DateTime.Now.ToString("o"));
 		build.Append(SpotChar);
 		build.Append(SendorRec);
 		build.Append(SpotChar);
@@ -397,7 +399,7 @@ public class ChatManager : MonoBehaviour {
 			build.Append(SpotChar);
 			build.Append(0);
 			build.Append(SpotChar);
-			build.Append(LinkmanItemDict[PlayerID].chatitem.Time);
+			build.Append(LinkmanItemDict[PlayerID].chatitem.Time.ToString("o"));
 			build.Append(SpotChar);
 			build.Append(LinkmanItemDict[PlayerID].chatitem.SendorRec);
 			build.Append(SpotChar);
