@@ -783,7 +783,7 @@ using UnityEngine;
 			}
 			
 			int index = 0;
-			int[] ckpt = new int[10];
+			int[] ckpt = new int[StreetEvent.Count];
 			foreach (KeyValuePair<int, protocol.PtCntStreetEventInfo> entry in StreetEvent)
 			{
 				if (entry.Value.HouseNo <= event_end && entry.Value.HouseNo >= event_start)
