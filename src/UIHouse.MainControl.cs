@@ -546,7 +546,8 @@ public partial class UIHouse : UIBase
 	{
 		if (isshow)
 		{
-			// Ads stay off while a middle window is open and come back on when it closes.
+			// Ads show while a middle window covers the play, as on the loading screen, and go off
+			// when it closes.
 			AdvertisementHandler.EnableAds();
 		}
 		else

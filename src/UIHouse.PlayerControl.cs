@@ -701,8 +701,8 @@ public partial class UIHouse : UIBase {
 		noticewindow.note1 = DataAnalysis.GetMessageText( DogsGameDefines.MESSAGE_Proposal, gamelog.LogParam);
 		noticewindow.UINoteActionComFirmDele = CpmfirmProposalApply;
 		noticewindow.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
-		// Packs the two values the confirm callback needs into one string, split on '|'. For
-		// example, a comment message of 12 and user 3456 gives "12|3456".
+		// Packs the values the confirm callback needs into one string, split on '|'. The comment
+		// message holds "myDogID|applicantDogID", so dogs 12 and 34 of user 3456 give "12|34|3456".
 		noticewindow.Data = gamelog.CommentMsg +"|"+ gamelog.RelatedUserID;
 		UINoteWindow.instance.AddOneShowToNoteList(noticewindow);	
 	}
@@ -710,9 +710,9 @@ public partial class UIHouse : UIBase {
 	{
 		Debug.Log("MMMMMMMMMMMMMMMMMMMMMMMMMMMM"+note);
 		string[] temp = note.Data.ToString().Split('|');
-		// Data was built as "CommentMsg|RelatedUserID", so temp[0] is the comment message and
-		// temp[1] the user ID. Reading temp[2] needs a third field in the string, and int.Parse
-		// needs each field to be an integer.
+		// Data was built as "CommentMsg|RelatedUserID", and the comment message is
+		// "myDogID|applicantDogID", so temp[0] is this player's dog, temp[1] the applicant's dog
+		// and temp[2] the applicant.
 		NetControl.instance.netbase.AuditMakeProposal(int.Parse(temp[0]) , int.Parse(temp[2]) , int.Parse(temp[1]) , 1  );
 	}
 	
