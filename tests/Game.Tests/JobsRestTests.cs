@@ -77,6 +77,13 @@ namespace Game.Tests
 
             Assert.Equal(AllPetManager._PET_STATE.PET_MINI_DISCGAME, dog.curState);
             Assert.True(dog.animation.IsPlaying("golden_move_run"));
+            // The toy flies at jumping height: the dog jumps, the toy drops below its mouth out of
+            // reach, and the dog lands and runs after it again, to take it on the ground.
+            toy.transform.position = new Vector3(0f, 1.5f, 12f);
+            GameSession.StepUntil(() => dog.animation.IsPlaying("golden_play_discjumptake01"));
+            toy.transform.position = new Vector3(0f, -1f, 12f);
+            GameSession.StepUntil(() => dog.animation.IsPlaying("golden_play_discruntake") || dog.animation.IsPlaying("golden_play_discbite"));
+            Assert.True(dog.animation.IsPlaying("golden_play_discruntake"));
             GameSession.Stop(server);
         }
 
