@@ -200,6 +200,20 @@ namespace Game.Tests
             List<ChatManager.ChatItem> history = ChatManager.instance.ReviewChat(bella.UserID).GetRange(before, 2);
             Assert.Contains(history, item => item.Content == "Hello Bella" && item.SendorRec == 0);
             Assert.Contains(history, item => item.Content == "Hi Anna" && item.SendorRec == 1);
+            // A line kept under one culture (ar-SA) is read back after the device's culture changes (en-US).
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("ar-SA");
+                bella.Send(protocol.ChatProto.ClientCallback.SendCallback.C2RS_PrivateChat(GameData.instance.RoleInfo.UserID, "Marhaba"));
+                bella.StepUntil(() => ChatManager.instance.ReviewChat(bella.UserID).Count == before + 3);
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                Assert.Equal("Marhaba", ChatManager.instance.ReviewChat(bella.UserID)[before + 2].Content);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
             // A broadcast without a trumpet (goods 99001, UIChatBroad.Click_Send's check) is refused.
             new GameObject("UIHouse").AddComponent<UIHouse>();
             NetControl.instance.netbase.SendMyBroad("Hello all");
