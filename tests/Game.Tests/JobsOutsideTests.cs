@@ -73,6 +73,15 @@ namespace Game.Tests
             nb.TriggerStreetEvent(GameSession.FirstDog.UserDogID, houseNo, eventId, 0);
             GameSession.StepUntil(() => GameSession.ScreenNote() != null);
             Assert.Equal(ServerLanguageInfoConfig.ParseInfo("The house has no such event"), GameSession.ScreenNote());
+
+            // The next ten houses' events join the cache (ten houses behind the asked ones are kept);
+            // two windows further on, all that were cached leave the range at once.
+            nb.RefreshStreetEvent(houseNo + 6, houseNo + 15);
+            GameSession.StepUntil(() => GameData.instance.StreetEvent.ContainsKey(houseNo + 15));
+            Assert.True(GameData.instance.StreetEvent.Count > 10);
+            nb.RefreshStreetEvent(houseNo + 26, houseNo + 35);
+            GameSession.StepUntil(() => GameData.instance.StreetEvent.ContainsKey(houseNo + 35));
+            Assert.Equal(10, GameData.instance.StreetEvent.Count);
             GameSession.Stop(server);
         }
 
