@@ -129,9 +129,26 @@ namespace Game.Tests
             layout.Add(new PtRoomSetChangeInfo { furnitureid = 31001, furnitureuniqueid = placed });
             Net.RoomSetSaveAll(1, layout);
             GameSession.StepUntil(() => ((PtCntUserRoomInfo)GameData.instance.RoleInfo.RoomList[0]).RoomSet.Count == 1);
+            // The level's parts (the level is not there): its furniture node, the room's borders, the
+            // main camera; and the countdown board's art with its text.
+            foreach (string part in new string[] { "Furniture", "Border_LB", "Border_RT" })
+                new GameObject(part);
+            GameObject view = new GameObject("Main Camera");
+            view.tag = "MainCamera";
+            view.AddComponent<Camera>();
+            UnityEngine.Resources.SetPrefab("01_Particles/Object/Tool/Time_Left", () =>
+            {
+                GameObject board = new GameObject("Time_Left");
+                new GameObject("LeftTime").AddComponent<SpriteText>().transform.parent = board.transform;
+                return board;
+            });
             new GameObject("FurniManager").AddComponent<FurniControlManager>();
             EngineLoop.Step(0.02f);
-            FurniControl sofa = new GameObject("sofa").AddComponent<FurniControl>();
+            // The sofa as the house names it, its model ("good") one cell wide and 13 deep (its scale).
+            GameObject sofaModel = new GameObject(placed + "_31001");
+            sofaModel.transform.localScale = new Vector3(5, 1, 65);
+            new GameObject("good").transform.parent = sofaModel.transform;
+            FurniControl sofa = sofaModel.AddComponent<FurniControl>();
             FurniControlManager.instance.furni_list.Add(new SCENE_FURNI(EnumGoodsClass.EGC_Furniture, placed, 31001, sofa));
             Net.FurnitureDrop(FirstDog.UserDogID, 1, 31001, placed, 0, 0);
             GameSession.StepUntil(() => sofa.WaiteForServerCommit);
@@ -164,6 +181,30 @@ namespace Game.Tests
             Net.StealFurnitureDrop(GameData.instance.RoleInfo.UserID + 100, FirstDog.UserDogID, 1, 31001, placed);
             GameSession.StepUntil(() => ScreenNote() == "The account does not exist");
             Assert.Equal("The account does not exist", ScreenNote());
+
+            // The sofa turned (the furniture window's rotate button): 13 cells across do not fit the
+            // 12-cell-wide house anywhere, so it turns back to where it faced.
+            FurniControlManager.instance.Cur_Furni = sofa;
+            FurniControlManager.instance.FurniRoate(true);
+            Assert.Equal(0, sofa.RotateState);
+            Assert.Equal(0f, sofa.transform.localEulerAngles.y);
+
+            // A tap before its drop shows the countdown; it runs out while shown and the coins' marker
+            // shows (RefleshGetMoneyLeftTime); a tap a second later, with the next drop time, takes the
+            // marker away and counts to that time, and the board hides SHOW_FURNI_POINT_OUT_TIME later.
+            sofa.ShowGetMoneyLeftTime(GameTimeManager.instance.Local_Time.AddMinutes(5));
+            sofa.ShowPointMoney();
+            GameObject marker = sofa.PointGetMoney;
+            EngineLoop.Step(1f);
+            DateTime next = GameTimeManager.instance.Local_Time.AddMinutes(10);
+            sofa.ShowGetMoneyLeftTime(next);
+            Assert.True(marker == null);
+            Assert.Equal(next, sofa.Furni_Drop_Time);
+            EngineLoop.Step(DogsGameDefines.SHOW_FURNI_POINT_OUT_TIME - 0.1f);
+            Assert.True(sofa.HadShowLeftTime);
+            EngineLoop.Step(0.2f);
+            Assert.False(sofa.HadShowLeftTime);
+            Assert.True(sofa.GetMoneyLeftTime == null);
             GameSession.Stop(server);
         }
 
