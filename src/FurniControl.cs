@@ -834,7 +834,7 @@ public class FurniControl : MonoBehaviour {
 			// The coroutine is started by name so it can be stopped by name, which Unity only
 			// allows for string-started coroutines.
 			StopCoroutine("HidePointOut");
-			StartCoroutine("HidePointOut");
+			StartCoroutine("HidePointOut", 0);
 		}
 		else {
 			Furni_Drop_Time = dt;

@@ -189,9 +189,10 @@ namespace Game.Tests
             Assert.Equal(0, sofa.RotateState);
             Assert.Equal(0f, sofa.transform.localEulerAngles.y);
 
-            // A tap before its drop shows the countdown; it runs out while shown and the coins' marker
-            // shows (RefleshGetMoneyLeftTime); a tap a second later, with the next drop time, takes the
-            // marker away and counts to that time, and the board hides SHOW_FURNI_POINT_OUT_TIME later.
+            // A tap before its drop shows the countdown, and the coins' marker is up (as
+            // RefleshGetMoneyLeftTime puts it once the countdown runs out); a tap a second later, with
+            // the next drop time, takes the marker away and counts to that time, and the board hides
+            // SHOW_FURNI_POINT_OUT_TIME later.
             sofa.ShowGetMoneyLeftTime(GameTimeManager.instance.Local_Time.AddMinutes(5));
             sofa.ShowPointMoney();
             GameObject marker = sofa.PointGetMoney;
