@@ -721,6 +721,7 @@ public partial class UIHouse : UIBase {
 		UINoteWindow noticewindow = new UINoteWindow();
 		noticewindow.note1 = DataAnalysis.GetMessageText( DogsGameDefines.MESSAGE_FRIEND_APPLY, gamelog.LogParam);
 		noticewindow.UINoteWindowComFirmDele = CpmfirmFriendApply;
+		noticewindow.UINoteWindowCancelDele = CancelFriendApply;
 		noticewindow.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
 		UINoteWindow.instance.AddOneShowToNoteList(noticewindow);
 	}
@@ -734,6 +735,13 @@ public partial class UIHouse : UIBase {
 		userid= (int)friendappy.Peek();
 		friendappy.Dequeue();
 		NetControl.instance.netbase.AuditFriendApply(userid , 1);
+	}
+	// A declined prompt takes its user ID off the queue as well, so the next prompt's confirm
+	// reads its own.
+	private void CancelFriendApply()
+	{
+		if(friendappy.Count > 0)
+			friendappy.Dequeue();
 	}
 
 	public void ReceiveNoticeInfoToArrey(PtCntUserVisitedLogInfo visit_info)
