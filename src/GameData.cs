@@ -348,6 +348,7 @@ using UnityEngine;
 			role_Info.DogList = RoleInfo.DogList;
 			role_Info.RoomList = RoleInfo.RoomList;
 			role_Info.AddBuffList = RoleInfo.AddBuffList;
+			role_Info.GatherList = RoleInfo.GatherList;
 			RoleInfo = role_Info;	
 			if(newGameMain.instance.curScene == newGameMain.GameScene._GAMEHOUSE)
 			{
