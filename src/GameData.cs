@@ -779,7 +779,7 @@ using UnityEngine;
 			}
 			else
 			{
-				event_end = event_start < event_end ? endHouseNo-10 : endHouseNo;
+				event_end = event_start < event_end ? endHouseNo+10 : endHouseNo;
 				event_start = startHouseNo;
 			}
 			
