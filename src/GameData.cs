@@ -977,7 +977,7 @@ using UnityEngine;
 			if(IsContainSetCurAccout(acc))
 				return;
 			CtAccounINFO NewAccountInfo = new CtAccounINFO();
-			NewAccountInfo.MainKey = System.DateTime.Now.ToString("yyyyMMddHHmm") + acc.Substring(0, 4);
+			NewAccountInfo.MainKey = System.DateTime.Now.ToString("yyyyMMddHHmm") + acc;
 			NewAccountInfo.Account = acc;
 			NewAccountInfo.AccountKey = NewAccountInfo.MainKey + "_n";
 			NewAccountInfo.PWKey =  NewAccountInfo.MainKey + "_c";
