@@ -74,14 +74,24 @@ namespace Game.Tests
             GameSession.StepUntil(() => GameSession.ScreenNote() != null);
             Assert.Equal(ServerLanguageInfoConfig.ParseInfo("The house has no such event"), GameSession.ScreenNote());
 
-            // The next ten houses' events join the cache (ten houses behind the asked ones are kept);
-            // two windows further on, all that were cached leave the range at once.
-            nb.RefreshStreetEvent(houseNo + 6, houseNo + 15);
-            GameSession.StepUntil(() => GameData.instance.StreetEvent.ContainsKey(houseNo + 15));
-            Assert.True(GameData.instance.StreetEvent.Count > 10);
-            nb.RefreshStreetEvent(houseNo + 26, houseNo + 35);
-            GameSession.StepUntil(() => GameData.instance.StreetEvent.ContainsKey(houseNo + 35));
-            Assert.Equal(10, GameData.instance.StreetEvent.Count);
+            // The dog walks right three times, back left once and right again, the street asking for
+            // the next houses' events as streetManager.RequestForStreetEvent does: ten known houses
+            // are kept on the side the dog comes from, the ones beyond are dropped.
+            Action<int, int> ask = (from, to) =>
+            {
+                nb.RefreshStreetEvent(from, to);
+                GameSession.StepUntil(() => GameData.instance.StreetEvent.ContainsKey(to));
+            };
+            for (int i = 0; i < 3; i++)
+                ask(GameData.instance.event_end + 1, GameData.instance.event_end + 10);
+            int start = GameData.instance.event_start;
+            ask(Math.Max(1, start - 11), start - 1);
+            Assert.True(GameData.instance.StreetEvent.ContainsKey(start + 9));
+            Assert.False(GameData.instance.StreetEvent.ContainsKey(start + 10));
+            int end = GameData.instance.event_end;
+            ask(end + 1, end + 10);
+            Assert.True(GameData.instance.StreetEvent.ContainsKey(end + 10));
+            Assert.False(GameData.instance.StreetEvent.ContainsKey(start - 1));
             GameSession.Stop(server);
         }
 
