@@ -66,9 +66,20 @@ namespace Game.Tests
             Net.ShopBuyGoods(0, 1001, 1, EnumMoneyType.EMT_Gold);
             GameSession.StepUntil(() => GameSession.Goods(1001).Num == 1);
             GameData.instance.BagUseDogGoods(0, FirstDog.UserDogID, 1001, 5, 0, 0, 0);
+            // A catch with a net in the park (ParkRayCast's request) is counted in the role's gather
+            // list, which the award's role update keeps: the home's small animals come from it.
+            Net.ShopBuyGoods(0, 59001, 5, EnumMoneyType.EMT_Gold);
+            GameSession.StepUntil(() => GameSession.Goods(59001).Num == 5);
+            for (int tries = 0; tries < 5 && GameData.instance.RoleInfo.GatherList.Count == 0; tries++)
+            {
+                Net.CollectSmallAnimalInPark(FirstDog.UserDogID, 1, 59001, 0);
+                GameSession.StepUntil(() => GameSession.Goods(59001).Num == 4 - tries);
+            }
+            Assert.Single(GameData.instance.RoleInfo.GatherList);
             Net.TakeTaskAward(3001);
             GameSession.StepUntil(() => GameData.instance.RoleInfo.Exp == exp + 10);
             Assert.Equal(exp + 10, GameData.instance.RoleInfo.Exp);
+            Assert.Single(GameData.instance.RoleInfo.GatherList);
             GameSession.Stop(server);
         }
 
