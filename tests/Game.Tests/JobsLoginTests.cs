@@ -73,6 +73,10 @@ namespace Game.Tests
 
             Assert.Equal("anna@example.com", GameData.instance.CurCount);
             Assert.Equal(GameData.instance.CurCountName.MainKey, PlayerPrefs.GetString(DogsGameDefines.CurConutMainKeyStr));
+            // A login in the same minute with an account of the same first four letters is saved as well.
+            GameData.instance.CreatAcountInfo("anna.b@example.com");
+            Assert.Equal("anna.b@example.com", GameData.instance.CurCount);
+            Assert.Equal(2, GameData.instance.AccounDict.Count);
             File.Delete(PlayerPrefs.FilePath);
             PlayerPrefs.FilePath = null;
         }
