@@ -111,6 +111,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J30_DecliningOneApplicationsPromptLeavesTheNextPromptToAcceptItsOwnApplicant()
+        {
+            GameServer.Server server = GameSession.StartInHouse("anna@example.com");
+            // A new run of the game has no notes queued (the queue is static: earlier tests' notes stay).
+            ((ArrayList)typeof(UINoteWindow).GetField("UINoteShowList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            JobsHomeTests.HouseScreenWithNoteWindow();
+            OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
+            OtherPlayer cora = new OtherPlayer(server, "cora@example.com");
+            // Bella's application comes as a game log (NetGameLog.On_BS2C_HasAddOneGameLog): its prompt, declined.
+            bella.Send(protocol.FriendProto.ClientCallback.SendCallback.C2BS_ApplyFriend(GameData.instance.RoleInfo.UserID));
+            bella.StepUntil(() => UINoteWindow.UINoteShowFlag);
+            UINoteWindow.instance.CancelClick(null);
+            // Cora's prompt next, accepted: Cora is Anna's friend, Bella is not.
+            cora.Send(protocol.FriendProto.ClientCallback.SendCallback.C2BS_ApplyFriend(GameData.instance.RoleInfo.UserID));
+            cora.StepUntil(() => UINoteWindow.UINoteShowFlag);
+            UINoteWindow.instance.ComFirmClick(null);
+            cora.StepUntil(() => GameData.instance.FriendList.Count > 0);
+            Assert.True(GameData.instance.FriendList.ContainsKey(cora.UserID));
+            Assert.False(GameData.instance.FriendList.ContainsKey(bella.UserID));
+            bella.Destroy();
+            cora.Destroy();
+            GameSession.Stop(server);
+        }
+
+        [Fact]
         public void J31_APraiseCountsForTheHouseAndTheClientAllowsOneADay()
         {
             GameServer.Server server = StartAnna();
