@@ -977,7 +977,8 @@ using UnityEngine;
 			if(IsContainSetCurAccout(acc))
 				return;
 			CtAccounINFO NewAccountInfo = new CtAccounINFO();
-			NewAccountInfo.MainKey = System.DateTime.Now.ToString("yyyyMMddHHmm") + acc;
+			// The whole account keeps two saves in one minute apart; '|' and '*' separate the saved lists.
+			NewAccountInfo.MainKey = System.DateTime.Now.ToString("yyyyMMddHHmm") + acc.Replace('|', '_').Replace('*', '_');
 			NewAccountInfo.Account = acc;
 			NewAccountInfo.AccountKey = NewAccountInfo.MainKey + "_n";
 			NewAccountInfo.PWKey =  NewAccountInfo.MainKey + "_c";
