@@ -212,12 +212,16 @@ namespace Game.Tests
         {
             GameServer.Server server = StartAnna();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
-            // The chat history keeper of the house scene, started once the role is known.
+            // The chat history keeper of the house scene, started once the role is known, with no
+            // history left by an earlier run (the role's folder is kept between runs).
             GameSession.StepUntil(() => Application.loadedLevelName == "house");
+            string kept = System.IO.Path.Combine(Application.persistentDataPath, GameData.instance.RoleInfo.UserID.ToString());
+            if (System.IO.Directory.Exists(kept))
+                System.IO.Directory.Delete(kept, true);
             new GameObject("ChatManager").AddComponent<ChatManager>();
             GameSession.StepUntil(() => ChatManager.instance != null);
 
-            // The history file is kept from earlier runs: only the two new lines count.
+            // Only the new lines count.
             int before = ChatManager.instance.ReviewChat(bella.UserID).Count;
             NetControl.instance.netbase.SendMyPrivateChat(bella.UserID, "Hello Bella");
             bella.Send(protocol.ChatProto.ClientCallback.SendCallback.C2RS_PrivateChat(GameData.instance.RoleInfo.UserID, "Hi Anna"));
