@@ -63,9 +63,11 @@ namespace Game.Tests
         public static GameServer.Server StartGame()
         {
             EngineLoop.Reset();
-            // A new run of the game starts with new game data and message logs.
+            // A new run of the game starts with new game data, message logs and no queued notes (the
+            // note window's queue is static).
             typeof(GameData).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             ClientMessageManager.instance.ReSetCMM();
+            ((System.Collections.ArrayList)typeof(UINoteWindow).GetField("UINoteShowList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             GameServer.Server server;
             for (int port = 20000 + new System.Random().Next(12000); ; port++)
             {

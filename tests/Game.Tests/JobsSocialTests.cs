@@ -114,8 +114,6 @@ namespace Game.Tests
         public void J30_DecliningOneApplicationsPromptLeavesTheNextPromptToAcceptItsOwnApplicant()
         {
             GameServer.Server server = GameSession.StartInHouse("anna@example.com");
-            // A new run of the game has no notes queued (the queue is static: earlier tests' notes stay).
-            ((ArrayList)typeof(UINoteWindow).GetField("UINoteShowList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             JobsHomeTests.HouseScreenWithNoteWindow();
             OtherPlayer bella = new OtherPlayer(server, "bella@example.com");
             OtherPlayer cora = new OtherPlayer(server, "cora@example.com");
